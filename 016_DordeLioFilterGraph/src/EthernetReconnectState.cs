@@ -1,0 +1,23 @@
+using DordeLio.Types;
+
+namespace DordeLio.FilterGraph
+{
+    /// <summary>
+	/// Der Status des Versuchs, die Verbindung zur Remotekamera wiederherzustellen
+	/// </summary>
+	public enum EthernetReconnectState
+	{
+        /// <summary>
+		/// Die Remotekameras wird gesucht
+		/// </summary>
+        Searching,
+        /// <summary>
+		/// Die Remotekamera wurde gefunden
+		/// </summary>
+        Found,
+        /// <summary>
+		/// Der Versuch wurde abgebrochen
+		/// </summary>
+        Canceled
+	}
+}

@@ -1,0 +1,7 @@
+namespace DordeLio.FilterGraph
+{
+    /// <summary>
+	/// Asynchrone Operationen sollen geprüft werden
+	/// </summary>
+    public delegate void OnCheckAsyncOperationsEventHandler();
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+
+namespace DordeLio
+{
+	/// <summary>
+	/// Hosts a NumericUpDown as a ToolStrip item. It is offered in the designer only for ToolStrip.
+	/// </summary>
+	[ToolStripItemDesignerAvailability(ToolStripItemDesignerAvailability.ToolStrip)]
+	public class ToolStripNumericUpDown : System.Windows.Forms.ToolStripControlHost
+
+	{
+		// Methods
+		public ToolStripNumericUpDown()
+			: base(new System.Windows.Forms.NumericUpDown())
+		{
+		}
+
+		// Properties
+		public System.Windows.Forms.NumericUpDown NumericUpDownControl
+		{
+			// The cast holds because the constructor always hosts a NumericUpDown.
+			get { return (System.Windows.Forms.NumericUpDown)this.Control; }
+		}
+
+		/// <summary>
+		/// Re-raises the control's ValueChanged with this item as sender.
+		/// </summary>
+		public void OnValueChanged(object sender, EventArgs e)
+		{
+			EventHandler handler = this.ValueChanged;
+			if (handler != null)
+				handler(this, e);
+		}
+
+		/// <summary>
+		/// Paired with OnUnsubscribeControlEvents, so the handler is removed whenever the control
+		/// is released.
+		/// </summary>
+		protected override void OnSubscribeControlEvents(System.Windows.Forms.Control control)
+		{
+			base.OnSubscribeControlEvents(control);
+			((System.Windows.Forms.NumericUpDown)control).ValueChanged += new EventHandler(this.OnValueChanged);
+		}
+
+		protected override void OnUnsubscribeControlEvents(System.Windows.Forms.Control control)
+		{
+			base.OnUnsubscribeControlEvents(control);
+			((System.Windows.Forms.NumericUpDown)control).ValueChanged -= new EventHandler(this.OnValueChanged);
+		}
+
+
+		// Events
+		public event EventHandler ValueChanged;
+	}
+}
