@@ -57,12 +57,28 @@ namespace DoubleTrackbar
         }
 
         /// <summary>
-        /// Value1 and Value2 have no setters. They change only through mouse dragging or the
-        /// click-and-hold stepping.
+        /// Setting Value1 or Value2 raises no event, so a host's changed handler may set them
+        /// again. The events come from mouse dragging and the click-and-hold stepping.
         /// </summary>
-        public decimal Value1 => this.value1;
+        public decimal Value1
+        {
+            get => this.value1;
+            set
+            {
+                this.value1 = value;
+                this.Prepare();
+            }
+        }
 
-        public decimal Value2 => this.value2;
+        public decimal Value2
+        {
+            get => this.value2;
+            set
+            {
+                this.value2 = value;
+                this.Prepare();
+            }
+        }
 
         public decimal Minimum1
         {
@@ -171,6 +187,35 @@ namespace DoubleTrackbar
             if (value2Changed == null)
                 return;
             value2Changed(sender, e);
+        }
+
+        /// <summary>
+        /// Keeps each value inside its own range and turns the values into handle positions on a
+        /// track as long as the client width (or height when vertical). A zero range leaves the
+        /// positions as they are.
+        /// </summary>
+        protected void Prepare()
+        {
+            this.minimum = this.minimum1 < this.minimum2 ? this.minimum1 : this.minimum2;
+            this.maximum = this.maximum1 > this.maximum2 ? this.maximum1 : this.maximum2;
+            this.difference = this.maximum - this.minimum;
+            decimal num1 = this.value1 < this.maximum1 ? this.value1 : this.maximum1;
+            this.value1 = num1 > this.minimum1 ? num1 : this.minimum1;
+            decimal num2 = this.value2 < this.maximum2 ? this.value2 : this.maximum2;
+            this.value2 = num2 > this.minimum2 ? num2 : this.minimum2;
+            int num3 = this.orientation == Orientation.Horizontal ? this.ClientSize.Width : this.ClientSize.Height;
+            if (this.difference != 0M)
+            {
+                this.pos1 = (int)((this.value1 - this.minimum) * num3 / this.difference);
+                this.pos2 = (int)((this.value2 - this.minimum) * num3 / this.difference);
+            }
+            this.Invalidate();
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            this.Prepare();
+            base.OnResize(e);
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -942,6 +987,8 @@ namespace DoubleTrackbar
         {
             Thumb,
             Sliders,
+            SelectionRange = Thumb,
+            Normal = Sliders,
         }
     }
 }
