@@ -13,15 +13,15 @@ namespace std {
             *(int*)((nint)target + 16) = 0;
             *(int*)((nint)target + 20) = 0;
             // Size and capacity are zeroed first so Tidy sees an empty string and frees nothing.
-            NativeModule.Tidy(target, false, 0u);
+            Module1.Tidy(target, false, 0u);
             // Copies the whole source, from position 0 up to the maximum count.
-            NativeModule.Assign(target, source, 0u, 4294967295);
+            Module1.Assign(target, source, 0u, 4294967295);
         }
 
         [System.Runtime.CompilerServices.SpecialNameAttribute()]
         public static unsafe void Destroy(NativeString* target) {
             // Passing true releases any owned buffer before the object goes away.
-            NativeModule.Tidy(target, true, 0u);
+            Module1.Tidy(target, true, 0u);
         }
     }
 }
