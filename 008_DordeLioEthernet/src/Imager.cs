@@ -1,6 +1,5 @@
 namespace DordeLio.Ethernet
 {
-	using global::DordeLio.Types;
 	using global::System;
 	using global::System.Collections;
 	using global::System.Diagnostics;
@@ -76,6 +75,12 @@ namespace DordeLio.Ethernet
 		protected VideoFormat videoFormat;
 
 		protected IPAddress lastConnectedAddress;
+
+		public const int ListenPort = 50101;
+
+		public const int UDPBufferSize = 1048576;
+
+		public const bool DropIncompleteFrames = true;
 
 		public ushort FocusmotorMinPos
 		{
@@ -671,7 +676,7 @@ namespace DordeLio.Ethernet
 				// Mode to MODE_NONE ends the caller's wait.
 				if (SocketErrorCode == SocketError.AddressAlreadyInUse)
 				{
-					this.deviceData = new DeviceData(DevType.TIMAGER);
+					this.deviceData = new DeviceData(DevType.Ethernet);
 					this.deviceData.IsDeviceUsed = true;
 					this.deviceData.ProductString = "used imager";
 					this.deviceData.VendorString = "unknown vendor";
@@ -853,7 +858,7 @@ namespace DordeLio.Ethernet
 
 		protected DeviceData GetDeviceInfo(IPAddress address)
 		{
-			DeviceData deviceData = new DeviceData(DevType.TIMAGER);
+			DeviceData deviceData = new DeviceData(DevType.Ethernet);
 			deviceData.Address = address;
 			deviceData.IsDeviceUsed = false;
 			byte[] array = new byte[2];

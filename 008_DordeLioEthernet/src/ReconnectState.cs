@@ -1,0 +1,9 @@
+namespace DordeLio.Ethernet
+{
+    public enum ReconnectState
+    {
+        Searching,
+        Found,
+        Canceled
+    }
+}
