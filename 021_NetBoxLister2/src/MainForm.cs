@@ -574,6 +574,7 @@ namespace NetBoxLister2
 			this.textBox_range_min.Name = "textBox_range_min";
 			this.textBox_range_min.Size = new Size(128, 20);
 			this.textBox_range_min.TabIndex = 2;
+			this.textBox_range_min.TextChanged += new EventHandler(this.OnTextChanged_Range_Min);
 			// 
 			// textBox_range_max
 			// 
@@ -583,6 +584,7 @@ namespace NetBoxLister2
 			this.textBox_range_max.Name = "textBox_range_max";
 			this.textBox_range_max.Size = new Size(128, 20);
 			this.textBox_range_max.TabIndex = 3;
+			this.textBox_range_max.TextChanged += new EventHandler(this.OnTextChanged_Range_Max);
 			// 
 			// label2
 			// 
