@@ -112,6 +112,7 @@ namespace Diagram
                 this.paintLock = true;
                 this.paintLock2 = true;
                 this.InitializeComponent();
+                this.rm = new System.Resources.ResourceManager(typeof(DiagramControl));
                 this.DoubleBuffered = true;
                 this.graphCount = 1L;
                 this.paintOrder = new int[1] { 0 };

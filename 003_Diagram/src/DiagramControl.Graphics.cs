@@ -146,8 +146,8 @@ namespace Diagram
                     int y = (int)num;
                     graphics.DrawLine(this.pen, this.EndP.X, y, this.Origin.X, y);
                 }
-                // The constructor does not assign rm; the owner has to set it before this message
-                // can be drawn. While out of memory, curves, legend and readout are all skipped.
+                // rm reads the control's own strings unless the owner sets its own. While out of
+                // memory, curves, legend and readout are all skipped.
                 if (this.OutOfMemory)
                 {
                     graphics.DrawString(this.rm.GetString("Str_OutOfMemory"), this.NamesFont, (Brush)solidBrush1, (float)this.Origin.X * 1.5f, (float)this.EndP.Y);

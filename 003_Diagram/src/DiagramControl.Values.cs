@@ -901,7 +901,11 @@ namespace Diagram
 
         public double XOffs => (double)((DiagramControl.Data)this.data).xOffs;
 
-        public long MaxData => this.maxData;
+        public long MaxData
+        {
+            get => this.maxData;
+            set => this.maxData = value;
+        }
 
         public long InitData
         {
@@ -909,7 +913,36 @@ namespace Diagram
             set => this.initData = value;
         }
 
-        public int GraphCount => (int)this.graphCount;
+        /// <summary>
+        /// Setting it makes room for that many graphs: default properties, paint order in index
+        /// order, and empty (Invalid) tracks as long as the buffer.
+        /// </summary>
+        public int GraphCount
+        {
+            get => (int)this.graphCount;
+            set
+            {
+                this.graphCount = value;
+                this.graphProperties = new DiagramControl.GraphProperties[value];
+                this.paintOrder = new int[value];
+                DiagramControl.Data data = (DiagramControl.Data)this.data;
+                data.tracks = new DiagramControl.DataTrack[value];
+                for (int index = 0; index < value; ++index)
+                {
+                    this.graphProperties[index] = new DiagramControl.GraphProperties() { Index = index };
+                    this.paintOrder[index] = index;
+                    data.tracks[index] = new DiagramControl.DataTrack();
+                    data.tracks[index].data = new DiagramControl.DataPoint[this.curData];
+                }
+                this.data = (ValueType)data;
+                this.data2 = (ValueType)new DiagramControl.Data();
+                this.DataRef = this.data;
+                this.CurrentDataBuffer = DataBuffer.Data1;
+                this.Add_Sum = new float[value];
+                this.Add_n = new long[value];
+                this.DiagramResize();
+            }
+        }
 
         /// <summary>
         /// An unchanged value is ignored. Manual shows "C" and, once an Overwrite buffer is full,

@@ -1,4 +1,3 @@
-using Tools;
 using System.Windows.Forms;
 
 namespace Diagram
@@ -13,7 +12,11 @@ namespace Diagram
         InitTime_VideoLength = 1,
 
         /// <summary>Время воспроизведения фиксированно. Текущее время задается время просмотра ролика.</summary>
-        MaxTime_VideoLength = 2
+        MaxTime_VideoLength = 2,
+
+        realTime = InitTime_FixValue,
+        TimeSource = InitTime_VideoLength,
+        Fixed = MaxTime_VideoLength
     }
 
     /// <summary>Делегат события об отрисовке диаграммы. В качестве аргументов передается время.</summary>

@@ -19,5 +19,10 @@ namespace PyrometerCommunication
             }
             return value;
         }
+
+        public static bool TryGet<T>(string s, out T value) where T : struct
+        {
+            return Enum.TryParse(s, out value);
+        }
     }
 }

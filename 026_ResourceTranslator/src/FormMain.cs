@@ -1417,6 +1417,8 @@ namespace ResourceTranslator
 			{
 				Clipboard.SetText(SCC[0].Value.ToString());
 				SCC[0].Value = null;
+				Dirty = true;
+				Enabling();
 			}
 		}
 
@@ -1441,6 +1443,7 @@ namespace ResourceTranslator
 			{
 				SCC[0].Value = Clipboard.GetText();
 				Dirty = true;
+				Enabling();
 			}
 		}
 

@@ -18,7 +18,7 @@ public class LocalizerTests
         Assert.Equal("button1", ok.Text);
 
         CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
-        localizer.ResourceManager = new ResourceManager("011_Localizer.Tests.LocalizerTests", typeof(LocalizerTests).Assembly);
+        localizer.ResourceManager = new ResourceManager(typeof(LocalizerTests));
         Assert.Equal("OK", ok.Text);
         Assert.Equal("label1", other.Text);
 

@@ -1,4 +1,3 @@
-using PyrometerCommunication.IO;
 using System;
 using System.Threading;
 

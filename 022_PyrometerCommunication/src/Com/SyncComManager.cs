@@ -344,6 +344,9 @@ namespace PyrometerCommunication.Com
                 {
                     throw new IOException(string.Format("To many bytes to read, bufferlength = {0}, btr = {1}", buffer.Length, nRead));
                 }
+                // Mono blocks in Read(buffer, 0, 0) until bytes come, where .NET returns 0.
+                if (nRead == 0)
+                    return 0;
                 this.serialPort.Read(buffer, 0, nRead);
                 LogLn("Read : " + ByteUtil.BytesToHexString(buffer, 0, nRead));
                 LogLn("");

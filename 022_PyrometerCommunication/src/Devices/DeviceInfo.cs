@@ -319,11 +319,19 @@ namespace PyrometerCommunication.Devices
 
                 comPortNames = new List<string>();
 
-                for ( int i = 0; i < supportedVIDPID.GetLength(0); i++)
+                try
                 {
-                    // SearchComPort returns null on a WMI error, and AddRange then throws
-                    // ArgumentNullException.
-                    comPortNames.AddRange(SearchComPort(supportedVIDPID[i, 0], supportedVIDPID[i, 1]));
+                    for ( int i = 0; i < supportedVIDPID.GetLength(0); i++)
+                    {
+                        // SearchComPort returns null on a WMI error, and AddRange then throws
+                        // ArgumentNullException.
+                        comPortNames.AddRange(SearchComPort(supportedVIDPID[i, 0], supportedVIDPID[i, 1]));
+                    }
+                }
+                catch (NotImplementedException)
+                {
+                    // Mono has no WMI query, so every serial port is scanned.
+                    comPortNames = SerialPort.GetPortNames().ToList();
                 }
             }
                 
