@@ -1,4 +1,4 @@
-// Stands in for a CT pyrometer (CTxM family, CTRatio to follow) at the far end of its serial line.
+// Stands in for a CT pyrometer (CTxM or CTRatio family) at the far end of its serial line.
 // It answers the protocol as PyrometerCommunication (022) speaks it: XOR checksum after every
 // request longer than one byte, 0xFF filler bytes meaning "read", an echo of the value on a write,
 // replies of exactly the expected length, burst frames (AA AA + payload) streamed while burst mode

@@ -2,6 +2,7 @@
 // model strings), which decides whether the program takes the device for a CTxM or a CTRatio, and
 // for the commands only that family knows.
 using System;
+using System.Diagnostics;
 using System.Text;
 
 namespace PyrometerStandIn
@@ -18,7 +19,7 @@ namespace PyrometerStandIn
         /// <summary>Adds the commands of the family and their defaults.</summary>
         public abstract void Define(CTPyrometer device);
 
-        /// <summary>"CTxM" (the default); a family added later is named here too.</summary>
+        /// <summary>"CTxM" (the default) or "CTRatio".</summary>
         public static DeviceModel Get(string name)
         {
             switch (name)
@@ -26,6 +27,8 @@ namespace PyrometerStandIn
                 case null:
                 case "CTxM":
                     return new CTxMModel();
+                case "CTRatio":
+                    return new RatioModel();
                 default:
                     throw new ArgumentException("Unknown model " + name);
             }
@@ -111,7 +114,7 @@ namespace PyrometerStandIn
         /// <summary>
         /// 6E src idx + 5 bytes (min, max, LED) writes entry idx of the source; src idx FF×5 reads it.
         /// </summary>
-        private static byte[] VisualAlarmEntry(CTPyrometer device, byte[] request)
+        internal static byte[] VisualAlarmEntry(CTPyrometer device, byte[] request)
         {
             byte[] prefix = { 0x6E, request[1], request[2] };
             bool read = true;
@@ -124,6 +127,161 @@ namespace PyrometerStandIn
             answer[1] = request[2];
             device.Value(prefix, 5).CopyTo(answer, 2);
             return answer;
+        }
+    }
+
+    /// <summary>
+    /// A CTRatio: model word 0x1000 with all ratio flags (dynamic slope, optical sets, uncommitted
+    /// value, I/O laser, dirty window, min attenuation). It looks at an object near 1000 °C through
+    /// a window whose attenuation drifts: each channel (Wien, T1 1.05 µm, T2 0.9 µm) reads low by
+    /// the attenuation and the set emissivity, their ratio does not (shifted only by the set slope).
+    /// </summary>
+    public class RatioModel : DeviceModel
+    {
+        private const double C2 = 14388;
+        private const double Lambda1 = 1.05;
+        private const double Lambda2 = 0.9;
+        private readonly Stopwatch clock = Stopwatch.StartNew();
+        private CTPyrometer device;
+
+        public RatioModel()
+        {
+            Modelword = 0x1000;
+            Flags[0] = 0x3F;
+            Temperatures = new double[] { 700, 1800, -20, 120, 800, 650 };
+            ModelStrings = new[] { "CTRATIO", "2MH", "CF2" };
+        }
+
+        public double TObject { get { return 1000 + 100 * Math.Sin(clock.Elapsed.TotalSeconds * Math.PI / 2); } }
+        /// <summary>Attenuation of the window, %.</summary>
+        public double AttenuationPercent { get { return 30 + 20 * Math.Sin(clock.Elapsed.TotalSeconds * 0.7); } }
+        public double T1 { get { return Channel(Lambda1); } }
+        public double T2 { get { return Channel(Lambda2); } }
+        public double TRatio { get { return 1 / (1 / Kelvin(TObject) + Math.Log(Number(new byte[] { 0x08 }) / 1000) / (C2 * (1 / Lambda1 - 1 / Lambda2))) - 273.15; } }
+
+        public override void Define(CTPyrometer device)
+        {
+            this.device = device;
+            device.Define(0x01, 1, 0, 2, r => CTPyrometer.Temperature(TProcess()));
+            device.Define(0x08, 1, 2, 2);
+            device.Define(0x0A, 1, 0, 2, r => CTPyrometer.Temperature(TRatio));
+            device.Define(0x0B, 1, 0, 2, r => CTPyrometer.Temperature(T1));
+            device.Define(0x0C, 1, 0, 2, r => CTPyrometer.Temperature(T2));
+            device.Define(0x0D, 1, 0, 2, r => CTPyrometer.Word((int)Math.Round(AttenuationPercent * 10)));
+            device.Define(0x11, 3, 2, 2);
+            device.Define(0x15, 4, 2, 2);
+            device.Define(0x18, 2, 2, 2);
+            device.Define(0x19, 2, 2, 2);
+            device.Define(0x1A, 2, 2, 2);
+            device.Define(0x1B, 1, 1, 1);
+            device.Define(0x1C, 2, 2, 2, DynamicSlope);
+            device.Define(0x1D, 1, 1, 1);
+            device.Define(0x1E, 2, 16, 16);
+            device.Define(0x1F, 1, 0, 1, RecalcTables);
+            device.Define(0x6E, 1, 7, 7, r => CTxMModel.VisualAlarmEntry(device, r));
+            device.Define(0x6F, 2, 2, 2);
+            device.Define(0x74, 1, 1, 1);
+            device.Define(0x8F, 2, 2, 2);
+            device.SetDefault(new byte[] { 0x08 }, CTPyrometer.Word(1000));
+            device.SetDefault(new byte[] { 0x1A, 0x00 }, CTPyrometer.Word(950));
+            device.SetDefault(new byte[] { 0x1C, 0x00 }, CTPyrometer.Temperature(1000));
+            for (byte channel = 0; channel < 3; channel++)
+            {
+                device.SetDefault(new byte[] { 0x18, channel }, CTPyrometer.Temperature(0));
+                device.SetDefault(new byte[] { 0x19, channel }, CTPyrometer.Word(0x8000));
+                device.SetDefault(new byte[] { 0x3C, 0x04, channel, 0x00, 0x00 }, new byte[] { 0, 0, 0x03, 0xE8 });
+                device.SetDefault(new byte[] { 0x3C, 0x04, (byte)(0x10 + channel), 0x00, 0x00 }, new byte[] { 0, 0, 0x80, 0 });
+            }
+        }
+
+        private static double Kelvin(double celsius)
+        {
+            return celsius + 273.15;
+        }
+
+        private int Number(byte[] prefix)
+        {
+            byte[] value = device.Value(prefix, 2);
+            return value[0] * 256 + value[1];
+        }
+
+        private double Channel(double lambda)
+        {
+            double emissivity = Number(new byte[] { 0x04 }) / 1000.0;
+            double transmission = 1 - AttenuationPercent / 100;
+            return 1 / (1 / Kelvin(TObject) - lambda / C2 * Math.Log(transmission / emissivity)) - 273.15;
+        }
+
+        /// <summary>The process value is the one the process source (0x74) names.</summary>
+        private double TProcess()
+        {
+            switch (device.Value(new byte[] { 0x74 }, 1)[0])
+            {
+                case 1: return T1;
+                case 2: return T2;
+                default: return TRatio;
+            }
+        }
+
+        /// <summary>
+        /// 1C 00: reference temperature (stored). 1C 01 / 02: the emissivity that makes T1 / T2
+        /// read the reference. 1C 03: the uncommitted input, a reference sensor on the object.
+        /// 1C 04: ADC counts of T1 and T2 (UInt32 each).
+        /// </summary>
+        private byte[] DynamicSlope(byte[] request)
+        {
+            byte[] prefix = { 0x1C, request[1] };
+            bool read = request[2] == 0xFF && request[3] == 0xFF;
+            double tRef = (Number(new byte[] { 0x1C, 0x00 }) - 1000) / 10.0;
+            switch (request[1])
+            {
+                case 0:
+                    if (read)
+                        return device.Value(prefix, 2);
+                    device.Store(prefix, new[] { request[2], request[3] });
+                    return new[] { request[2], request[3] };
+                case 1:
+                case 2:
+                    double lambda = request[1] == 1 ? Lambda1 : Lambda2;
+                    double epsilon = Math.Exp(C2 / lambda * (1 / Kelvin(tRef) - 1 / Kelvin(Channel(lambda))));
+                    return CTPyrometer.Word((int)Math.Round(Math.Min(epsilon, 60) * 1000));
+                case 3:
+                    return CTPyrometer.Temperature(TObject);
+                default:
+                    var counts = new byte[8];
+                    Count(T1, Lambda1).CopyTo(counts, 0);
+                    Count(T2, Lambda2).CopyTo(counts, 4);
+                    return counts;
+            }
+        }
+
+        private static byte[] Count(double celsius, double lambda)
+        {
+            uint count = (uint)(4e9 * Math.Exp(-C2 / (lambda * Kelvin(celsius))));
+            return new byte[] { (byte)(count >> 24), (byte)(count >> 16), (byte)(count >> 8), (byte)count };
+        }
+
+        /// <summary>
+        /// Takes the dirty window table (1E b, 126 blocks of four floats; the first 42 hold the
+        /// transmission axis, ended by zeros) into use when that axis rises; answers 1, else 0.
+        /// </summary>
+        private byte[] RecalcTables(byte[] request)
+        {
+            float last = float.MinValue;
+            for (byte block = 0; block < 42; block++)
+            {
+                byte[] value = device.Value(new byte[] { 0x1E, block }, 16);
+                for (int i = 0; i < 4; i++)
+                {
+                    float x = BitConverter.ToSingle(value, 4 * i);
+                    if (x == 0)
+                        return new byte[] { 1 };
+                    if (float.IsNaN(x) || x < last)
+                        return new byte[] { 0 };
+                    last = x;
+                }
+            }
+            return new byte[] { 1 };
         }
     }
 }

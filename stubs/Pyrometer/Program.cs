@@ -7,7 +7,7 @@ namespace PyrometerStandIn
     {
         /// <summary>
         /// PyrometerStandIn.exe [link [model]]: link is a /dev/ttyUSBnn name (so that
-        /// SerialPort.GetPortNames lists it; needs root), model CTxM. Runs until Enter.
+        /// SerialPort.GetPortNames lists it; needs root), model CTxM or CTRatio. Runs until Enter.
         /// </summary>
         public static int Main(string[] args)
         {

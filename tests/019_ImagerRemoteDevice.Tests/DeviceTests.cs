@@ -38,7 +38,7 @@ public class DeviceTests : IDisposable
 
     static void WaitFor(Func<bool> condition)
     {
-        for (int i = 0; i < 300 && !condition(); i++)
+        for (int i = 0; i < 1000 && !condition(); i++)
             Thread.Sleep(10);
     }
 

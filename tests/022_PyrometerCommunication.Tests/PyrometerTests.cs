@@ -12,6 +12,8 @@ using PyrometerCommunication.Devices;
 using PyrometerStandIn;
 using Xunit;
 
+// One stand-in at a time: run side by side with RatioDeviceTests, detection failed now and then.
+[Collection("CT stand-in")]
 public class PyrometerTests : IDisposable
 {
     private readonly CTPyrometer standIn = new CTPyrometer(DeviceModel.Get("CTxM"));

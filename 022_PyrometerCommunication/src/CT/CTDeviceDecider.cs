@@ -46,7 +46,7 @@ namespace PyrometerCommunication.CT
                 switch(deviceInfo.DeviceType)
                 {
                     case DeviceType.CTRatio:
-                        return null; // until RatioDevice exists: return new RatioDevice(port);
+                        return new RatioDevice(port);
                     case DeviceType.CTxM:
                         return new CTxMDevice(port, false);
                     default:
