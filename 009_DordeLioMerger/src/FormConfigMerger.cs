@@ -557,10 +557,10 @@ namespace DordeLio.Merger
             checkBoxSync.Checked = (b != 0);
             switch (hardwareFrameSync)
             {
-                case MergerHardwareFrameSync.MeSyncFallingEdge:
+                case MergerHardwareFrameSync.OnFallingEdge:
                     radioButtonSyncFallingEdge.Checked = true;
                     break;
-                case MergerHardwareFrameSync.MeSyncBothEdges:
+                case MergerHardwareFrameSync.OnBothEdges:
                     radioButtonSyncBothEdges.Checked = true;
                     break;
                 default:
@@ -668,7 +668,7 @@ namespace DordeLio.Merger
             checkBoxStart.Checked = startOptions.Start;
             checkBoxStop.Checked = startOptions.Stop;
             byte b2;
-            if (startOptions.State == MergerStartState.msNormalStart)
+            if (startOptions.State == MergerStartState.Normal)
             {
                 b2 = 1;
             }
@@ -678,7 +678,7 @@ namespace DordeLio.Merger
             }
             radioButtonStartNormal.Checked = (b2 != 0);
             byte b3;
-            if (startOptions.State == MergerStartState.msMaximizedStart)
+            if (startOptions.State == MergerStartState.Maximized)
             {
                 b3 = 1;
             }
@@ -688,7 +688,7 @@ namespace DordeLio.Merger
             }
             radioButtonStartMaximized.Checked = (b3 != 0);
             byte b4;
-            if (startOptions.State == MergerStartState.msMinimizedStart)
+            if (startOptions.State == MergerStartState.Minimized)
             {
                 b4 = 1;
             }
@@ -698,7 +698,7 @@ namespace DordeLio.Merger
             }
             radioButtonStartMinimized.Checked = (b4 != 0);
             byte b5;
-            if (startOptions.State == MergerStartState.msHiddenStart)
+            if (startOptions.State == MergerStartState.Hidden)
             {
                 b5 = 1;
             }
@@ -749,23 +749,23 @@ namespace DordeLio.Merger
             Enabling(false);
             if (!checkBoxSync.Checked)
             {
-                Data.Device.Conf.HardwareFrameSync = MergerHardwareFrameSync.MeNoSync;
+                Data.Device.Conf.HardwareFrameSync = MergerHardwareFrameSync.Disabled;
             }
             else if (radioButtonSyncRisingEdge.Checked)
             {
-                Data.Device.Conf.HardwareFrameSync = MergerHardwareFrameSync.MeSyncRisingEdge;
+                Data.Device.Conf.HardwareFrameSync = MergerHardwareFrameSync.OnRisingEdge;
             }
             else if (radioButtonSyncFallingEdge.Checked)
             {
-                Data.Device.Conf.HardwareFrameSync = MergerHardwareFrameSync.MeSyncFallingEdge;
+                Data.Device.Conf.HardwareFrameSync = MergerHardwareFrameSync.OnFallingEdge;
             }
             else if (radioButtonSyncBothEdges.Checked)
             {
-                Data.Device.Conf.HardwareFrameSync = MergerHardwareFrameSync.MeSyncBothEdges;
+                Data.Device.Conf.HardwareFrameSync = MergerHardwareFrameSync.OnBothEdges;
             }
             else
             {
-                Data.Device.Conf.HardwareFrameSync = MergerHardwareFrameSync.MeNoSync;
+                Data.Device.Conf.HardwareFrameSync = MergerHardwareFrameSync.Disabled;
             }
             raise_OnConfigChanged(0);
             Enabling(true);
@@ -847,25 +847,25 @@ namespace DordeLio.Merger
             // its previous value.
             if (radioButtonStartNormal.Checked)
             {
-                startOptions.State = MergerStartState.msNormalStart;
+                startOptions.State = MergerStartState.Normal;
             }
             else
             {
                 if (radioButtonStartMaximized.Checked)
                 {
-                    startOptions.State = MergerStartState.msMaximizedStart;
+                    startOptions.State = MergerStartState.Maximized;
                 }
                 else
                 {
                     if (radioButtonStartMinimized.Checked)
                     {
-                        startOptions.State = MergerStartState.msMinimizedStart;
+                        startOptions.State = MergerStartState.Minimized;
                     }
                     else
                     {
                         if (radioButtonStartHidden.Checked)
                         {
-                            startOptions.State = MergerStartState.msHiddenStart;
+                            startOptions.State = MergerStartState.Hidden;
                         }
                     }
                 }

@@ -445,6 +445,9 @@ namespace DordeLio.Merger
 			// imageListRotate
 			// 
 			this.imageListRotate.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListRotate.ImageStream")));
+			// The .resx holds strings only, so the rotation images are blank placeholders.
+			while (this.imageListRotate.Images.Count < 8)
+				this.imageListRotate.Images.Add(new Bitmap(16, 16));
 			this.imageListRotate.TransparentColor = System.Drawing.Color.Fuchsia;
 			this.imageListRotate.Images.SetKeyName(0, "RotOff.bmp");
 			this.imageListRotate.Images.SetKeyName(1, "RotCw90.bmp");

@@ -8,7 +8,7 @@ namespace DordeLio.Merger
     using System.Runtime.ExceptionServices;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using global::TransformPoints;
+    using static global::TransformPoints;
 
     public partial class FormMergerConfig : FormImagerOptions
     {
@@ -108,7 +108,7 @@ namespace DordeLio.Merger
             this.FillList();
             // The form is resized when the button group ends left of the image's right edge, or
             // more than 50 pixels past it; either way the width becomes image width + 50.
-            if ((base.groupBoxConf.Right < this.Data.Device.Size.Width) || ((base.groupBoxConf.Right - this.Data.Device.Size.Width) > 50))
+            if ((this.groupBoxConf.Right < this.Data.Device.Size.Width) || ((this.groupBoxConf.Right - this.Data.Device.Size.Width) > 50))
             {
                 base.Width = this.Data.Device.Size.Width + 50;
             }
@@ -154,9 +154,9 @@ namespace DordeLio.Merger
             this.buttonOk.Enabled = this.EnableControls;
             this.buttonCancel.Enabled = this.EnableControls;
             // The active auto-range mode's button is shown in red, the others in black.
-            this.buttonARM_Manual.ForeColor = (this.Data.Device.Conf.AutoRangeMode == AutoRangeMode.rmManual) ? Color.Red : Color.Black;
-            this.buttonARM_MinMax.ForeColor = (this.Data.Device.Conf.AutoRangeMode == AutoRangeMode.rmMinMax) ? Color.Red : Color.Black;
-            this.buttonARM_3Sigma.ForeColor = (this.Data.Device.Conf.AutoRangeMode == AutoRangeMode.rm3Sigma) ? Color.Red : Color.Black;
+            this.buttonARM_Manual.ForeColor = (this.Data.Device.Conf.AutoRangeMode == AutoRangeMode._Manual) ? Color.Red : Color.Black;
+            this.buttonARM_MinMax.ForeColor = (this.Data.Device.Conf.AutoRangeMode == AutoRangeMode._MinMax) ? Color.Red : Color.Black;
+            this.buttonARM_3Sigma.ForeColor = (this.Data.Device.Conf.AutoRangeMode == AutoRangeMode._3Sigma) ? Color.Red : Color.Black;
         }
 
         /// <summary>
@@ -839,7 +839,6 @@ namespace DordeLio.Merger
             // 
             this.dataGridViewImagers.AllowUserToResizeColumns = false;
             this.dataGridViewImagers.AllowUserToResizeRows = false;
-            this.dataGridViewImagers.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dataGridViewImagers.BackgroundColor = System.Drawing.SystemColors.Control;
             this.dataGridViewImagers.BorderStyle = System.Windows.Forms.BorderStyle.None;
             resources.ApplyResources(this.dataGridViewImagers, "dataGridViewImagers");
@@ -856,6 +855,8 @@ namespace DordeLio.Merger
             this.ColumnEdge,
             this.ColumnLost,
             this.ColumnDebug});
+            // Set after the columns exist: Mono's DataGridView sizes a new column before its cells.
+            this.dataGridViewImagers.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dataGridViewImagers.MultiSelect = false;
             this.dataGridViewImagers.Name = "dataGridViewImagers";
             this.dataGridViewImagers.RowHeadersVisible = false;
@@ -1406,11 +1407,11 @@ namespace DordeLio.Merger
 
         /// <summary>
         /// skipEvent is set while OnMouseMove selects a row itself, so that selection does not run
-        /// this handler a second time.
+        /// this handler a second time. Mono also raises it while the grid binds, with no current cell.
         /// </summary>
         private void dataGridViewImagers_SelectionChanged(object sender, EventArgs e)
         {
-            if (!this.skipEvent)
+            if (!this.skipEvent && (this.dataGridViewImagers.CurrentCell != null))
             {
                 int rowIndex = this.dataGridViewImagers.CurrentCell.RowIndex;
                 if (rowIndex >= 0)
@@ -1667,19 +1668,19 @@ namespace DordeLio.Merger
 
         private void buttonARM_Manual_Click(object sender, EventArgs e)
         {
-            this.Data.Device.Conf.AutoRangeMode = AutoRangeMode.rmManual;
+            this.Data.Device.Conf.AutoRangeMode = AutoRangeMode._Manual;
             this.Enabling();
         }
 
         private void buttonARM_MinMax_Click(object sender, EventArgs e)
         {
-            this.Data.Device.Conf.AutoRangeMode = AutoRangeMode.rmMinMax;
+            this.Data.Device.Conf.AutoRangeMode = AutoRangeMode._MinMax;
             this.Enabling();
         }
 
         private void buttonARM_3Sigma_Click(object sender, EventArgs e)
         {
-            this.Data.Device.Conf.AutoRangeMode = AutoRangeMode.rm3Sigma;
+            this.Data.Device.Conf.AutoRangeMode = AutoRangeMode._3Sigma;
             this.Enabling();
         }
 

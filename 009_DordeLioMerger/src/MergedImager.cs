@@ -1,9 +1,9 @@
+extern alias IPCLib;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
-using DordeLio.Types;
 
 namespace DordeLio.Merger
 {
@@ -27,7 +27,6 @@ namespace DordeLio.Merger
         protected Int16 minimum_values;
         protected Int16 maximum_values;
         protected int MainTimerDivider;
-        protected readonly Device Dev = new Device();
         protected UInt16 MeasureAreaCount;
         protected UInt16 FreezeImage_ExtraTime;
         protected global::IPC.delOnServerStopped onServerStopped;
@@ -70,7 +69,7 @@ namespace DordeLio.Merger
 
         public delegate int OnBufferEventHandler(byte* buf);
         public delegate int OnFileCommandEventHandler(global::TFileCommand Command);
-        public delegate int OnFrameEventHandler(int ImagerIndex, global::FrameMetadata2* pMetadata);
+        public delegate int OnFrameEventHandler(int ImagerIndex, IPCLib::FrameMetadata2* pMetadata);
         public delegate int OnImagerEventHandler(int ImagerIndex);
         public delegate void OnLSSlitCenterLineEventHandler(int ImagerIndex, Point[] Line);
         public delegate int OnNewRawFileStateEventHandler(RawFileState State);
@@ -651,8 +650,8 @@ namespace DordeLio.Merger
             // Save the play state locally in Data object as Playing or PlayingAndPaused
             switch (Cmd)
             {
-                case global::TFileCommand.IPC_FilePlaying:
-                case global::TFileCommand.IPC_FilePaused:
+                case global::TFileCommand.Play:
+                case global::TFileCommand.Pause:
                     Data.Playing = true;
                     break;
                 default:
@@ -661,7 +660,7 @@ namespace DordeLio.Merger
             }
             // A paused file still counts as playing, so Playing stays true and this flag separates
             // the paused case.
-            Data.PlayingAndPaused = (Cmd == global::TFileCommand.IPC_FilePaused);
+            Data.PlayingAndPaused = (Cmd == global::TFileCommand.Pause);
             if (OnNewFileCommand != null) OnNewFileCommand(Cmd);
             return 0;
         }

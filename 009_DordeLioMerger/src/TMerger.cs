@@ -1,3 +1,4 @@
+extern alias IPCLib;
 using System;
 using System.Drawing;
 using System.ComponentModel;
@@ -2572,7 +2573,7 @@ namespace DordeLio.Merger
 		/// frames are dropped. During pixel checking each frame advances the map, and when checking
 		/// finishes the array is reduced and all output frames are told to clear pixels.
 		/// </summary>
-		protected unsafe int OnNewFrame(int ImagerIndex, global::FrameMetadata2* pMetadata)
+		protected unsafe int OnNewFrame(int ImagerIndex, IPCLib::FrameMetadata2* pMetadata)
         {
 			if (!this.Initializing && !this.Stopped)
             {

@@ -13,6 +13,7 @@ namespace DordeLio
     #region Members
     public string Name;
     public Point Location;
+    public short ValuesOffset;
     #endregion
 
     #region Constructors
@@ -20,6 +21,7 @@ namespace DordeLio
     {
       Name = msd.Name;
       Location = msd.Location;
+      ValuesOffset = msd.ValuesOffset;
     }
 
     public MergerSrcDev()

@@ -58,6 +58,9 @@ namespace DordeLio.FilterGraph
     }
     public class SampleGrabberColor : SampleGrabber
     {	
+        /// <summary>The last colour frame the grabber delivered.</summary>
+        public Bitmap SingleBuffer;
+
         public unsafe SampleGrabberColor(IBaseFilter* pF, ResourceManager _rm, _GUID MediaSubtype)
             : base(pF, _rm, MediaSubtype)
         {
@@ -386,7 +389,7 @@ public class SampleGrabberEnergy : SampleGrabber
             this.MirrorLine = false;
             this.ReprocessMerging = false;
             this.KeepPixels = false;
-            this.SeparateObjects = ReprocessMergingSeparateObjects.None;
+            this.SeparateObjects = ReprocessMergingSeparateObjects.NoOffset;
             this.Averaging = new LinescannerAveraging();
         }
     }

@@ -14,85 +14,24 @@ using Microsoft.Win32;    // Registry access
 
 using System.Windows.Forms;
 
-
-
-using FastWebserver;
-
-using FastCaptureRecording;
-
-using FastSnapshot;
-
 using DordeLio.Ethernet;
 
 using ImagerRemoteDevice;
 
 using DordeLio;
 
-
-
 namespace DordeLio.FilterGraph
 {
 	#region Events
-
-    /// <summary>
-    /// OnStringEventHandler and OnStringEventHandler2 have the same signature but are distinct
-    /// types, so a handler of one cannot be assigned to an event of the other without wrapping.
-    /// </summary>
-    public delegate void OnStringEventHandler(String value);
-	public delegate void OnStringEventHandler2(String value);
-
 
     public delegate String OnSelectFirmwareFileEventHandler(String currentFirmwarePath);
     public delegate void OnFirmwarePartProgressEventHandler(int progress);
 
     public delegate void OnPhaseCaliDataDownloadedEventHandler(string cpuId, int timeout);
 
-
-    /// <summary>
-    /// OnEnergyTableEventHandler lacks the device id; the events in this class use
-    /// OnEnergyTableEventHandler2.
-    /// </summary>
-    public delegate void OnEnergyTableEventHandler(float[] energyTable);
-	public delegate void OnEnergyTableEventHandler2(float[] energyTable, ushort deviceId);
-
-    public delegate void OnSamplePointTableEventHandler(ETSample[] samplePointTable);
-	public delegate void OnSamplePointTableEventHandler2(ETSample[] samplePointTable);
-
-    public delegate void OnMergerAlarmEventHandler(Boolean alarm);
-
-    public delegate void OnSnapshotEventHandler2(ushort deviceId, SnapshotData snapshot);
-
-    /// <summary>
-    /// nrRead and nrTotal describe how far a calibration read has progressed; callBackCount is
-    /// passed through as given.
-    /// </summary>
-    public delegate void OnReadCaliDataFromDeviceProgressEventHandler(ushort deviceId, uint nrRead, uint nrTotal, uint callBackCount);
-
     public delegate void OnReceivedCaliDataEventHandler(ushort deviceId, uint nTotal, uint nReceived);
 
-    public delegate void OnPIFInEventHandler(ushort deviceId, Boolean value, Int16 subId);
-    /// <summary>
-    /// Carries the full trigger context (mode, hot and cold spot, alarm state, maximum temperature)
-    /// for subscribers; OnTriggerEventHandler2 carries only an event number for the host
-    /// application.
-    /// </summary>
-    public delegate void OnTriggerEventHandler(ushort deviceId, TEventGrabberMode eventMode, int hotSpot,int coldSpot, bool hasHotspot, AlarmState alarmState, float maxTemp, bool invertAlarmStatus);
-    public delegate void OnTriggerEventHandler2(ushort deviceId, int event_no, Boolean invertAlarmStatus);
-    public delegate void OnSpotMoveEventHandler(ushort deviceId, int x, int y);
-    public delegate void OnDebugTextEventHandler2(String txt, Boolean sent);
-    public delegate void OnAlarmEventHandler(ushort deviceId, int hotSpot, int coldSpot, AlarmState oldState, float currentMaxTemp);
-    public delegate void OnTempPickerExEventHandler2(ushort deviceId, float[] val);
-
-    public delegate void OnDeviceKeyEventHandler(ushort deviceId, TDeviceKeys deviceKeyState);
-
-    /// <summary>
-    /// Uses the non-generic ArrayList, so handlers must cast each element themselves.
-    /// </summary>
-    public delegate void OnIneptUSBServerEventHandler(System.Collections.ArrayList newDevices);
-
 	#endregion
-
-
 
 	/// <summary>
 	/// Summary description for DordeLioFilterGraph.
@@ -140,7 +79,6 @@ namespace DordeLio.FilterGraph
         public event ImagerRemoteDevice.Device.OnSendCalifileProgressEventHandler OnSendCalifileProgress;
         public event ImagerRemoteDevice.Device.OnSendCalifileReadyEventHandler OnSendCalifileReady;
 
-
         /// <summary>
         /// OnEnergyTable, OnPrimaryTable, OnNormTable and OnPrimaryNormalizedTable share one
         /// delegate type; a handler attached to the wrong one compiles without complaint.
@@ -158,7 +96,6 @@ namespace DordeLio.FilterGraph
         public event OnStringEventHandler2 OnNormtableFileNotFound;
 
         public event OnCheckAsyncOperationsEventHandler OnCheckAsyncOperations;
-
 
         /// <summary>
         /// Each raise_ method is protected so only this class or a subclass fires the event;
@@ -313,7 +250,7 @@ namespace DordeLio.FilterGraph
                 handler(sender, e);
         }
 
-        protected void raise_OnEthernetDeviceReconnectState(EthernetReconnectState state)
+        protected void raise_OnEthernetDeviceReconnectState(ReconnectState state)
         {
             OnReconnectStateEventHandler handler = OnEthernetDeviceReconnectState;
             if (handler != null)

@@ -1,4 +1,3 @@
-using DordeLio.Types;
 
 namespace DordeLio.FilterGraph
 {

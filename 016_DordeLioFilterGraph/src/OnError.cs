@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using DordeLio.Types;
 
 namespace DordeLio.FilterGraph
 {

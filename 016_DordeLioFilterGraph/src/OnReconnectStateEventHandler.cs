@@ -4,5 +4,5 @@ namespace DordeLio.FilterGraph
     /// Der Status der Wiederverbindung hat sich geändert
     /// </summary>
     /// <param name="state">neuer Status</param>
-    public delegate void OnReconnectStateEventHandler(EthernetReconnectState state);
+    public delegate void OnReconnectStateEventHandler(DordeLio.Ethernet.ReconnectState state);
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using DordeLio.Types;
 
 namespace DordeLio.FilterGraph
 {

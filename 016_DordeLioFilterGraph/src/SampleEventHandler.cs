@@ -19,5 +19,13 @@ namespace DordeLio.FilterGraph
     {
         protected unsafe IBaseFilter* pFilter;
         protected ResourceManager rm;
+        protected _GUID MediaSubtype;
+
+        public unsafe SampleGrabber(IBaseFilter* pF, ResourceManager _rm, _GUID MediaSubtype)
+        {
+            pFilter = pF;
+            rm = _rm;
+            this.MediaSubtype = MediaSubtype;
+        }
     }
 }

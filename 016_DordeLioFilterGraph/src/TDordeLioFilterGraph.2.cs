@@ -3,29 +3,31 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using DordeLio.CaptureRecording;
 using DordeLio.Merger;
-using DordeLio.Merger.Counters;
 using ImagerRemoteDevice;
 using DordeLio.ImagerDevice;
 using System.Net;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Resources;
-using DordeLio.ImagerDevice;
 
-using DordeLio;
 using DordeLio;
 
 namespace DordeLio.FilterGraph
 {
 	public partial class TDordeLioFilterGraph : IDisposable
 	{
+		private System.EventHandler yn;
+		private OnPrepareNewTemperatureTableEventHandler yo;
+		private OnAfterNewTemperatureTableEventHandler yp;
+		private OnTemperatureModeChangedEventHandler yq;
+		private SampleEventHandler yr;
+
 		protected void raise_OnCheckAsyncOperations()
 		{
 			// Copies the handler into a local first, so a concurrent unsubscribe between the null
 			// check and the call cannot leave a null delegate to invoke.
-			OnCheckAsyncOperationsEventHandler onCheckAsyncOperationsEvent = ym;
+			OnCheckAsyncOperationsEventHandler onCheckAsyncOperationsEvent = OnCheckAsyncOperations;
 			if (onCheckAsyncOperationsEvent != null)
 				onCheckAsyncOperationsEvent();
 		}
@@ -693,7 +695,7 @@ namespace DordeLio.FilterGraph
 			{
 				if (!this.ImgProc)
 					return;
-				DordeLio.ImagerDevice.Device.SetDenoiseMode(0, value);
+				DordeLio.ImagerDevice.Device.SetDenoiseMode(0, (TDenoiseMode)value);
 			}
 		}
 
@@ -703,7 +705,7 @@ namespace DordeLio.FilterGraph
 			{
 				if (!this.ImgProc)
 					return;
-				DordeLio.ImagerDevice.Device.SetSharpMode(0, value);
+				DordeLio.ImagerDevice.Device.SetSharpMode(0, (TSharpMode)value);
 			}
 		}
 
@@ -825,7 +827,7 @@ namespace DordeLio.FilterGraph
 		{
 			// Only a merged channel turns merging on, while StopMerger turns it off for any device
 			// type.
-			if (this.fDevType == DevType.CHANNEL_IPER_MERGED)
+			if (this.fDevType == DevType.Merged)
 			{
 				TDordeLioMerger dordeLioMerger = this.Merger;
 				if (dordeLioMerger != null)
@@ -912,7 +914,7 @@ namespace DordeLio.FilterGraph
 						newVideoFormatIndex = 0;
 					SetVideoFormat(newVideoFormatIndex);
 				}
-				remoteDev.ReduceMode = RemoteReducing.Mode;
+				remoteDev.ReduceMode = (TReduceMode)RemoteReducing.Mode;
 				// The framerate is truncated to an integer before it is sent.
 				remoteDev.RemoteFramerate = (int)RemoteReducing.Framerate;
 				remoteDev.SetOpticsAndTemprange(FOV, TempRangeMin, TempRangeMax);
@@ -927,7 +929,7 @@ namespace DordeLio.FilterGraph
 
             // These commands are sent only to a connected network camera; for any other device
             // type nothing happens.
-            if (this.fDevType == DevType.CHANNEL_ICP && this.RemoteDeviceIsConnected)
+            if (this.fDevType == DevType.Remote && this.RemoteDeviceIsConnected)
 			{
 				remoteDev = this.RemoteDev;
 				remoteDev.CloseApplication();
@@ -941,7 +943,7 @@ namespace DordeLio.FilterGraph
 		{
             ImagerRemoteDevice.Device remoteDev;
 
-			if (this.fDevType == DevType.CHANNEL_ICP && this.RemoteDeviceIsConnected)
+			if (this.fDevType == DevType.Remote && this.RemoteDeviceIsConnected)
 			{
 				remoteDev = this.RemoteDev;
 				remoteDev.Reboot();
@@ -953,7 +955,7 @@ namespace DordeLio.FilterGraph
 		{
             ImagerRemoteDevice.Device remoteDev;
 
-			if (this.fDevType == DevType.CHANNEL_ICP && this.RemoteDeviceIsConnected)
+			if (this.fDevType == DevType.Remote && this.RemoteDeviceIsConnected)
 			{
 				remoteDev = this.RemoteDev;
 				remoteDev.Shutdown();
@@ -982,7 +984,7 @@ namespace DordeLio.FilterGraph
 
 		public void StartRemoteConnections()
 		{
-			if (this.fDevType == DevType.CHANNEL_ICP)
+			if (this.fDevType == DevType.Remote)
 			{
 				ImagerRemoteDevice.Device remoteDev = this.RemoteDev;
 				if (remoteDev != null && !this.fRemoteDeviceKeepConnection)

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
-using DordeLio.FastCaptureRecording;
-using DordeLio.FastSnapshot;
 using DordeLio.FastWebserver;
 using System.Diagnostics;
 using System.Net;
@@ -29,7 +27,7 @@ namespace DordeLio.FilterGraph
                 return;
             OnFrameInitEventHandler handler;
             FrameCfg config = new FrameCfg((*Config).Width, (*Config).Height, (*Config).BitRate, (*Config).Timestamp);
-            handler = wu;
+            handler = OnIPCFrameInit;
             if (handler != null)
             {
                 handler((UInt16)ImgIndex, 0, config);
@@ -44,7 +42,7 @@ namespace DordeLio.FilterGraph
                 return;
             OnFrameInitEventHandler handler;
             FrameCfg config = new FrameCfg((*Config).Width, (*Config).Height, (*Config).BitRate, (*Config).Timestamp);
-            handler = wu;
+            handler = OnIPCFrameInit;
             if (handler != null)
             {
                 handler((UInt16)ImgIndex, 0, config);
@@ -66,7 +64,7 @@ namespace DordeLio.FilterGraph
             FrameCfg config = new FrameCfg((*Config).Width, (*Config).Height, (*Config).BitRate, (*Config).Timestamp);
             // The handler is copied to a local so that the null check and the call see the same
             // delegate.
-            lock (this) { handler = wu; }
+            lock (this) { handler = OnIPCFrameInit; }
             if (handler != null)
             {
                 handler((UInt16)ImgIndex, 0, config);
@@ -140,9 +138,9 @@ namespace DordeLio.FilterGraph
             int retVal = -2147467259;
             switch (fDevType)
             {
-                case DevType.Regular:
-                case DevType.Process:
-                case DevType.Simulate:	// erstmal ruhig auch fuer simulation
+                case DevType.Local:
+                case DevType.Ethernet:
+                case DevType.LocalHIDonly:	// erstmal ruhig auch fuer simulation
                     if (ImgProc)
                         retVal = DordeLio.ImagerDevice.Device.GetDeviceType(0, pType);
                     else
@@ -158,7 +156,7 @@ namespace DordeLio.FilterGraph
                     else
                         retVal = -2147467261;
                     break;
-                case DevType.Fusion:
+                case DevType.Merged:
                     // Fusion returns its own distinct error code and leaves the type undefined.
                     retVal = -2147467263;
                     break;
@@ -522,7 +520,7 @@ namespace DordeLio.FilterGraph
             return retVal;
         }
 
-        public int GetVideoFormatIndex(ImageFormats.VideoFormat Format)
+        public int GetVideoFormatIndex(VideoFormat Format)
         {
             int retVal = -1;
             if (Format == null)
@@ -530,8 +528,8 @@ namespace DordeLio.FilterGraph
             int FormatCount = GetVideoFormatCount();
             switch (fDevType)
             {
-                case DevType.Regular:
-                case DevType.Process:
+                case DevType.Local:
+                case DevType.Ethernet:
                     retVal = Img.GetVideoFormatIndex(Format);
                     break;
                 case DevType.Remote:
@@ -541,13 +539,13 @@ namespace DordeLio.FilterGraph
                     for (int i = 0; (i < FormatCount) && (retVal < 0); ++i)
                     {
                         VideoCfg cfg = RemoteDev.GetVideoFormat(i);
-                        retVal = ((cfg != null) && Format == new ImageFormats.VideoFormat(cfg)) ? i : retVal;
+                        retVal = ((cfg != null) && Format.op_Equality(new VideoFormat(cfg))) ? i : retVal;
                     }
                     break;
-                case DevType.Fusion:
+                case DevType.Merged:
                     // Fusion has no format list here, so the result stays -1.
                     break;
-                case DevType.Simulate:
+                case DevType.LocalHIDonly:
                     // Simulate returns a negative error code instead of -1, so callers testing
                     // only for -1 will not catch it.
                     retVal = -2147467259;
@@ -561,36 +559,36 @@ namespace DordeLio.FilterGraph
             return GetVideoFormatIndex(GetCurrentVideoFormat());
         }
 
-        public ImageFormats.VideoFormat GetVideoFormat(int FormatIndex)
+        public VideoFormat GetVideoFormat(int FormatIndex)
         {
-            ImageFormats.VideoFormat retVal = null;
+            VideoFormat retVal = null;
             switch (fDevType)
             {
-                case DevType.Regular:
-                case DevType.Process:
+                case DevType.Local:
+                case DevType.Ethernet:
                     retVal = Img.GetVideoFormat(FormatIndex);
                     break;
                 case DevType.Remote:
                     VideoCfg cfg = RemoteDev.GetVideoFormat(FormatIndex);
-                    retVal = (cfg != null) ? new ImageFormats.VideoFormat(cfg) : null;
+                    retVal = (cfg != null) ? new VideoFormat(cfg) : null;
                     break;
-                case DevType.Fusion:
+                case DevType.Merged:
                     break;
-                case DevType.Simulate:
+                case DevType.LocalHIDonly:
                     break;
             }
             return retVal;
         }
 
-        public ImageFormats.VideoFormat SetVideoFormat(int FormatIndex)
+        public VideoFormat SetVideoFormat(int FormatIndex)
         {
-            ImageFormats.VideoFormat retVal = null;
+            VideoFormat retVal = null;
             if (FormatIndex >= 0)
             {
                 switch (fDevType)
                 {
-                    case DevType.Regular:
-                    case DevType.Process:
+                    case DevType.Local:
+                    case DevType.Ethernet:
                         retVal = Img.SetVideoFormat(FormatIndex, true);
                         if (retVal != null)
                         {
@@ -608,7 +606,7 @@ namespace DordeLio.FilterGraph
                             // The rebuild follows the current fast-capture mode. Whatever mode was
                             // active before, the graph is restarted as preview.
                             if (RebuildGraph)
-                                if (currentFastCaptureMode == FastCaptureMode.Mode1)
+                                if (currentFastCaptureMode == FastCaptureMode.FastCaptureII)
                                     BuildPreviewGraphFastCaptureII(false);
                                 else
                                     BuildPreviewGraph(false);
@@ -621,39 +619,39 @@ namespace DordeLio.FilterGraph
                         // format is read back from that same index.
                         RemoteDev.VideoFormatIndex = FormatIndex;
                         VideoCfg cfg = RemoteDev.GetVideoFormat(FormatIndex);
-                        retVal = (cfg != null) ? new ImageFormats.VideoFormat(cfg) : null;
+                        retVal = (cfg != null) ? new VideoFormat(cfg) : null;
                         break;
-                    case DevType.Fusion:
+                    case DevType.Merged:
                         break;
-                    case DevType.Simulate:
+                    case DevType.LocalHIDonly:
                         break;
                 }
             }
             return retVal;
         }
 
-        public ImageFormats.VideoFormat GetCurrentVideoFormat()
+        public VideoFormat GetCurrentVideoFormat()
         {
             VideoCfg cfg;
-            ImageFormats.VideoFormat retVal = null;
+            VideoFormat retVal = null;
             switch (fDevType)
             {
-                case DevType.Regular:
-                case DevType.Process:
-                case DevType.Simulate:
+                case DevType.Local:
+                case DevType.Ethernet:
+                case DevType.LocalHIDonly:
                     retVal = Img.GetCurrentVideoFormat();
                     break;
                 case DevType.Remote:
                     cfg = RemoteDev.GetVideoFormat(RemoteDev.VideoFormatIndex);
-                    retVal = (cfg != null) ? new ImageFormats.VideoFormat(cfg) : null;
+                    retVal = (cfg != null) ? new VideoFormat(cfg) : null;
                     break;
-                case DevType.Fusion:
+                case DevType.Merged:
                     break;
             }
             return retVal;
         }
 
-        public ImageFormats.VideoFormat[] GetVideoConfig(ImageFormats.VideoFormat DeviceVideoFormat)
+        public VideoFormat[] GetVideoConfig(VideoFormat DeviceVideoFormat)
         {
             if (DeviceVideoFormat == null)
                 return null;
@@ -661,8 +659,8 @@ namespace DordeLio.FilterGraph
                 return Img.GetVideoConfig(DeviceVideoFormat);
             else
             {
-                ImageFormats.VideoFormat[] retVal = new ImageFormats.VideoFormat[1];
-                retVal[0] = new ImageFormats.VideoFormat(DeviceVideoFormat);
+                VideoFormat[] retVal = new VideoFormat[1];
+                retVal[0] = new VideoFormat(DeviceVideoFormat);
                 return retVal;
             }
         }
@@ -687,7 +685,7 @@ namespace DordeLio.FilterGraph
             return GetClippedFormatCenterPosition(GetVideoFormat(i));
         }
 
-        public Point GetClippedFormatCenterPosition(ImageFormats.VideoFormat DeviceVideoFormat)
+        public Point GetClippedFormatCenterPosition(VideoFormat DeviceVideoFormat)
         {
             Point FormatCenterPosition;
             Point MaxPosition = GetClippedFormatMaxPosition(DeviceVideoFormat);
@@ -697,7 +695,7 @@ namespace DordeLio.FilterGraph
             return FormatCenterPosition;
         }
 
-        public ImageFormats.VideoFormat[] GetAllIRVideoFormats()
+        public VideoFormat[] GetAllIRVideoFormats()
         {
             int FormatCount;
             FormatCount = GetVideoFormatCount();
@@ -705,10 +703,10 @@ namespace DordeLio.FilterGraph
             // null or empty; otherwise it holds only the first config.
             if (FormatCount != 0)
             {
-                ImageFormats.VideoFormat[] retVal = new ImageFormats.VideoFormat[FormatCount];
+                VideoFormat[] retVal = new VideoFormat[FormatCount];
                 for (int i = 0; i < FormatCount; ++i)
                 {
-                    ImageFormats.VideoFormat[] VFormat = GetVideoConfig(i);
+                    VideoFormat[] VFormat = GetVideoConfig(i);
                     retVal[i] = ((null != VFormat) && (VFormat.Length > 0)) ? VFormat[0] : null;
                 }
                 return retVal;
@@ -725,15 +723,15 @@ namespace DordeLio.FilterGraph
             {
                 switch (fDevType)
                 {
-                    case DevType.Regular:
-                    case DevType.Process:
-                    case DevType.Simulate:
+                    case DevType.Local:
+                    case DevType.Ethernet:
+                    case DevType.LocalHIDonly:
                         return Img.HardwareRev;
                     case DevType.Remote:
                         // Remote devices also report the hardware revision of Img, not of
                         // RemoteDev.
                         return Img.HardwareRev;
-                    case DevType.Fusion:
+                    case DevType.Merged:
                         // Fusion reports only the first merged device's revision, or 0 when none
                         // is known.
                         return (uint)((Merger.HardwareRevs != null) && (Merger.HardwareRevs.Length > 0) ? Merger.HardwareRevs[0] : 0);
@@ -752,13 +750,13 @@ namespace DordeLio.FilterGraph
             {
                 switch (fDevType)
                 {
-                    case DevType.Regular:
-                    case DevType.Process:
-                    case DevType.Simulate:
+                    case DevType.Local:
+                    case DevType.Ethernet:
+                    case DevType.LocalHIDonly:
                         return Img.FirmwareRev;
                     case DevType.Remote:
                         return (uint)RemoteDev.FirmwareRev;
-                    case DevType.Fusion:
+                    case DevType.Merged:
                         return (uint)((Merger.FirmwareRevs != null) && (Merger.FirmwareRevs.Length > 0) ? Merger.FirmwareRevs[0] : 0);
                 }
                 return 0;
@@ -886,12 +884,12 @@ namespace DordeLio.FilterGraph
         {
             // Preview in full fast-capture mode counts as capturing, not previewing; IsCapturing
             // below mirrors this.
-            get { return ((fMode == FGMode.Preview) && (currentFastCaptureMode != FastCaptureMode.ModeFull)); }
+            get { return ((fMode == FGMode.Preview) && (currentFastCaptureMode != FastCaptureMode.FastCaptureIIisrecording)); }
         }
         public bool IsCapturing
         {
             // True for capture mode, and also for preview mode running full fast capture.
-            get { return ((fMode == FGMode.Capture) || ((fMode == FGMode.Preview) && (currentFastCaptureMode == FastCaptureMode.ModeFull))); }
+            get { return ((fMode == FGMode.Capture) || ((fMode == FGMode.Preview) && (currentFastCaptureMode == FastCaptureMode.FastCaptureIIisrecording))); }
         }
 
         // neue Funktion in Anlehnung an die vorigen

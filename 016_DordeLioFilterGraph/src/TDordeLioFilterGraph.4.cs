@@ -4,12 +4,7 @@ using System.Drawing;
 using System.Net.Sockets;
 using System.Drawing.Imaging;
 using DordeLio.ImagerDevice;
-using DordeLio.ImagerDevice.Messaging;
-using DordeLio.ImagerDevice.Messaging.SDK;
-using DordeLio.FastSnapshot;
-using DordeLio.FastMerger;
 using DordeLio.FilterGraph;
-using DordeLio.ImagerCalibration;
 
 
 namespace DordeLio.FilterGraph
@@ -92,7 +87,7 @@ namespace DordeLio.FilterGraph
         public bool IsLocalDevice { get { return (fDevType == DevType.Local) ? true : false; } }
         public bool IsEthernetDevice { get { return (fDevType == DevType.Ethernet) ? true : false; } }
         public bool IsRemoteDevice { get { return (fDevType == DevType.Remote) ? true : false; } }
-        public bool IsMergedDevice { get { return (fDevType == DevType.Merger) ? true : false; } }
+        public bool IsMergedDevice { get { return (fDevType == DevType.Merged) ? true : false; } }
         public bool IsLocalHIDonlyDevice { get { return (fDevType == DevType.LocalHIDonly) ? true : false; } }
 
         public bool RemoteDeviceIsBroken { get { return fRemoteDeviceIsBroken; } }
@@ -243,7 +238,7 @@ namespace DordeLio.FilterGraph
             {
                 fExtTempRangeMode = value;
                 // Any mode other than Disable turns the extended temperature range on.
-                fEnableExtendedTempRange = (value == ExtendedTempRangeMode.Disable ? false : true);
+                fEnableExtendedTempRange = (value == ExtendedTempRangeMode.Off ? false : true);
             }
         }
         public Reducing get_DisplayReducingIR(int index) { return GetDisplayReducing(0, index); }
@@ -339,8 +334,7 @@ namespace DordeLio.FilterGraph
 
 
         public void set_ImagerRangeTolerance(int index, float val) { if (ImgProc) Device.SetTempRangeTolerance(0, index, val); }
-        [System.Runtime.CompilerServices.IndexerName("ImagerMinRangeDiff")]
-        public float this[int index] { set { if (ImgProc) Device.SetMinRangeDiff(0, index, value); } }
+        public void set_ImagerMinRangeDiff(int index, float val) { if (ImgProc) Device.SetMinRangeDiff(0, index, val); }
         public bool IsClippedFormat
         {
             get
@@ -364,7 +358,7 @@ namespace DordeLio.FilterGraph
         /// coordinates wrap.
         /// </summary>
         public Point ClippedFormatPosition { set { ushort x = (ushort)value.Y; ushort y = (ushort)value.X; if (ImgProc) Device.SetClippedFormatPosition(0, y, x); } }
-        public ushort[] RecMD_PIFAI { set { } }
+        public ushort[] RecMD_PIFAI { get; set; }
         public unsafe ushort RecMD_TempRangeDecimal_EffValue
         {
             get
@@ -395,7 +389,7 @@ namespace DordeLio.FilterGraph
                 uint ptr = (uint)FGunm->SnapshotMetadataFromMerger;
 
                 if (ptr != 0)
-                    return new SnapshotMetadata(ptr);
+                    return new SnapshotMetadata((global::SnapshotMetadata*)ptr);
                 return null;
             }
         }
@@ -416,7 +410,7 @@ namespace DordeLio.FilterGraph
             {
                 // Switching from fast recording to snapshot-to-temp-picker clears the recorded
                 // file size so the next recording starts fresh with the new settings.
-                if (currentFastCaptureMode == FastCaptureMode.InputRecord && value == FastCaptureMode.SnapshotToTempPicker)
+                if (currentFastCaptureMode == FastCaptureMode.FastCaptureIIisrecording && value == FastCaptureMode.FastCaptureII)
                 {
                     //The last selected mode to "snapshot to temp picker" is from fast record. 
                     //It is neccessary to clean up the filesize to restart the next recording with updating settings.

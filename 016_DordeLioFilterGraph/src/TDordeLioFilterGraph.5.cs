@@ -1,20 +1,8 @@
 using ImagerRemoteDevice;
-using DordeLio.DALI;
 using DordeLio.Ethernet;
-using DordeLio.FastCaptureRecording;
 using DordeLio.FilterGraph;
-using DordeLio.FilterGraph.RecordingDialogs;
-using DordeLio.FilterGraph.RecordingDialogs.Dialogs.FastSnapshot;
-using DordeLio.FilterGraph.RecordingDialogs.Dialogs.Normal;
-using DordeLio.FW;
 using DordeLio.ImagerDevice;
-using DordeLio.LibProxyWrap;
-using DordeLio.Logging;
 using DordeLio.Merger;
-using DordeLio.MillimeterFilter;
-using DordeLio.Properties;
-using DordeLio.QtGui;
-using DordeLio.Types;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -116,7 +104,7 @@ namespace DordeLio.FilterGraph
 		{
 			if (LastFlagstate != FlagState)
 			{
-				delOnFlagState delOnFlagState = OnFlagStateEvent;
+				delOnFlagState delOnFlagState = OnFlagState;
 				if (delOnFlagState != null)
 				{
 					delOnFlagState.Invoke(0, FlagState, 0.0, 0);
@@ -155,7 +143,7 @@ namespace DordeLio.FilterGraph
 		/// </summary>
 		public void Callback_OnFlagState(ushort ImgIndex, TFlagState FlagState, double LastTime, int LastCount)
 		{
-			delOnFlagState delOnFlagState = OnFlagStateEvent;
+			delOnFlagState delOnFlagState = OnFlagState;
 			if (delOnFlagState != null)
 			{
 				delOnFlagState.Invoke(ImgIndex, FlagState, LastTime, LastCount);
@@ -173,9 +161,9 @@ namespace DordeLio.FilterGraph
 		public bool Callback_OnError(ushort ImgIndex, ushort ImagerError, uint Data)
 		{
 			bool result;
-			if (OnErrorEvent != null)
+			if (OnError != null)
 			{
-				bool flag = OnErrorEvent.Invoke(ImgIndex, ImagerError, Data);
+				bool flag = OnError.Invoke(ImgIndex, ImagerError, Data);
 				result = flag;
 			}
 			else
@@ -202,7 +190,7 @@ namespace DordeLio.FilterGraph
 		public unsafe void Callback_OnDebugText(ushort ImgIndex, sbyte* DebugTextString, [MarshalAs(UnmanagedType.U1)] bool DeleteOldText)
 		{
 			string obj = new string(DebugTextString);
-			OnDebugTextEventHandler2 onDebugTextEventHandler = OnDebugTextEvent;
+			OnDebugTextEventHandler2 onDebugTextEventHandler = OnDebugText;
 			if (onDebugTextEventHandler != null)
 			{
 				onDebugTextEventHandler.Invoke(obj, DeleteOldText);
@@ -211,7 +199,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnDebugText2(string DebugTextString, [MarshalAs(UnmanagedType.U1)] bool DeleteOldText)
 		{
-			OnDebugTextEventHandler2 onDebugTextEventHandler = OnDebugTextEvent;
+			OnDebugTextEventHandler2 onDebugTextEventHandler = OnDebugText;
 			if (onDebugTextEventHandler != null)
 			{
 				onDebugTextEventHandler.Invoke(DebugTextString, DeleteOldText);
@@ -220,7 +208,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnDebugCommand(string DebugTextString, [MarshalAs(UnmanagedType.U1)] bool DeleteOldText)
 		{
-			OnDebugTextEventHandler2 onDebugTextEventHandler = OnDebugCommandEvent;
+			OnDebugTextEventHandler2 onDebugTextEventHandler = OnDebugCommand;
 			if (onDebugTextEventHandler != null)
 			{
 				onDebugTextEventHandler.Invoke(DebugTextString, DeleteOldText);
@@ -229,7 +217,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnMergerAlarm([MarshalAs(UnmanagedType.U1)] bool Alarm)
 		{
-			OnMergerAlarmEventHandler onMergerAlarmEventHandler = OnMergerAlarmEvent;
+			OnMergerAlarmEventHandler onMergerAlarmEventHandler = OnMergerAlarm;
 			if (onMergerAlarmEventHandler != null)
 			{
 				onMergerAlarmEventHandler.Invoke(Alarm);
@@ -238,7 +226,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnWriteDiffImageReady(ushort ImgIndex)
 		{
-			EventHandler diffImageReadyEvent = DiffImageReadyEvent;
+			EventHandler diffImageReadyEvent = OnWriteDiffImageReady;
 			EventArgs eventArgs = new EventArgs();
 			if (diffImageReadyEvent != null)
 			{
@@ -252,9 +240,9 @@ namespace DordeLio.FilterGraph
 		public int Callback_OnAutoSkim(ushort ImgIndex, int adjust, [MarshalAs(UnmanagedType.U1)] bool immediately)
 		{
 			int result;
-			if (OnAutoSkimEvent != null)
+			if (OnAutoSkim != null)
 			{
-				int num = OnAutoSkimEvent.Invoke(ImgIndex, adjust, immediately);
+				int num = OnAutoSkim.Invoke(ImgIndex, adjust, immediately);
 				result = num;
 			}
 			else
@@ -266,7 +254,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnAutoSkimOperation(ushort ImgIndex, TAutoSkimOperation operation)
 		{
-			delOnAutoSkimOperation delOnAutoSkimOperation = OnAutoSkimOperationEvent;
+			delOnAutoSkimOperation delOnAutoSkimOperation = OnAutoSkimOperation;
 			if (delOnAutoSkimOperation != null)
 			{
 				delOnAutoSkimOperation.Invoke(ImgIndex, operation);
@@ -280,7 +268,7 @@ namespace DordeLio.FilterGraph
 		public void Callback_OnLinescanningStopped(ushort ImgIndex, int Lines, [MarshalAs(UnmanagedType.U1)] bool AutoStopped)
 		{
 			fIsTriggeredLinescanning = false;
-			delOnLinescanningStopped delOnLinescanningStopped = OnLinescanningStoppedEvent;
+			delOnLinescanningStopped delOnLinescanningStopped = OnLinescanningStopped;
 			if (delOnLinescanningStopped != null)
 			{
 				delOnLinescanningStopped.Invoke(ImgIndex, Lines, AutoStopped);
@@ -290,7 +278,7 @@ namespace DordeLio.FilterGraph
 		public void Callback_OnLinescanningStarted(ushort ImgIndex, [MarshalAs(UnmanagedType.U1)] bool AutoStarted)
 		{
 			fIsTriggeredLinescanning = true;
-			delOnLinescanningStarted delOnLinescanningStarted = OnLinescanningStartedEvent;
+			delOnLinescanningStarted delOnLinescanningStarted = OnLinescanningStarted;
 			if (delOnLinescanningStarted != null)
 			{
 				delOnLinescanningStarted.Invoke(ImgIndex, AutoStarted);
@@ -299,7 +287,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnLinescanningTime(ushort ImgIndex, double time)
 		{
-			delOnLinescanningTime delOnLinescanningTime = OnLinescanningTimeEvent;
+			delOnLinescanningTime delOnLinescanningTime = OnLinescanningTime;
 			if (delOnLinescanningTime != null)
 			{
 				delOnLinescanningTime.Invoke(ImgIndex, time);
@@ -308,7 +296,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnTempRangeChanged(ushort ImgIndex, int VideoIndex, float MinTemp, float MaxTemp)
 		{
-			delOnTempRangeChanged delOnTempRangeChanged = OnTempRangeChangedEvent;
+			delOnTempRangeChanged delOnTempRangeChanged = OnTempRangeChanged;
 			if (delOnTempRangeChanged != null)
 			{
 				delOnTempRangeChanged.Invoke(ImgIndex, VideoIndex, MinTemp, MaxTemp);
@@ -317,7 +305,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnFrameNumberReset(ushort ImgIndex)
 		{
-			EventHandler frameNumberResetEvent = FrameNumberResetEvent;
+			EventHandler frameNumberResetEvent = OnFrameNumberReset;
 			EventArgs eventArgs = new EventArgs();
 			if (frameNumberResetEvent != null)
 			{
@@ -345,7 +333,7 @@ namespace DordeLio.FilterGraph
 					}
 					while (num < len);
 				}
-				OnTempPickerExEventHandler2 onTempPickerExEventHandler = OnTempPickerExEvent;
+				OnTempPickerExEventHandler2 onTempPickerExEventHandler = OnTempPickerEx;
 				if (onTempPickerExEventHandler != null)
 				{
 					onTempPickerExEventHandler.Invoke(ImgIndex, array);
@@ -355,7 +343,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnHotspot(ushort ImgIndex, int x, int y)
 		{
-			OnSpotMoveEventHandler onSpotMoveEventHandler = OnHotspotEvent;
+			OnSpotMoveEventHandler onSpotMoveEventHandler = OnHotspot;
 			if (onSpotMoveEventHandler != null)
 			{
 				onSpotMoveEventHandler.Invoke(ImgIndex, x, y);
@@ -364,7 +352,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnColdspot(ushort ImgIndex, int x, int y)
 		{
-			OnSpotMoveEventHandler onSpotMoveEventHandler = OnColdspotEvent;
+			OnSpotMoveEventHandler onSpotMoveEventHandler = OnColdspot;
 			if (onSpotMoveEventHandler != null)
 			{
 				onSpotMoveEventHandler.Invoke(ImgIndex, x, y);
@@ -373,7 +361,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnAlarm(ushort ImgIndex, int VideoIndex, int Index, AlarmState State, float Temp)
 		{
-			OnAlarmEventHandler onAlarmEvent = OnAlarmEvent;
+			OnAlarmEventHandler onAlarmEvent = OnAlarm;
 			if (onAlarmEvent != null)
 			{
 				onAlarmEvent.Invoke(ImgIndex, VideoIndex, Index, State, Temp);
@@ -446,7 +434,7 @@ namespace DordeLio.FilterGraph
 				{
 					DordeLio.ImagerDevice.Device.SetFreezeImage(0, 3, flag);
 				}
-				OnTriggerEventHandler2 onTriggerEvent = OnTriggerEvent;
+				OnTriggerEventHandler2 onTriggerEvent = OnTriggerMainApp;
 				if (onTriggerEvent != null)
 				{
 					onTriggerEvent.Invoke(ImgIndex, Index, flag);
@@ -493,7 +481,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnReadCaliDataFromDeviceProgress(ushort ImgIndex, uint address, uint minAddress, uint maxAddress)
 		{
-			OnReadCaliDataFromDeviceProgressEventHandler onReadCaliDataFromDeviceProgressEvent = OnReadCaliDataFromDeviceProgressEvent;
+			OnReadCaliDataFromDeviceProgressEventHandler onReadCaliDataFromDeviceProgressEvent = OnReadCaliDataFromDeviceProgress;
 			if (onReadCaliDataFromDeviceProgressEvent != null)
 			{
 				onReadCaliDataFromDeviceProgressEvent.Invoke(ImgIndex, address, minAddress, maxAddress);
@@ -502,7 +490,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnPIFAI(ushort ImgIndex, [MarshalAs(UnmanagedType.U1)] bool State, short PifChn)
 		{
-			OnPIFInEventHandler onPIFInEvent = OnPIFAIEvent;
+			OnPIFInEventHandler onPIFInEvent = OnPIFAI;
 			if (onPIFInEvent != null)
 			{
 				onPIFInEvent.Invoke(ImgIndex, State, PifChn);
@@ -511,7 +499,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnPIFDI(ushort ImgIndex, [MarshalAs(UnmanagedType.U1)] bool State, short PifChn)
 		{
-			OnPIFInEventHandler onPIFInEvent = OnPIFDIEvent;
+			OnPIFInEventHandler onPIFInEvent = OnPIFDI;
 			if (onPIFInEvent != null)
 			{
 				onPIFInEvent.Invoke(ImgIndex, State, PifChn);
@@ -520,7 +508,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnDeviceKey(ushort ImgIndex, TDeviceKeys DeviceKey)
 		{
-			OnDeviceKeyEventHandler onDeviceKeyEvent = OnDeviceKeyEvent;
+			OnDeviceKeyEventHandler onDeviceKeyEvent = OnDeviceKey;
 			if (onDeviceKeyEvent != null)
 			{
 				onDeviceKeyEvent.Invoke(ImgIndex, DeviceKey);
@@ -546,7 +534,7 @@ namespace DordeLio.FilterGraph
 				}
 				while (num < len);
 			}
-			OnEnergyTableEventHandler2 onEnergyTableEvent = OnEnergyTableEvent;
+			OnEnergyTableEventHandler2 onEnergyTableEvent = OnEnergyTable;
 			if (onEnergyTableEvent != null)
 			{
 				onEnergyTableEvent.Invoke(array, zeroIndex);
@@ -570,7 +558,7 @@ namespace DordeLio.FilterGraph
 				}
 				while (num < len);
 			}
-			OnEnergyTableEventHandler2 onPrimaryTableEvent = OnPrimaryTableEvent;
+			OnEnergyTableEventHandler2 onPrimaryTableEvent = OnPrimaryTable;
 			if (onPrimaryTableEvent != null)
 			{
 				onPrimaryTableEvent.Invoke(array, zeroIndex);
@@ -590,7 +578,7 @@ namespace DordeLio.FilterGraph
 				}
 				while (num < len);
 			}
-			OnEnergyTableEventHandler2 onNormTableEvent = OnNormTableEvent;
+			OnEnergyTableEventHandler2 onNormTableEvent = OnNormTable;
 			if (onNormTableEvent != null)
 			{
 				onNormTableEvent.Invoke(array, zeroIndex);
@@ -610,7 +598,7 @@ namespace DordeLio.FilterGraph
 				}
 				while (num < len);
 			}
-			OnEnergyTableEventHandler2 onPrimaryNormalizedTableEvent = OnPrimaryNormalizedTableEvent;
+			OnEnergyTableEventHandler2 onPrimaryNormalizedTableEvent = OnPrimaryNormalizedTable;
 			if (onPrimaryNormalizedTableEvent != null)
 			{
 				onPrimaryNormalizedTableEvent.Invoke(array, zeroIndex);
@@ -645,7 +633,7 @@ namespace DordeLio.FilterGraph
 				}
 				while (num < len);
 			}
-			onSamplePointTableEvent = OnSamplePointTableEvent;
+			onSamplePointTableEvent = OnSamplePointTable;
 			if (onSamplePointTableEvent != null)
 			{
 				onSamplePointTableEvent.Invoke(array);
@@ -740,9 +728,9 @@ namespace DordeLio.FilterGraph
 			bool tryMerger;
 			switch (fDevType)
 			{
-			case DevType.dtMiralor:
-			case DevType.dtMiralorOptical:
-			case DevType.dtMiralorTemplog:
+			case DevType.Local:
+			case DevType.Ethernet:
+			case DevType.LocalHIDonly:
 			{
 				if (ImgProc)
 				{
@@ -759,10 +747,10 @@ namespace DordeLio.FilterGraph
 				tryMerger = true;
 				break;
 			}
-			case DevType.dtRemote:
+			case DevType.Remote:
 				tryMerger = false;
 				break;
-			case DevType.dtMerger:
+			case DevType.Merged:
 				tryMerger = true;
 				break;
 			default:
@@ -1382,7 +1370,7 @@ namespace DordeLio.FilterGraph
 		/// </summary>
 		public int RawFileRecord()
 		{
-			if (fDevType == DevType.dtMerger)
+			if (fDevType == DevType.Merged)
 			{
 				TDordeLioMerger merger = Merger;
 				int result;
@@ -1415,7 +1403,7 @@ namespace DordeLio.FilterGraph
 		/// </summary>
 		public int RawFileReplay()
 		{
-			if (fDevType == DevType.dtMerger)
+			if (fDevType == DevType.Merged)
 			{
 				TDordeLioMerger merger = Merger;
 				int result;
@@ -1448,7 +1436,7 @@ namespace DordeLio.FilterGraph
 		/// </summary>
 		public int RawFileStop()
 		{
-			if (fDevType == DevType.dtMerger)
+			if (fDevType == DevType.Merged)
 			{
 				TDordeLioMerger merger = Merger;
 				int result;

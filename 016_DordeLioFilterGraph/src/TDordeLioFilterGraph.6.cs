@@ -22,7 +22,7 @@ namespace DordeLio.FilterGraph
         {
             // The merger path is independent of ImgProc. It fails only when no merger object
             // exists.
-            if (this.fDevType == DevType.devMerger)
+            if (this.fDevType == DevType.Merged)
             {
                 if (this.Merger != null)
                 {
@@ -410,12 +410,12 @@ namespace DordeLio.FilterGraph
                 // from the native device at index 0, and unlisted types get E_FAIL.
                 switch (this.fDevType)
                 {
-                    case DevType.devImager:
-                    case DevType.devEthernet:
-                    case DevType.devRecorder:
-                    case DevType.devRemote:
+                    case DevType.Local:
+                    case DevType.Ethernet:
+                    case DevType.LocalHIDonly:
+                    case DevType.Remote:
                         return DordeLio.ImagerDevice.Device.GetPifDI(0, pVal);
-                    case DevType.devMerger:
+                    case DevType.Merged:
                         if (this.Merger != null)
                         {
                             // The merger getter has no result code, so success is reported
@@ -477,7 +477,7 @@ namespace DordeLio.FilterGraph
         {
             // A remote device answers from its cached TempChipRef even when image processing is
             // off. That path does not check RemoteDev for null.
-            if (this.fDevType == DevType.devRemote)
+            if (this.fDevType == DevType.Remote)
             {
                 // get value from remote device
 
@@ -903,9 +903,9 @@ namespace DordeLio.FilterGraph
                     // do hardware call
                     switch (this.fDevType)
                     {
-                        case DevType.devImager:
-                        case DevType.devEthernet:
-                        case DevType.devRecorder:
+                        case DevType.Local:
+                        case DevType.Ethernet:
+                        case DevType.LocalHIDonly:
                             if (ImgProc)
                             {
                                 return Device.GetPifAICount(0, pVal);
@@ -914,7 +914,7 @@ namespace DordeLio.FilterGraph
                             {
                                 return FilterGraphHResult.E_POINTER;
                             }
-                        case DevType.devRemote:
+                        case DevType.Remote:
                             {
                                 if (RemoteDev != null)
                                 {
@@ -928,7 +928,7 @@ namespace DordeLio.FilterGraph
                                     return FilterGraphHResult.E_POINTER;
                                 }
                             }
-                        case DevType.devMerger:
+                        case DevType.Merged:
                             {
                                 if (this.Merger != null)
                                 {
@@ -975,7 +975,7 @@ namespace DordeLio.FilterGraph
                     return HRESULT.S_OK;
                 // With no mode set, the count is forced to 0 but E_FAIL is still returned, so
                 // callers get a defined value alongside the error.
-                case FGMode.Undef:
+                case FGMode.None:
                     *(short*)pVal = 0;
                     return HRESULT.E_FAIL;
             }
@@ -992,9 +992,9 @@ namespace DordeLio.FilterGraph
                     // do hardware call
                     switch (this.fDevType)
                     {
-                        case DevType.devImager:
-                        case DevType.devEthernet:
-                        case DevType.devRecorder:
+                        case DevType.Local:
+                        case DevType.Ethernet:
+                        case DevType.LocalHIDonly:
                             if (ImgProc)
                             {
                                 return Device.GetPifDICount(0, pVal);
@@ -1003,7 +1003,7 @@ namespace DordeLio.FilterGraph
                             {
                                 return FilterGraphHResult.E_POINTER;
                             }
-                        case DevType.devRemote:
+                        case DevType.Remote:
                             {
                                 if (RemoteDev != null)
                                 {
@@ -1015,7 +1015,7 @@ namespace DordeLio.FilterGraph
                                     return FilterGraphHResult.E_POINTER;
                                 }
                             }
-                        case DevType.devMerger:
+                        case DevType.Merged:
                             {
                                 if (this.Merger != null)
                                 {
@@ -1054,7 +1054,7 @@ namespace DordeLio.FilterGraph
                     return HRESULT.S_OK;
                 // Same as GetPifAICount: the value is zeroed and E_FAIL returned when the mode is
                 // undefined.
-                case FGMode.Undef:
+                case FGMode.None:
                     *(short*)pVal = 0;
                     return HRESULT.E_FAIL;
             }
@@ -1068,9 +1068,9 @@ namespace DordeLio.FilterGraph
         {
             switch (this.fDevType)
             {
-                case DevType.devImager:
-                case DevType.devEthernet:
-                case DevType.devRecorder:
+                case DevType.Local:
+                case DevType.Ethernet:
+                case DevType.LocalHIDonly:
                     if (ImgProc)
                     {
                         return Device.GetPifAOCount(0, pVal);
@@ -1079,7 +1079,7 @@ namespace DordeLio.FilterGraph
                     {
                         return FilterGraphHResult.E_POINTER;
                     }
-                case DevType.devRemote:
+                case DevType.Remote:
                     {
                         if (RemoteDev != null)
                         {
@@ -1091,7 +1091,7 @@ namespace DordeLio.FilterGraph
                             return FilterGraphHResult.E_POINTER;
                         }
                     }
-                case DevType.devMerger:
+                case DevType.Merged:
                     {
                         if (this.Merger != null)
                         {
@@ -1112,9 +1112,9 @@ namespace DordeLio.FilterGraph
         {
             switch (this.fDevType)
             {
-                case DevType.devImager:
-                case DevType.devEthernet:
-                case DevType.devRecorder:
+                case DevType.Local:
+                case DevType.Ethernet:
+                case DevType.LocalHIDonly:
                     if (ImgProc)
                     {
                         return Device.GetPifDOCount(0, pVal);
@@ -1123,7 +1123,7 @@ namespace DordeLio.FilterGraph
                     {
                         return FilterGraphHResult.E_POINTER;
                     }
-                case DevType.devRemote:
+                case DevType.Remote:
                     {
                         if (RemoteDev != null)
                         {
@@ -1135,7 +1135,7 @@ namespace DordeLio.FilterGraph
                             return FilterGraphHResult.E_POINTER;
                         }
                     }
-                case DevType.devMerger:
+                case DevType.Merged:
                     {
                         if (this.Merger != null)
                         {
@@ -1156,9 +1156,9 @@ namespace DordeLio.FilterGraph
         {
             switch (this.fDevType)
             {
-                case DevType.devImager:
-                case DevType.devEthernet:
-                case DevType.devRecorder:
+                case DevType.Local:
+                case DevType.Ethernet:
+                case DevType.LocalHIDonly:
                     if (ImgProc)
                     {
                         return Device.GetPifFSCount(0, pVal);
@@ -1167,7 +1167,7 @@ namespace DordeLio.FilterGraph
                     {
                         return FilterGraphHResult.E_POINTER;
                     }
-                case DevType.devRemote:
+                case DevType.Remote:
                     {
                         if (RemoteDev != null)
                         {
@@ -1179,7 +1179,7 @@ namespace DordeLio.FilterGraph
                             return FilterGraphHResult.E_POINTER;
                         }
                     }
-                case DevType.devMerger:
+                case DevType.Merged:
                     {
                         if (this.Merger != null)
                         {
@@ -1204,9 +1204,9 @@ namespace DordeLio.FilterGraph
         {
             switch (this.fDevType)
             {
-                case DevType.devImager:
-                case DevType.devEthernet:
-                case DevType.devRecorder:
+                case DevType.Local:
+                case DevType.Ethernet:
+                case DevType.LocalHIDonly:
                     if (ImgProc)
                     {
                         return Device.GetPifMaxAutonomousAreaCount(0, pMeasAreaCount, pCalcAreaCount);
@@ -1215,7 +1215,7 @@ namespace DordeLio.FilterGraph
                     {
                         return FilterGraphHResult.E_POINTER;
                     }
-                case DevType.devRemote:
+                case DevType.Remote:
                     {
                         if (RemoteDev != null)
                         {
@@ -1227,7 +1227,7 @@ namespace DordeLio.FilterGraph
                             return FilterGraphHResult.E_POINTER;
                         }
                     }
-                case DevType.devMerger:
+                case DevType.Merged:
                     {
                         if (this.Merger != null)
                         {
@@ -1250,9 +1250,9 @@ namespace DordeLio.FilterGraph
 
             switch (this.fDevType)
             {
-                case DevType.devImager:
-                case DevType.devEthernet:
-                case DevType.devRecorder:
+                case DevType.Local:
+                case DevType.Ethernet:
+                case DevType.LocalHIDonly:
                     if (ImgProc)
                     {
                         return Device.GetDirectAutoSkim(0, pDirectAutoSkim);
@@ -1263,8 +1263,8 @@ namespace DordeLio.FilterGraph
                     }
                 // Remote and merger sources do not answer this query. The pre-cleared false is
                 // what the caller sees with E_NOTIMPL.
-                case DevType.devRemote:
-                case DevType.devMerger:
+                case DevType.Remote:
+                case DevType.Merged:
                     return FilterGraphHResult.E_NOTIMPL;
                 default:
                     return HRESULT.E_FAIL;

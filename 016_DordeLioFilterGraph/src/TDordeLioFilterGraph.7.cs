@@ -4,11 +4,8 @@ using System.Drawing;
 using System.Timers;
 using System.Windows.Forms;
 using ImagerRemoteDevice;
-using DordeLio.FastCaptureRecording;
-using DordeLio.FastSnapshot;
 using DordeLio.FastWebserver;
 using DordeLio.Merger;
-using DordeLio.Types;
 
 using Device = DordeLio.ImagerDevice.Device;
 
@@ -393,9 +390,7 @@ namespace DordeLio.FilterGraph
 			int result;
 			if (ImgProc)
 			{
-				// This calls GetHotSpot, not a cold-spot query, so the point returned is the one
-				// from the hot-spot call.
-				result = Device.GetHotSpot(0, VideoIndex, pVal);
+				result = Device.GetColdSpot(0, VideoIndex, pVal);
 			}
 			else
 			{
@@ -562,7 +557,7 @@ namespace DordeLio.FilterGraph
 		{
 			// Only a merger device receives the mode. Every other device type ignores it and still
 			// gets 0.
-			if (fDevType == DevType.Merger)
+			if (fDevType == DevType.Merged)
 			{
 				Merger.SetExtTemprangeMode(ExtTempRangeMode);
 			}
@@ -596,7 +591,7 @@ namespace DordeLio.FilterGraph
 		public int LoadTemperatureTable()
 		{
 			int result;
-			if (fDevType == DevType.Merger)
+			if (fDevType == DevType.Merged)
 			{
 				TDordeLioMerger merger = Merger;
 				// While the merger master is playing the table is not reloaded, and 1 is returned.
@@ -670,7 +665,7 @@ namespace DordeLio.FilterGraph
 		public void CallBack_OnTemperatureModeChanged(ushort ImgIndex, bool TemperatureMode)
 		{
 			this.LastTemperaturMode = TemperatureMode;
-			OnTemperatureModeChangedEventHandler onTemperatureModeChangedEvent = this.OnTemperatureModeChanged;
+			OnTemperatureModeChangedEventHandler onTemperatureModeChangedEvent = this.yq;
 			if (onTemperatureModeChangedEvent != null)
 			{
 				// The ImgIndex argument is not forwarded; subscribers always receive 0 as the
@@ -1069,12 +1064,12 @@ namespace DordeLio.FilterGraph
 		{
 			switch (devType)
 			{
-			case DevType.MainBoard:
-			case DevType.SingleImg:
+			case DevType.Local:
+			case DevType.Ethernet:
 				return this.ChooseLocalDevices(EnforceSelect);
 			case DevType.Remote:
 				return this.ChooseRemoteDevices();
-			case DevType.Merger:
+			case DevType.Merged:
 				return this.ChooseMergedDevices();
 			}
 			return false;
@@ -1090,14 +1085,14 @@ namespace DordeLio.FilterGraph
 			bool chosen;
 			switch (devType)
 			{
-			case DevType.MainBoard:
-			case DevType.SingleImg:
+			case DevType.Local:
+			case DevType.Ethernet:
 				chosen = ChooseLocalDevices(EnforceSelect);
 				break;
 			case DevType.Remote:
 				chosen = ChooseRemoteDevices();
 				break;
-			case DevType.Merger:
+			case DevType.Merged:
 				chosen = ChooseMergedDevices();
 				break;
 			default:
@@ -1135,11 +1130,11 @@ namespace DordeLio.FilterGraph
 			// An enforced selection tears down the graph even when the user chose nothing.
 			if (chosen || EnforceSelect)
 			{
-				if (fMode != FilterGraphMode.None)
+				if (fMode != FGMode.None)
 				{
 					StopAny();
 				}
-				if (fBuiltMode != FilterGraphMode.None)
+				if (fBuiltMode != FGMode.None)
 				{
 					TearDownGraph();
 				}
@@ -1227,7 +1222,7 @@ namespace DordeLio.FilterGraph
 
 		public void Callback_OnFirstPlayMetadata(ushort ImgIndex)
 		{
-			EventHandler onApplChangeEvent = this.OnApplChange;
+			EventHandler onApplChangeEvent = this.yn;
 			if (onApplChangeEvent != null)
 			{
 				onApplChangeEvent(this, null);

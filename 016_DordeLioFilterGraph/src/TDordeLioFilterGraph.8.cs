@@ -5,7 +5,6 @@ using System.Drawing;
 using ImagerRemoteDevice;
 using System.Net;
 using System.Runtime.InteropServices;
-using DordeLio.Types;
 using Microsoft.Win32;
 using DordeLio;
 
@@ -73,7 +72,7 @@ namespace DordeLio.FilterGraph
         public bool RemoteDevice_OnPing(object sender, IPState ipstate, IPAddress address, string hostname, long RoundtripTime, PingStatusData pingStatusData)
 		{
 			bool result;
-			OnPingEventHandler onPingEventHandler = yb;
+			OnPingEventHandler onPingEventHandler = OnPing;
 			if (onPingEventHandler != null)
 			{
 				result = onPingEventHandler(sender, ipstate, address, hostname, RoundtripTime, pingStatusData);
@@ -95,7 +94,7 @@ namespace DordeLio.FilterGraph
         public void RemoteDevice_OnFrameConnected(object sender, EventArgs e)
 		{
 			fRemoteDeviceIsBroken = false;
-			EventHandler frameConnected = ya;
+			EventHandler frameConnected = OnRemoteDeviceConnected;
 			if (frameConnected != null)
 			{
 				frameConnected(sender, e);
@@ -110,7 +109,7 @@ namespace DordeLio.FilterGraph
 		{
 			fRemoteDeviceIsBroken = true;
 			RemoteDevice_SetDisconnecting();
-			EventHandler connectionLost = xz;
+			EventHandler connectionLost = OnRemoteDeviceBroken;
 			if (connectionLost != null)
 			{
 				connectionLost(sender, e);
@@ -123,7 +122,7 @@ namespace DordeLio.FilterGraph
         public bool RemoteDevice_OnSendCalifileProgress(int Value)
 		{
 			bool result;
-			ImagerRemoteDevice.Device.OnSendCalifileProgressEventHandler onSendCalifileProgressEventHandler = yd;
+			ImagerRemoteDevice.Device.OnSendCalifileProgressEventHandler onSendCalifileProgressEventHandler = OnSendCalifileProgress;
 			if (onSendCalifileProgressEventHandler != null)
 			{
 				result = onSendCalifileProgressEventHandler(Value);
@@ -137,7 +136,7 @@ namespace DordeLio.FilterGraph
 
         public void RemoteDevice_OnSendCalifileReady([MarshalAs(UnmanagedType.U1)] bool Status)
 		{
-			ImagerRemoteDevice.Device.OnSendCalifileReadyEventHandler onSendCalifileReadyEventHandler = ye;
+			ImagerRemoteDevice.Device.OnSendCalifileReadyEventHandler onSendCalifileReadyEventHandler = OnSendCalifileReady;
 			if (onSendCalifileReadyEventHandler != null)
 			{
 				onSendCalifileReadyEventHandler(Status);
@@ -366,7 +365,7 @@ namespace DordeLio.FilterGraph
 					switch (fDevType)
 					{
 						case DevType.Local:
-						case DevType.Remote:
+						case DevType.Ethernet:
 						{
 							if (viaAO)
 							{
@@ -382,7 +381,7 @@ namespace DordeLio.FilterGraph
 							}
 							break;
 						}
-						case DevType.Server:
+						case DevType.Remote:
 						{
 							if (viaAO)
 							{
@@ -398,7 +397,7 @@ namespace DordeLio.FilterGraph
 							}
 							break;
 						}
-						case DevType.Merge:
+						case DevType.Merged:
 						{
 							if (viaAO)
 							{
@@ -472,7 +471,7 @@ namespace DordeLio.FilterGraph
         /// </summary>
         public void UpdateLinescanner_MergerOffsets()
         {
-            if (this.ImgProc && this.fDevType == DevType.Merge && this.fLinescannerEnable)
+            if (this.ImgProc && this.fDevType == DevType.Merged && this.fLinescannerEnable)
             {
                 int count = this.Merger.Count - 1;
                 for (int i = 0; i < count; i++)

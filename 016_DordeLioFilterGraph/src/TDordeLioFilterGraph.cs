@@ -293,17 +293,17 @@ namespace DordeLio.FilterGraph
     /// streaming. The imager device is disposed next, and the unmanaged block is freed last,
     /// because the earlier steps may still read it.
     /// </summary>
-    public void Dispose()
+    private void ys()
     {
       // StopAny is called only when a mode is active. Calling Dispose on an idle instance skips
       // this step.
-      if (fMode != FGMode.FGM_None)
+      if (fMode != FGMode.None)
       {
         StopAny();
       }
       // Teardown runs only when a graph was built. When no graph was built, only the device and
       // unmanaged cleanup below run.
-      if (fBuiltMode != FGMode.FGM_None)
+      if (fBuiltMode != FGMode.None)
       {
         TearDownGraph();
       }
@@ -325,7 +325,7 @@ namespace DordeLio.FilterGraph
       {
         // The buffer is deleted before FGunm itself. Deleting FGunm first would leave this value
         // unreadable, and the buffer would leak.
-        Module1.delete(extraBuffer);
+        Module1.delete((void*)extraBuffer);
       }
       *(int*)((nint)FGunm + 5696) = 0;
 

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Resources;
 using System.Net;
 using DordeLio.Ethernet;
-using DordeLio.Types;
 using System.Threading;
 
 namespace DordeLio.ImagerDevice
@@ -1009,13 +1008,13 @@ namespace DordeLio.ImagerDevice
 
 
 		[DllImport("Imager.dll", EntryPoint = "GetRadialDistortionCorrection")]
-		public static extern unsafe int GetRadialDistortionCorrection(UInt16 ImgIndex, RDC* pRDC);
+		public static extern unsafe int GetRadialDistortionCorrection(UInt16 ImgIndex, global::RDC* pRDC);
 
 		[DllImport("Imager.dll", EntryPoint = "SetRadialDistortionCorrection")]
-		public static extern unsafe int SetRadialDistortionCorrection(UInt16 ImgIndex, RDC* pRDC);
+		public static extern unsafe int SetRadialDistortionCorrection(UInt16 ImgIndex, global::RDC* pRDC);
 
 		[DllImport("Imager.dll", EntryPoint = "SetRadialDistortionCorrectionClipped")]
-		public static extern unsafe int SetRadialDistortionCorrectionClipped(UInt16 ImgIndex, RDC* pRDC, int offX, int offY);
+		public static extern unsafe int SetRadialDistortionCorrectionClipped(UInt16 ImgIndex, global::RDC* pRDC, int offX, int offY);
 
 		[DllImport("Imager.dll", EntryPoint = "GetRadialDistortionWideMode")]
 		public static extern unsafe int GetRadialDistortionWideMode(UInt16 ImgIndex, bool* pVar);
@@ -1709,7 +1708,7 @@ namespace DordeLio.ImagerDevice
 			{
 				// When there are no devices, the index is out of range or the entry is null, the
 				// result is false instead of an exception. A negative index is not checked.
-				return ((VideoDevices != null) && (videoDeviceIndex < VideoDevices.Count) && (VideoDevices[videoDeviceIndex] != null)) ? (VideoDevices[videoDeviceIndex].DeviceType == DevType.USB) : false;
+				return ((VideoDevices != null) && (videoDeviceIndex < VideoDevices.Count) && (VideoDevices[videoDeviceIndex] != null)) ? (VideoDevices[videoDeviceIndex].DeviceType == DevType.Local) : false;
 			}
 		}
 

@@ -1,0 +1,280 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using DordeLio.FastWebserver;
+using Device = DordeLio.ImagerDevice.Device;
+
+namespace DordeLio.FilterGraph
+{
+    /// <summary>
+    /// Construction and the live path. The engine's callbacks are registered once; while a preview
+    /// or capture graph runs, a frame thread takes each camera frame from the engine and hands it
+    /// back for processing (which raises the flag, range, area, spot, alarm and snapshot
+    /// callbacks), raises OnIPCFrame and paints the colour image into the video panel, in place
+    /// of the DirectShow renderer.
+    /// </summary>
+    public unsafe partial class TDordeLioFilterGraph : IDisposable
+    {
+        private volatile Thread frameThread;
+
+        public TDordeLioFilterGraph()
+            : this(null)
+        {
+        }
+
+        /// <param name="VideoPanel">The control the live image is painted into (video window 0).</param>
+        public TDordeLioFilterGraph(Control VideoPanel)
+        {
+            Parent = VideoPanel;
+            Img = new Device();
+            currentSnapshot = new DordeLio.FastSnapshot.Snapshot();
+            currentWebserver = new Webserver(1f, 1f);
+            currentFastCaptureRecording = new DordeLio.FastCapture.FastCaptureRecording();
+            NewProcessedFrameCounter = new int[4];
+            DummyFrameCounter = new int[4];
+            VideoSize = new Size[4];
+            fKeepAspectRatio = new bool[4];
+            fWidenNarrowFormats = new bool[4];
+            LastFrame = new FrameInfo[4];
+            fLinescannerConfig = new LinescannerConfig();
+            _GUID rgb32 = new _GUID();
+            GrabberColor = new SampleGrabberColor[] { new SampleGrabberColor(null, rm, rgb32), new SampleGrabberColor(null, rm, rgb32) };
+            VWHandles = new HWND__*[4];
+            if (VideoPanel != null)
+            {
+                VWHandles[0] = (HWND__*)VideoPanel.Handle.ToPointer();
+                VideoSize[0] = VideoPanel.ClientSize;
+                VideoPanel.Paint += new PaintEventHandler(VideoPanel_Paint);
+            }
+            InitGraph();
+            ImgProc = RegisterCallbacks() >= 0;
+        }
+
+        /// <summary>Hands the Callback_* methods to the engine; the delegate fields keep them alive.</summary>
+        private int RegisterCallbacks()
+        {
+            DelegateOnFlagState = new delOnFlagState(Callback_OnFlagState);
+            DelegateOnError = new delOnError(Callback_OnError);
+            DelegateOnBusy = new delOnBusy(Callback_OnBusy);
+            DelegateOnWriteDiffImageReady = new delOnWriteDiffImageReady(Callback_OnWriteDiffImageReady);
+            DelegateOnAutoSkim = new delOnAutoSkim(Callback_OnAutoSkim);
+            DelegateOnAutoSkimOperation = new delOnAutoSkimOperation(Callback_OnAutoSkimOperation);
+            DelegateOnLinescanningStopped = new delOnLinescanningStopped(Callback_OnLinescanningStopped);
+            DelegateOnLinescanningStarted = new delOnLinescanningStarted(Callback_OnLinescanningStarted);
+            DelegateOnLinescanningTime = new delOnLinescanningTime(Callback_OnLinescanningTime);
+            DelegateOnTempRangeChanged = new delOnTempRangeChanged(Callback_OnTempRangeChanged);
+            DelegateOnFrameNumberReset = new delOnFrameNumberReset(Callback_OnFrameNumberReset);
+            DelegateOnTempPickerEx = new OnTempPickerExEventHandler(Callback_OnTempPickerEx);
+            DelegateOnHotspot = new OnSpotMoveEventHandler(Callback_OnHotspot);
+            DelegateOnColdspot = new OnSpotMoveEventHandler(Callback_OnColdspot);
+            DelegateOnAlarm = new OnAlarmEventHandler(Callback_OnAlarm);
+            DelegateOnTrigger = new OnTriggerEventHandler(Callback_OnTrigger);
+            DelegateOnSnapshot = new OnSnapshotEventHandler(Engine_OnSnapshot);
+            DelegateOnReadCaliDataFromDeviceProgress = new OnReadCaliDataFromDeviceProgressEventHandler(Callback_OnReadCaliDataFromDeviceProgress);
+            DelegateOnPIFAI = new OnPIFInEventHandler(Callback_OnPIFAI);
+            DelegateOnPIFDI = new OnPIFInEventHandler(Callback_OnPIFDI);
+            DelegateOnDeviceKey = new OnDeviceKeyEventHandler(Callback_OnDeviceKey);
+            DelegateOnNotifyQuality = new delOnNotifyQuality(GPS_OnNotifyQuality);
+            DelegateOnDebugText = new OnDebugTextEventHandler(Callback_OnDebugText);
+            DelegateOnEnergyTable = new OnEnergyTableEventHandler(Callback_OnEnergyTable);
+            DelegateOnPrimaryTable = new OnPrimaryTableEventHandler(Callback_OnPrimaryTable);
+            DelegateOnNormTable = new OnPrimaryTableEventHandler(Callback_OnNormTable);
+            DelegateOnPrimaryNormalizedTable = new OnPrimaryTableEventHandler(Callback_OnPrimaryNormalizedTable);
+            DelegateOnSamplePointTable = new OnSamplePointTableEventHandler(Callback_OnSamplePointTable);
+            DelegateOnNewNMEAString = new OnStringEventHandler(Callback_OnNewNMEAString);
+            DelegateOnNormtableFileNotFound = new OnStringEventHandler(Callback_OnNormtableFileNotFound);
+            DelegateOnFirstPlayMetadata = new OnEventHandler(Callback_OnFirstPlayMetadata);
+            DelegateOnTemperatureModeChanged = new OnTemperatureModeChangedEventHandler(CallBack_OnTemperatureModeChanged);
+            DelegateOnAreas = new OnAreasEventHandler(raise_OnAreas);
+            DelegateOnFrameInit = new delOnFrameInit[] { IP_OnFrameInit_Energy, IP_OnFrameInit_Temp, IP_OnFrameInit_Color };
+
+            ImgProcConfig cfg = new ImgProcConfig();
+            cfg.OnFlagState = Marshal.GetFunctionPointerForDelegate(DelegateOnFlagState);
+            cfg.OnError = Marshal.GetFunctionPointerForDelegate(DelegateOnError);
+            cfg.OnBusy = Marshal.GetFunctionPointerForDelegate(DelegateOnBusy);
+            cfg.OnWriteDiffImageReady = Marshal.GetFunctionPointerForDelegate(DelegateOnWriteDiffImageReady);
+            cfg.OnAutoSkim = Marshal.GetFunctionPointerForDelegate(DelegateOnAutoSkim);
+            cfg.OnAutoSkimOperation = Marshal.GetFunctionPointerForDelegate(DelegateOnAutoSkimOperation);
+            cfg.OnLinescanningStopped = Marshal.GetFunctionPointerForDelegate(DelegateOnLinescanningStopped);
+            cfg.OnLinescanningStarted = Marshal.GetFunctionPointerForDelegate(DelegateOnLinescanningStarted);
+            cfg.OnLinescanningTime = Marshal.GetFunctionPointerForDelegate(DelegateOnLinescanningTime);
+            cfg.OnTempRangeChanged = Marshal.GetFunctionPointerForDelegate(DelegateOnTempRangeChanged);
+            cfg.OnFrameNumberReset = Marshal.GetFunctionPointerForDelegate(DelegateOnFrameNumberReset);
+            cfg.OnTempPickerEx = Marshal.GetFunctionPointerForDelegate(DelegateOnTempPickerEx);
+            cfg.OnHotspot = Marshal.GetFunctionPointerForDelegate(DelegateOnHotspot);
+            cfg.OnColdspot = Marshal.GetFunctionPointerForDelegate(DelegateOnColdspot);
+            cfg.OnAlarm = Marshal.GetFunctionPointerForDelegate(DelegateOnAlarm);
+            cfg.OnTrigger = Marshal.GetFunctionPointerForDelegate(DelegateOnTrigger);
+            cfg.OnSnapshot = Marshal.GetFunctionPointerForDelegate(DelegateOnSnapshot);
+            cfg.OnReadCaliDataFromDeviceProgress = Marshal.GetFunctionPointerForDelegate(DelegateOnReadCaliDataFromDeviceProgress);
+            cfg.OnPIFAI = Marshal.GetFunctionPointerForDelegate(DelegateOnPIFAI);
+            cfg.OnPIFDI = Marshal.GetFunctionPointerForDelegate(DelegateOnPIFDI);
+            cfg.OnDeviceKey = Marshal.GetFunctionPointerForDelegate(DelegateOnDeviceKey);
+            cfg.OnNotifyQuality = Marshal.GetFunctionPointerForDelegate(DelegateOnNotifyQuality);
+            cfg.OnDebugText = Marshal.GetFunctionPointerForDelegate(DelegateOnDebugText);
+            cfg.OnEnergyTable = Marshal.GetFunctionPointerForDelegate(DelegateOnEnergyTable);
+            cfg.OnPrimaryTable = Marshal.GetFunctionPointerForDelegate(DelegateOnPrimaryTable);
+            cfg.OnNormTable = Marshal.GetFunctionPointerForDelegate(DelegateOnNormTable);
+            cfg.OnPrimaryNormalizedTable = Marshal.GetFunctionPointerForDelegate(DelegateOnPrimaryNormalizedTable);
+            cfg.OnSamplePointTable = Marshal.GetFunctionPointerForDelegate(DelegateOnSamplePointTable);
+            cfg.OnNewNMEAString = Marshal.GetFunctionPointerForDelegate(DelegateOnNewNMEAString);
+            cfg.OnNormtableFileNotFound = Marshal.GetFunctionPointerForDelegate(DelegateOnNormtableFileNotFound);
+            cfg.OnFirstPlayMetadata = Marshal.GetFunctionPointerForDelegate(DelegateOnFirstPlayMetadata);
+            cfg.OnTemperatureModeChanged = Marshal.GetFunctionPointerForDelegate(DelegateOnTemperatureModeChanged);
+            cfg.OnAreas = Marshal.GetFunctionPointerForDelegate(DelegateOnAreas);
+            cfg.OnFrameInitEnergy = Marshal.GetFunctionPointerForDelegate(DelegateOnFrameInit[0]);
+            cfg.OnFrameInitTemp = Marshal.GetFunctionPointerForDelegate(DelegateOnFrameInit[1]);
+            cfg.OnFrameInitColor = Marshal.GetFunctionPointerForDelegate(DelegateOnFrameInit[2]);
+            FrameConfig config;
+            void* buffer;
+            return Device.ConfigImageProcessing(0, &cfg, &config, &buffer);
+        }
+
+        /// <summary>Selects the chosen format in the engine, restarts its processing and starts the frame thread.</summary>
+        private void StartFrameLoop()
+        {
+            if (frameThread != null || !ImgProc)
+                return;
+            VideoFormat format = Img.GetCurrentVideoFormat();
+            if (format != null)
+            {
+                VideoConfig vc = new VideoConfig { W = format.W, H = format.H, FR = format.FR };
+                int read;
+                Device.GetVideoConfig(0, &vc, null, 0, &read);
+            }
+            Device.InitImageProcessing(0);
+            Thread thread = new Thread(new ThreadStart(FrameLoop));
+            thread.IsBackground = true;
+            thread.Name = "ImagerFrames";
+            frameThread = thread;
+            thread.Start();
+        }
+
+        /// <summary>
+        /// The frame thread ends after its current frame. The wait is bounded, so that a handler
+        /// waiting for the stopping thread (Control.Invoke) holds things up for a second at most.
+        /// </summary>
+        private void StopFrameLoop()
+        {
+            Thread thread = frameThread;
+            if (thread == null)
+                return;
+            frameThread = null;
+            if (thread != Thread.CurrentThread)
+                thread.Join(1000);
+        }
+
+        /// <summary>
+        /// One pass per camera frame (or replayed frame): the engine processes it, the metadata and
+        /// the colour image are taken over, the IPC frame goes out and the video panel repaints.
+        /// </summary>
+        private void FrameLoop()
+        {
+            FrameConfig config;
+            int width = 0, height = 0, count = 0;
+            short[] raw = null;
+            float[] temps = null;
+            byte* md = stackalloc byte[sizeof(global::SnapshotMetadata)];
+            DateTime start = DateTime.Now;
+            while (frameThread == Thread.CurrentThread)
+            {
+                // A replay may bring another frame size.
+                Device.GetConfig(0, IPDataType.ipdtData, &config);
+                if (config.Width * config.Height != count)
+                {
+                    width = config.Width;
+                    height = config.Height;
+                    count = width * height;
+                    raw = new short[count];
+                    temps = new float[count];
+                }
+                fixed (short* pRaw = raw)
+                {
+                    int hr = Device.GetCurrentBuffer(0, IPDataType.ipdtData, count * 2, pRaw);
+                    if (hr < 0)
+                        Thread.Sleep(1);
+                    if (hr != 0)
+                        continue;
+                    Device.NewFrame(0, (NewFrameBuffer*)pRaw);
+                    NewFrameCounter++;
+                    NewProcessedFrameCounter[0]++;
+                    Device.GetMetadata(0, md);
+                    metadata = new SnapshotMetadata((global::SnapshotMetadata*)md);
+
+                    Bitmap bmp = new Bitmap(width, height, PixelFormat.Format32bppRgb);
+                    BitmapData bd = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppRgb);
+                    Device.GetCurrentBuffer(0, IPDataType.ipdtColor, bd.Stride * height, (void*)bd.Scan0);
+                    if (IPCframemode == IPCFrameMode.Colors)
+                        raise_OnIPCFrame(0, 0, (FrameBuffer*)bd.Scan0);
+                    bmp.UnlockBits(bd);
+                    Bitmap old;
+                    lock (GrabberColor)
+                    {
+                        old = GrabberColor[0].SingleBuffer;
+                        GrabberColor[0].SingleBuffer = bmp;
+                    }
+                    if (old != null)
+                        old.Dispose();
+
+                    if (IPCframemode == IPCFrameMode.ADUs)
+                        raise_OnIPCFrame(0, 0, (FrameBuffer*)pRaw);
+                    else if (IPCframemode == IPCFrameMode.Temps)
+                        fixed (float* pTemps = temps)
+                        {
+                            Device.GetCurrentBuffer(0, IPDataType.ipdtTemperature, count * 4, pTemps);
+                            raise_OnIPCFrame(0, 0, (FrameBuffer*)pTemps);
+                        }
+                }
+                LastFrame[0].CountDev = (int)metadata.CounterHW;
+                LastFrame[0].CountDisp = NewProcessedFrameCounter[0];
+                LastFrame[0].Time = DateTime.Now;
+                LastFrame[0].TimeSinceStart = LastFrame[0].Time - start;
+                LastFrame[0].FramerateDevice = metadata.DeviceFramerate;
+                Control panel = Parent;
+                if (panel != null && panel.IsHandleCreated)
+                    panel.BeginInvoke(new MethodInvoker(panel.Invalidate));
+            }
+        }
+
+        /// <summary>
+        /// The engine's snapshot goes to currentSnapshot (Callback_OnSnapshot); one it kept is handed
+        /// to the main application with the frame's metadata, as the request asked for.
+        /// </summary>
+        private void Engine_OnSnapshot(ushort ImgIndex, SnapshotBuffer* buffer)
+        {
+            Callback_OnSnapshot(ImgIndex, buffer);
+            Bitmap image = currentSnapshot.Image;
+            if (image == null || currentSnapshot.Timestamp != buffer->header.timestamp)
+                return;
+            SnapshotData data = new SnapshotData();
+            data.ColorBmp = new Bitmap(image);
+            data.Timestamp = buffer->header.timestamp;
+            data.ObtainSnapshot = ObtainSnapshotDataOfPendingSnapshot ?? new ObtainSnapshotData();
+            data.FileSnapshot = data.ObtainSnapshot.Mode == ObtainSnapshotData.SnapshotMode.SaveToFile;
+            data.VideoIndex = buffer->header.colortable;
+            SnapshotMetadata md = metadata ?? new SnapshotMetadata();
+            data.FlagState = (TFlagState)md.FlagState;
+            data.TempFlag = (md.TempFlag - 1000) / 10f;
+            data.TempBox = (md.TempBox - 1000) / 10f;
+            data.TempChip = (md.TempChip - 1000) / 10f;
+            data.TempOptics = (md.TempOptics - 1000) / 10f;
+            data.CounterHW = md.CounterHW;
+            data.PIFIn = md.PIFAI ?? new ushort[0];
+            raise_OnSnapshot(ImgIndex, data);
+        }
+
+        /// <summary>Paints the last colour image into the video rectangle of the panel.</summary>
+        private void VideoPanel_Paint(object sender, PaintEventArgs e)
+        {
+            lock (GrabberColor)
+            {
+                Bitmap bmp = GrabberColor[0].SingleBuffer;
+                if (bmp != null)
+                    e.Graphics.DrawImage(bmp, GetVideoRect(0));
+            }
+        }
+    }
+}
