@@ -411,10 +411,10 @@ namespace DordeLio
                         int DevSize = 0;
                         switch (DevMeasObj.Mode)
                         {
-                            case ConfigConf.MeasureMode.Standard: DevSize = 1; break;
-                            case ConfigConf.MeasureMode.Avg: DevSize = 2; break;
-                            case ConfigConf.MeasureMode.Min: DevSize = 3; break;
-                            case ConfigConf.MeasureMode.Max: DevSize = 5; break;
+                            case ConfigConf.MeasureMode.Point1x1: DevSize = 1; break;
+                            case ConfigConf.MeasureMode.Point2x2: DevSize = 2; break;
+                            case ConfigConf.MeasureMode.Point3x3: DevSize = 3; break;
+                            case ConfigConf.MeasureMode.Point5x5: DevSize = 5; break;
                         }
 
                         if (LocMeasObj.MRect.Width == DevSize && LocMeasObj.MRect.Height == DevSize)

@@ -1,6 +1,4 @@
 using System;
-using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3D;
 using System.Drawing;
 using System.ComponentModel;
 using System.IO;

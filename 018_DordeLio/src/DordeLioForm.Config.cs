@@ -1,6 +1,5 @@
 using System;
 using System.Security.Cryptography;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Text;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
@@ -11,7 +10,6 @@ using Microsoft.Win32;
 using System.ComponentModel;
 using System.Text;
 using System.Xml.Serialization;
-using DordeLio.OptionsForm;
 using ImagerRemoteDevice;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;

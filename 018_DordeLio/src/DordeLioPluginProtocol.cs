@@ -2,7 +2,7 @@ using System;
 
 namespace DordeLio
 {
-    public class ToolPerfCheck : OptWinFormsUI.Docking.DockContent
+    public class ToolPerfCheck : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         public bool OldVisible;
 
@@ -419,7 +419,7 @@ namespace DordeLio
 
 
 
-    public class ToolGraph: OptWinFormsUI.Docking.DockContent
+    public class ToolGraph: WeifenLuo.WinFormsUI.Docking.DockContent
     {
         public bool OldVisible;
         protected DordeLio.FilterGraph.TDordeLioFilterGraph ImagerFG;

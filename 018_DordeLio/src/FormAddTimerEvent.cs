@@ -227,7 +227,7 @@ namespace DordeLio
             {
                 case TimerEventType.Snapshot:
                     Event.End=checkBoxRepeat.Checked;
-                    if (Event.EndTime < Event.StartTime) { Module1.adv(" StartTime <= EndTime !"); FormCancelOK = false; }
+                    if (Event.EndTime < Event.StartTime) { Program.ShowError(" StartTime <= EndTime !"); FormCancelOK = false; }
                     if (checkBoxRepeat.Checked)
                     {
                         TimeSpan x = Event.EndTime - Event.StartTime;
@@ -235,7 +235,7 @@ namespace DordeLio
                         // against the window.
                         if (!CheckDurationStartEnd(x, 0, 0, Event.RepeatCount, Event.RepeatUnit))
                         {
-                            Module1.adv("Estimated EventTime > Timespan EndTime - StartTime ! Check Repeat Setting");
+                            Program.ShowError("Estimated EventTime > Timespan EndTime - StartTime ! Check Repeat Setting");
                             FormCancelOK = false;
                         }
                     }
@@ -252,20 +252,20 @@ namespace DordeLio
                         Event.DurationFactor = 1;
                         Event.DurationSeconds = (Int32)h.TotalSeconds;
                     }
-                    if(Event.EndTime < Event.StartTime){ Module1.adv(" StartTime <= EndTime !"); FormCancelOK = false; }
+                    if(Event.EndTime < Event.StartTime){ Program.ShowError(" StartTime <= EndTime !"); FormCancelOK = false; }
                     if(checkBoxDuration.Checked && !checkBoxRepeat.Checked)
                         if (!CheckDurationStartEnd(Event.EndTime - Event.StartTime, System.Decimal.ToInt32(numericUpDownDuration.Value), GetDurationinFactorfromComboBoxIndex(comboBoxDuration.SelectedIndex), 0, TimerEventRUnit.Seconds))
-                        { Module1.adv("Estimated EventTime > Timespan EndTime - StartTime ! Check Duration setting !"); FormCancelOK = false; }
+                        { Program.ShowError("Estimated EventTime > Timespan EndTime - StartTime ! Check Duration setting !"); FormCancelOK = false; }
                     if (checkBoxRepeat.Checked) 
                         if (!CheckDurationStartEnd(Event.EndTime - Event.StartTime, System.Decimal.ToInt32(numericUpDownDuration.Value), GetDurationinFactorfromComboBoxIndex(comboBoxDuration.SelectedIndex), Event.RepeatCount, Event.RepeatUnit))
-                        { Module1.adv("Estimated EventTime > Timespan EndTime - StartTime ! Check Duration and Repeat setting !"); FormCancelOK = false; }
+                        { Program.ShowError("Estimated EventTime > Timespan EndTime - StartTime ! Check Duration and Repeat setting !"); FormCancelOK = false; }
                     // Recording with both duration and repeat ticked is refused when one recording
                     // lasts as long as or longer than the repeat interval. Example: 10 minutes of
                     // duration against a 10 minute repeat gives 600 >= 600 and keeps the dialog
                     // open.
                     if (checkBoxRepeat.Checked && checkBoxDuration.Checked)
                         if (GetDurationinFactorfromComboBoxIndex(comboBoxDuration.SelectedIndex) * System.Decimal.ToInt32(numericUpDownDuration.Value) >= GetRepeatinSecondsfromComboBoxIndex(System.Decimal.ToInt32(numericUpDownRepeat.Value), (TimerEventRUnit)comboBoxRepeat.SelectedIndex))
-                        { Module1.adv("Duration > Repeat any Timespan  ! Check Duration and Repeat setting !"); FormCancelOK = false; }
+                        { Program.ShowError("Duration > Repeat any Timespan  ! Check Duration and Repeat setting !"); FormCancelOK = false; }
                     break;
                 default:
                     break;

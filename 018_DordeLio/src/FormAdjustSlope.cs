@@ -256,7 +256,7 @@ namespace DordeLio {
 			Boolean doUpdatenumericUpDown = (this.ADU_SlopeValue_Ratio!=0);
 			switch(mode)
 			{
-				case PifPortUnit.Voltage : 
+				case PifPortUnit.V0_10 : 
 				{
 					strValueSlopeName = this.rm.GetString("Str_Voltage");
 					strValueSlopeUnit = units.Volt;
@@ -619,12 +619,12 @@ namespace DordeLio {
                 // decimals.
                 if (Math.Abs(this.SlopeInternal.Factor) < 100)
                 {
-                    string f_unit = (mode == PifPortUnit.Voltage ? units.MilliVolt : units.MicroAmp);
+                    string f_unit = (mode == PifPortUnit.V0_10 ? units.MilliVolt : units.MicroAmp);
                     labelGain1.Text = string.Format("{0:0.00} {1}/{2}", (ADU_SlopeValue_Ratio * r * 1000), f_unit, strValueUnit1);
                 }
                 else
                 {
-                    string f_unit = (mode == PifPortUnit.Voltage ? units.Volt : units.MilliAmp);
+                    string f_unit = (mode == PifPortUnit.V0_10 ? units.Volt : units.MilliAmp);
                     labelGain1.Text = string.Format("{0:0.00} {1}/{2}", (ADU_SlopeValue_Ratio * r), f_unit, strValueUnit1);
                 }
                 labelOffset1.Text = string.Format("{0:0.00} {1}", (ADU_SlopeValue_Ratio * a), strValueSlopeUnit);
@@ -708,7 +708,7 @@ namespace DordeLio {
 						g.DrawString(s, Font, brush, p.X + x, p.Y + y);
 						break;
 					}
-				case PointMouseState.HasMouse : {
+				case PointMouseState.Wait : {
 						PaintRect(g, p, 3);
 						PaintRect(g, p, 6);
 						g.DrawString(s, Font, brush, p.X + x, p.Y + y);
@@ -716,7 +716,7 @@ namespace DordeLio {
 					}
 				// A grabbed point is drawn as a circle with arrows and without text while it is
 				// dragged.
-				case PointMouseState.catched : {
+				case PointMouseState.Click : {
 						PaintEllipse(g, p, 6, 3);
 						break;
 					}
@@ -1038,8 +1038,8 @@ namespace DordeLio {
 			// Only Low and High (indices 0 and 1) can be dragged. The other points are derived in
 			// DiagramResize.
 			for (int i = 0; i < 2; i++) {
-				if (PMStates[i] != PointMouseState.catched) {
-					PointMouseState nv = mRect.Contains((int)Points[i].X, (int)Points[i].Y) ? PointMouseState.HasMouse : PointMouseState.None;
+				if (PMStates[i] != PointMouseState.Click) {
+					PointMouseState nv = mRect.Contains((int)Points[i].X, (int)Points[i].Y) ? PointMouseState.Wait : PointMouseState.None;
 					if (PMStates[i] != nv) {
 						PMStates[i] = nv;
 						pictureBox.Invalidate();
@@ -1068,8 +1068,8 @@ namespace DordeLio {
 		private void pictureBox_MouseDown(object sender, MouseEventArgs e) {
 			Rectangle mRect = new Rectangle(e.X-4, e.Y-4, 8, 8);
 			for (int i = 0; i < 2; i++) {
-				if (PMStates[i] == PointMouseState.HasMouse) {
-						PMStates[i] = PointMouseState.catched;
+				if (PMStates[i] == PointMouseState.Wait) {
+						PMStates[i] = PointMouseState.Click;
 						pictureBox.Invalidate();
 					}
 				}
@@ -1078,8 +1078,8 @@ namespace DordeLio {
 		private void pictureBox_MouseUp(object sender, MouseEventArgs e) {
 			Rectangle mRect = new Rectangle(e.X - 4, e.Y - 4, 8, 8);
 			for (Int32 i = 0; i < 2; i++) {
-				if (PMStates[i] == PointMouseState.catched) {
-						PMStates[i] = PointMouseState.HasMouse;
+				if (PMStates[i] == PointMouseState.Click) {
+						PMStates[i] = PointMouseState.Wait;
 						pictureBox.Invalidate();
 					}
 				}

@@ -76,7 +76,7 @@ namespace DordeLio
                 Point lsDlgLoc = new Point(-1, -1);
                 // The -1,-1 default marks "no stored location", which the X >= 0 check below
                 // relies on.
-                Point returnedLocation = Module1.FormatPoint(Appl.Main.LSDlgLoc, lsDlgLoc);
+                Point returnedLocation = Program.GetVisibleLocation(Appl.Main.LSDlgLoc, lsDlgLoc);
                 if (returnedLocation.X >= 0)
                 {
                     // A stored location exists.
@@ -839,42 +839,42 @@ namespace DordeLio
 
             switch (settRea.Rotation)
             {
-                case RotationMode.None:
+                case RotationMode.Clockwise90:
                     {
                         l -= 90;
                     }
                     break;
-                case RotationMode.SevenClock:
+                case RotationMode.AntiClockwise90:
                     {
                         l += 90;
                     }
                     break;
-                case RotationMode.OneEightyDegrees:
+                case RotationMode.Clockwise180:
                     {
                         l += 180;
                     }
                     break;
-                case RotationMode.UserDef90B_CC:
+                case RotationMode.ClockwiseHorzDia:
                     {
                         l -= origAngle;
                     }
                     break;
-                case RotationMode.UserDef90A_CC:
+                case RotationMode.ClockwiseVertDia:
                     {
                         l -= (90 - origAngle);
                     }
                     break;
-                case RotationMode.UserDef90B_CC_:
+                case RotationMode.AntiClockwiseHorzDia:
                     {
                         l += origAngle;
                     }
                     break;
-                case RotationMode.UserDef90A_CC_:
+                case RotationMode.AntiClockwiseVertDia:
                     {
                         l += 90 - origAngle;
                     }
                     break;
-                case RotationMode.UserDef0:
+                case RotationMode.UserDef:
                     {
                         l += settRea.UserDefRotationAngle;
                     }

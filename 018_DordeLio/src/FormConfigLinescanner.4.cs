@@ -56,27 +56,6 @@ namespace DordeLio
 			StartTimerAutoApply();
 		}
 
-		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{
-			if (disposing)
-			{
-				// Base disposal runs in finally, so it still happens if alf throws.
-				try
-				{
-					alf();
-				}
-				finally
-				{
-					base.Dispose(true);
-				}
-			}
-			else
-			{
-				base.Dispose(false);
-			}
-		}
-
 	}
 
 }

@@ -6,10 +6,8 @@ namespace DordeLio
 	using System.Drawing;
 	using System.Windows.Forms;
 	using System.Resources;
-    using DordeLio.Types;
     using DordeLio.Merger;
     using DordeLio.ConfigConf;
-    using DordeLio.OptionsForm;
 	using DordeLio.FilterGraph;
 
     public class FormDigitalPIF : FormImagerOptions
@@ -578,7 +576,7 @@ namespace DordeLio
         private FormDigitalPIF.AutonomousState GetAutonomousState(int Index)
         {
             MeasureType ot = this.Objects.GetType(Index);
-            if (ot == MeasureType.Decibel)
+            if (ot == MeasureType.MeasuringObject)
             {
                 if (this.Objects.Meas[Index].IsAutonomous)
                 {
@@ -590,7 +588,7 @@ namespace DordeLio
 
             // Calculated rows sit after the measuring rows and the separator row. For example,
             // with 3 measuring objects, row 4 maps to Calc[0].
-            if (ot == MeasureType.Calculated
+            if (ot == MeasureType.CalculatedObject
                 && this.Objects.Calc[Index - this.Objects.Meas.Length - 1].IsAutonomous)
             {
                 CalculatedObject c = this.Objects.Calc[Index - this.Objects.Meas.Length - 1];

@@ -114,7 +114,7 @@ namespace DordeLio {
             ConfigBase.CopyFile(importfile, Filename);
             return true;
           } else {
-            Module1.adu(rm, "Err_ExtCaliFileDoesNotExist", System.IO.Path.GetFileName(Filename), ExtCaliPath);
+            Program.ShowError(rm, "Err_ExtCaliFileDoesNotExist", System.IO.Path.GetFileName(Filename), ExtCaliPath);
           }
         }
       }

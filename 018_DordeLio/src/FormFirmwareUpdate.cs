@@ -12,9 +12,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Corporate;
 using DordeLio.ConfigAppl;
-using DordeLio.Downloads;
 using DordeLio.FilterGraph;
-using DordeLio.Types;
 
 namespace DordeLio
 {
@@ -706,7 +704,7 @@ namespace DordeLio
 			{
 				text = resManager.GetString("Err_FirmwareUpdate_DFUpdateFailed");
 			}
-			EventLog(EventSource.Dev, "FirmwareUpdate_FinishedDFU", (text != null) ? NotifierMessagePriority.High : NotifierMessagePriority.Normal, true, new object[] { curFirmware, newestFirmware });
+			EventLog(EventSource.Dev, "FirmwareUpdate_FinishedDFU", (text != null) ? NotifierMessagePriority.Error : NotifierMessagePriority.Info, true, new object[] { curFirmware, newestFirmware });
 			NextStep(text);
 		}
 
@@ -733,7 +731,7 @@ namespace DordeLio
 			{
 				error_text = string.Format(resManager.GetString("Err_FirmwareUpdate_XSVFUpdateFailed"), error_text);
 			}
-			EventLog(EventSource.Dev, "FirmwareUpdate_FinishedXSVF", (error_text != null) ? NotifierMessagePriority.High : NotifierMessagePriority.Normal, true, new object[0]);
+			EventLog(EventSource.Dev, "FirmwareUpdate_FinishedXSVF", (error_text != null) ? NotifierMessagePriority.Error : NotifierMessagePriority.Info, true, new object[0]);
 			NextStep(error_text);
 		}
 
@@ -745,7 +743,7 @@ namespace DordeLio
 			{
 				error_text = resManager.GetString("Err_FirmwareUpdate_MCSUpdateFailed");
 			}
-			EventLog(EventSource.Dev, "FirmwareUpdate_FinishedMCS", (error_text != null) ? NotifierMessagePriority.High : NotifierMessagePriority.Normal, true, new object[0]);
+			EventLog(EventSource.Dev, "FirmwareUpdate_FinishedMCS", (error_text != null) ? NotifierMessagePriority.Error : NotifierMessagePriority.Info, true, new object[0]);
 			NextStep(error_text);
 		}
 
@@ -770,7 +768,7 @@ namespace DordeLio
 				error_text = resManager.GetString("Err_FirmwareUpdate_DFUpdateFailed");
 			}
 			Appl.Messages.MsgWarningDeviceLost.Ask = ask;
-			EventLog(EventSource.Dev, "FirmwareUpdate_FinishedDFU", (error_text != null) ? NotifierMessagePriority.High : NotifierMessagePriority.Normal, true, new object[] { curFirmware, newestFirmware });
+			EventLog(EventSource.Dev, "FirmwareUpdate_FinishedDFU", (error_text != null) ? NotifierMessagePriority.Error : NotifierMessagePriority.Info, true, new object[] { curFirmware, newestFirmware });
 			NextStep(error_text);
 		}
 

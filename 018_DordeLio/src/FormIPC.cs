@@ -441,7 +441,7 @@ namespace DordeLio
                         IntPtr handle = this.Handle;
                         // Sends this window's handle to the client so that it can address the new
                         // device. SendMessageA waits until the client has handled it.
-                        Module1.SendMessageA(this.clientHandle, 1299U, (uint)handle.ToInt32(), 0);
+                        Program.SendMessageA(this.clientHandle, 1299U, (uint)handle.ToInt32(), 0);
                         break;
                     }
                     break;
@@ -516,7 +516,7 @@ namespace DordeLio
             // Two bytes for the point count, then four bytes per point (16-bit X, 16-bit Y, low
             // byte first). Three points give 3 * 4 + 2 = 14 bytes.
             int length = count * 4 + 2;
-            byte* pBuffer = (byte*)Module1.aim((uint)length);
+            byte* pBuffer = (byte*)Program.AllocateNative((uint)length);
             pBuffer[0] = (byte)count;
             pBuffer[1] = (byte)(count >> 8);
             short offset = 2;
@@ -533,7 +533,7 @@ namespace DordeLio
             int length1 = length < 256 ? length : 256;
             this.SendBuffer(pBuffer, length1, 1304U, 0, false);
             // The buffer is freed right after sending, so SendBuffer must not keep the pointer.
-            Module1.aif((void*)pBuffer);
+            Program.FreeNative((void*)pBuffer);
         }
 
         /// <summary>
@@ -648,22 +648,22 @@ namespace DordeLio
             if (this.FQueue != null)
             {
                 FrameQueue* ptr = this.FQueue;
-                Module1.adn(ptr);
-                Module1.delete((void*)ptr);
+                Program.ReleaseFrameQueue(ptr);
+                Program.FreeNative((void*)ptr);
             }
             this.FQueue = (FrameQueue*)(void*)IntPtr.Zero;
             if (this.VisFQueue != null)
             {
                 FrameQueue* ptr = this.VisFQueue;
-                Module1.adn(ptr);
-                Module1.delete((void*)ptr);
+                Program.ReleaseFrameQueue(ptr);
+                Program.FreeNative((void*)ptr);
             }
             this.VisFQueue = (FrameQueue*)(void*)IntPtr.Zero;
             if (this.AQueue != null)
             {
                 FrameQueue* ptr1 = this.AQueue;
-                Module1.adn(ptr1);
-                Module1.delete((void*)ptr1);
+                Program.ReleaseFrameQueue(ptr1);
+                Program.FreeNative((void*)ptr1);
             }
             this.AQueue = (FrameQueue*)(void*)IntPtr.Zero;
         }
@@ -902,8 +902,8 @@ namespace DordeLio
                 return 1;
             if (this.Conf.Measuring.Objects[index].MPoly == null)
             {
-                this.Conf.Measuring.Objects[index].MPoly = new DordeLio.ConfigFile.Polygon();
-                this.Conf.Measuring.Objects[index].MPolyF = new DordeLio.ConfigFile.PolygonF();
+                this.Conf.Measuring.Objects[index].MPoly = new ConfigFile.Polygon();
+                this.Conf.Measuring.Objects[index].MPolyF = new ConfigFile.PolygonF();
             }
             if (this.Conf.Measuring.Objects[index].MPoly.Points == null)
             {
@@ -937,8 +937,8 @@ namespace DordeLio
             ushort num = 0;
             if (index < this.Conf.Measuring.Objects.Length)
             {
-                DordeLio.ConfigFile.Polygon mpoly = this.Conf.Measuring.Objects[index].MPoly;
-                DordeLio.ConfigFile.PolygonF mpolyF = this.Conf.Measuring.Objects[index].MPolyF;
+                ConfigFile.Polygon mpoly = this.Conf.Measuring.Objects[index].MPoly;
+                ConfigFile.PolygonF mpolyF = this.Conf.Measuring.Objects[index].MPolyF;
                 // The number of points removed is returned. The configuration is reported as
                 // changed even when the index is out of range.
                 num = (ushort)(mpoly != null && mpoly.Points != null ? mpoly.Points.Length : 0);
@@ -1059,16 +1059,16 @@ namespace DordeLio
             measuringObject.Mode = (MeasureMode)Parameter;
             if (measuringObject.IsFreeFormShape)
             {
-                DordeLio.ConfigFile.Polygon mpoly = measuringObject.MPoly;
+                ConfigFile.Polygon mpoly = measuringObject.MPoly;
                 // A free-form area needs at least 3 points. Otherwise a diamond is built from the
                 // area's rectangle, with corners at half the width and half the height from its
                 // X/Y. For X=100, Y=50, W=20, H=10 the corners are (100,45), (110,50), (100,55)
                 // and (90,50).
                 if (mpoly == null || mpoly.Points == null || mpoly.Points.Length < 3)
                 {
-                    measuringObject.MPoly = new DordeLio.ConfigFile.Polygon(new System.Drawing.Point[4]);
-                    measuringObject.MPolyF = new DordeLio.ConfigFile.PolygonF(new System.Drawing.PointF[4]);
-                    DordeLio.ConfigFile.Rect mrect = measuringObject.MRect;
+                    measuringObject.MPoly = new ConfigFile.Polygon(new System.Drawing.Point[4]);
+                    measuringObject.MPolyF = new ConfigFile.PolygonF(new System.Drawing.PointF[4]);
+                    ConfigFile.Rect mrect = measuringObject.MRect;
                     int x = mrect.X;
                     int y = mrect.Y;
                     int num1 = mrect.Width / 2;
@@ -1082,7 +1082,7 @@ namespace DordeLio
                         System.Drawing.Size resolutionIr = this.ImagerFG.get_SourceResolutionIR(0);
                         // The float points are the pixel points converted against the IR source
                         // resolution, so that they follow the sensor size.
-                        System.Drawing.PointF pointF = Module1.adj(measuringObject.MPoly.Points[index2], resolutionIr);
+                        System.Drawing.PointF pointF = Program.ToRelative(measuringObject.MPoly.Points[index2], resolutionIr);
                         measuringObject.MPolyF.Points[index2] = pointF;
                     }
                 }
@@ -1240,15 +1240,15 @@ namespace DordeLio
             switch (this.extCommMode)
             {
                 case ExternalCommunicationMode.IPC:
-                    State = !((IntPtr)this.clientHandle == IntPtr.Zero) ? (this.Active ? Miralor.Utils.ConnectionState.Active : Miralor.Utils.ConnectionState.Connected) : Miralor.Utils.ConnectionState.Waiting;
+                    State = !((IntPtr)this.clientHandle == IntPtr.Zero) ? (this.Active ? Miralor.Utils.ConnectionState.Active : Miralor.Utils.ConnectionState.Connected) : Miralor.Utils.ConnectionState.NotConnected;
                     this.IPCStateHandler((object)this, State);
                     break;
                 case ExternalCommunicationMode.COM:
-                    State = this.denied ? Miralor.Utils.ConnectionState.OpenErr : (!this.serialPort.IsOpen ? Miralor.Utils.ConnectionState.Close : (this.Active ? Miralor.Utils.ConnectionState.Active : Miralor.Utils.ConnectionState.OpenOff));
+                    State = this.denied ? Miralor.Utils.ConnectionState.Denied : (!this.serialPort.IsOpen ? Miralor.Utils.ConnectionState.Closed : (this.Active ? Miralor.Utils.ConnectionState.Active : Miralor.Utils.ConnectionState.Opened));
                     this.COMStateHandler((object)this, this.serialPort.PortName, State);
                     break;
                 case ExternalCommunicationMode.WebServer:
-                    State = !this.screenCapture.IsRunning ? Miralor.Utils.ConnectionState.Close : Miralor.Utils.ConnectionState.Active;
+                    State = !this.screenCapture.IsRunning ? Miralor.Utils.ConnectionState.Closed : Miralor.Utils.ConnectionState.Active;
                     this.WebserverStateHandler((object)this, State);
                     break;
             }
@@ -1939,6 +1939,6 @@ namespace DordeLio
 
         public delegate void WebserverStateEventHandler(object sender, Miralor.Utils.ConnectionState state);
 
-        public delegate void WindowPosEventHandler(DordeLio.ConfigFile.Rect Pos);
+        public delegate void WindowPosEventHandler(ConfigFile.Rect Pos);
     }
 }

@@ -16,48 +16,31 @@ using System.Management;
 using System.Security.Cryptography;
 using System.Runtime.Remoting;
 
-using DorsaZo.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using System.Runtime.InteropServices.ComTypes;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms.VisualStyles;
-using CultureControl;
 
-using DordeLio.FastCaptureRecording;
-using DordeLio.FastSnapshot;
 
 using DordeLio.FastScreenCapture;
-using DEVBROADCAST_HDR = DordeLio.ImagerDLL.DEVBROADCAST_HDR;
 using System.Net.Sockets;
 using DordeLio.FastSnapshotLoader;
 using DordeLio.FastWebserver;
 
-using DordeLio.Types;
 using DordeLio.Helper;
 using DordeLio.FilterGraph;
-using DordeLio.Stream;
 using DordeLio.ConfigAppl;
 using DordeLio.ConfigConf;
 using DordeLio.ConfigCali;
 using DordeLio.Temperature;
-using DordeLio.Misc;
-using DordeLio.Downloads;
 
-using DordeLio.Avi;
 using DordeLio.Avi2;
 
-using DordeLio.IM;
 
-using LocalizeUI;
-using DordeLio.OptionsForm;
 using DordeLio.Merger;
-using DordeLio.MajorApp;
 
-using PIF_OAC_Event = DordeLio.ImageProcessingDLL.PIF_OAC_Event;
-using TemperatureTableDef = DordeLio.ConfigCali.TemperatureTableDef;
-using Smoothing = DordeLio.ConfigConf.Smoothing;
 
 using EventHandler = System.EventHandler;
-using LockFormats = DordeLio.ConfigConf.LockFormats;
 
 namespace DordeLio
 {

@@ -11,16 +11,13 @@ using System.Drawing.Imaging;
 using System.IO.Ports;
 #if Remote
 using System.Runtime.Remoting;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 #endif
-using Miralor.Delegates;
 
 
 
 using DordeLio.ConfigConf;
-using DordeLio.FastSnapshot;
 using DordeLio.Merger;
 
 
@@ -158,7 +155,7 @@ namespace DordeLio
             /// Wait for the next timed flag until the flag is open
             if (DateTime.Now >= RenewFlagTimed)
             {
-                if (LastFlagState != FlagState.Opened)
+                if (LastFlagState != FlagState.Open)
                 {
                     RenewFlagTimed = DateTime.Now + new System.TimeSpan(0, 0, 1); // seconds;
                 }
@@ -205,7 +202,7 @@ namespace DordeLio
 
             // OverwriteSettings
             if (Conf.Linescanner.Enable && !ImagerFG.IsShowGraphBuilt && !Conf.Linescanner.SightingView &&
-                    ImagerFG.IsTriggeredLinescanning && Conf.Linescanner.Mode != DordeLio.ConfigConf.Linescanner.ScanModes.Off &&
+                    ImagerFG.IsTriggeredLinescanning && Conf.Linescanner.Mode != DordeLio.ConfigConf.LSMode.Continuous &&
                     Conf.Linescanner.FlagAvoidDuringScan)
                 FlagOperation = DordeLio.ConfigConf.FlagAutomatic.Operation.Avoid;
 
@@ -227,7 +224,7 @@ namespace DordeLio
 
             // OverwriteSettings
             if (Conf.Linescanner.Enable && !ImagerFG.IsShowGraphBuilt && !Conf.Linescanner.SightingView &&
-                    ImagerFG.IsTriggeredLinescanning && Conf.Linescanner.Mode != DordeLio.ConfigConf.Linescanner.ScanModes.Off &&
+                    ImagerFG.IsTriggeredLinescanning && Conf.Linescanner.Mode != DordeLio.ConfigConf.LSMode.Continuous &&
                     Conf.Linescanner.FlagAvoidDuringScan)
                 FlagOperation = DordeLio.ConfigConf.FlagAutomatic.Operation.Avoid;
 
@@ -240,7 +237,7 @@ namespace DordeLio
 
             // OverwriteSettings
             if (Conf.Linescanner.Enable && !ImagerFG.IsShowGraphBuilt && !Conf.Linescanner.SightingView &&
-                    ImagerFG.IsTriggeredLinescanning && Conf.Linescanner.Mode != DordeLio.ConfigConf.Linescanner.ScanModes.Off &&
+                    ImagerFG.IsTriggeredLinescanning && Conf.Linescanner.Mode != DordeLio.ConfigConf.LSMode.Continuous &&
                     Conf.Linescanner.FlagAvoidDuringScan)
                 FlagOperation = DordeLio.ConfigConf.FlagAutomatic.Operation.Avoid;
 
@@ -350,7 +347,7 @@ namespace DordeLio
                     {
                         return RenewFlag();
                     }
-                case DordeLio.ConfigConf.FlagAutomatic.Operation.SmartAvoid:
+                case DordeLio.ConfigConf.FlagAutomatic.Operation.Smart:
                     {
                         TimeSpan TimeSpanToFlag = ImagerFG.get_TimeWeSkipForRecording(0);
                         if (TimeSpanToFlag.TotalMilliseconds > 500) { return RenewFlag(); }
@@ -398,7 +395,7 @@ namespace DordeLio
                 case 18:
                     {
                         FlagState flagState = LastFlagState;
-                        if (flagState == FlagState.Opened ||
+                        if (flagState == FlagState.Open ||
                              flagState == FlagState.Opening)
                         {
                             return 0;
@@ -804,7 +801,7 @@ namespace DordeLio
             else
             {
                 DoPreview(false);
-                OldOptics = new FastSnapshotLoader.OPTICS(-1, OpticsId.FOV, null);
+                OldOptics = new DordeLio.OPTICS(-1, OpticsId.FOV, null);
                 ConfigChanged(this, true, true);
             }
 

@@ -1,7 +1,5 @@
 namespace DordeLio
 {
-    using Microsoft.DirectX;
-    using Microsoft.DirectX.Direct3D;
     using Microsoft.Win32;
     using Miralor.Utils;
     using System;
@@ -248,7 +246,7 @@ namespace DordeLio
             int ret = ImagerFG.AllocCaptureFile() ? 1 : 0;
             if (ret < 0)
             {
-                Module1.adu(rm, "Err_FG_PreAllocCaptureFile", ret);
+                Program.ShowError(rm, "Err_FG_PreAllocCaptureFile", ret);
                 return false;
             }
             return true;
@@ -352,8 +350,8 @@ namespace DordeLio
                     // Threshold 1 bounds the high and mid ranges, and threshold 2 bounds the low
                     // and mid ranges. A threshold is active when either range next to it uses a
                     // mode.
-                    toolReferenceBar.Threshold1Enable = ecolors.RangeHigh.Mode != ConfExtColorsMode.None || ecolors.RangeMid.Mode != ConfExtColorsMode.None;
-                    toolReferenceBar.Threshold2Enable = ecolors.RangeLow.Mode != ConfExtColorsMode.None || ecolors.RangeMid.Mode != ConfExtColorsMode.None;
+                    toolReferenceBar.Threshold1Enable = ecolors.RangeHigh.Mode != ConfigConf.ExtColorsMode.Off || ecolors.RangeMid.Mode != ConfigConf.ExtColorsMode.Off;
+                    toolReferenceBar.Threshold2Enable = ecolors.RangeLow.Mode != ConfigConf.ExtColorsMode.Off || ecolors.RangeMid.Mode != ConfigConf.ExtColorsMode.Off;
                     toolReferenceBar.Threshold1 = ecolors.Threshold1;
                     toolReferenceBar.Threshold2 = ecolors.Threshold2;
                 }
@@ -400,7 +398,7 @@ namespace DordeLio
                 Point mainWindowPos = Appl.Main.MainWindowPos.rect.Location;
                 // A 10,10 offset goes to the helper together with the stored location.
                 Point mainWindowPosOffset = new Point(10, 10);
-                Location = Module1.aeh(mainWindowPos, mainWindowPosOffset);
+                Location = Program.GetVisibleLocation(mainWindowPos, mainWindowPosOffset);
                 Size = Appl.Main.MainWindowPos.rect.Size;
 
                 // Load Viewer Instance position:

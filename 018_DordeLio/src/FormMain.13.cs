@@ -11,10 +11,9 @@ using System.Xml.Serialization;
 using System.Resources;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
-using DorsaZo.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using DordeLio.FilterGraph;
 using DordeLio.Helper;
-using DordeLio.OptionsForm;
 using DordeLio.Merger;
 using NorviVo;
 using DordeLio.Temperature;
@@ -417,7 +416,7 @@ namespace DordeLio
                     return;
                 }
 
-                if (Conf.Linescanner.Enable && !ImagerFG.IsShowGraphBuilt && Conf.Linescanner.Mode != DordeLio.ConfigConf.Linescanner.ConstellationMode.Line)
+                if (Conf.Linescanner.Enable && !ImagerFG.IsShowGraphBuilt && Conf.Linescanner.Mode != DordeLio.ConfigConf.LSMode.Continuous)
                 {
                     LinescannerFirstReferencing = true;
                 }

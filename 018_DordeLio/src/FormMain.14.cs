@@ -865,7 +865,7 @@ namespace DordeLio {
 								  false,
 								  ref backupFormatFile); // backup existing file as *.bak (overwrite existing)
 			} catch (UnauthorizedAccessException) {
-				Module1.adu(rm, "Err_NoAdminRights",
+				Program.ShowError(rm, "Err_NoAdminRights",
 							new object[] { new CorporateInfo().ApplicationName });
 				return false;
 			}

@@ -9,7 +9,6 @@ using System.Text;
 using System.Timers;
 using System.Windows.Forms;
 using Miralor.Utils;
-using DordeLio.Downloads;
 using DordeLio.FastSnapshotLoader;
 using DordeLio.FastWebserver;
 using DordeLio.FilterGraph;
@@ -31,7 +30,7 @@ namespace DordeLio
                 Conf.Measuring.Objects[i].currentExportasCSV = false;
             var x = videoCanvasIR[0];
             for (int i = 0; i < x.Points.Length; i++)
-                if (x.Points[i].pmState == PointMouseState.Mouse)
+                if (x.Points[i].pmState == PointMouseState.Wait)
                     if (Conf.Measuring.Objects != null && Conf.Measuring.Objects.Length > 0)
                     {
                         int idxObject = videoCanvasIR[0].Points[i].idxObject;
@@ -39,20 +38,20 @@ namespace DordeLio
                         int obj = videoCanvasIR[0].Points[i].idxObject;
                         switch (Conf.Measuring.Objects[obj].Mode) 
                         {
-                            case ConfigConf.MeasObjMode.Spot:
-                            case ConfigConf.MeasObjMode.Area:
-                            case ConfigConf.MeasObjMode.MinMaxAreaRect:
-                            case ConfigConf.MeasObjMode.MinMaxAreaCorner:
-                            case ConfigConf.MeasObjMode.MinMaxAreaEllips:
-                            case ConfigConf.MeasObjMode.MinPoint:
-                            case ConfigConf.MeasObjMode.MaxPoint:
-                            case ConfigConf.MeasObjMode.Line:
+                            case ConfigConf.MeasureMode.Point1x1:
+                            case ConfigConf.MeasureMode.Point2x2:
+                            case ConfigConf.MeasureMode.Point3x3:
+                            case ConfigConf.MeasureMode.Point5x5:
+                            case ConfigConf.MeasureMode.UserRect:
+                            case ConfigConf.MeasureMode.Ellipse:
+                            case ConfigConf.MeasureMode.Polygon:
+                            case ConfigConf.MeasureMode.Super:
                                 Action = 1;
                                 break;
-                            case ConfigConf.MeasObjMode.Spline:
+                            case ConfigConf.MeasureMode.Spline:
                                 Action = 2;
                                 break;
-                            case ConfigConf.MeasObjMode.Isotherm:
+                            case ConfigConf.MeasureMode.Matrix:
                                 Action = 0;
                                 break;
                             default:
@@ -246,7 +245,7 @@ namespace DordeLio
             for (j = 0; j < Len; j++)
             {
                 measObject = Conf.Measuring.Objects[j];
-                if (measObject.Mode != ConfigConf.MeasObjMode.Off && measObject.UseAltEmissivity)
+                if (measObject.Mode != ConfigConf.MeasureMode.Off && measObject.UseAltEmissivity)
                 {
                     var EffVals = Effective;
                     arr = EffVals.AltEmissivities;
@@ -293,8 +292,8 @@ namespace DordeLio
                 var chan = Conf.Settings.PIF.Out.Channel[i];
                 switch (chan.Mode)
                 {
-                    case ConfigConf.PifOutMode.SpotMax:
-                    case ConfigConf.PifOutMode.SpotMin:
+                    case ConfigConf.PifOutMode.TTarget:
+                    case ConfigConf.PifOutMode.TObjX:
                     case ConfigConf.PifOutMode.Alarm:
                         chan.Mode = ConfigConf.PifOutMode.Off;
                         Conf.Settings.PIF.Out.Channel[i].MObjIndex = 0;

@@ -6,14 +6,11 @@ using System.IO;
 
 using DordeLio.ConfigConf;
 using OptWinFormsUI;
-using OptWinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 using DordeLio.FilterGraph;
 
-using DordeLio.Avi;
-using DordeLio.CaptureRecording;
 using DordeLio.FastWebserver;
-using DordeLio.Downloads;
 
 namespace DordeLio 
 {
@@ -37,7 +34,7 @@ namespace DordeLio
 			if (hWndMonitorAppl != null)
 			{
 				int i = this.Handle.ToInt32();
-				Module1.SendMessageA(hWndMonitorAppl, (uint) 1024, (uint) 100, i);
+				Program.SendMessageA(hWndMonitorAppl, (uint) 1024, (uint) 100, i);
 			}
 		}
 
@@ -62,7 +59,7 @@ namespace DordeLio
 			Point ScreenPoint = VideoPanel.PointToScreen(p);
 			// The monitor index is read from the top-left corner of the video panel, which is only
 			// known in screen coordinates once the form has been shown.
-			MonitorIndexOfVideoPanel = Module1.aei(ScreenPoint);
+			MonitorIndexOfVideoPanel = Program.GetScreenIndex(ScreenPoint);
 			
 			IsShown = true;
 		}

@@ -73,16 +73,16 @@ namespace DordeLio
                 // than these three starts nothing.
                 switch (Conf.CaptureScreenConf.CaptureMode)
                 {
-                    case CaptureScreenMode.Desktop:
+                    case CaptureScreenMode.ApplicationForm:
                         if (Conf.CaptureScreenConf.CaptureCursor)
                             currentScreenCapture.StartScreenCapture(filename,
                                 Conf.CaptureScreenConf.Framerate,
-                                ScreenCapture.ScreenCaptureMode.CAP_DESKTOP_CURSOR,
+                                FastScreenCapture.ScreenCapture.ScreenCaptureMode.CAP_DESKTOP_CURSOR,
                                 0);
                         else
                             currentScreenCapture.StartScreenCapture(filename,
                                 Conf.CaptureScreenConf.Framerate,
-                                ScreenCapture.ScreenCaptureMode.CAP_DESKTOP,
+                                FastScreenCapture.ScreenCapture.ScreenCaptureMode.CAP_DESKTOP,
                                 0);
                         break;
 
@@ -90,12 +90,12 @@ namespace DordeLio
                         if (Conf.CaptureScreenConf.CaptureCursor)
                             currentScreenCapture.StartScreenCapture(filename,
                                 Conf.CaptureScreenConf.Framerate,
-                                ScreenCapture.ScreenCaptureMode.CAP_FULLSCREEN_CURSOR,
+                                FastScreenCapture.ScreenCapture.ScreenCaptureMode.CAP_FULLSCREEN_CURSOR,
                                 0);
                         else
                             currentScreenCapture.StartScreenCapture(filename,
                                 Conf.CaptureScreenConf.Framerate,
-                                ScreenCapture.ScreenCaptureMode.CAP_FULLSCREEN,
+                                FastScreenCapture.ScreenCapture.ScreenCaptureMode.CAP_FULLSCREEN,
                                 0);
                         break;
 
@@ -103,12 +103,12 @@ namespace DordeLio
                         if (Conf.CaptureScreenConf.CaptureCursor)
                             currentScreenCapture.StartScreenCapture(filename,
                                 Conf.CaptureScreenConf.Framerate,
-                                ScreenCapture.ScreenCaptureMode.CAP_DESKTOP_CURSOR,
+                                FastScreenCapture.ScreenCapture.ScreenCaptureMode.CAP_DESKTOP_CURSOR,
                                 1);
                         else
                             currentScreenCapture.StartScreenCapture(filename,
                                 Conf.CaptureScreenConf.Framerate,
-                                ScreenCapture.ScreenCaptureMode.CAP_DESKTOP,
+                                FastScreenCapture.ScreenCapture.ScreenCaptureMode.CAP_DESKTOP,
                                 1);
                         break;
                 }

@@ -225,24 +225,24 @@ namespace DordeLio
                                     // corner. The 3x3 and 5x5 spots shift by half their size so
                                     // the anchor becomes the centre pixel. For example, a 3x3 spot
                                     // at (10, 10) covers 9 to 11.
-                                    case ConfigConf.MeasureMode.Spot1x1:
+                                    case ConfigConf.MeasureMode.Point1x1:
                                         rect.Width = 1;
                                         rect.Height = 1;
                                         Cfg.NormalInclusionExclusionMode |= 65536u;
                                         break;
-                                    case ConfigConf.MeasureMode.Spot2x2:
+                                    case ConfigConf.MeasureMode.Point2x2:
                                         rect.Width = 2;
                                         rect.Height = 2;
                                         Cfg.NormalInclusionExclusionMode |= 65536u;
                                         break;
-                                    case ConfigConf.MeasureMode.Spot3x3:
+                                    case ConfigConf.MeasureMode.Point3x3:
                                         rect.X--;
                                         rect.Y--;
                                         rect.Width = 3;
                                         rect.Height = 3;
                                         Cfg.NormalInclusionExclusionMode |= 65536u;
                                         break;
-                                    case ConfigConf.MeasureMode.Spot5x5:
+                                    case ConfigConf.MeasureMode.Point5x5:
                                         rect.X -= 2;
                                         rect.Y -= 2;
                                         rect.Width = 5;
@@ -252,7 +252,7 @@ namespace DordeLio
                                     // Rectangles are stored by their centre. With a width of 7, X
                                     // moves left by 3 (integer halving). The mode is assigned here
                                     // rather than OR-ed in, which drops any earlier bits.
-                                    case ConfigConf.MeasureMode.Rectangle:
+                                    case ConfigConf.MeasureMode.UserRect:
                                         Cfg.NormalInclusionExclusionMode = 65536u;
                                         rect.X -= rect.Width / 2;
                                         rect.Y -= rect.Height / 2;
@@ -314,7 +314,7 @@ namespace DordeLio
                                 // set above. Exclude sets bits 1 and 2, Include sets only bit 1.
                                 switch (measuringObject.currentNormalIncludeExcludeObjectMode)
                                 {
-                                    case ConfigConf.NormalIncludeExcludeObjectMode.Disable:
+                                    case ConfigConf.NormalIncludeExcludeObjectMode.Normal:
                                         Cfg.NormalInclusionExclusionMode = 0u;
                                         break;
                                     case ConfigConf.NormalIncludeExcludeObjectMode.Exclude:

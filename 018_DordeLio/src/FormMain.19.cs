@@ -15,17 +15,11 @@ using System.Text;
 using DordeLio.FilterGraph;
 using DordeLio.Helper;
 using DordeLio.Merger;
-using DordeLio.Types;
-using DordeLio.OptionsForm;
 using DordeLio.ConfigConf;
 using DordeLio.ConfigAppl;
-using DordeLio.Download;
 using DordeLio.Temperature;
-using CultureControl;
-using IPAddressControlLib;
 using NorviVo;
-using DordeLio.FilterGraph.AlarmsStartdelay;
-using OptWinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 
 namespace DordeLio {
@@ -53,16 +47,16 @@ namespace DordeLio {
         IndexPIFinUncommitted_Digital[i] = -1;
       }
 
-      int len = Conf.get_CondMeasObjLen(IndexMode.eAll);
-      int calcObjLen = Conf[IndexMode.eAll];
+      int len = Conf.get_CondMeasObjLen(2);
+      int calcObjLen = Conf[2];
 
-      IndexTempCursorG[(int)DordeLio.FilterGraph.RefreshDigital.TemperatureValueType.CalcValue] = Conf.get_CondMeasObjLen(IndexMode.eCursor);
-      IndexTempCursorG[(int)DordeLio.FilterGraph.RefreshDigital.TemperatureValueType.MeasuredValue] = Conf.get_CondMeasObjLen(IndexMode.eMeasureOnly);
+      IndexTempCursorG[(int)DordeLio.FilterGraph.RefreshDigital.TemperatureValueType.CalcValue] = Conf.get_CondMeasObjLen(0);
+      IndexTempCursorG[(int)DordeLio.FilterGraph.RefreshDigital.TemperatureValueType.MeasuredValue] = Conf.get_CondMeasObjLen(1);
 
       // Uncommitted input slots are numbered after all cursor-mode calculated and measuring
       // objects plus one extra slot. For example, with 2 calculated and 3 measuring objects, j
       // starts at 6, so enabled inputs 0 and 1 get 6 and 7.
-      int j = Conf[IndexMode.eCursor] + Conf.get_CondMeasObjLen(IndexMode.eCursor) + 1;
+      int j = Conf[0] + Conf.get_CondMeasObjLen(0) + 1;
 
       for (int i = 0; i < Effective.UseUncommittedPIFin.Length; i++) {
         if (Effective.UseUncommittedPIFin[i]) {
@@ -108,7 +102,7 @@ namespace DordeLio {
       bool recreateDigitalFlow = rebuild || (numEntries != toolDigitalFlow.Count);
       if (recreateDigitalFlow) toolDigitalFlow.Clear();
 
-      bool relTemps = ((Conf.Settings.RelTemps.Use & RelTempsUse.Use_RelTemps) != 0);
+      bool relTemps = ((Conf.Settings.RelTemps.Use & (UseRelativeTemps.AreasMinMax | UseRelativeTemps.SpotsMinMax | UseRelativeTemps.RangeMinMax)) != 0);
       bool differenceMode = ImagerFG.get_DifferenceMode(0);
 
       // idx runs through all sections in display order: measuring objects, cursor, calculated
@@ -221,7 +215,7 @@ namespace DordeLio {
           int index_tmp = recreateDigitalFlow ? -1 : idx;
 
           // Division, subtraction and difference mode use each include/exclude mode only once.
-          if (differenceMode || co.Operation == CalcOperation.Div || co.Operation == CalcOperation.Sub)
+          if (differenceMode || co.Operation == CalcOperation.AbsDiff || co.Operation == CalcOperation.Diff)
             incExcModeConsideredOnce = true;
           else
             incExcModeConsideredOnce = false;

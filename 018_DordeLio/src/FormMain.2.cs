@@ -1,28 +1,15 @@
 using ImagerRemoteDevice;
-using LocalizerDotNet;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
-using DordeLio.Avi;
 using DordeLio.Avi2;
-using DordeLio.Downloads;
-using DordeLio.FastCaptureRecording;
 using DordeLio.FastScreenCapture;
-using DordeLio.FastSnapshot;
 using DordeLio.FastSnapshotLoader;
 using DordeLio.FastWebserver;
 using DordeLio.FilterGraph;
 using DordeLio.Helper;
-using DordeLio.Helper.Filesystem;
-using DordeLio.Helper.Hash;
-using DordeLio.Helper.Network;
-using DordeLio.Helper.Serializing;
 using DordeLio.Merger;
-using DordeLio.OptionsForm;
-using DordeLio.Types;
-using DordeLio.VideoFileTranscriptor;
 using NorviVo;
-using OptWinFormsUI.Docking;
-using outsideDownmixLib;
+using WeifenLuo.WinFormsUI.Docking;
 using Ruler;
 using SelectionTrackbar;
 using System;
@@ -34,7 +21,6 @@ using System.Drawing.Imaging;
 using System.Management;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -70,7 +56,7 @@ namespace DordeLio
 				tool3DChart.Dispose();
 			}
 			this.tool3DChart = null;
-			Module1.aed(this.ScreensaverActiveAtStart);
+			Program.SetScreenSaverActive(this.ScreensaverActiveAtStart);
 		}
 
 		private void CommandReceiver_AsyncWebserverProcess(int CommandIndex, uint[] Commands, string Text)

@@ -5,9 +5,8 @@ namespace DordeLio
     using DordeLio.FilterGraph;
     using DordeLio.Helper;
     using DordeLio.Merger;
-    using DordeLio.Types;
     using NorviVo;
-    using OptWinFormsUI.Docking;
+    using WeifenLuo.WinFormsUI.Docking;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -19,39 +18,7 @@ namespace DordeLio
     using System.Resources;
     using System.Security.AccessControl;
     using System.Security.Principal;
-    using Microsoft.DirectX.Direct3D;
     using Streaming;
-
-    public enum EventSource
-    {
-        Main,
-        Appl,
-        Conf,
-        ImagerCore,
-        ImagerSrc,
-        ImagerFG,
-        Dev,
-        File,
-        Program,
-        Temp,
-        PIF
-    }
-
-    public enum Save_ConfigMode
-    {
-        save,
-        saveAs,
-        layoutasfile,
-        close,
-        remove
-    }
-
-    public enum DirtyMode
-    {
-        notDirty,
-        dirty,
-        recording
-    }
 
     public partial class FormMain : Form, IWin32Window
     {
@@ -525,7 +492,7 @@ namespace DordeLio
 
             switch (imgSub.Mode)
             {
-                case ImageSubtractionMode.Save:
+                case ImageSubtractionMode.Keep:
                     ImagerFG.LoadDifferenceImage(0);
                     ImagerFG.LoadDifferenceImage(1);
                     break;
@@ -633,7 +600,7 @@ namespace DordeLio
         {
             Enabling();
 
-            DordeLio.Avi.AviInfo Info = new DordeLio.Avi.AviObject(Filename).GetInfo();
+            DordeLio.Avi2.AviInfo Info = new DordeLio.Avi2.AviObject2(Filename).GetInfo();
 
             if (Info != null && Info.ConfigStream != null && Info.InfoFrameCount != 0)
             {
@@ -788,7 +755,7 @@ namespace DordeLio
         /// Copying runs asynchronously. Completion arrives through AviCopy_OnReady and progress
         /// through AviCopy_OnProgress.
         /// </summary>
-        private void AviCopy(string Src, string Dst, DordeLio.Avi.RemoveMode removeMode, int Start, int Length, MemoryStream stream)
+        private void AviCopy(string Src, string Dst, DordeLio.Avi2.RemoveMode removeMode, int Start, int Length, MemoryStream stream)
         {
             IsCopying = true;
             Enabling();
@@ -808,9 +775,9 @@ namespace DordeLio
             // The file format recorded by the graph decides which AVI writer is used.
             if (ImagerFG.RecordedWithVersion1)
             {
-                DordeLio.Avi.AviObject aviObject = new DordeLio.Avi.AviObject(Src);
-                aviObject.OnReady += new DordeLio.Avi.ReadyEventHandler(AviCopy_OnReady);
-                aviObject.OnProgress += new DordeLio.Avi.ProgressEventHandler(AviCopy_OnProgress);
+                DordeLio.Avi2.AviObject2 aviObject = new DordeLio.Avi2.AviObject2(Src);
+                aviObject.OnReady += new DordeLio.Avi2.ReadyEventHandler(AviCopy_OnReady);
+                aviObject.OnProgress += new DordeLio.Avi2.ProgressEventHandler(AviCopy_OnProgress);
                 aviObject.CopyTo(Dst, removeMode, Start, Length, stream);
             }
             else
@@ -833,7 +800,7 @@ namespace DordeLio
             // is not possible.
             if (!IsClosing)
             {
-                BeginInvoke(new DordeLio.Avi.ReadyEventHandler(AviCopy_InvokeOnReady),
+                BeginInvoke(new DordeLio.Avi2.ReadyEventHandler(AviCopy_InvokeOnReady),
                             new object[] { Filename, Success });
             }
         }
@@ -862,12 +829,12 @@ namespace DordeLio
 
         private void MenuItem_Edit_TrimToSelection_Click(object sender, EventArgs e)
         {
-            CopyAviSelection(DordeLio.Avi.RemoveMode.Outside);
+            CopyAviSelection(DordeLio.Avi2.RemoveMode.Trim);
         }
 
         private void MenuItem_Edit_CutOutSelection_Click(object sender, EventArgs e)
         {
-            CopyAviSelection(DordeLio.Avi.RemoveMode.Inside);
+            CopyAviSelection(DordeLio.Avi2.RemoveMode.Cut);
         }
 
         private void MenuItem_Edit_AssignLayoutToFile_Click(object sender, EventArgs e)
@@ -903,13 +870,13 @@ namespace DordeLio
                 ConfigStream = new MemoryStream();
             }
 
-            AviCopy(Src, Dst, DordeLio.Avi.RemoveMode.None, 0, 0, ConfigStream);
+            AviCopy(Src, Dst, DordeLio.Avi2.RemoveMode.Off, 0, 0, ConfigStream);
 
             if (ConfigStream != null)
                 ConfigStream.Close();
         }
 
-        private void CopyAviSelection(DordeLio.Avi.RemoveMode removeMode)
+        private void CopyAviSelection(DordeLio.Avi2.RemoveMode removeMode)
         {
             int SelectionStart = mainDockContent.PlayFileSelectionStart;
             int SelectionEnd = mainDockContent.PlayFileSelectionEnd;

@@ -10,19 +10,15 @@ using System.IO.Compression;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using DordeLio;
-using DordeLio.Avi;
 using DordeLio.Avi2;
 using DordeLio.Merger;
-using DordeLio.FastSnapshot;
 using DordeLio.FastWebserver;
 using DordeLio.FastSnapshotLoader;
-using DordeLio.FastCaptureRecording;
 using DordeLio.FastScreenCapture;
 using DordeLio.FilterGraph;
-using DordeLio.OptionsForm;
 using DordeLio.Helper;
 using NorviVo;
-using OptWinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace DordeLio
 {

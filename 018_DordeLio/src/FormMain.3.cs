@@ -11,7 +11,7 @@ using System.Security.Permissions;
 using System.Security.Principal;
 using System.Management;
 using System.Media;
-using DorsaZo.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 #pragma warning disable 649, 169
 
@@ -87,7 +87,7 @@ namespace DordeLio
 					(!MenuItem_View_UserMode_Tablet.Checked && !MenuItem_View_UserMode_Tablet.Checked &&
 					 !MenuItem_View_UserMode_Tablet.Checked)) {
 				UpdateUserMode();
-				if (Appl.Main.Mode == ConfigAppl.UserMode.TABLET) {
+				if (Appl.Main.Mode == ConfigAppl.UserMode.Tablet) {
 					MessageTouchOrTablet();
 				}
 			}
@@ -289,7 +289,7 @@ namespace DordeLio
 
 				if ((Appl.Main.Mode != oldMode) || ForceUpdateUsermode) {
 					UpdateUserMode();
-					if (Appl.Main.Mode == ConfigAppl.UserMode.TABLET) {
+					if (Appl.Main.Mode == ConfigAppl.UserMode.Tablet) {
 						MessageTouchOrTablet();
 					}
 				}
@@ -351,7 +351,7 @@ namespace DordeLio
 						++j;
 						MenuItem_Help.DropDownItems[j].Tag= link;
 						switch (link.Type) {
-							case Corporate.LinkType.PATH:
+							case Corporate.LinkType.local:
 								// Path links are only shown if the folder exists, either as given
 								// or relative to the program folder.
 								MenuItem_Help.DropDownItems[j].Visible= Directory.Exists(link.Path) || Directory.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), link.Path));
@@ -368,7 +368,7 @@ namespace DordeLio
 
 		private void LoadLayoutFromConfig()
 		{
-			DorsaZo.Layout.LayoutObject layout= Appl.Main.IsLandscape ? Conf.Main.LayoutLandscape : Conf.Main.LayoutPortrait;
+			OptWinFormsUI.Layout.LayoutObject layout= Appl.Main.IsLandscape ? Conf.Main.LayoutLandscape : Conf.Main.LayoutPortrait;
 			if ((layout != null) && (layout.Contents != null) && (layout.Contents.Length > 0)) {
 				try {
 					dockPanel.SuspendLayout(true);

@@ -22,24 +22,16 @@ using System.Security;
 
 using Miralor;
 using Ruler;
-using OptWinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using ExtNumericUpDown;
 using DoubleTrackbar;
-using Transform3D;
-using OptFormatter;
-using IPAddressControlLib;
 using DordeLio;
-using DordeLio.Types;
 using DordeLio.ConfigConf;
 using DordeLio.FilterGraph;
-using DordeLio.Avi;
 using DordeLio.Merger;
 using DordeLio.Helper;
-using DordeLio.FastSnapshot;
 using DordeLio.FastSnapshotLoader;
-using DordeLio.FastCaptureRecording;
 
-using Downloads;
 using NorviVo;
 
 namespace DordeLio
@@ -53,7 +45,7 @@ namespace DordeLio
 			// A collection count is never negative, so this branch does not run.
 			if (itemCol.Count < 0)
 			{
-				Module1.adu(this.rm,"Err_CleaningDeviceMenu");
+				Program.ShowError(this.rm,"Err_CleaningDeviceMenu");
 				return;
 			}
 

@@ -6,20 +6,11 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.IO.Compression;
 using System.Runtime.InteropServices;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
-using DirectX.Capture.CONST;
-using DockContextDotNetSrc;
-using Downloads;
-using IPAddressControlLib;
 using DordeLio.FastScreenCapture;
-using DordeLio.FastSnapshot;
 using DordeLio.FilterGraph;
 using DordeLio.Helper;
-using DordeLio.OptionsForm;
-using NorraRen;
-using DorsaZo.Docking;
-using Primitives;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace DordeLio
 {
@@ -48,7 +39,7 @@ namespace DordeLio
 			if (indexAreaQueue < Conf.Measuring.Objects.Length)
 				Conf.Measuring.Objects[indexAreaQueue].Temp = Temp;
 
-			if (indexAreaQueue != Conf.CondMeasObjLen(MeasuringObjectType.Horizline)) {
+			if (indexAreaQueue != Conf.get_CondMeasObjLen(2)) {
 				if (PIFoutSlope != null && Conf.Settings.PIF.Out.Channel.Length < PIFoutSlope.Length) {
 				}
 				if (indexAreaQueue == Conf.Measuring.StandardMeasuringObject) {
@@ -305,7 +296,7 @@ namespace DordeLio
 					// again, resetting the time diagram and the line scanner so they do not keep
 					// data from the previous pass.
 					if (ImagerFG.CurrentPosition == ImagerFG.StopPosition) {
-						if (Conf.Diagram.PlayMode == DordeLio.Diagram.PlayingMode.TimeSource) {
+						if (Conf.Diagram.PlayMode == Diagram.PlayingMode.TimeSource) {
 							UpdateTempTimeDiagram(true);
 						}
 						ImagerFG.CurrentPosition = 0;
@@ -353,7 +344,7 @@ namespace DordeLio
 		private void Recording() {
 			if (CheckSaving()) {
 				switch (Conf.Recording.RecMode) {
-					case ConfigConf.RecordingMode.Film:
+					case ConfigConf.RecordingMode.Video:
 						if (Conf.Recording.UseTemplateForManTrigRecs) {
 							TriggeredRecordingFilename = CreateTriggeredRecordingFilename("ravi");
 						}
@@ -507,7 +498,7 @@ namespace DordeLio
 					_SaveFileDialog.Filter = rm.GetString("Str_Filetype_Tiff") + "|*.tiff|" + rm.GetString("Str_Filetype_Text_Img") + "|*.csv|" + rm.GetString("Str_Filetype_Text_TP") + "|*.csv";
 				} else {
 					ConfigConf.MeasuringObject mo;
-					int Count = Conf.CondMeasObjLen(MeasuringObjectType.Horizline);
+					int Count = Conf.get_CondMeasObjLen(2);
 					
 					if (Filename == null || Filename.Length == 0) {
 						for (int i = 0; i < Count; i++) {
@@ -633,7 +624,7 @@ namespace DordeLio
 
 		private string SaveSnapshot_fromMeasureArea(Snapshot Snap, string Filename) {
 			ConfigFile.Rect rect;
-			int Count = Conf.CondMeasObjLen(MeasuringObjectType.Horizline);
+			int Count = Conf.get_CondMeasObjLen(2);
 			for (int i = 0; i < Count; i++) {
 				ConfigConf.MeasuringObject mo = Conf.Measuring.Objects[i];
 				if (mo.currentExportasCSV) {
@@ -643,39 +634,39 @@ namespace DordeLio
 					// their centre. Sized shapes are stored by centre and are shifted by half
 					// their size to their top-left corner. Lines are exported as stored.
 					switch (mo.Mode) {
-						case GroupCoord4Func.O4:
+						case ConfigConf.MeasureMode.Point1x1:
 		                    rect.Width = 1;
 		                    rect.Height = 1;
 							break;
-						case GroupCoord4Func.O5:
+						case ConfigConf.MeasureMode.Point2x2:
 							rect.Width = 2;
 							rect.Height = 2;
 							break;
-						case GroupCoord4Func.O9:
+						case ConfigConf.MeasureMode.Point3x3:
 							rect.X--;
 							rect.Y--;
 		                    rect.Width = 3;
 		                    rect.Height = 3;
 		                    break;
-						case GroupCoord4Func.O15:
+						case ConfigConf.MeasureMode.Point5x5:
 							rect.X -= 2;
 							rect.Y -= 2;
 		                    rect.Width = 5;
 		                    rect.Height = 5;
 		                    break;
-						case GroupCoord4Func.ActualSelection:
+						case ConfigConf.MeasureMode.UserRect:
 							rect.X -= rect.Width / 2;
 		            		rect.Y -= rect.Height / 2;
 		            		break;
-						case GroupCoord4Func.Box:
-						case GroupCoord4Func.Ellipse:
-						case GroupCoord4Func.Isotherm:
-						case GroupCoord4Func.O16:
+						case ConfigConf.MeasureMode.Ellipse:
+						case ConfigConf.MeasureMode.Polygon:
+						case ConfigConf.MeasureMode.Spline:
+						case ConfigConf.MeasureMode.Super:
 		            		rect.X -= rect.Width / 2;
 		            		rect.Y -= rect.Height / 2;
 		            		break;
-						case GroupCoord4Func.Horizline:
-						case GroupCoord4Func.Vertline:
+						case ConfigConf.MeasureMode.Matrix:
+						case ConfigConf.MeasureMode.Off:
 							break;
 					}
 					if (Snap.SaveAsText_Image_fromMeasureArea(units, Appl, rect) < 0) {

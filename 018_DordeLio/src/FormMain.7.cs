@@ -5,13 +5,11 @@ using System.Management;
 using System.Text;
 using System.Resources;
 using System.Media;
-using Microsoft.VisualC;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
-using System.Runtime.Serialization.Formatters.Soap;
 using Microsoft.Win32;
-using OptWinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace DordeLio
 {

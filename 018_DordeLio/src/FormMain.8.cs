@@ -8,19 +8,12 @@ using System.Runtime.InteropServices;
 using System.Runtime.Remoting;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Microsoft.DirectX.Direct3D;
-using DordeLio.FastCaptureRecording;
 using DordeLio.FastScreenCapture;
-using DordeLio.FastSnapshot;
 using DordeLio.Helper;
-using DordeLio.Types;
-using DordeLio.OptionsForm;
 using DordeLio.FilterGraph;
 using DordeLio.ConfigConf;
-using DordeLio.Avi;
 using DordeLio.FastWebserver;
-using DordeLio.Downloads;
-using OptWinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace DordeLio
 {
@@ -180,7 +173,7 @@ namespace DordeLio
                 this.BeginInvoke(new EventHandler(EthernetDevice_OnBroken), new object[] { Sender, e });
             } else {
                 Notifier(rm, "Err_EthernetDevBroken");
-                EventLog(FilterGraph.EventSource.Ethernet, "EthConBroken", FilterGraph.NotifierMessagePriority.Severe);
+                EventLog(DordeLio.EventSource.Ethernet, "EthConBroken", DordeLio.NotifierMessagePriority.Severe);
                 this.DeviceLost();
                 Enabling();
             }
@@ -192,7 +185,7 @@ namespace DordeLio
                 this.BeginInvoke(new EventHandler(EthernetDevice_OnConnected), new object[] { Sender, e });
             } else {
                 Notifier(rm, "Str_EthernetDevConnected");
-                EventLog(FilterGraph.EventSource.Ethernet, "EthConReady", FilterGraph.NotifierMessagePriority.Info);
+                EventLog(DordeLio.EventSource.Ethernet, "EthConReady", DordeLio.NotifierMessagePriority.Info);
 
                 // Clearing this makes the device menu rebuild for the newly connected device.
                 this.DeviceMenuPopulated = false;
@@ -277,7 +270,7 @@ namespace DordeLio
                 this.BeginInvoke(new EventHandler(RemoteDevice_OnBroken), new object[] { Sender, e });
             } else {
                 Notifier(rm, "Err_RemoteDevBroken");
-                EventLog(FilterGraph.EventSource.Remote, "RemConBroken", FilterGraph.NotifierMessagePriority.Severe);
+                EventLog(DordeLio.EventSource.Remote, "RemConBroken", DordeLio.NotifierMessagePriority.Severe);
 
                 Enabling();
             }

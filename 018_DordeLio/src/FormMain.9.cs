@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.Threading;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Collections;
@@ -156,13 +155,13 @@ namespace DordeLio
     #region DebugTool
 
     /// <summary>
-    /// Expands the text returned by Module1.adx into one debug report per line. A null result
+    /// Expands the text returned by Program.GetStackTraceText into one debug report per line. A null result
     /// reports nothing.
     /// </summary>
     private void ReportLogStack(int index, int count)
     {
       string lines;
-      if ((lines = Module1.adx(index, count)) != null)
+      if ((lines = Program.GetStackTraceText(index, count)) != null)
       {
         var array = lines.Split('\n');
         if (array != null)
@@ -412,7 +411,7 @@ namespace DordeLio
         ImagerFG.NumVCapDevices = 0;
         var dropDown = MenuItem_Devices.DropDown.Items;
         if (dropDown.Count == -1)
-          Module1.adu(rm, "Err_CleaningDeviceMenu");
+          Program.ShowError(rm, "Err_CleaningDeviceMenu");
         else
         {
           if (dropDown.Count > RunTimeDevicesIndex)
@@ -772,7 +771,7 @@ namespace DordeLio
         case ConfigAppl.DeviceConnectMode.Never:
           result = false;
           break;
-        case ConfigAppl.DeviceConnectMode.Range:
+        case ConfigAppl.DeviceConnectMode.Any:
           if (Conf.Settings.ConnectSerNo && Conf.Settings.ConnectToSerNo != 0
               && reconnectSerialNo != (long)Conf.Settings.ConnectToSerNo)
             result = false;
@@ -875,10 +874,9 @@ namespace DordeLio
     private void VideoDeviceIsUsed(ToolStripItem Item)
     {
       object[] @params = { Item.Text };
-      Module1.adw(rm, "Err_UsedAlready", @params);
+      Program.ShowInformation(rm, "Err_UsedAlready", @params);
       DeviceMenuPopulated = false;
     }
-    private delegate void DeviceKeysEventHandler(ToolIRSightKeys.DevKeys Keys);
     #endregion
   }
 }

@@ -23,7 +23,7 @@ namespace DordeLio
             this.StatusLabel_ExtComm = new System.Windows.Forms.ToolStripStatusLabel();
             this.StatusLabel_Flag = new System.Windows.Forms.ToolStripStatusLabel();
             this.StatusLabelProgressBar = new DordeLio.StatusProgressLabel.ToolStripStatusProgressLabel();
-            this.dockPanel = new DorsaZo.RenlaDex();
+            this.dockPanel = new OptWinFormsUI.OptDockPanel();
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.toolStripButton_File_Open = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton_File_Save = new System.Windows.Forms.ToolStripButton();
@@ -503,7 +503,7 @@ namespace DordeLio
             // 
             this.dockPanel.ActiveAutoHideContent = null;
             resources.ApplyResources(this.dockPanel, "dockPanel");
-            this.dockPanel.DocumentStyle = DorsaZo.Docking.DocumentStyle.DockingSdi;
+            this.dockPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingSdi;
             this.dockPanel.Name = "dockPanel";
             this.dockPanel.RightToLeftLayout = true;
             this.dockPanel.Resize += new System.EventHandler(this.dockPanel_Resize);

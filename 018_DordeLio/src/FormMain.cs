@@ -10,10 +10,9 @@ using System.Management;
 
 using System.Windows.Forms;
 
-using Microsoft.DirectX.Direct3D;
 
 using OptWinFormsUI;
-using OptWinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 // ************************************************************************
 
@@ -26,7 +25,6 @@ using System.Threading;
 
 using System.Xml.Serialization;
 
-using System.Runtime.Serialization.Formatters.Soap;
 
 // vis video
 using System.IO.Ports;
@@ -38,9 +36,7 @@ using System.Resources;
 using System.Reflection.Emit;
 using System.Collections.Generic;
 
-using DordeLio.Localizer;
 
-using InstanceCommunication;
 using System.Runtime.Remoting.Channels.Ipc;
 
 using System.Text.RegularExpressions;
@@ -783,7 +779,7 @@ namespace DordeLio
         /// </summary>
         private System.Runtime.Remoting.Channels.Ipc.IpcChannel ipcChannel;
 
-        private InstanceCommunication.InstCommObject instCommObject;
+        private InstCommObject instCommObject;
         #endregion
 
         #region - video editor related

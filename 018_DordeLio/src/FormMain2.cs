@@ -289,7 +289,7 @@ namespace DordeLio
                 if (Appl.Debug.RadialDistEnable)
                 {
                     RadDistCorrMode mode = Conf.Settings.Get_RadialDistortionMode(Cali.Temperature.Optics[Effective.nOptics].FOV, Cali.Temperature.Optics[Effective.nOptics].OptId);
-                    if ((mode != RadDistCorrMode.None) && !ImagerFG.IsMergedDevice)
+                    if ((mode != RadDistCorrMode.Off) && !ImagerFG.IsMergedDevice)
                     {
                         return Cali.Temperature.Optics[Effective.nOptics].Rdc;
                     }
@@ -359,7 +359,7 @@ namespace DordeLio
                     }
                     // MRectF is recomputed only when the area has polygon points.
                     Size resIR = ImagerFG.get_SourceResolutionIR(0);
-                    ConfigFile.RectF rect = global::Module1.adk(MO.MRect, resIR);
+                    ConfigFile.RectF rect = global::Program.ToRelative(MO.MRect, resIR);
                     MO.MRectF.X = rect.X;
                     MO.MRectF.Y = rect.Y;
                     MO.MRectF.Width = rect.Width;

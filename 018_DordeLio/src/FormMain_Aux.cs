@@ -9,41 +9,22 @@ using System.Collections.Generic;
 using DordeLio;
 using DordeLio.FilterGraph;
 using DordeLio.Temperature;
-using Analysis;
-using Analyze;
-using Localizer;
-using Optichannel;
-using DordeLio.LiveMerger;
-using ProtocolCor;
-using DordeLioMerger;
 using Diagram;
-using DordeLio.Types;
 using DordeLio.Helper;
-using static DordeLio.Types.Units;
-using static DordeLio.Tools.Unit;
-using StatusProgressLabel;
-using Release;
-using Microsoft.DirectX.Direct3D;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using Streaming;
-using ConfigurationInterface;
-using DordeLio.LinescannerConfig;
 using Microsoft.Win32;
 using System.Management;
 using System.Security.Principal;
 using System.Runtime.InteropServices;
-using DordeLio.AviWriter;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Drawing.Imaging;
 using System.Runtime.Serialization.Formatters;
-using ConfigReader;
-using DordeLio.ClassConfCam;
 
 
-using Printer = DordeLio.Helper.Printer;
 
 
 
@@ -184,11 +165,11 @@ namespace DordeLio
     {
         bool fRet;
 
-        if (Conf.Linescanner.RefMode != ConfigConf.LSRefMode.None)
+        if (Conf.Linescanner.RefMode != ConfigConf.LSRefMode.Always)
         {
             if (Conf.Linescanner.RefMode == ConfigConf.LSRefMode.Running && LinescannerRunning)
                 fRet = true;
-            else if (Conf.Linescanner.Mode == ConfigConf.EnumLSMode.None)
+            else if (Conf.Linescanner.Mode == ConfigConf.LSMode.Continuous)
                 fRet = true;
             else
                 fRet = false;
@@ -542,7 +523,7 @@ namespace DordeLio
             formExtComm = null;
         }
 
-        if (Conf.ExtComm.Mode != ConfigConf.EnumEXTMode.None)
+        if (Conf.ExtComm.Mode != ConfigConf.ExternalCommunicationMode.Off)
             CreateExtComm();
     }
 
@@ -587,7 +568,7 @@ namespace DordeLio
         if (File.Exists(name))
             OpenFile(name, true);
         else
-            Module1.adu(rm, "Str_FileDoesNotExist", new object[] { name });
+            Program.ShowError(rm, "Str_FileDoesNotExist", new object[] { name });
     }
 
     //Checks whether dirty data are there

@@ -5,17 +5,11 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Resources;
 using System.Text;
-using DordeLio.Types;
-using DordeLio.FastSnapshot;
 using DordeLio.FastScreenCapture;
 using DordeLio.FilterGraph;
-using DordeLio.FastCaptureRecording;
-using DordeLio.Avi;
 using DordeLio.Merger;
-using DirectX.Capture;
 using Ruler;
 using System.Drawing.Drawing2D;
-using Localizer;
 using Microsoft.Win32;
 
 namespace DordeLio
@@ -185,7 +179,7 @@ namespace DordeLio
 				if (!Conf.Linescanner.Enable
 				    || ImagerFG.IsShowGraphBuilt
 				    || Conf.Linescanner.SightingView
-				    || (Conf.Linescanner.Enable && !ImagerFG.IsShowGraphBuilt && Conf.Linescanner.Mode == ConfigConf.LSMode.Timer)
+				    || (Conf.Linescanner.Enable && !ImagerFG.IsShowGraphBuilt && Conf.Linescanner.Mode == ConfigConf.LSMode.Continuous)
 				    || LinescannerRunning
 				    || (Conf.Linescanner.Enable && !ImagerFG.IsShowGraphBuilt && Conf.Linescanner.Mode == ConfigConf.LSMode.ExternalTriggered && LinescannerFirstTrigger))
 				{
@@ -241,7 +235,7 @@ namespace DordeLio
 			
 			if (windowPtr != null)
 			{
-				Module1.SendMessageA(windowPtr, 1024u, 0u, 0);
+				Program.SendMessageA(windowPtr, 1024u, 0u, 0);
 			}
 			
 			return 0;
@@ -484,7 +478,7 @@ namespace DordeLio
 					if (!DialogVisible)
 					{
 						string szResID;
-						szResID = (Conf.Recording.RecMode == ConfigConf.RecordingMode.Recording) ? "Str_Recording_TimerCtrl" : "Str_Snapshotting_TimerCtrl" ;
+						szResID = (Conf.Recording.RecMode == ConfigConf.RecordingMode.Video) ? "Str_Recording_TimerCtrl" : "Str_Snapshotting_TimerCtrl" ;
 						IsTimeControlledRecording = true;
 						SetRecording(DeviceStatusString + " " + rm.GetString(szResID));
 					}

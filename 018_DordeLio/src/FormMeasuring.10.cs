@@ -12,8 +12,6 @@ using System.Threading;
 using Microsoft.Win32;
 
 // internals
-using DordeLio.FastSnapshot;
-using DordeLio.FastCaptureRecording;
 using DordeLio.FastSnapshotLoader;
 using DordeLio.FastScreenCapture;
 using DordeLio.FastWebserver;

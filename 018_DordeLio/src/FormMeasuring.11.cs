@@ -1,14 +1,11 @@
 using System;
 using System.Drawing;
 using System.Management;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using System.IO.Ports;
 using System.Timers;
 
-using DordeLio.Downloads;
-using IPAddressControlLib;
 
 namespace DordeLio
 {

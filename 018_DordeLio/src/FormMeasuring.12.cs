@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Text;
 using System.Runtime.Remoting;
-using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3D;
 
 #endregion
 

@@ -6,11 +6,9 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using OptWinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using DordeLio;
 using DordeLio.Helper;
-using DordeLio.Types;
-using DordeLio.Avi;
 using DordeLio.FilterGraph;
 
 namespace DordeLio
@@ -958,21 +956,21 @@ namespace DordeLio
 
 							switch(s)
 							{
-								case ConfigConf.PifInMode.TRefAbs:
-								case ConfigConf.PifInMode.TRefRel:
+								case ConfigConf.PifInMode.Emissivity:
+								case ConfigConf.PifInMode.TAmb:
 									PIF_ConditionalDisableModes(pc.pifport, PifPortType.TempRotate);
 									break;
 
-								case ConfigConf.PifInMode.IRMarkerRefAbs:
+								case ConfigConf.PifInMode.SwitchTempRange:
 									PIF_ConditionalDisableModes(pc.pifport, PifPortType.TempRotate);
 									break;
 
-								case ConfigConf.PifInMode.TempSlopeAbs:
-								case ConfigConf.PifInMode.TempSlopeRel:
-								case ConfigConf.PifInMode.TempSlopeAbsWithTRef:
-								case ConfigConf.PifInMode.TempSlopeRelWithTRef:
-								case ConfigConf.PifInMode.TempRangeUpper:
-								case ConfigConf.PifInMode.TempRangeLower:
+								case ConfigConf.PifInMode.FlagControl:
+								case ConfigConf.PifInMode.RecControl:
+								case ConfigConf.PifInMode.SnapControl:
+								case ConfigConf.PifInMode.LinescannerControl:
+								case ConfigConf.PifInMode.ResetPeakValleyHold:
+								case ConfigConf.PifInMode.TriggerEventGrabber:
 								case ConfigConf.PifInMode.TRef:
 									PIF_ConditionalDisableModes(pc.pifport, PifPortType.TempRotate);
 									PIF_ConditionalDisableModes(pc.pifport, PifPortType.DataRotate);
@@ -980,7 +978,7 @@ namespace DordeLio
 
 								// A slope slot is created on demand, only when its index is within
 								// the array and still empty.
-								case ConfigConf.PifInMode.TempRotateSlopeAbs:
+								case ConfigConf.PifInMode.Uncommitted:
 									PIFSlope[] ss = Conf.Settings.UncValueSlope;
 									if(pc.pifport.index < ss.Length
 										&& ss[pc.pifport.index] == null)
@@ -1026,9 +1024,9 @@ namespace DordeLio
 							switch(t)
 							{
 								case ConfigConf.PifOutMode.Off:
-								case ConfigConf.PifOutMode.ColdObject:
-								case ConfigConf.PifOutMode.HotObject:
-								case ConfigConf.PifOutMode.Constant:
+								case ConfigConf.PifOutMode.TTarget:
+								case ConfigConf.PifOutMode.TObjX:
+								case ConfigConf.PifOutMode.TInt:
 									break;
 
 								default:
@@ -1050,8 +1048,8 @@ namespace DordeLio
 							switch(m)
 							{
 								case ConfigConf.PifOutDigitalMode.Off:
-								case ConfigConf.PifOutDigitalMode.ColdObject:
-								case ConfigConf.PifOutDigitalMode.Constant:
+								case ConfigConf.PifOutDigitalMode.FlagStatus:
+								case ConfigConf.PifOutDigitalMode.Alarm:
 									break;
 
 								default:

@@ -8,10 +8,7 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Reflection.Emit;
-using DorsaZo.Docking;
-using CameraGuid = DordeLio.FastCaptureRecording.CameraGuid;
-using FastStills = DordeLio.FastSnapshot.FastSnapshot;
-using FastStillsLoader = DordeLio.FastSnapshotLoader.FastSnapshotLoader;
+using WeifenLuo.WinFormsUI.Docking;
 using Guid = System.Guid;
 
 namespace DordeLio

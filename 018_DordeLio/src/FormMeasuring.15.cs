@@ -2,18 +2,14 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Localizer;
 using DordeLio;
 using DordeLio.ConfigAppl;
 using DordeLio.ConfigCali;
 using DordeLio.ConfigConf;
 using DordeLio.FastSnapshotLoader;
-using DordeLio.FastWebServer;
 using DordeLio.FilterGraph;
 using DordeLio.Helper;
 using DordeLio.Merger;
-using DordeLio.OptionsForm;
-using DordeLio.Types;
 using NorviVo;
 namespace DordeLio
 {
@@ -211,7 +207,7 @@ namespace DordeLio
 						// Analog input modes above Off up to Pyrometer, and DigitalEncoder, get
 						// the slope dialog. Every other input mode, including Off, gets the
 						// general options dialog.
-						if (pifInMode > PifInMode.Off && (pifInMode <= PifInMode.Pyrometer || pifInMode == PifInMode.DigitalEncoder))
+						if (pifInMode > PifInMode.Off && (pifInMode <= PifInMode.TRef || pifInMode == PifInMode.Uncommitted))
 						{
 							this.AdjustSlope(FormImagerOptions.Direction.Dir_In, pifport.index, inMode);
 						}
@@ -233,7 +229,7 @@ namespace DordeLio
 						PifOutMode pifOutMode = (PifOutMode)outMode;
 						// Analog output modes above Off up to BandpassOut, and VideoOut, get the
 						// slope dialog. All other output modes get the options dialog.
-						if (pifOutMode > PifOutMode.Off && (pifOutMode <= PifOutMode.BandpassOut || pifOutMode == PifOutMode.VideoOut))
+						if (pifOutMode > PifOutMode.Off && (pifOutMode <= PifOutMode.TInt || pifOutMode == PifOutMode.CenterPixel))
 						{
 							this.AdjustSlope(FormImagerOptions.Direction.Dir_Out, pifport.index, outMode);
 						}

@@ -1,27 +1,10 @@
-using Ato.Drawing;
 
-using InfraredCameras;
-using InfraredCameras.Dali;
-using InfraredCameras.Lepton;
-using InfraredCameras.M6;
-using InfraredCameras.M8;
-using InfraredCameras.Neutrino;
-using InfraredCameras.Miralor;
-using InfraredCameras.PI1M;
-using InfraredCameras.Tau;
-using InfraredCameras.Therm_App;
 
-using Localizer;
 
-using Measurement;
 
-using Microsoft.DirectX.Direct3D;
 
-using Neutrino;
 
-using PixelFormats;
 
-using PublicDomain;
 
 using System;
 using System.Collections.Generic;
@@ -33,13 +16,10 @@ using System.Drawing.Text;
 using System.IO.Ports;
 using System.Management;
 using System.Runtime.Remoting;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
 using System.Xml.XPath;
 
-using Ufc.Avi2.Interop;
 
-using UtilityLibrary;
 
 namespace DordeLio
 {

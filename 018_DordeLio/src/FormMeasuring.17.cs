@@ -5,35 +5,22 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Runtime.InteropServices;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Text;
 using System.Windows.Forms;
 
-using Localization;
 
-using DordeLio.ConfigFile;
-using DordeLio.Downloads;
-using DordeLio.ConfigurationInterface;
+using ConfigFile;
 using DordeLio.FilterGraph;
 using DordeLio.Helper;
-using DordeLio.PresentationInterface;
-using WelraLin;
-using DordeLio.OptionsForm;
 
-using DordeLio.Types;
-using StatuslineProgress;
 
 using CalculatedObject = DordeLio.ConfigConf.CalculatedObject;
 using Config = DordeLio.ConfigConf.Config;
-using MeasureAreaLegend = DordeLio.ConfigConf.MeasureAreaLegend;
 using MeasureMode = DordeLio.ConfigConf.MeasureMode;
 using MeasureType = DordeLio.ConfigConf.MeasureType;
-using MeasurementList = DordeLio.ConfigConf.MeasurementList;
 using MeasuringObject = DordeLio.ConfigConf.MeasuringObject;
-using OpenFileDialog = RenvoTec.OptOpenFileDialog;
 using Process = System.Diagnostics.Process;
 using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
-using Step2Manager = DordeLio.Download.Step2Manager;
 
 namespace DordeLio
 {
@@ -89,8 +76,8 @@ namespace DordeLio
 				Brush brush = ForeBrush;
 				Rectangle nR = e.Bounds;
 
-				// The outline and the 4-pixel inset apply only when the download mode is not Off.
-				if (Appl.Main.Mode != DownloadMode.Off)
+				// The outline and the 4-pixel inset apply only when the user mode is not Desk.
+				if (Appl.Main.Mode != ConfigAppl.UserMode.Desk)
 				{
 					e.Graphics.DrawRectangle(new Pen(SystemColors.WindowText), e.Bounds);
 					nR.Inflate(-4, -4);
@@ -100,7 +87,7 @@ namespace DordeLio
 				// gets a background fill, so the operands stand out.
 				if ((e.State & DrawItemState.Selected) != 0)
 					brush = WhiteBrush;
-				else if (Objects.GetType(listBoxMeasureAreas.SelectedIndex) == MeasureType.Calc)
+				else if (Objects.GetType(listBoxMeasureAreas.SelectedIndex) == MeasureType.CalculatedObject)
 				{
 					// Calc entries follow Objects.Meas in the list, with one more slot before
 					// them, so list index i maps to Calc[i - 1 - Meas.Length]. With 3 measure
@@ -118,7 +105,7 @@ namespace DordeLio
 						}
 					}
 				}
-				if (Objects.GetType(e.Index) == MeasureType.Calc)
+				if (Objects.GetType(e.Index) == MeasureType.CalculatedObject)
 				{
 					if (Objects.Calc[e.Index - 1 - Objects.Meas.Length].Mode2 == ConfigConf.CalcMode2.Invalid)
 					{
@@ -163,7 +150,7 @@ namespace DordeLio
 				{
 					MeasureType type = Objects.GetType(index);
 
-					if (type == MeasureType.Obj)
+					if (type == MeasureType.MeasuringObject)
 					{
 						labelArea.Text = listBoxMeasureAreas.Items[index].ToString();
 						// Only Super-mode measure objects and calculated objects show the
@@ -171,7 +158,7 @@ namespace DordeLio
 						if (index < Objects.Meas.Length && Objects.Meas[index].Mode == MeasureMode.Super)
 							labelArea.Text = listBoxMeasureAreas.Items[index].ToString() + "\n" + OperationText(index);
 					}
-					else if (type == MeasureType.Calc)
+					else if (type == MeasureType.CalculatedObject)
 						labelArea.Text = listBoxMeasureAreas.Items[index].ToString() + "\n" + OperationText(index);
 					else
 						labelArea.Text = "";
@@ -623,7 +610,7 @@ namespace DordeLio
 				DontEnable = oldDN;
 				StartTimerAutoApply();
 
-				if (Objects.GetType(SelAreaIndex) == MeasureType.Obj)
+				if (Objects.GetType(SelAreaIndex) == MeasureType.MeasuringObject)
 				{
 					for (int i = 0; i < Objects.Meas.Length; i++)
 					{

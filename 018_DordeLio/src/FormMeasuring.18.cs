@@ -6,12 +6,8 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Contec;
-using CalraLin;
 using DordeLio;
 using DordeLio.ConfigConf;
-using IxnoNix;
-using ValteVia;
 
 namespace DordeLio
 {
@@ -396,22 +392,7 @@ namespace DordeLio
 			}
 		}
 
-		public enum AutonomousState
-		{
-			Disabled = 0,
-			Enabled = 1,
-			Denied = 2
-		}
-
 		public delegate void BoolEventHandler(bool Value);
-
-		private enum IsTemp
-		{
-			No = 0,
-			Temp = 1,
-			Diff = 2,
-			AbsDiff = 3
-		}
 
 		public delegate void PolygonPointSelectedEventHandler(int idxMeasureObject, int idxPoint);
 	}

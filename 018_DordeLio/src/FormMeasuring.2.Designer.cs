@@ -3,14 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DoubleTrackbar;
-using OptWinFormsUI.Docking;
-using FocusTrackbar;
+using WeifenLuo.WinFormsUI.Docking;
 using SelectionTrackbar;
 using ImagerRemoteDevice;
 using DordeLio;
-using DordeLio.OptionsForm;
-using CultureControl;
-using IPAddressControlLib;
 
 
 

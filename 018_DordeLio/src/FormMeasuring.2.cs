@@ -435,7 +435,7 @@ namespace DordeLio
             this.checkBoxStaggerMeasureAreas.Visible = this.checkBoxWidenNarrowFormats.Checked;
             switch (this.Objects.GetType(this.listBoxMeasureAreas.SelectedIndex))
             {
-                case MeasureType.Format:
+                case MeasureType.MeasuringObject:
                     this.groupBoxMeasureArea.Visible = true;
                     this.groupBoxCalculation.Visible = false;
                     if (this.Objects.Meas.Length > 0)
@@ -577,7 +577,7 @@ namespace DordeLio
                 // Calculated areas follow the measure areas in the list, after one separator row.
                 // For example, with 3 measure areas, list index 4 is Calc[0], because 4 - 3 - 1 =
                 // 0.
-                case MeasureType.Calculation:
+                case MeasureType.CalculatedObject:
                     this.groupBoxMeasureArea.Visible = false;
                     this.groupBoxCalculation.Visible = true;
                     index = this.listBoxMeasureAreas.SelectedIndex;
@@ -792,21 +792,21 @@ namespace DordeLio
             }
             switch (this.Objects.GetType(index))
             {
-                case MeasureType.Format:
+                case MeasureType.MeasuringObject:
                     this.EarnMeasureArea(this.SelAreaIndex);
                     break;
 
-                case MeasureType.Calculation:
+                case MeasureType.CalculatedObject:
                     this.EarnCalculatedArea(this.SelAreaIndex);
                     break;
             }
             switch (this.Objects.GetType(this.listBoxMeasureAreas.SelectedIndex))
             {
-                case MeasureType.Format:
+                case MeasureType.MeasuringObject:
                     this.FillMeasureArea(this.listBoxMeasureAreas.SelectedIndex);
                     break;
 
-                case MeasureType.Calculation:
+                case MeasureType.CalculatedObject:
                     this.FillCalculatedArea(this.listBoxMeasureAreas.SelectedIndex);
                     break;
             }
@@ -855,7 +855,7 @@ namespace DordeLio
                     {
                         // The float copy of each point is derived from the integer point and the
                         // source resolution, so that MPoly and MPolyF describe the same shape.
-                        PointF tf = Module1.adl(obj2.MPoly.Points[i], this.SourceResolutionIR);
+                        PointF tf = Program.ToRelative(obj2.MPoly.Points[i], this.SourceResolutionIR);
                         obj2.MPolyF.Points[i] = tf;
                     }
                 }

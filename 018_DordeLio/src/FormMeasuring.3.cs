@@ -6,8 +6,6 @@ using System.Runtime.InteropServices;
 using DordeLio;
 using DordeLio.ConfigConf;
 using DordeLio.FilterGraph;
-using DordeLio.FastSnapshot;
-using DordeLio.FastSnapshot.Unsafe;
 using DordeLio.Temperature;
 using ConfigFile;
 
@@ -319,7 +317,7 @@ namespace DordeLio
 					// This runs after MRect is updated, so super areas that contain this area take
 					// its new bounds.
 					this.EarnBoundsRectsOfSuperAreas(index);
-					RectF rectF = Module1.adl(measuringObject.MRect, this.SourceResolutionIR);
+					RectF rectF = Program.ToRelative(measuringObject.MRect, this.SourceResolutionIR);
 					measuringObject.MRectF.X = rectF.X;
 					measuringObject.MRectF.Y = rectF.Y;
 					measuringObject.MRectF.Width = rectF.Width;
@@ -418,7 +416,7 @@ namespace DordeLio
 							int pointIndex = 0;
 							while (pointIndex < measuringObject.MPoly.Points.Length)
 							{
-								PointF pointF = Module1.adl(measuringObject.MPoly.Points[pointIndex], this.SourceResolutionIR);
+								PointF pointF = Program.ToRelative(measuringObject.MPoly.Points[pointIndex], this.SourceResolutionIR);
 								measuringObject.MPolyF.Points[pointIndex] = pointF;
 								pointIndex++;
 							}
@@ -535,7 +533,7 @@ namespace DordeLio
 			else
 			{
 				int objectCount;
-				if (this.Objects.GetType(index) == MeasureType.MeasuringArea)
+				if (this.Objects.GetType(index) == MeasureType.MeasuringObject)
 				{
 					objectCount = this.Objects.Meas.Length;
 				}
@@ -568,7 +566,7 @@ namespace DordeLio
 						}
 						calcIndex++;
 					}
-					if (this.Objects.GetType(index) == MeasureType.MeasuringArea)
+					if (this.Objects.GetType(index) == MeasureType.MeasuringObject)
 					{
 						MeasuringObject[] meas = this.Objects.Meas;
 						int measIndex = 0;
@@ -619,7 +617,7 @@ namespace DordeLio
 					// Meas.Length minus one is the separator row after a measuring area is
 					// removed.
 					int separatorIndex = measuringObjects.Meas.Length;
-					if (measuringObjects.GetType(index) == MeasureType.MeasuringArea)
+					if (measuringObjects.GetType(index) == MeasureType.MeasuringObject)
 					{
 						separatorIndex--;
 					}
@@ -707,9 +705,9 @@ namespace DordeLio
 					// list.
 					this.listBoxMeasureAreas.Items.RemoveAt(areaIndex);
 					MeasureType measureType = this.Objects.GetType(index);
-					if (measureType != MeasureType.MeasuringArea)
+					if (measureType != MeasureType.MeasuringObject)
 					{
-						if (measureType == MeasureType.CalculatedArea)
+						if (measureType == MeasureType.CalculatedObject)
 						{
 							MeasuringObjects measuringObjects3 = this.Objects;
 							// Converts the list row into a Calc index: row - n - 1. The result is

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using DordeLio.ConfigConf;
-using DordeLio.Types;
 
 namespace DordeLio
 {
@@ -140,10 +139,10 @@ namespace DordeLio
 					}
 
 					// Missing operand names show as "[...]" so a half-configured operation still
-					// formats. PeakPeak and unknown modes fall through to the "Off" text.
+					// formats. Sep2 and unknown modes fall through to the "Off" text.
 					switch (CObj.Operation)
 					{
-						case ConfigConf.CalcMode.Diff:
+						case ConfigConf.CalcOperation.Diff:
 							if (FormMeasuring.OpText.Length > 1 && FormMeasuring.OpText[1] != null)
 							{
 								opText1 = FormMeasuring.OpText[1];
@@ -162,7 +161,7 @@ namespace DordeLio
 							}
 							return String.Format(rm.GetString("Str_CalcOperationDiff"), opText0, opText1);
 
-						case ConfigConf.CalcMode.AbsDiff:
+						case ConfigConf.CalcOperation.AbsDiff:
 							if (FormMeasuring.OpText.Length > 1 && FormMeasuring.OpText[1] != null)
 							{
 								opText1 = FormMeasuring.OpText[1];
@@ -181,10 +180,10 @@ namespace DordeLio
 							}
 							return String.Format(rm.GetString("Str_CalcOperationAbsDiff"), opText0, opText1);
 
-						case ConfigConf.CalcMode.PeakPeak:
+						case ConfigConf.CalcOperation.Sep2:
 							break;
 
-						case ConfigConf.CalcMode.PPAvg:
+						case ConfigConf.CalcOperation.PPAvg:
 							if (0 < FormMeasuring.OpText.Length && FormMeasuring.OpText[0] != null)
 							{
 								opText0 = OpText[0];
@@ -195,7 +194,7 @@ namespace DordeLio
 							}
 							return String.Format(rm.GetString("Str_CalcOperationPPAvg"), opText0);
 
-						case ConfigConf.CalcMode.PPPeakHold:
+						case ConfigConf.CalcOperation.PPPeakHold:
 							if (0 < FormMeasuring.OpText.Length && FormMeasuring.OpText[0] != null)
 							{
 								opText0 = OpText[0];
@@ -206,7 +205,7 @@ namespace DordeLio
 							}
 							return String.Format(rm.GetString("Str_CalcOperationPPPeakHold"), opText0);
 
-						case ConfigConf.CalcMode.PPValleyHold:
+						case ConfigConf.CalcOperation.PPValleyHold:
 							if (0 < FormMeasuring.OpText.Length && FormMeasuring.OpText[0] != null)
 							{
 								opText0 = OpText[0];
@@ -217,7 +216,7 @@ namespace DordeLio
 							}
 							return String.Format(rm.GetString("Str_CalcOperationPPValleyHold"), opText0);
 
-						case ConfigConf.CalcMode.PPAdvPeakHold:
+						case ConfigConf.CalcOperation.PPAdvPeakHold:
 							if (0 < FormMeasuring.OpText.Length && FormMeasuring.OpText[0] != null)
 							{
 								opText0 = OpText[0];
@@ -228,7 +227,7 @@ namespace DordeLio
 							}
 							return String.Format(rm.GetString("Str_CalcOperationPPAdvPeakHold"), opText0);
 
-						case ConfigConf.CalcMode.PPAdvValleyHold:
+						case ConfigConf.CalcOperation.PPAdvValleyHold:
 							if (0 < FormMeasuring.OpText.Length && FormMeasuring.OpText[0] != null)
 							{
 								opText0 = OpText[0];
@@ -990,12 +989,12 @@ namespace DordeLio
 				// Raw port values are in hundredths of a volt or fiftieths of a milliampere:
 				// VoltLow 500 on a 0-10 V port prints 5 V, and 500 on a mA port prints 10 mA.
 				// Other port units print 0 with no unit.
-				case ConfigConf.PifPortUnit.Volt_0_10:
+				case ConfigConf.PifPortUnit.V0_10:
 					num1 = 0.01f;
 					str = this.units.Volt;
 					break;
-				case ConfigConf.PifPortUnit.mA_0_20:
-				case ConfigConf.PifPortUnit.mA_4_20:
+				case ConfigConf.PifPortUnit.mA0_20:
+				case ConfigConf.PifPortUnit.mA4_20:
 					num1 = 0.02f;
 					str = this.units.MilliAmp;
 					break;

@@ -9,54 +9,13 @@ using DordeLio;
 using DordeLio.Temperature;
 using ConfigFile;
 using DordeLio.ConfigConf;
-using FocusTrackbar;
-using OptWinFormsUI.Docking;
-using CultureControl;
-using Localizer;
+using WeifenLuo.WinFormsUI.Docking;
 using ExtNumericUpDown;
 
 namespace DordeLio
 {
     public partial class FormMeasuring : FormImagerOptions
     {
-        protected TUnit TemperatureUnit;
-        private RadioButton radioButtonZoomUserDef;
-
-        private TableLayoutPanel tableLayoutPanelAlarms;
-        private Label labelAlarmToPIF;
-        private Label labelAlarmsTempAlarmHi;
-        private Label labelAlarmsTempAlarms;
-        private Label labelAlarmsTempAlarmLo;
-        private Label labelAlarmsTempMax;
-        private Label labelAlarmsTemps;
-        private Label labelAlarmsTempMin;
-        private Label labelAlarmsTempPreAlarmHi;
-        private Label labelAlarmsTempPreAlarms;
-        private Label labelAlarmsTempPreAlarmLo;
-
-        private NumericUpDown numericUpDownZoomRight;
-        private NumericUpDown numericUpDownZoomBottom;
-        private NumericUpDown numericUpDownZoomLeft;
-        private NumericUpDown numericUpDownZoomTop;
-        private ComboBox comboBoxZoomRectMObj;
-        private TableLayoutPanel tableLayoutPanelTTDiagram;
-        private Label labelTTDiagramPenWidth;
-        private Label labelTTDiagramPen;
-        private DordeLio.FilterGraph.TDordeLioFilterGraph ImagerFG;
-        private DordeLio.ConfigAppl.Config Appl;
-        private DordeLio.ConfigConf.Config Conf;
-        MeasuringObjects Objects;
-        private int StandardMeasuringObject;
-        private List<ControlTriple> ControlTriplesAlarms;
-        private List<ControlTriple> ControlTriplesTTDiagram;
-        private int StandardRowHeight_tlpAlarms;
-        private int StandardRowHeight_tlpTTDiagram;
-        private int StandardRowHeight_Offset;
-
-        private TableLayoutPanel currTableLayoutPanel;
-        private int[] Count;
-        public System.Resources.ResourceManager rm;
-
         //======================================================================================================
         // GetZoomRect()
         //--------------
@@ -348,7 +307,7 @@ namespace DordeLio
                         // DIFF, DIV and difference mode give signed values, so their rows use the
                         // widened range and delta conversion. One such row is enough to make the
                         // "all" row for calculated values use delta handling too.
-                        if (calcObj.Operation == CalcOperation.DIFF || calcObj.Operation == CalcOperation.DIV || delta)
+                        if (calcObj.Operation == CalcOperation.Diff || calcObj.Operation == CalcOperation.AbsDiff || delta)
                         {
                             this.FillAlarmTableLine(i,
                                 calcObj.Name,
@@ -527,8 +486,8 @@ namespace DordeLio
                     // its Fahrenheit flag. The fourth argument decides delta handling: it is true
                     // for DIFF, DIV or difference mode, matching the ranges FillAlarmTable chose.
                     this.EarnAlarmTableLine(idx, this.Objects.Calc[num5].Alarms, isDelta, TIS ||
-                      this.Objects.Calc[num5].Operation == CalcOperation.DIFF ||
-                      this.Objects.Calc[num5].Operation == CalcOperation.DIV);
+                      this.Objects.Calc[num5].Operation == CalcOperation.Diff ||
+                      this.Objects.Calc[num5].Operation == CalcOperation.AbsDiff);
                     idx++;
                 } while (++num5 < this.Objects.Calc.Length);
             }

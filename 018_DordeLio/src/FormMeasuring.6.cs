@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using DorsaZo.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using System.Resources;
 
 namespace DordeLio

@@ -1,8 +1,5 @@
 using Microsoft.Win32;
-using MiviVia;
 using DordeLio.Merger;
-using DordeLio.OptionsForm;
-using DordeLio.Types;
 using NorviVo;
 using System;
 using System.Data;
@@ -13,19 +10,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using Base.Config;
-using Xml;
-using ArrangeTypes;
 using ConfigFile;
-using FGLib;
-using Header;
-using Helper.ConfigTypes;
-using Helper.Extern;
-using ImageProcessing;
-using MoreDelegates;
-using NetLib;
-using RevisitTypes;
-using TemperatureDelegates;
 
 namespace DordeLio
 {

@@ -12,24 +12,17 @@ using System.Timers;
 using System.Windows.Forms;
 using System.Management;
 using DoubleTrackbar;
-using FocusTrackbar;
 using ExtNumericUpDown;
 using DordeLio.ConfigAppl;
 using DordeLio.ConfigConf;
 using DordeLio.ConfigCali;
 using DordeLio.FilterGraph;
 using DordeLio.Helper;
-using DordeLio.Avi;
-using DordeLio.FastCaptureRecording;
 using DordeLio.FastScreenCapture;
-using DordeLio.FastSnapshot;
 using DordeLio.FastSnapshotLoader;
 using NorviVo;
 using DordeLio.Merger;
-using DordeLio.OptionsForm;
-using Localizer;
 using DordeLio.FastWebserver;
-using DordeLio.Types;
 
 
 namespace DordeLio
@@ -418,7 +411,7 @@ namespace DordeLio
 
 			DordeLio.ConfigConf.MeasureType MType = Objects.GetType(Index);
 
-			if (MType == DordeLio.ConfigConf.MeasureType.Measuring) {
+			if (MType == DordeLio.ConfigConf.MeasureType.MeasuringObject) {
 				if (Objects.Meas[Index].IsAutonomous && AllowAutonomousMode) {
 					// Returns Denied rather than Disabled when autonomous mode is requested but
 					// the area index is past the hardware limit, so callers can report the
@@ -427,7 +420,7 @@ namespace DordeLio
 				}
 				return AutonomousState.Disabled;
 			}
-			if (MType == DordeLio.ConfigConf.MeasureType.Calculated) {
+			if (MType == DordeLio.ConfigConf.MeasureType.CalculatedObject) {
 				DordeLio.ConfigConf.MeasuringObjects MObjs = Objects;
 
 				// Calculated objects start one past the measuring objects, so with 4 measuring

@@ -21,16 +21,16 @@ namespace DordeLio
             // Combined list layout is Meas entries at 0..Meas.Length-1, one separator entry at
             // Meas.Length, then Calc entries from Meas.Length+1; these bounds keep a swap inside
             // its own section and reject any dir other than +1 or -1.
-            if ((tmpType == MeasureType.Meas && SelAreaIndex >= Objects.Meas.Length - 1 && dir == 1) ||
-                (tmpType == MeasureType.Meas && SelAreaIndex <= 0 && dir == -1) ||
-                (tmpType == MeasureType.Calc && SelAreaIndex >= Objects.Meas.Length + Objects.Calc.Length && dir == 1) ||
-                (tmpType == MeasureType.Calc && SelAreaIndex - 1 <= Objects.Meas.Length && dir == -1) ||
+            if ((tmpType == MeasureType.MeasuringObject && SelAreaIndex >= Objects.Meas.Length - 1 && dir == 1) ||
+                (tmpType == MeasureType.MeasuringObject && SelAreaIndex <= 0 && dir == -1) ||
+                (tmpType == MeasureType.CalculatedObject && SelAreaIndex >= Objects.Meas.Length + Objects.Calc.Length && dir == 1) ||
+                (tmpType == MeasureType.CalculatedObject && SelAreaIndex - 1 <= Objects.Meas.Length && dir == -1) ||
                 (dir != 1 && dir != -1))
                 return;
 
             switch (tmpType)
             {
-                case MeasureType.Meas:
+                case MeasureType.MeasuringObject:
                     {
                         MeasuringObject SaveObject = new MeasuringObject();
 
@@ -136,7 +136,7 @@ namespace DordeLio
                     break;
                 // Calc entries sit one past Meas.Length because of the separator entry, hence the
                 // "- Meas.Length - 1" when indexing Objects.Calc.
-                case MeasureType.Calc:
+                case MeasureType.CalculatedObject:
                     {
                         int TmpIndex0 = SelAreaIndex,
                             TmpIndex1 = SelAreaIndex + dir;
@@ -391,8 +391,8 @@ namespace DordeLio
                     if (i == 0)
                         switch (Objects.GetType(tmpIndex))
                         {
-                            case MeasureType.Meas: tmpCO.SecondaryObject = Objects.Meas[tmpIndex].SecondaryObject; break;
-                            case MeasureType.Calc: tmpCO.SecondaryObject = Objects.Calc[tmpIndex - Objects.Meas.Length - 1].SecondaryObject; break;
+                            case MeasureType.MeasuringObject: tmpCO.SecondaryObject = Objects.Meas[tmpIndex].SecondaryObject; break;
+                            case MeasureType.CalculatedObject: tmpCO.SecondaryObject = Objects.Calc[tmpIndex - Objects.Meas.Length - 1].SecondaryObject; break;
                             default: break;
                         }
                 }
@@ -678,7 +678,7 @@ namespace DordeLio
 
                         switch (Objects.GetType(TmpIndex))
                         {
-                            case MeasureType.Meas:
+                            case MeasureType.MeasuringObject:
                                 {
                                     MeasuringObject TmpMO = Objects.Meas[TmpIndex];
 
@@ -693,7 +693,7 @@ namespace DordeLio
                                         tmpCalculatedObject.AreaUnit = TmpMO.AreaUnit;
                                 }
                                 break;
-                            case MeasureType.Calc:
+                            case MeasureType.CalculatedObject:
                                 {
                                     CalculatedObject TmpCO = Objects.Calc[TmpIndex - Objects.Meas.Length - 1];
 

@@ -48,12 +48,12 @@ namespace DordeLio {
 		/// Returns a formatted string of the PIF OUT fixed voltage settings.
 		/// </summary>
 		protected string PIF_FormatDigitalOut(ushort Volt,DordeLio.ConfigConf.PifPortUnit PortUnit,string Name) {
-			string Unit = PortUnit==DordeLio.ConfigConf.PifPortUnit.PIF_00V1 ? units.Volt : 
-			              PortUnit==DordeLio.ConfigConf.PifPortUnit.PIF_USER1 || 
-      						  PortUnit==DordeLio.ConfigConf.PifPortUnit.PIF_USER2 ? units.MilliAmp : "";
-			float Factor = PortUnit==DordeLio.ConfigConf.PifPortUnit.PIF_00V1   ? 0.01f : 
-			               PortUnit==DordeLio.ConfigConf.PifPortUnit.PIF_USER2 ||
-			               PortUnit==DordeLio.ConfigConf.PifPortUnit.PIF_USER1 ? 0.02f : 0;
+			string Unit = PortUnit==DordeLio.ConfigConf.PifPortUnit.V0_10 ? units.Volt : 
+			              PortUnit==DordeLio.ConfigConf.PifPortUnit.mA0_20 || 
+      						  PortUnit==DordeLio.ConfigConf.PifPortUnit.mA4_20 ? units.MilliAmp : "";
+			float Factor = PortUnit==DordeLio.ConfigConf.PifPortUnit.V0_10   ? 0.01f : 
+			               PortUnit==DordeLio.ConfigConf.PifPortUnit.mA4_20 ||
+			               PortUnit==DordeLio.ConfigConf.PifPortUnit.mA0_20 ? 0.02f : 0;
 			return string.Format("{0}: {1:0.##}{2}",
 			                     rm.GetString(string.Concat("Str_Pif_Opt_", Name)),
 			                     Volt * Factor,

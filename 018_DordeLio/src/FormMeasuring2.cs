@@ -4,18 +4,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using IPAddressControlLib;
 using Microsoft.Win32;
-using DordeLio.FastSnapshot;
-using Optimization;
 using DordeLio.FilterGraph;
-using OptimizerDirectShowLib;
-using Localizer;
 using Diagram;
-using DordeLio.Avi;
 using DordeLio.Avi2;
-using PIF;
-using DordeLio.FastCaptureRecording;
 
 namespace DordeLio
 {

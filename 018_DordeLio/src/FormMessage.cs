@@ -580,7 +580,7 @@ public class FormMessage : System.Windows.Forms.Form
     private unsafe void timerMessage_Tick(object sender, EventArgs e)
     {
         // Checking if the application is alive -- the presence of a expected window handle (hwnd):
-        if (hWndMonitorAppl != null) global::Module1.SendMessageA(hWndMonitorAppl, 1024u, 0u, 0);
+        if (hWndMonitorAppl != null) global::Program.SendMessageA(hWndMonitorAppl, 1024u, 0u, 0);
     }
     private void buttonOK_OnClick(object sender, EventArgs e)
     {

@@ -719,7 +719,7 @@ namespace DordeLio
 				// (-1,-1) means no stored position. A negative X keeps the designer's start
 				// position, and a stored X of 0 or more opens the dialog exactly there.
 				Point OptDlgLoc = new Point(-1,-1);
-				OptDlgLoc = global::Module1.aeh(Appl.Main.OptDlgLoc,OptDlgLoc);
+				OptDlgLoc = global::Program.GetVisibleLocation(Appl.Main.OptDlgLoc,OptDlgLoc);
  
 				if(OptDlgLoc.X >= 0)
 				{

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using ConfigFile;
-using IxriRa;
 using System.Resources;
 
 namespace DordeLio

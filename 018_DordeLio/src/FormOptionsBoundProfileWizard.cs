@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ConfigFile;
-using IxriRa;
 using System.Resources;
 
 namespace DordeLio

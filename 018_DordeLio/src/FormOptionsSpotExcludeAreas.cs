@@ -119,9 +119,9 @@ namespace DordeLio {
 			this.checkBoxShow.Checked = this.Conf.Measuring.DisplayOverVideo.ShowSpotExcludeAreas;
 			this.listBoxSpotExcludeAreas.Items.Clear();
 			{
-				DordeLio.ConfigFile.Rect[] areas=this.Conf.Measuring.SpotExcludeAreas;
+				ConfigFile.Rect[] areas=this.Conf.Measuring.SpotExcludeAreas;
 			    for(int i=0; i<areas.Length; i++) {
-					DordeLio.ConfigFile.Rect rect=areas[i];
+					ConfigFile.Rect rect=areas[i];
 					this.listBoxSpotExcludeAreas.Items.Add(FormatSpotExcludeArea(rect));
 				}
 			}
@@ -151,7 +151,7 @@ namespace DordeLio {
 			Array.Resize(ref this.Conf.Measuring.SpotExcludeAreasF, this.listBoxSpotExcludeAreas.Items.Count);
 			for(int i=0; i<this.listBoxSpotExcludeAreas.Items.Count; i++) {
 				this.Conf.Measuring.SpotExcludeAreas[i] = this.ParseSpotExcludeArea(i);
-				this.Conf.Measuring.SpotExcludeAreasF[i] = Module1.RectToRectF(this.Conf.Measuring.SpotExcludeAreas[i], this.ImagerFG.get_EffectiveResolutionIR(0));
+				this.Conf.Measuring.SpotExcludeAreasF[i] = Program.ToRelative(this.Conf.Measuring.SpotExcludeAreas[i], this.ImagerFG.get_EffectiveResolutionIR(0));
 			}
 			this.RaiseConfigChanged(this, new EventArgs());
 		}

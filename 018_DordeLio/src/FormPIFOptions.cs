@@ -219,7 +219,7 @@ namespace DordeLio
                     case PifPortType.Output:
                         switch ((PifOutMode)Mode)
                         {
-                            case PifOutMode.Unitalive:/* UnitAlive */
+                            case PifOutMode.Alarm:/* UnitAlive */
                                 // The autonomous state counts only when its check box is visible,
                                 // so a checked but hidden box never turns autonomous mode on.
                                 isAutonomousMode = (checkBoxAutonomous.Visible && checkBoxAutonomous.Checked);
@@ -240,7 +240,7 @@ namespace DordeLio
                     case PifPortType.DigitalOutput:
                         switch ((PifOutDigitalMode)Mode)
                         {
-                            case PifOutDigitalMode.DigOutAlive:/* UnitAlive */
+                            case PifOutDigitalMode.FlagStatus:/* UnitAlive */
                                 isAutonomousMode = (checkBoxAutonomous.Visible && checkBoxAutonomous.Checked);
                                 break;
                             case PifOutDigitalMode.FailSafe:
@@ -303,23 +303,23 @@ namespace DordeLio
                     case PifPortType.Input:
                         switch ((PifInMode)Mode)
                         {
-                            case PifInMode.IncomingReset:
+                            case PifInMode.FlagControl:
                                 Pif.In.FlagOpenIfLower = checkBoxPIFOption0.Checked;
                                 Pif.In.FlagThreshold = Decimal.ToUInt16(numericUpDownPIFinThreshold.Value * dec);
                                 break;
-                            case PifInMode.Recording:
+                            case PifInMode.RecControl:
                                 Pif.In.RecordingIfLower = checkBoxPIFOption0.Checked;
                                 Pif.In.RecordingThreshold = Decimal.ToUInt16(numericUpDownPIFinThreshold.Value * dec);
                                 break;
-                            case PifInMode.Snapshot:
+                            case PifInMode.SnapControl:
                                 Pif.In.SnapshotIfLower = checkBoxPIFOption0.Checked;
                                 Pif.In.SnapshotThreshold = Decimal.ToUInt16(numericUpDownPIFinThreshold.Value * dec);
                                 break;
-                            case PifInMode.Linescanner:
+                            case PifInMode.LinescannerControl:
                                 Pif.In.LinescannerIfLower = checkBoxPIFOption0.Checked;
                                 Pif.In.LinescannerThreshold = Decimal.ToUInt16(numericUpDownPIFinThreshold.Value * dec);
                                 break;
-                            case PifInMode.Shutter: break;
+                            case PifInMode.Uncommitted: break;
                             case PifInMode.ResetPeakValleyHold:
                                 Pif.In.ResetPeakValleyHoldIfLower = checkBoxPIFOption0.Checked;
                                 Pif.In.ResetPeakValleyHoldThreshold = Decimal.ToUInt16(numericUpDownPIFinThreshold.Value * dec);
@@ -350,12 +350,12 @@ namespace DordeLio
                     case PifPortType.Output:
                         switch ((PifOutMode)Mode)
                         {
-                            case PifOutMode.Shutter:
+                            case PifOutMode.FlagStatus:
                                 Pif.Out.FlagOpen = Decimal.ToUInt16(numericUpDownPIFoutVolt0.Value * dec);
                                 Pif.Out.FlagClosed = Decimal.ToUInt16(numericUpDownPIFoutVolt1.Value * dec);
                                 Pif.Out.FlagMoving = Decimal.ToUInt16(numericUpDownPIFoutVolt2.Value * dec);
                                 break;
-                            case PifOutMode.Unitalive:
+                            case PifOutMode.Alarm:
                                 Pif.Out.Channel[PifIndex].NoAlarmVoltage = Decimal.ToUInt16(numericUpDownPIFoutVolt0.Value * dec);
                                 Pif.Out.Channel[PifIndex].AlarmVoltage = Decimal.ToUInt16(numericUpDownPIFoutVolt1.Value * dec);
                                 // The autonomous flag is written only when the filter graph allows
@@ -381,11 +381,11 @@ namespace DordeLio
                             case PifOutMode.FrameSync:
                                 Pif.Out.FrameSyncVoltage = Decimal.ToUInt16(numericUpDownPIFoutVolt0.Value * dec);
                                 break;
-                             case PifOutMode.IntegrationTime: break; // Nicht einstellbar!!!
-                            case PifOutMode.CameraTemperature/* WantTemp */:
-                            case PifOutMode.FPA0Temperature/* FPA0Temp */:
-                            case PifOutMode.FPA1Temperature/* FPA1Temp */:
-                            case PifOutMode.MCU/* Eccu@ */:
+                             case PifOutMode.CenterPixel: break; // Nicht einstellbar!!!
+                            case PifOutMode.RecStatus/* WantTemp */:
+                            case PifOutMode.LScanStatus/* FPA0Temp */:
+                            case PifOutMode.BiasChangeStatus/* FPA1Temp */:
+                            case PifOutMode.AutonomousStatus/* Eccu@ */:
                             case PifOutMode.ManualSignal/* Manu@l */:
                                 Pif.Out.Channel[PifIndex].NoAlarmVoltage = Decimal.ToUInt16(numericUpDownPIFoutVolt0.Value * dec);
                                 Pif.Out.Channel[PifIndex].AlarmVoltage = Decimal.ToUInt16(numericUpDownPIFoutVolt1.Value * dec);
@@ -438,11 +438,11 @@ namespace DordeLio
                         switch ((PifOutDigitalMode)Mode)
                         {
                             case PifOutDigitalMode.Alarm:
-                            case PifOutDigitalMode.DigOutAlive:
-                            case PifOutDigitalMode.CameraTemperature:
-                            case PifOutDigitalMode.FPA0Temperature:
-                            case PifOutDigitalMode.FPA1Temperature:
-                            case PifOutDigitalMode.MCU:
+                            case PifOutDigitalMode.FlagStatus:
+                            case PifOutDigitalMode.RecStatus:
+                            case PifOutDigitalMode.LScanStatus:
+                            case PifOutDigitalMode.BiasChangeStatus:
+                            case PifOutDigitalMode.AutonomousStatus:
                             case PifOutDigitalMode.ManualSignal:
                                 Pif.OutDig.Channel[PifIndex].LowActive = checkBoxPIFOption0.Checked;
                                 // For digital ports the flag is also kept when the autonomous

@@ -102,7 +102,7 @@ namespace DordeLio
 			global::HWND__* _hWnd;
 			_hWnd = this.hWndMonitorAppl;
 			if (_hWnd != null)
-				global::Module1.SendMessageA(_hWnd, 1024u, 0u, 0);
+				global::Program.SendMessageA(_hWnd, 1024u, 0u, 0);
 		}
 
 		private unsafe void OnReadCaliDataFromDeviceProgress(ushort ImgIndex, uint address, uint minAddress, uint maxAddress)

@@ -259,7 +259,7 @@ namespace DordeLio
 				// converted, so the job is cancelled through the Cancel button.
 				if (!f)
 				{
-					Module1.ShowResourceMessage(rm, "Err_RawToRaviNoFlag");
+					Program.ShowError(rm, "Err_RawToRaviNoFlag");
 					buttonCancel.PerformClick();
 				}
 			}

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using DordeLio.FilterGraph;
-using DordeLio.Types;
 
 namespace DordeLio
 {

@@ -6,8 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using DordeLio;
-using DordeLio.Download;
-using DordeLio.Lang;
 
 using DordeLio.Merger;
 using DordeLio.ConfigAppl;
@@ -610,7 +608,7 @@ namespace DordeLio.ConfigAppl
 		public DeviceConnectMode DevConnect;		// enables/disables ethernet in DeviceManager
 		public bool ReinitOnDisplaySettingsChanged;	// restarts the program if DisplaySettingsChanged
 
-		public DordeLio.CommonTypes.UserMode Mode;
+		public DordeLio.ConfigAppl.UserMode Mode;
 
 		public RecordingBoxObj RecordingBox;
 		public bool captureScreenIsActive;
@@ -629,7 +627,7 @@ namespace DordeLio.ConfigAppl
 			this.MergerDlgLoc.X = -1; this.MergerDlgLoc.Y = -1;
 			// All -1 marks a window position that has not been stored yet.
 			this.AdjSlpWndPos = new ConfigFile.Rect(-1, -1, -1, -1);
-			this.AdjSlpRaster = DordeLio.Raster.Fine;
+			this.AdjSlpRaster = DordeLio.ConfigAppl.Raster.Fine;
 			this.MainWindowState = System.Windows.Forms.FormWindowState.Normal;
 			this.SerialNo = 0;
 			this.Culture = "";
@@ -665,7 +663,7 @@ namespace DordeLio.ConfigAppl
 			ReinitOnDisplaySettingsChanged = true;
 			TouchFontSize = 20;
 			this.Lock = null;
-			this.Mode = DordeLio.CommonTypes.UserMode.Desk;
+			this.Mode = DordeLio.ConfigAppl.UserMode.Desk;
 			
 			this.RecordingBox = new RecordingBoxObj();
 			this.captureScreenIsActive = false;
@@ -754,7 +752,7 @@ namespace DordeLio.ConfigAppl
 			System.Globalization.RegionInfo r = new System.Globalization.RegionInfo(System.Threading.Thread.CurrentThread.CurrentUICulture.LCID);
 			// Fahrenheit is chosen only when the UI culture's region name starts with "us"; all
 			// other regions get Celsius.
-			this.TemperatureUnit = r.Name.ToLower().StartsWith("us") ? Temperature.TUnit.F : Temperature.TUnit.C;
+			this.TemperatureUnit = r.Name.ToLower().StartsWith("us") ? Temperature.TUnit.Fahrenheit : Temperature.TUnit.Celsius;
 			this.LastRefEmissivity = null;
 			this.CSVExport = new CSVExportSection();
 		}

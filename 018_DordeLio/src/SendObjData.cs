@@ -41,7 +41,7 @@ namespace DordeLio
             byte* buffer = this.Buf;
             if (buffer != null)
             {
-                NativeHeap.Free((void*)buffer);
+                Program.FreeNative((void*)buffer);
             }
         }
 

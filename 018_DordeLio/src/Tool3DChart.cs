@@ -4,7 +4,7 @@
  using System.Drawing.Imaging;
  using DordeLio.ConfigConf;
  using DordeLio.Temperature;
- using OptWinFormsUI.Docking;
+ using WeifenLuo.WinFormsUI.Docking;
  using System.Runtime.InteropServices;
  using System.ComponentModel;
  using Microsoft.DirectX.Direct3D;
@@ -509,10 +509,10 @@ namespace DordeLio
          this.SuspendLayout();
          rm.ApplyResources(this, "$this");
          this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-         this.DockAreas = ((OptWinFormsUI.Docking.DockAreas)(((((OptWinFormsUI.Docking.DockAreas.Float | OptWinFormsUI.Docking.DockAreas.DockLeft)
-             | OptWinFormsUI.Docking.DockAreas.DockRight)
-             | OptWinFormsUI.Docking.DockAreas.DockTop)
-             | OptWinFormsUI.Docking.DockAreas.DockBottom)));
+         this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft)
+             | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+             | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+             | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)));
          this.HideOnClose = true;
          this.Name = "Tool3DChart";
          this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Tool3DChart_MouseUp);

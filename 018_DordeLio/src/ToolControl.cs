@@ -1,5 +1,5 @@
 namespace DordeLio {
-		public class ToolControl: DorsaZo.Docking.DockContent {
+		public class ToolControl: WeifenLuo.WinFormsUI.Docking.DockContent {
 				public DordeLio.FilterGraph.TDordeLioFilterGraph imagerFG;
 
 				public System.Resources.ResourceManager rm;
@@ -959,7 +959,7 @@ namespace DordeLio {
 								base.Controls.Add(this.buttonInit);
 								base.Controls.Add(this.buttonResetFlag);
 								base.Controls.Add(this.labelRDCcomment);
-								base.DockAreas = ((DorsaZo.Docking.DockAreas)(((((DorsaZo.Docking.DockAreas.Float|DorsaZo.Docking.DockAreas.DockLeft)|DorsaZo.Docking.DockAreas.DockRight)|DorsaZo.Docking.DockAreas.DockTop)|DorsaZo.Docking.DockAreas.DockBottom)));
+								base.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float|WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft)|WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)|WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)|WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)));
 								base.HideOnClose = true;
 								base.Name = "ToolControl";
 								((System.ComponentModel.ISupportInitialize)(this.numericUpDownFID)).EndInit();

@@ -13,7 +13,7 @@ namespace DordeLio
 	/// Dockable panel that paints one large value centred, with a mode label in the top-left
 	/// corner, and colours itself by the alarm limits.
 	/// </summary>
-	public class ToolDigital : OptWinFormsUI.Docking.DockContent
+	public class ToolDigital : WeifenLuo.WinFormsUI.Docking.DockContent
 	{
 		public ToolDigital(Units units, DordeLio.Temperature.TUnit unit)
 		{
@@ -91,7 +91,7 @@ namespace DordeLio
                 SetstringFormat();
                 SetstringValue();
                 // CalcMode2 values other than Temp, Distr and Area are labelled invalid.
-                if (value == DordeLio.ConfigConf.CalcMode2.Temp) {
+                if (value == DordeLio.ConfigConf.CalcMode2.Temps) {
                     ModeString = rm.GetString("Str_Temperature");
                 }
                 else if ((value == DordeLio.ConfigConf.CalcMode2.Distr 
@@ -496,10 +496,10 @@ namespace DordeLio
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.DockAreas = ((OptWinFormsUI.Docking.DockAreas)((((OptWinFormsUI.Docking.DockAreas.Float | OptWinFormsUI.Docking.DockAreas.DockLeft) 
-            | OptWinFormsUI.Docking.DockAreas.DockRight) 
-            | OptWinFormsUI.Docking.DockAreas.DockTop) 
-            | OptWinFormsUI.Docking.DockAreas.DockBottom));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom));
             this.HideOnClose = true;
             this.Name = "ToolDigital";
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.ToolDigital_Paint);
@@ -620,10 +620,10 @@ namespace DordeLio
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.DockAreas = ((OptWinFormsUI.Docking.DockAreas)((((OptWinFormsUI.Docking.DockAreas.Float | OptWinFormsUI.Docking.DockAreas.DockLeft) 
-            | OptWinFormsUI.Docking.DockAreas.DockRight) 
-            | OptWinFormsUI.Docking.DockAreas.DockTop) 
-            | OptWinFormsUI.Docking.DockAreas.DockBottom));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom));
             this.DoubleBuffered = true;
             this.HideOnClose = true;
             this.Name = "ToolDigitalCursor";

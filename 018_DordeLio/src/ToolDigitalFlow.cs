@@ -8,7 +8,7 @@ namespace DordeLio
     using DordeLio.ConfigConf;
     using DordeLio.Temperature;
     using System.Resources;
-    using DorsaZo.Docking;
+    using WeifenLuo.WinFormsUI.Docking;
 
     public class ToolDigitalFlow : DockContent
     {
@@ -129,10 +129,10 @@ namespace DordeLio
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.flowLayoutPanel);
-            this.DockAreas = ((DorsaZo.Docking.DockAreas)(((((DorsaZo.Docking.DockAreas.Float | DorsaZo.Docking.DockAreas.DockLeft)
-            | DorsaZo.Docking.DockAreas.DockRight)
-            | DorsaZo.Docking.DockAreas.DockTop)
-            | DorsaZo.Docking.DockAreas.DockBottom)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)));
             this.HideOnClose = true;
             this.Name = "ToolDigitalFlow";
             this.ResumeLayout(false);

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace DordeLio
 {
-  public partial class ToolDist : OptWinFormsUI.Docking.DockContent
+  public partial class ToolDist : WeifenLuo.WinFormsUI.Docking.DockContent
   {
     ConfigConf.Config    Conf;
     ConfigAppl.Config    Appl;
@@ -597,7 +597,7 @@ namespace DordeLio
       this.BackColor = System.Drawing.SystemColors.Window;
       this.Controls.Add(this.panel2);
       this.Controls.Add(this.panel1);
-      this.DockAreas = OptWinFormsUI.Docking.DockAreas.Float | OptWinFormsUI.Docking.DockAreas.DockLeft | OptWinFormsUI.Docking.DockAreas.DockRight | OptWinFormsUI.Docking.DockAreas.DockTop | OptWinFormsUI.Docking.DockAreas.DockBottom;
+      this.DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom;
       this.DoubleBuffered = true;
       this.HideOnClose = true;
       this.Name = "ToolDist";

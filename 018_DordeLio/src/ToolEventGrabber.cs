@@ -6,12 +6,12 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using DorsaZo.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 
 namespace DordeLio
 {
-public class ToolEventGrabber : DorsaZo.Docking.DockContent
+public class ToolEventGrabber : WeifenLuo.WinFormsUI.Docking.DockContent
 {
 
 public enum TMode

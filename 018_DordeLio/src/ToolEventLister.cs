@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace DordeLio
 {
-	public class ToolEventLister : DorsaZo.Docking.DockContent
+	public class ToolEventLister : WeifenLuo.WinFormsUI.Docking.DockContent
 	{
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemInfo;
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemError;
@@ -484,10 +484,10 @@ namespace DordeLio
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ContextMenuStrip = this.ContextMenuStrip_filter;
 			this.Controls.Add(this.listView1);
-			this.DockAreas = ((DorsaZo.Docking.DockAreas)(((((DorsaZo.Docking.DockAreas.Float | DorsaZo.Docking.DockAreas.DockLeft) 
-						| DorsaZo.Docking.DockAreas.DockRight) 
-						| DorsaZo.Docking.DockAreas.DockTop) 
-						| DorsaZo.Docking.DockAreas.DockBottom)));
+			this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft) 
+						| WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+						| WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+						| WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)));
 			this.HideOnClose = true;
 			this.Name = "ToolEventLister";
 			this.ContextMenuStrip_filter.ResumeLayout(false);

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
-using OptWinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace DordeLio {
     public partial class ToolFlagCheck : DockContent {
@@ -769,10 +769,10 @@ namespace DordeLio {
             this.ClientSize = new System.Drawing.Size(314, 414);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
-            this.DockAreas = ((OptWinFormsUI.Docking.DockAreas)(((((OptWinFormsUI.Docking.DockAreas.Float | OptWinFormsUI.Docking.DockAreas.DockLeft) 
-            | OptWinFormsUI.Docking.DockAreas.DockRight) 
-            | OptWinFormsUI.Docking.DockAreas.DockTop) 
-            | OptWinFormsUI.Docking.DockAreas.DockBottom)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)));
             this.HideOnClose = true;
             this.Name = "ToolFlagCheck";
             this.TabText = "Flag check";

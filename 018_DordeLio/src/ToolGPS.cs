@@ -1,6 +1,6 @@
 namespace DordeLio
 {
-    using OptWinFormsUI.Docking;
+    using WeifenLuo.WinFormsUI.Docking;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

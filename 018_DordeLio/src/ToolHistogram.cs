@@ -2,9 +2,8 @@ namespace DordeLio
 {
     using Microsoft.Win32.SafeHandles;
     using DordeLio;
-    using DordeLio.OptLocalizeUtil;
     using DordeLio.Temperature;
-    using DorsaZo.Docking;
+    using WeifenLuo.WinFormsUI.Docking;
     using System;
     using System.ComponentModel;
     using System.Drawing;

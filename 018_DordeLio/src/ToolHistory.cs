@@ -8,7 +8,8 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using DordeLio.ConfigConf;
-using DorsaZo.Docking;
+using WeifenLuo.WinFormsUI.Docking;
+using Orientation = System.Windows.Forms.Orientation;
 
 namespace DordeLio
 {
@@ -955,10 +956,10 @@ public partial class ToolHistory : DockContent
 			resources.ApplyResources(this, "$this");
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ContextMenuStrip = this.contextMenuStrip;
-			this.DockAreas = ((DorsaZo.Docking.DockAreas)((((DorsaZo.Docking.DockAreas.Float | DorsaZo.Docking.DockAreas.DockLeft)
-            | DorsaZo.Docking.DockAreas.DockRight)
-            | DorsaZo.Docking.DockAreas.DockTop)
-            | DorsaZo.Docking.DockAreas.DockBottom));
+			this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom));
 			this.HideOnClose = true;
 			this.Name = "ToolHistory";
 			this.toolTip.SetToolTip(this, resources.GetString("$this.ToolTip"));

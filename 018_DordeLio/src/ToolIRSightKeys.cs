@@ -14,7 +14,7 @@ using DordeLio.FilterGraph;
 
 namespace DordeLio
 {
-    public partial class ToolIRSightKeys : DorsaZo.Docking.DockContent
+    public partial class ToolIRSightKeys : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         /// <summary>
         /// Bit flags, one per key, so several keys can be down at once.
@@ -1085,10 +1085,10 @@ namespace DordeLio
             // 
             resources.ApplyResources(this, "$this");
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            DockAreas = ((DorsaZo.Docking.DockAreas)(((((DorsaZo.Docking.DockAreas.Float | DorsaZo.Docking.DockAreas.DockLeft)
-            | DorsaZo.Docking.DockAreas.DockRight)
-            | DorsaZo.Docking.DockAreas.DockBottom)
-            | DorsaZo.Docking.DockAreas.DockTop)));
+            DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)));
             HideOnClose = true;
             Name = "ToolIRSightKeys";
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.ToolIRSightKeys_Paint);

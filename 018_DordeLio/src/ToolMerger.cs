@@ -1,7 +1,7 @@
 namespace DordeLio
 {
     using DordeLio.Merger;
-    using OptWinFormsUI.Docking;
+    using WeifenLuo.WinFormsUI.Docking;
     using System;
     using System.ComponentModel;
     using System.Drawing;

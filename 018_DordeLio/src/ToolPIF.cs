@@ -8,7 +8,7 @@ using System.Resources;
 
 namespace DordeLio
 {
-    public class ToolPIF : OptWinFormsUI.Docking.DockContent
+    public class ToolPIF : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         private bool MustRestore;
         private Brush brushFore;
@@ -429,7 +429,7 @@ namespace DordeLio
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.panelPIFIn);
             this.Controls.Add(this.flowLayoutPanelManualSignals);
-            this.DockAreas = ((OptWinFormsUI.Docking.DockAreas)(((((OptWinFormsUI.Docking.DockAreas.Float | OptWinFormsUI.Docking.DockAreas.DockLeft) | OptWinFormsUI.Docking.DockAreas.DockRight) | OptWinFormsUI.Docking.DockAreas.DockTop) | OptWinFormsUI.Docking.DockAreas.DockBottom)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft) | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)));
             this.DoubleBuffered = true;
             this.HideOnClose = true;
             this.Name = "ToolPIF";

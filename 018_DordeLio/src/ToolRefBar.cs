@@ -6,7 +6,7 @@ using DordeLio.Temperature;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using DordeLio.ConfigConf;
-using OptWinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace DordeLio
 {

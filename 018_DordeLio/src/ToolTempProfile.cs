@@ -5,7 +5,7 @@ using DordeLio;
 
 namespace DordeLio
 {
-	public partial class ToolTempProfile : OptWinFormsUI.Docking.DockContent
+	public partial class ToolTempProfile : WeifenLuo.WinFormsUI.Docking.DockContent
 	{
 		private DordeLio.Temperature.Temperature Temperature;
 		private bool MustRestore;
@@ -616,11 +616,11 @@ namespace DordeLio
 			// 
 			resourceManager.ApplyResources(this, "$this");
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.DockAreas = ((OptWinFormsUI.Docking.DockAreas)((((
-				(OptWinFormsUI.Docking.DockAreas.Float | OptWinFormsUI.Docking.DockAreas.DockLeft)
-				| OptWinFormsUI.Docking.DockAreas.DockRight)
-				| OptWinFormsUI.Docking.DockAreas.DockTop)
-				| OptWinFormsUI.Docking.DockAreas.DockBottom)));
+			this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((
+				(WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft)
+				| WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+				| WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+				| WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)));
 			this.HideOnClose = true;
 			this.Name = "ToolTempProfile";
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.ToolTempProfile_Paint);

@@ -10,7 +10,7 @@ using DordeLio.Temperature;
 
 namespace DordeLio
 {
-	public class ToolTempTimeDiagram : OptWinFormsUI.Docking.DockContent
+	public class ToolTempTimeDiagram : WeifenLuo.WinFormsUI.Docking.DockContent
 	{
 		#region Members
 		private System.ComponentModel.IContainer components;
@@ -679,10 +679,10 @@ namespace DordeLio
 			resources.ApplyResources(this, "$this");
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Controls.Add(this.diagramControl);
-			this.DockAreas = ((OptWinFormsUI.Docking.DockAreas)(((((OptWinFormsUI.Docking.DockAreas.Float | OptWinFormsUI.Docking.DockAreas.DockLeft) 
-            | OptWinFormsUI.Docking.DockAreas.DockRight) 
-            | OptWinFormsUI.Docking.DockAreas.DockTop) 
-            | OptWinFormsUI.Docking.DockAreas.DockBottom)));
+			this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)));
 			this.HideOnClose = true;
 			this.Name = "ToolTempTimeDiagram";
 			this.ResumeLayout(false);

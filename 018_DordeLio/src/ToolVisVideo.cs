@@ -3,9 +3,7 @@ namespace DordeLio
     using Microsoft.Win32.SafeHandles;
     using DordeLio;
     using DordeLio.ConfigConf;
-    using DordeLio.FastSnapshot;
-    using DordeLio.OptLocalizeUtil;
-    using DorsaZo.Docking;
+    using WeifenLuo.WinFormsUI.Docking;
     using System;
     using System.Collections;
     using System.ComponentModel;

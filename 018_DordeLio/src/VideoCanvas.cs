@@ -8,7 +8,6 @@ using System.Resources;
 using System.Windows.Forms;
 using ConfigFile;
 using DordeLio.ConfigConf;
-using DordeLio.Types;
 using DordeLio.FilterGraph;
 using Miralor.Utils;
 using DordeLio.Temperature;
@@ -113,7 +112,7 @@ namespace DordeLio
 			{
 				this.P = new Point(0, 0);
 				this.EndP = new Rectangle(0, 0, 0, 0);
-				this.PMState = PointMouseState.NoOp;
+				this.PMState = PointMouseState.None;
 				this.ObjType = objType;
 				this.currentPointSelectionMode = VideoCanvas.PointSelectionMode.SingleObject;
 				// Profile and LS line points get UpperLeft false; every other object type gets

@@ -7,9 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 
 using DordeLio.ConfigConf;
-using DordeLio.OptionsForm;
 using DordeLio.Temperature;
-using NorviVo.Validate_Application;
 using Miralor.Utils;
 
 using Orientation = DordeLio.ConfigConf.Orientation;
@@ -82,7 +80,7 @@ namespace DordeLio
 
         protected float tempAtCursor = 0;
         protected float tempAtMeasureArea = 0;
-        protected DordeLio.Temperature.Range tempRange = null;
+        protected DordeLio.Range tempRange = null;
         protected float minRangeTemp = 0;
         protected float maxRangeTemp = 0;
 
@@ -443,7 +441,7 @@ namespace DordeLio
                                 switch (calculated[index].Operation)
                                 {
                                     case CalcOperation.Diff:
-                                    case CalcOperation.AddCs:
+                                    case CalcOperation.AbsDiff:
                                         isDelta = true;
                                         break;
 
@@ -671,7 +669,7 @@ namespace DordeLio
 
                         Point pToDraw = mpo.NameP;
 
-                        if (mo.MeasureAreaNameLoc != MeasureAreaNameLocation.Off)
+                        if (mo.MeasureAreaNameLoc != ShowNameMode.Off)
                         {
                             String MAName = MeasureLabel(mo);
                             if (MAName.Length > 0)
@@ -1012,7 +1010,7 @@ namespace DordeLio
                                             if (displayOverVideo.ShowMeasureAreaGripperLabels)
                                             {
                                                 String MAName;
-                                                if ((mo.MeasureAreaNameLoc != MeasureAreaNameLocation.Off) && mo.ShowMeasureAreaName)
+                                                if ((mo.MeasureAreaNameLoc != ShowNameMode.Off) && mo.ShowMeasureAreaName)
                                                 {
                                                     MAName = String.Format("P{0}", j + k + pIdx);
                                                 }
@@ -1294,7 +1292,7 @@ namespace DordeLio
                 //Source lines horizontal
                 if (rectSource.X < 0)
                 {
-                    if (Conf.Main.OptimizeOvl == Optimization.Off)
+                    if (Conf.Main.OptimizeOvl == Optimization.Qual)
                     {
                         rectSource.X = (int)(gX * 0.0f + oX_Middst);
                         rectSource.Width = (int)(gX * ResIR.Width + oX_Middst) - rectSource.X;
@@ -1331,7 +1329,7 @@ namespace DordeLio
                 //Source lines vertical
                 else if (rectSource.Y < 0)
                 {
-                    if (Conf.Main.OptimizeOvl == Optimization.Off)
+                    if (Conf.Main.OptimizeOvl == Optimization.Qual)
                     {
                         rectSource.Y = (int)(gY * 0.0f + oY_Middst);
                         rectSource.Height = (int)(gY * ResIR.Height + oY_Middst) - rectSource.Y;
@@ -1625,25 +1623,25 @@ namespace DordeLio
 
                             switch (mo.MeasureAreaNameLoc)
                             {
-                                case MeasureAreaNameLocation.UpperLeft:
-                                case MeasureAreaNameLocation.LowerLeft:
+                                case ShowNameMode.TopLeft:
+                                case ShowNameMode.BottomLeft:
                                     nameP.X = left;
                                     break;
 
-                                case MeasureAreaNameLocation.UpperRight:
-                                case MeasureAreaNameLocation.LowerRight:
+                                case ShowNameMode.TopRight:
+                                case ShowNameMode.BottomRight:
                                     nameP.X = right - s.Width;
                                     break;
 
-                                case MeasureAreaNameLocation.LeftUpper:
-                                case MeasureAreaNameLocation.MiddleLeft:
-                                case MeasureAreaNameLocation.LeftLower:
+                                case ShowNameMode.LeftTop:
+                                case ShowNameMode.LeftCenter:
+                                case ShowNameMode.LeftBottom:
                                     nameP.X = left - s.Width;
                                     break;
 
-                                case MeasureAreaNameLocation.RightUpper:
-                                case MeasureAreaNameLocation.MiddleRight:
-                                case MeasureAreaNameLocation.RightLower:
+                                case ShowNameMode.RightTop:
+                                case ShowNameMode.RightCenter:
+                                case ShowNameMode.RightBottom:
                                     nameP.X = right;
                                     break;
 
@@ -1654,25 +1652,25 @@ namespace DordeLio
 
                             switch (mo.MeasureAreaNameLoc)
                             {
-                                case MeasureAreaNameLocation.UpperLeft:
-                                case MeasureAreaNameLocation.UpperCenter:
-                                case MeasureAreaNameLocation.UpperRight:
+                                case ShowNameMode.TopLeft:
+                                case ShowNameMode.TopCenter:
+                                case ShowNameMode.TopRight:
                                     nameP.Y = top - s.Height;
                                     break;
 
-                                case MeasureAreaNameLocation.LowerLeft:
-                                case MeasureAreaNameLocation.LowerCenter:
-                                case MeasureAreaNameLocation.LowerRight:
+                                case ShowNameMode.BottomLeft:
+                                case ShowNameMode.BottomCenter:
+                                case ShowNameMode.BottomRight:
                                     nameP.Y = bottom;
                                     break;
 
-                                case MeasureAreaNameLocation.LeftUpper:
-                                case MeasureAreaNameLocation.RightUpper:
+                                case ShowNameMode.LeftTop:
+                                case ShowNameMode.RightTop:
                                     nameP.Y = top;
                                     break;
 
-                                case MeasureAreaNameLocation.LeftLower:
-                                case MeasureAreaNameLocation.RightLower:
+                                case ShowNameMode.LeftBottom:
+                                case ShowNameMode.RightBottom:
                                     nameP.Y = bottom - s.Height;
                                     break;
 
@@ -1696,25 +1694,25 @@ namespace DordeLio
                             }
                             switch (mo.MeasureAreaNameLoc)
                             {
-                                case MeasureAreaNameLocation.UpperLeft:
-                                case MeasureAreaNameLocation.LowerLeft:
+                                case ShowNameMode.TopLeft:
+                                case ShowNameMode.BottomLeft:
                                     nameP.X = (int)(gX * rr.Left + oX_Middst);
                                     break;
 
-                                case MeasureAreaNameLocation.UpperRight:
-                                case MeasureAreaNameLocation.LowerRight:
+                                case ShowNameMode.TopRight:
+                                case ShowNameMode.BottomRight:
                                     nameP.X = (int)(gX * rr.Right + oX_Middst) - s.Width;
                                     break;
 
-                                case MeasureAreaNameLocation.LeftUpper:
-                                case MeasureAreaNameLocation.MiddleLeft:
-                                case MeasureAreaNameLocation.LeftLower:
+                                case ShowNameMode.LeftTop:
+                                case ShowNameMode.LeftCenter:
+                                case ShowNameMode.LeftBottom:
                                     nameP.X = (int)(gX * rr.Left + oX_Middst) - s.Width;
                                     break;
 
-                                case MeasureAreaNameLocation.RightUpper:
-                                case MeasureAreaNameLocation.MiddleRight:
-                                case MeasureAreaNameLocation.RightLower:
+                                case ShowNameMode.RightTop:
+                                case ShowNameMode.RightCenter:
+                                case ShowNameMode.RightBottom:
                                     nameP.X = (int)(gX * rr.Right + oX_Middst);
                                     break;
 
@@ -1727,25 +1725,25 @@ namespace DordeLio
 
                             switch (mo.MeasureAreaNameLoc)
                             {
-                                case MeasureAreaNameLocation.UpperLeft:
-                                case MeasureAreaNameLocation.UpperCenter:
-                                case MeasureAreaNameLocation.UpperRight:
+                                case ShowNameMode.TopLeft:
+                                case ShowNameMode.TopCenter:
+                                case ShowNameMode.TopRight:
                                     nameP.Y = (int)(gY * rr.Top + oY_Middst) - s.Height;
                                     break;
 
-                                case MeasureAreaNameLocation.LowerLeft:
-                                case MeasureAreaNameLocation.LowerCenter:
-                                case MeasureAreaNameLocation.LowerRight:
+                                case ShowNameMode.BottomLeft:
+                                case ShowNameMode.BottomCenter:
+                                case ShowNameMode.BottomRight:
                                     nameP.Y = (int)(gY * rr.Bottom + oY_Middst);
                                     break;
 
-                                case MeasureAreaNameLocation.LeftUpper:
-                                case MeasureAreaNameLocation.RightUpper:
+                                case ShowNameMode.LeftTop:
+                                case ShowNameMode.RightTop:
                                     nameP.Y = (int)(gY * rr.Top + oY_Middst);
                                     break;
 
-                                case MeasureAreaNameLocation.LeftLower:
-                                case MeasureAreaNameLocation.RightLower:
+                                case ShowNameMode.LeftBottom:
+                                case ShowNameMode.RightBottom:
                                     nameP.Y = (int)(gY * rr.Bottom + oY_Middst) - s.Height;
                                     break;
 
@@ -1770,57 +1768,57 @@ namespace DordeLio
                                 default:
                                     break;
 
-                                case MeasureAreaNameLocation.MiddleCenter:
+                                case ShowNameMode.Center:
                                     nameP.X -= s.Width >> 1;
                                     nameP.Y -= s.Height >> 1;
                                     break;
 
-                                case MeasureAreaNameLocation.UpperLeft:
-                                case MeasureAreaNameLocation.LeftUpper:
+                                case ShowNameMode.TopLeft:
+                                case ShowNameMode.LeftTop:
                                     nameP.X -= offs;
                                     nameP.X -= s.Width;
                                     nameP.Y -= offs;
                                     nameP.Y -= s.Height;
                                     break;
 
-                                case MeasureAreaNameLocation.UpperCenter:
+                                case ShowNameMode.TopCenter:
                                     nameP.X -= s.Width >> 1;
                                     nameP.Y -= offs + ReticleLen;
                                     nameP.Y -= s.Height;
                                     break;
 
-                                case MeasureAreaNameLocation.UpperRight:
-                                case MeasureAreaNameLocation.RightUpper:
+                                case ShowNameMode.TopRight:
+                                case ShowNameMode.RightTop:
                                     nameP.X += offs;
                                     nameP.Y -= offs;
                                     nameP.Y -= s.Height;
                                     break;
 
-                                case MeasureAreaNameLocation.LowerLeft:
-                                case MeasureAreaNameLocation.LeftLower:
+                                case ShowNameMode.BottomLeft:
+                                case ShowNameMode.LeftBottom:
                                     nameP.X -= offs;
                                     nameP.X -= s.Width;
                                     nameP.Y += offs;
                                     break;
 
-                                case MeasureAreaNameLocation.LowerCenter:
+                                case ShowNameMode.BottomCenter:
                                     nameP.X -= s.Width >> 1;
                                     nameP.Y += ReticleLen + offs;
                                     break;
 
-                                case MeasureAreaNameLocation.LowerRight:
-                                case MeasureAreaNameLocation.RightLower:
+                                case ShowNameMode.BottomRight:
+                                case ShowNameMode.RightBottom:
                                     nameP.X += offs;
                                     nameP.Y += offs;
                                     break;
 
-                                case MeasureAreaNameLocation.MiddleLeft:
+                                case ShowNameMode.LeftCenter:
                                     nameP.X -= offs + ReticleLen;
                                     nameP.X -= s.Width;
                                     nameP.Y -= s.Height >> 1;
                                     break;
 
-                                case MeasureAreaNameLocation.MiddleRight:
+                                case ShowNameMode.RightCenter:
                                     nameP.X += ReticleLen + offs;
                                     nameP.Y -= s.Height >> 1;
                                     break;
@@ -2460,7 +2458,7 @@ namespace DordeLio
 
             // Without any optimization the raw cursor is used for gripper hit tests. Otherwise the
             // screen-mapped IR cursor is used, since grippers are laid out in that space.
-            if ((Conf.Main.OptimizeOvl == Optimization.Off) && (Conf.Main.Optimize == Optimization.Off))
+            if ((Conf.Main.OptimizeOvl == Optimization.Qual) && (Conf.Main.Optimize == Optimization.Qual))
             {
                 p = cursorPos;
             }
@@ -3368,7 +3366,7 @@ namespace DordeLio
 
                                         if ((dirtyResolution == true) && (measurePolyF[i].Points != null))
                                         {
-                                            measurePolyF[i].Points[k] = Module1.afr(measurePoly[i].Points[k], effectiveResoution);
+                                            measurePolyF[i].Points[k] = Program.ToRelative(measurePoly[i].Points[k], effectiveResoution);
                                         }
 
                                         xPoly.Points[k].X = Points[j + k].P.X;
@@ -3413,7 +3411,7 @@ namespace DordeLio
                             }
                             if ((dirtyResolution == true) && (!ImagerFG.LinescannerSightingView))
                             {
-                                rectF = Module1.afr(measureRect[i], effectiveResoution);
+                                rectF = Program.ToRelative(measureRect[i], effectiveResoution);
                                 measureRectF[i].X = rectF.X;
                                 measureRectF[i].Y = rectF.Y;
                                 measureRectF[i].Width = rectF.Width;
@@ -4728,9 +4726,9 @@ namespace DordeLio
             set { tempAtMeasureArea = value; }
         }
 
-        public DordeLio.Temperature.Range TempRange
+        public DordeLio.Range TempRange
         {
-            get { return new DordeLio.Temperature.Range(tempRange); }
+            get { return new DordeLio.Range(tempRange); }
             set
             {
                 if ((object)value != null)

@@ -218,7 +218,7 @@ namespace DordeLio.FilterGraph.Tests
                 uint first = fg.Metadata.CounterHW;
                 Assert.Equal(0, fg.RawFileRecord());
                 Assert.True(fg.IsRawFileRecording);
-                Thread.Sleep(300);
+                WaitFor(() => fg.Metadata.CounterHW > first + 20);
                 fg.RawFileStop();
                 uint last = fg.Metadata.CounterHW;
                 Assert.True(File.Exists(Path.Combine(dir, "Imager.raw")));

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 
 using System.Windows.Forms;
 
-using Localizer;
 
 namespace DordeLio.ConfigAppl
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using Localizer;
 
 namespace DordeLio.ConfigCali
 {

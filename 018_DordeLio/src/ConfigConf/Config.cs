@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using DordeLio.ConfigFile;
+using ConfigFile;
 using System.Resources;
 using System.IO;
 using System.Windows.Forms;

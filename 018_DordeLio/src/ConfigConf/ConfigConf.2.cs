@@ -5,8 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using OptWinFormsUI.Docking;
-using DordeLio.FastSnapshot;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace DordeLio.ConfigConf {
     [Serializable()]
@@ -377,25 +376,25 @@ namespace DordeLio.ConfigConf {
                         // iHeight holds the width and drives the X extent, and iWidth holds the
                         // height and drives the Y extent.
                         switch (measuringObject.Mode) {
-                            case TMeasuringArea.Spot:
+                            case MeasureMode.Point1x1:
                             {
                                 iHeight = 1;
                                 iWidth = 1;
                                 break;
                             }
-                            case TMeasuringArea.Cross:
+                            case MeasureMode.Point2x2:
                             {
                                 iHeight = 2;
                                 iWidth = 2;
                                 break;
                             }
-                            case TMeasuringArea.Box:
+                            case MeasureMode.Point3x3:
                             {
                                 iHeight = 3;
                                 iWidth = 3;
                                 break;
                             }
-                            case TMeasuringArea.BoxData:
+                            case MeasureMode.Point5x5:
                             {
                                 iHeight = 5;
                                 iWidth = 5;

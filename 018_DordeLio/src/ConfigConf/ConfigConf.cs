@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Drawing;
 
-using Localizer;
 
 namespace DordeLio.ConfigConf
 {
@@ -59,8 +58,8 @@ namespace DordeLio.ConfigConf
 		{
 			if (size.Width != 0 && size.Height != 0)
 			{
-				P0F = Acquisition.acq(P0,size);
-				P1F = Acquisition.acq(P1,size);
+				P0F = Program.ToRelative(P0,size);
+				P1F = Program.ToRelative(P1,size);
 			}
 		}
 
@@ -71,8 +70,8 @@ namespace DordeLio.ConfigConf
 		{
 			if (size.Width != 0 && size.Height != 0)
 			{
-				P0 = Acquisition.acr(P0F,size);
-				P1 = Acquisition.acr(P1F,size);
+				P0 = Program.ToAbsolute(P0F,size);
+				P1 = Program.ToAbsolute(P1F,size);
 			}
 		}
 

@@ -789,7 +789,7 @@ namespace DordeLio.ConfigConf
             {
                 // Fields are assigned one by one, so the existing ZoomRectF instance is kept and
                 // any reference holders see the new values.
-                ConfigFile.RectF rectf = ConfigFile.AbsToRel(ZoomRect, size);
+                ConfigFile.RectF rectf = Program.ToRelative(ZoomRect, size);
 
                 ZoomRectF.X = rectf.X;
                 ZoomRectF.Y = rectf.Y;
@@ -804,7 +804,7 @@ namespace DordeLio.ConfigConf
             if (size.Width != 0 && size.Height != 0)
             {
                 // Fields are copied into the existing ZoomRect rather than replacing the instance.
-                ConfigFile.Rect rect = ConfigFile.RelToAbs(ZoomRectF, size);
+                ConfigFile.Rect rect = Program.ToAbsolute(ZoomRectF, size);
 
                 ZoomRect.X = rect.X;
                 ZoomRect.Y = rect.Y;
@@ -1172,7 +1172,7 @@ namespace DordeLio.ConfigConf
             // OpticsId.FOV, with 60 and 62 left out. For example, 90 gives DefaultCamera, while
             // 30, 60 and 62 give Off. Corr is left at its default of false here.
             Mode = (fov > 30 && id == OpticsId.FOV && fov != 60 && fov != 62) ?
-                RadDistCorrMode.DefaultCamera : RadDistCorrMode.Off;
+                RadDistCorrMode.Norm : RadDistCorrMode.Off;
         }
 
         /// <summary>

@@ -290,7 +290,7 @@ namespace DordeLio.ConfigConf
           {
             MeasuringObject objectStruct = Objects[index1];
 
-            RectF relativeRect = CoordinateConverter.ToRelative(objectStruct.MRect, size);
+            RectF relativeRect = Program.ToRelative(objectStruct.MRect, size);
             objectStruct.MRectF.X = relativeRect.X;
             objectStruct.MRectF.Y = relativeRect.Y;
             objectStruct.MRectF.Width = relativeRect.Width;
@@ -312,7 +312,7 @@ namespace DordeLio.ConfigConf
               if (0 < objectStruct.MPoly.Count)
                 do
                 {
-                  objectStruct.MPolyF.Points[index2] = CoordinateConverter.ToRelative(objectStruct.MPoly.Points[index2], size);
+                  objectStruct.MPolyF.Points[index2] = Program.ToRelative(objectStruct.MPoly.Points[index2], size);
                   ++index2;
                 }
                 while (index2 < objectStruct.MPoly.Count);
@@ -343,7 +343,7 @@ namespace DordeLio.ConfigConf
           do
           {
             RectF rectF1 = SpotExcludeAreasF[index3];
-            RectF rectF2 = CoordinateConverter.ToRelative(SpotExcludeAreas[index3], size);
+            RectF rectF2 = Program.ToRelative(SpotExcludeAreas[index3], size);
             rectF1.X = rectF2.X;
             rectF1.Y = rectF2.Y;
             rectF1.Width = rectF2.Width;
@@ -365,7 +365,7 @@ namespace DordeLio.ConfigConf
         do
         {
           MeasuringObject objectStruct = Objects[index1];
-          Rect pixelRect = CoordinateConverter.ToPixel(objectStruct.MRectF, size);
+          Rect pixelRect = Program.ToAbsolute(objectStruct.MRectF, size);
           objectStruct.MRect.X = pixelRect.X;
           objectStruct.MRect.Y = pixelRect.Y;
           objectStruct.MRect.Width = pixelRect.Width;
@@ -392,7 +392,7 @@ namespace DordeLio.ConfigConf
               if (0 < objectStruct.MPolyF.Points.Length)
                 do
                 {
-                  objectStruct.MPoly.Points[index2] = CoordinateConverter.ToPixel(objectStruct.MPolyF.Points[index2], size);
+                  objectStruct.MPoly.Points[index2] = Program.ToAbsolute(objectStruct.MPolyF.Points[index2], size);
                   ++index2;
                 }
                 while (index2 < objectStruct.MPolyF.Points.Length);
@@ -422,7 +422,7 @@ namespace DordeLio.ConfigConf
         do
         {
           Rect rect1 = SpotExcludeAreas[index3];
-          Rect rect2 = CoordinateConverter.ToPixel(SpotExcludeAreasF[index3], size);
+          Rect rect2 = Program.ToAbsolute(SpotExcludeAreasF[index3], size);
           rect1.X = rect2.X;
           rect1.Y = rect2.Y;
           rect1.Width = rect2.Width;

@@ -1,4 +1,3 @@
-using DordeLio.Types;
 
 using System;
 using System.Drawing;
@@ -161,8 +160,8 @@ namespace DordeLio.ConfigConf
       {
         switch (Operation)
         {
-          case CalcOperation.Difference:
-          case CalcOperation.DifferenceSubObj:
+          case CalcOperation.Diff:
+          case CalcOperation.AbsDiff:
             return true;
           default:
             return false;
@@ -496,8 +495,8 @@ namespace DordeLio.ConfigConf
             TTempProfile profile = profileList[pc];
             // The profile is a reference type, so writing through the local variable updates the
             // array entry in place.
-            profile.P1F = global::GlobalFunctions.PointToRelative(profile.P1, size);
-            profile.P2F = global::GlobalFunctions.PointToRelative(profile.P2, size);
+            profile.P1F = global::Program.ToRelative(profile.P1, size);
+            profile.P2F = global::Program.ToRelative(profile.P2, size);
           }
         }
       }
@@ -517,8 +516,8 @@ namespace DordeLio.ConfigConf
           for (int pc = 0; pc < profileList.Length; pc++)
           {
             TTempProfile profile = profileList[pc];
-            profile.P1 = global::GlobalFunctions.RelativeToPoint(profile.P1F, size);
-            profile.P2 = global::GlobalFunctions.RelativeToPoint(profile.P2F, size);
+            profile.P1 = global::Program.ToAbsolute(profile.P1F, size);
+            profile.P2 = global::Program.ToAbsolute(profile.P2F, size);
           }
         }
       }

@@ -4,15 +4,10 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using DordeLio.FilterGraph;
-using DordeLio.FastSnapshot;
-using DordeLio.Downloads;
-using DordeLio.Takt_Flow;
 using DordeLio.Helper;
 using DordeLio.FastSnapshotLoader;
 using DordeLio.Merger;
-using DordeLio.Avi;
 using DordeLio.Avi2;
-using FocusTrackbar;
 using SelectionTrackbar;
 
 
@@ -462,7 +457,7 @@ namespace DordeLio.ConfigConf
 			{
 				for (int i = 0; i < Points.Length; i++)
 				{
-					System.Drawing.PointF pointF = Module1.acq(Points[i], size);
+					System.Drawing.PointF pointF = Program.ToRelative(Points[i], size);
 					PointsF[i] = pointF;
 				}
 			}
@@ -484,7 +479,7 @@ namespace DordeLio.ConfigConf
 			{
 				for (int i = 0; i < Points.Length; i++)
 				{
-					System.Drawing.Point point = Module1.acr(PointsF[i], size);
+					System.Drawing.Point point = Program.ToAbsolute(PointsF[i], size);
 					Points[i] = point;
 				}
 			}

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Xml.Serialization;
-using DordeLio.Compression;
 using System.Windows.Forms;
 using Miralor.Utils;
 

@@ -4,7 +4,6 @@ using System.Management;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Runtime.Remoting;
 using System.Drawing.Design;
 
