@@ -4,6 +4,9 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.Xml.Serialization;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
 
 namespace GUI_test
 {
@@ -53,6 +56,52 @@ namespace GUI_test
         public byte[] rgbValues;
 
         #endregion
+        public unsafe FormMain()
+        {
+            InitializeComponent();
+            ImagerName = "Imager";
+            InstanceName = "";
+            ipc = new IPC(1);
+            meas1 = (LockInMeasurement*)Module1.ajk((uint)sizeof(LockInMeasurement));
+            // The settings dialog's defaults; its controls refuse values outside their range.
+            meas1->option.frequency = 1;
+            meas1->option.periods = 10;
+            meas1->option.dutyCycle = 0.5;
+            meas1->option.distance = 0.32;
+            meas1->option.amplitude = 5;
+            meas1->option.emissivity = 1;
+            labels = new Display_Labels();
+            labels.pDateLabel = DateLabel;
+            labels.pFrequencyLabel = FrequencyLabel;
+            labels.pPeriodsLabel = PeriodsLabel;
+            labels.pIntensityLabel = IntensityLabel;
+            labels.pEmissivityLabel = EmissivityLabel;
+            labels.pDistanceLabel = DistanceLabel;
+            labels.pDutycycleLabel = DutycycleLabel;
+            o_form = new options_form(&meas1->option, labels);
+
+            imag1 = new Imagefuns();
+            imag1.A_pictureBox = A_pictureBox;
+            imag1.Amplitude_max_trackbar = Amplitude_max_trackBar;
+            imag1.Amplitude_min_trackbar = Amplitude_min_trackBar;
+            imag1.A_max_label = A_max_label;
+            imag1.A_min_label = A_min_label;
+            imag1.P_pictureBox = P_pictureBox;
+            imag1.Phase_max_trackbar = Phase_max_trackBar;
+            imag1.Phase_min_trackbar = Phase_min_trackBar;
+            imag1.P_max_label = P_max_label;
+            imag1.P_min_label = P_min_label;
+            imag1.L_pictureBox = L_pictureBox;
+            imag1.Live_max_trackBar = Live_max_trackBar;
+            imag1.Live_min_trackBar = Live_min_trackBar;
+            imag1.L_max_label = Live_max_label;
+            imag1.L_min_label = Live_min_label;
+            imag1.Distance = &meas1->option.distance;
+            imag1.Emissivity = &meas1->option.emissivity;
+            // Until the imager reports its frame size.
+            imag1.init(160, 120);
+        }
+
         #region Methods
         protected unsafe int NewFrame(short* ImgBuf, int frameCounter)
         {
@@ -86,10 +135,8 @@ namespace GUI_test
             short* ptr_Image = (short*)Module1.ajk((uint)(((uint)FrameSize <= int.MaxValue) ? FrameSize * 2 : (-1)));
             Image = ptr_Image;
             Module1.ady(meas1, FrameWidth, FrameHeight);
-            // These read ints at fixed byte offsets inside meas1. The offsets must match that
-            // structure's layout.
-            Imagefuns.A_data = *(int*)((long)meas1 + 104L);
-            Imagefuns.P_data = *(int*)((long)meas1 + 108L);
+            Imagefuns.A_data = meas1->A_data;
+            Imagefuns.P_data = meas1->P_data;
             // imag1 is sized from the frame dimensions just received, so this must follow the
             // width and height assignments above.
             imag1.init(FrameWidth, FrameHeight);
@@ -109,7 +156,7 @@ namespace GUI_test
             this.Connected = true;
             this.progressBar1.Maximum = IPC.GetInitCounter(0);
             hardwaremodel = (short)IPC.GetTempRangeDecimal(0, true);
-            *(short*)((long)meas1 + 128L) = this.hardwaremodel;
+            meas1->hardwaremodel = this.hardwaremodel;
             return 0;
         }
         protected int OnConfigChanged(int reserved)
@@ -129,7 +176,7 @@ namespace GUI_test
         {
             if (this.ipc != null && !this.ipcInitialized)
             {
-                int num2 = IPC.Init(0);
+                int num2 = IPC.Init(0, this.InstanceName);
                 if (num2 < 0)
                 {
                     // A negative result from Init leaves the flag false, so the next timer tick
@@ -228,9 +275,132 @@ namespace GUI_test
             }
         }
 
+        /// <summary>
+        /// Converts each frame to °C into the live data; while measuring, the frame goes into the
+        /// lock-in sums with its time since the start.
+        /// </summary>
+        protected unsafe int OnNewFrameEx(void* pBuffer, FrameMetadata* pMetadata)
+        {
+            Buffer.MemoryCopy(pBuffer, Image, FrameSize * 2, FrameSize * 2);
+            meas1->convert(Image, Imagefuns.L_data);
+            double min, max;
+            imag1.get_min_max(Imagefuns.L_data, FrameSize, &min, &max);
+            imag1.L_abs_min = min;
+            imag1.L_abs_max = max;
+            if (this.measurement)
+            {
+                meas1->add(Imagefuns.L_data, meas1->time());
+            }
+            this.cameraconnected = true;
+            return 0;
+        }
+
+        /// <summary>
+        /// The measurement is named by its start time and runs for periods / frequency seconds.
+        /// </summary>
+        protected unsafe void StartButton_function()
+        {
+            string name = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            for (int i = 0; i <= name.Length; i++)
+            {
+                meas1->option.fileName[i] = i < name.Length ? name[i] : '\0';
+            }
+            o_form.show_labels();
+            meas1->reset();
+            this.toggle = false;
+            this.progressBar1.Maximum = 100;
+            this.progressBar1.Value = 0;
+            this.progressBar1.Visible = true;
+            this.WaitInfo.Text = "Measuring...";
+            this.WaitInfo.Visible = true;
+            this.capture_started = true;
+            this.measurement = true;
+            this.OutputTimer.Enabled = true;
+        }
+
+        /// <summary>
+        /// The output is on for the first dutyCycle part of each period. After the last period it
+        /// is set to zero and the results are shown.
+        /// </summary>
+        protected unsafe void OutputTimer_function()
+        {
+            Options* option = &meas1->option;
+            double t = meas1->time();
+            if (t >= option->periods / option->frequency)
+            {
+                CancelButton_function();
+                meas1->result();
+                show_results();
+                return;
+            }
+            bool on = (t * option->frequency) % 1.0 < option->dutyCycle;
+            if (on != this.toggle)
+            {
+                this.toggle = on;
+                Module1.SetPifOut(0, 0, on ? (float)option->amplitude : 0f);
+            }
+        }
+
+        protected unsafe void Timer1_function()
+        {
+            if (this.measurement)
+            {
+                this.progressBar1.Value = (int)Math.Min(100, meas1->time() * meas1->option.frequency * 100 / meas1->option.periods);
+            }
+            if (this.cameraconnected)
+            {
+                imag1.showLImage(imag1.L_rel_max, imag1.L_rel_min);
+            }
+        }
+
+        /// <summary>
+        /// Shows amplitude and phase over their full range.
+        /// </summary>
+        protected unsafe void show_results()
+        {
+            double min, max;
+            imag1.get_min_max(Imagefuns.A_data, Imagefuns.FrameSize, &min, &max);
+            imag1.A_abs_min = min;
+            imag1.A_abs_max = max;
+            imag1.get_min_max(Imagefuns.P_data, Imagefuns.FrameSize, &min, &max);
+            imag1.P_abs_min = min;
+            imag1.P_abs_max = max;
+            this.A_pictureBox.Visible = true;
+            this.P_pictureBox.Visible = true;
+            imag1.showAImage(1, 0);
+            imag1.showPImage(1, 0);
+        }
+
+        /// <summary>
+        /// A program started with mono shows as mono; its command line then names the program.
+        /// </summary>
+        protected bool isRunning(string name)
+        {
+            foreach (Process p in Process.GetProcesses())
+            {
+                try
+                {
+                    if (string.Equals(p.ProcessName, name, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return true;
+                    }
+                    if (p.ProcessName.StartsWith("mono") && Array.Exists(File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0'),
+                        a => string.Equals(Path.GetFileNameWithoutExtension(a), name, StringComparison.OrdinalIgnoreCase)))
+                    {
+                        return true;
+                    }
+                }
+                catch (Exception) { }
+            }
+            return false;
+        }
+
         private void Form1_Load(object sender, EventArgs e)
         {
-
+            // Fits the views to 4:3 as on a resize.
+            FormMain_SizeChanged(sender, e);
+            InitializingTimer.Enabled = true;
+            timer1.Enabled = true;
         }
 
         /// <summary>
@@ -671,6 +841,116 @@ namespace GUI_test
             catch (Exception) { }
 
 
+        }
+
+        /// <summary>
+        /// A .dat file holds width and height, the options, then amplitude and phase as doubles.
+        /// </summary>
+        private unsafe void saveFileDialog1_FileOk(object sender, CancelEventArgs e)
+        {
+            try
+            {
+                using (BinaryWriter w = new BinaryWriter(File.Create(saveFileDialog.FileName)))
+                {
+                    w.Write(Imagefuns.FrameWidth);
+                    w.Write(Imagefuns.FrameHeight);
+                    for (int i = 0; i < sizeof(Options); i++) w.Write(((byte*)&meas1->option)[i]);
+                    for (int i = 0; i < Imagefuns.FrameSize; i++) w.Write(Imagefuns.A_data[i]);
+                    for (int i = 0; i < Imagefuns.FrameSize; i++) w.Write(Imagefuns.P_data[i]);
+                }
+            }
+            catch (Exception) { }
+        }
+
+        private unsafe void openFileDialog_FileOk(object sender, CancelEventArgs e)
+        {
+            try
+            {
+                using (BinaryReader r = new BinaryReader(File.OpenRead(openFileDialog.FileName)))
+                {
+                    int width = r.ReadInt32();
+                    int height = r.ReadInt32();
+                    if (width != Imagefuns.FrameWidth || height != Imagefuns.FrameHeight || Imagefuns.A_data == null)
+                    {
+                        Module1.ady(meas1, width, height);
+                        Imagefuns.A_data = meas1->A_data;
+                        Imagefuns.P_data = meas1->P_data;
+                        imag1.init(width, height);
+                    }
+                    for (int i = 0; i < sizeof(Options); i++) ((byte*)&meas1->option)[i] = r.ReadByte();
+                    for (int i = 0; i < Imagefuns.FrameSize; i++) Imagefuns.A_data[i] = r.ReadDouble();
+                    for (int i = 0; i < Imagefuns.FrameSize; i++) Imagefuns.P_data[i] = r.ReadDouble();
+                }
+                // A new dialog starts from the loaded settings.
+                o_form.Dispose();
+                o_form = new options_form(&meas1->option, labels);
+                o_form.show_labels();
+                show_results();
+            }
+            catch (Exception) { }
+        }
+
+        /// <summary>
+        /// .BMP: amplitude and phase images side by side; .csv: amplitude (K) and phase (°) as
+        /// one row per frame line.
+        /// </summary>
+        private unsafe void exportFileDialog_FileOk(object sender, CancelEventArgs e)
+        {
+            try
+            {
+                string name = exportFileDialog.FileName;
+                if (Path.GetExtension(name).ToLower() == ".csv")
+                {
+                    using (StreamWriter w = new StreamWriter(name))
+                    {
+                        w.WriteLine("Amplitude (K)");
+                        write_csv(w, Imagefuns.A_data, 1);
+                        w.WriteLine("Phase (°)");
+                        write_csv(w, Imagefuns.P_data, 180 / Math.PI);
+                    }
+                }
+                else
+                {
+                    using (Bitmap bmp = new Bitmap(imag1.A_bmp.Width * 2, imag1.A_bmp.Height, PixelFormat.Format24bppRgb))
+                    using (Graphics g = Graphics.FromImage(bmp))
+                    {
+                        g.DrawImageUnscaled(imag1.A_bmp, 0, 0);
+                        g.DrawImageUnscaled(imag1.P_bmp, imag1.A_bmp.Width, 0);
+                        bmp.Save(name, ImageFormat.Bmp);
+                    }
+                }
+            }
+            catch (Exception) { }
+        }
+
+        private unsafe void write_csv(StreamWriter w, double* data, double factor)
+        {
+            for (int i = 0; i < Imagefuns.FrameHeight; i++)
+            {
+                string[] row = new string[Imagefuns.FrameWidth];
+                for (int j = 0; j < Imagefuns.FrameWidth; j++)
+                {
+                    row[j] = (data[i * Imagefuns.FrameWidth + j] * factor).ToString(CultureInfo.InvariantCulture);
+                }
+                w.WriteLine(string.Join(",", row));
+            }
+        }
+
+        private void openImagerDialog_FileOk(object sender, CancelEventArgs e)
+        {
+            this.ImagerPath = openImagerDialog.FileName;
+            this.ImagerName = Path.GetFileNameWithoutExtension(this.ImagerPath);
+        }
+
+        /// <summary>
+        /// The output is set to zero and the imager link released.
+        /// </summary>
+        private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            this.InitializingTimer.Enabled = false;
+            this.timer1.Enabled = false;
+            CancelButton_function();
+            IPC.Release(0);
         }
 
         private void A_max_label_Click(object sender, EventArgs e)

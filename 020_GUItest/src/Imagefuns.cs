@@ -265,6 +265,79 @@ namespace GUI_test
                 else if (*(data + i) > *max) *max = *(data + i);
             }
         }
+        /// <summary>
+        /// Colours data into bmp: the window runs from rel_min to rel_max of the data's own range.
+        /// </summary>
+        public unsafe void update_bmp(double* data, Bitmap bmp, COLORMAP colormap, double rel_max, double rel_min)
+        {
+            if (data == null || bmp == null)
+                return;
+            double min, max;
+            get_min_max(data, FrameSize, &min, &max);
+            double lo = (max - min) * rel_min + min;
+            double hi = (max - min) * rel_max + min;
+            BitmapData bmpData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.WriteOnly, bmp.PixelFormat);
+            for (int i = 0; i < FrameHeight; i++)
+            {
+                byte* row = (byte*)bmpData.Scan0 + i * bmpData.Stride;
+                for (int j = 0; j < FrameWidth; j++)
+                {
+                    double v = hi > lo ? (*(data + (i * FrameWidth + j)) - lo) / (hi - lo) : 0;
+                    v = v < 0 ? 0 : v > 1 ? 1 : v;
+                    // MORSE: blue, cyan, green, yellow, red from low to high.
+                    row[j * 3] = level(1.5 - Math.Abs(4 * v - 1));
+                    row[j * 3 + 1] = level(1.5 - Math.Abs(4 * v - 2));
+                    row[j * 3 + 2] = level(1.5 - Math.Abs(4 * v - 3));
+                }
+            }
+            bmp.UnlockBits(bmpData);
+        }
+
+        /// <summary>
+        /// Black, red, yellow, white from min to max; writes blue, green, red from rgb on.
+        /// </summary>
+        public unsafe void hotColorMap(ref byte rgb, short value, short min, short max)
+        {
+            double v = max > min ? (double)(value - min) / (max - min) : 0;
+            fixed (byte* p = &rgb)
+            {
+                p[0] = level(3 * v - 2);
+                p[1] = level(3 * v - 1);
+                p[2] = level(3 * v);
+            }
+        }
+
+        static byte level(double v)
+        {
+            return (byte)(v <= 0 ? 0 : v >= 1 ? 255 : v * 255);
+        }
+
+        /// <summary>
+        /// The data shown in picture box sender and its full range.
+        /// </summary>
+        public unsafe double* get_data(object sender, out double abs_min, out double abs_max)
+        {
+            if (sender == A_pictureBox) { abs_min = A_abs_min; abs_max = A_abs_max; return A_data; }
+            if (sender == P_pictureBox) { abs_min = P_abs_min; abs_max = P_abs_max; return P_data; }
+            abs_min = L_abs_min; abs_max = L_abs_max; return L_data;
+        }
+
+        public void show(object sender, double rel_max, double rel_min)
+        {
+            if (sender == A_pictureBox) showAImage(rel_max, rel_min);
+            else if (sender == P_pictureBox) showPImage(rel_max, rel_min);
+            else showLImage(rel_max, rel_min);
+        }
+
+        /// <summary>
+        /// The frame pixel under point p of picture box sender.
+        /// </summary>
+        public Point frame_point(object sender, Point p)
+        {
+            Control box = (Control)sender;
+            return new Point(Math.Max(0, Math.Min(FrameWidth - 1, p.X * FrameWidth / box.Width)),
+                Math.Max(0, Math.Min(FrameHeight - 1, p.Y * FrameHeight / box.Height)));
+        }
     }
 
 }

@@ -57,6 +57,61 @@ namespace GUI_test
             }  
         }
 
+        public void mousedown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (e.Button == System.Windows.Forms.MouseButtons.Left)
+            {
+                startpoint = e.Location;
+                dragRect = new Rectangle(e.Location, new Size());
+                drag = true;
+                choosing = true;
+                choosed = false;
+                drawing = true;
+            }
+        }
+
+        public void mousemove(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (drag)
+            {
+                Point p = (Point)startpoint;
+                dragRect = Rectangle.FromLTRB(Math.Min(p.X, e.X), Math.Min(p.Y, e.Y), Math.Max(p.X, e.X), Math.Max(p.Y, e.Y));
+            }
+        }
+
+        /// <summary>
+        /// The selected region's min and max become the contrast range of the image it lies on.
+        /// </summary>
+        public unsafe void mouseup(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (!drag)
+                return;
+            mousemove(sender, e);
+            drag = false;
+            choosing = false;
+            choosed = true;
+            selectionRect = dragRect;
+            double abs_min, abs_max, lmin, lmax;
+            double* data = imag.get_data(sender, out abs_min, out abs_max);
+            if (data == null || abs_max <= abs_min)
+                return;
+            Rectangle r = (Rectangle)selectionRect;
+            Point p0 = imag.frame_point(sender, r.Location);
+            Point p1 = imag.frame_point(sender, new Point(r.Right, r.Bottom));
+            imag.get_min_max(data, p0.X, p1.X + 1, p0.Y, p1.Y + 1, &lmin, &lmax);
+            min = lmin;
+            max = lmax;
+            rel_min = Math.Max(0, Math.Min(1, (min - abs_min) / (abs_max - abs_min)));
+            rel_max = Math.Max(0, Math.Min(1, (max - abs_min) / (abs_max - abs_min)));
+            imag.show(sender, rel_max, rel_min);
+        }
+
+        public void draw(object sender, Graphics graph)
+        {
+            if (drawing)
+                graph.DrawRectangle(Pens.White, choosed ? (Rectangle)selectionRect : (Rectangle)dragRect);
+        }
+
         /// <summary>
         /// Clears the same flags as a right click. Active is left for the caller to set.
         /// </summary>
@@ -101,6 +156,49 @@ namespace GUI_test
             point = new Point();
             penCurrent = new Pen(Color.Black, 2);
 
+        }
+
+        public void mousedown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (e.Button == System.Windows.Forms.MouseButtons.Left)
+            {
+                startPoint = e.Location;
+                mousepressed = true;
+                drawing = true;
+                mousemove(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// The line's length in frame pixels, scaled to the sample: at Distance metres a pixel
+        /// spans Distance * 2 tan(FOV / 2) / FrameWidth. The result is in mm.
+        /// </summary>
+        public unsafe void mousemove(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (!mousepressed)
+                return;
+            endPoint = e.Location;
+            point = new Point(e.X + 8, e.Y + 8);
+            Point p0 = imag.frame_point(sender, (Point)startPoint);
+            Point p1 = imag.frame_point(sender, e.Location);
+            double pixels = Math.Sqrt((p1.X - p0.X) * (p1.X - p0.X) + (p1.Y - p0.Y) * (p1.Y - p0.Y));
+            double fov = IPC.GetOpticsFOV(0, IPC.GetOpticsIndex(0)) * Math.PI / 180;
+            distance = pixels * *imag.Distance * 2 * Math.Tan(fov / 2) / Imagefuns.FrameWidth * 1000;
+        }
+
+        public void mouseup(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            mousemove(sender, e);
+            mousepressed = false;
+        }
+
+        public void draw(object sender, Graphics graph)
+        {
+            if (drawing)
+            {
+                graph.DrawLine(penCurrent, (Point)startPoint, (Point)endPoint);
+                graph.DrawString(distance.ToString("0.0") + " mm", font, brush, (Point)point);
+            }
         }
 
 

@@ -60,7 +60,6 @@ namespace GUI_test
 
         private void Ok_option_button_Click(object sender, EventArgs e)
         {
-            string name = "";
             unsafe
             {
                 // The edited copy is written over the shared block in a single pass, before the
@@ -70,6 +69,15 @@ namespace GUI_test
                     ((byte*)option)[i] = ((byte*)local_option)[i];
                 }
             }
+            show_labels();
+            // The dialog is only hidden, not closed, so the instance and its copy remain for the
+            // next time it is shown.
+            Visible = false;
+        }
+
+        public void show_labels()
+        {
+            string name = "";
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FormMain));
             unsafe
             {
@@ -85,9 +93,6 @@ namespace GUI_test
                 d_labels.pDutycycleLabel.Text = "Dutycycle :  " + Convert.ToString(option->dutyCycle);
                 d_labels.pDateLabel.Text = name;
             }
-            // The dialog is only hidden, not closed, so the instance and its copy remain for the
-            // next time it is shown.
-            Visible = false;
         }
 
         private void Cancel_option_button_Click(object sender, EventArgs e)
