@@ -5,6 +5,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 
 
@@ -351,6 +352,7 @@ namespace ADAMIPC
         private Queue<string> cmdQueue;
         private PortAnswerDelegate portAnswer;
         private bool busy;
+        private int openCount;
 
         public ADAMPort(string port_name, int baud_rate,
             PortAnswerDelegate port_answer, int all_channel_count)
@@ -388,7 +390,26 @@ namespace ADAMIPC
                 return false;
             }
             busy = false;
+            // Mono's SerialPort raises no DataReceived: a thread watches the open port instead.
+            if (Type.GetType("Mono.Runtime") != null)
+                new Thread(WatchPort) { IsBackground = true }.Start(++openCount);
             return true;
+        }
+
+        private void WatchPort(object count)
+        {
+            try
+            {
+                while ((int)count == openCount && comPort.IsOpen)
+                {
+                    if (comPort.BytesToRead > 0)
+                        OnCOMPortDataReceived(comPort, null);
+                    else
+                        Thread.Sleep(5);
+                }
+            }
+            catch (Exception)
+            { }
         }
 
         public bool IsOpen()
@@ -463,7 +484,8 @@ namespace ADAMIPC
             Array.Clear(portBinaryAnswer, 0, portBinaryAnswer.Length);
             try
             {
-                sp.Read(portBinaryAnswer, 0, portBinaryAnswer.Length);
+                // Only what has arrived: Mono's Read waits for the whole count and then times out.
+                sp.Read(portBinaryAnswer, 0, Math.Min(sp.BytesToRead, portBinaryAnswer.Length));
             }
             catch (Exception)
             {

@@ -1000,6 +1000,12 @@ namespace IPCSample
         {
             Text += string.Format(" (Rel. {0} (x{1}))", Version, 32); 
 
+            HotPen = new Pen(Color.Red);
+            ColdPen = new Pen(Color.Blue);
+            ContrastPen = new Pen(Color.Black);
+            // The video group box frame around the docked picture box
+            Margin = groupBoxVideo.Size - pictureBox.Size;
+
             Init(160, 120, 2);
 
             // Create a new IPC instance
@@ -1015,6 +1021,39 @@ namespace IPCSample
             if (d!=null)
             {
                 d.Dispose();
+            }
+        }
+        protected unsafe void InitIPC()
+        {
+            if (ipc != null && !ipcInitialized)
+            {
+                int hr = IPC.Init(0, textBoxInstanceName.Text);
+                if (hr < 0)
+                {
+                    frameInitialized = false;
+                    ipcInitialized = false;
+                }
+                else
+                {
+                    // Each delegate is kept in a field of ipc while the library holds it.
+                    ipc.OnServerStopped = new IPC.delOnServerStopped(OnServerStopped);
+                    IPC.SetCallback_OnServerStopped(0, ipc.OnServerStopped);
+                    ipc.OnFrameIRInit = new IPC.delOnFrameInit(OnFrameInit);
+                    IPC.SetCallback_OnFrameInit(0, ipc.OnFrameIRInit);
+                    ipc.OnNewFrameIREx2 = new IPC.delOnNewFrameEx2(OnNewFrameEx);
+                    IPC.SetCallback_OnNewFrameEx2(0, ipc.OnNewFrameIREx2);
+                    ipc.OnInitCompleted = new IPC.delOnInitCompleted(OnInitCompleted);
+                    IPC.SetCallback_OnInitCompleted(0, ipc.OnInitCompleted);
+                    ipc.OnConfigChanged = new IPC.delOnConfigChanged(OnConfigChanged);
+                    IPC.SetCallback_OnConfigChanged(0, ipc.OnConfigChanged);
+                    ipc.OnFileCommandReady = new IPC.delOnFileCommandReady(OnFileCommandReady);
+                    IPC.SetCallback_OnFileCommandReady(0, ipc.OnFileCommandReady);
+                    ipc.OnNewNMEAString = new IPC.delOnStringSend(OnNewNMEAString);
+                    IPC.SetCallback_OnNewNMEAString(0, ipc.OnNewNMEAString);
+                    hr = IPC.Run(0);
+                    ipcInitialized = hr >= 0;
+                }
+                label1.Text = hr != 0 ? "NOT CONNECTED" : "OK";
             }
         }
         protected void ReleaseIPC()
@@ -1244,6 +1283,19 @@ namespace IPCSample
 
             GetTempRanges();
         }
+        protected void GetVideoFormats()
+        {
+            UInt32 count = IPC.GetVideoFormatCount(0);
+            comboBoxVideoFormats.Items.Clear();
+            comboBoxVideoFormats.Text = null;
+
+            for (uint i = 0; i < count; i++)
+            {
+                VideoFormat vf;
+                IPC.GetVideoFormat(0, i, out vf);
+                comboBoxVideoFormats.Items.Add(string.Format("{0}x{1} {2:##0.0}Hz", vf.WidthIR, vf.HeightIR, vf.FramerateIR));
+            }
+        }
         protected void GetTempRanges()
         {
             uint count = IPC.GetTempRangeCount(0);
@@ -1396,6 +1448,31 @@ namespace IPCSample
         /// Host application maximized without space for GUI
         /// Host application window resize/move sychronization
         /// </summary>
+        protected void UpdateSize()
+        {
+            // Docking embeds the host application's main window right of the controls; its own
+            // window state is kept to be given back when undocking or releasing.
+            bool dock = checkBoxDock.Checked && Connected;
+            if (dock && (OldApplRect == null || !IPC.GetMainWindowEmbedded(0)))
+            {
+                OldApplRect = ipc.GetMainWindowRect(0);
+                OldEmbeddedState = IPC.GetMainWindowEmbedded(0);
+                IPC.SetMainWindowEmbedded(0, true);
+            }
+            else if (!dock && OldApplRect != null && Connected)
+            {
+                IPC.SetMainWindowEmbedded(0, OldEmbeddedState);
+                ipc.SetMainWindowRect(0, OldApplRect.Value);
+                OldApplRect = null;
+            }
+            groupBoxHostAppl.Left = groupBoxVideo.Right + 6;
+            groupBoxHostAppl.Visible = dock;
+            int bottom = Math.Max(checkBoxDock.Bottom, groupBoxMeasureAreas.Bottom);
+            if (dock)
+                bottom = Math.Max(bottom, groupBoxHostAppl.Bottom);
+            ClientSize = new Size(groupBoxHostAppl.Left + (dock ? groupBoxHostAppl.Width + 12 : 0), bottom + 6);
+            ResizeHostAppl();
+        }
         protected void ResizeHostAppl()
         {
             if (groupBoxHostAppl.Visible && Connected)
@@ -1623,6 +1700,24 @@ namespace IPCSample
         {
             Text = new string(path);
             return 0;
+        }
+        protected void FileOpen()
+        {
+            if (ipc != null)
+            {
+                OpenFileDialog dialog = new OpenFileDialog();
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    IPC.FileOpen(0, dialog.FileName);
+                }
+            }
+        }
+        /// <summary>
+        /// Colours unless greyscale is chosen; read by GetBitmap
+        /// </summary>
+        protected bool Colors
+        {
+            get { return !checkBoxColors.Checked; }
         }
         #endregion
         #region Event handler

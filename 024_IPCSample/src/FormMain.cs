@@ -3,6 +3,8 @@ using System;
 namespace IPCSample {
     public partial class FormMain : global::System.Windows.Forms.Form {
         protected IPC ipc;
+        // The index of the imager link in ipc; 0 unless the form is one of several (025).
+        protected ushort Index;
         protected bool ipcInitialized;
         protected bool frameInitialized;
         protected global::System.Drawing.Bitmap bmp;
@@ -258,7 +260,8 @@ namespace IPCSample {
             // Default 160 by 120 geometry so the bitmap and buffers exist before the server
             // reports its real frame size through OnFrameInit.
             Init(160, 120, 2);
-            ipc = new IPC(1);
+            if (ipc == null)
+                ipc = new IPC(1);
         }
 
         protected void AppExit() {
@@ -270,7 +273,7 @@ namespace IPCSample {
 
         protected unsafe void InitIPC() {
             if (ipc != null && !ipcInitialized) {
-                int hr = IPC.Init(0, textBoxInstanceName.Text);
+                int hr = IPC.Init(Index, textBoxInstanceName.Text);
                 if (hr < 0) {
                     frameInitialized = false;
                     ipcInitialized = false;
@@ -279,27 +282,27 @@ namespace IPCSample {
                     // the garbage collector does not reclaim it while native code can still call
                     // it.
                     ipc.OnServerStopped = new IPC.delOnServerStopped(OnServerStopped);
-                    IPC.SetCallback_OnServerStopped(0, ipc.OnServerStopped);
+                    IPC.SetCallback_OnServerStopped(Index, ipc.OnServerStopped);
                     // Frame callbacks are registered only for the frame modes and area callbacks
                     // only for the area modes, so a mode change needs ReleaseIPC and a fresh
                     // InitIPC.
                     if (radioButtonModeFR.Checked || radioButtonModeMAFR.Checked) {
                         ipc.OnFrameIRInit = new IPC.delOnFrameInit(OnFrameInit);
-                        IPC.SetCallback_OnFrameInit(0, ipc.OnFrameIRInit);
+                        IPC.SetCallback_OnFrameInit(Index, ipc.OnFrameIRInit);
                         ipc.OnNewFrameIREx2 = new IPC.delOnNewFrameEx2(OnNewFrameEx);
-                        IPC.SetCallback_OnNewFrameEx2(0, ipc.OnNewFrameIREx2);
+                        IPC.SetCallback_OnNewFrameEx2(Index, ipc.OnNewFrameIREx2);
                     }
                     if (radioButtonModeMA.Checked || radioButtonModeMAFR.Checked) {
                         ipc.OnAreasInit = new IPC.delOnAreasInit(OnAreasInit);
-                        IPC.SetCallback_OnAreasInit(0, ipc.OnAreasInit);
+                        IPC.SetCallback_OnAreasInit(Index, ipc.OnAreasInit);
                         ipc.OnNewAreasBuffer = new IPC.delOnNewFrameEx2(OnNewAreasBuffer);
-                        IPC.SetCallback_OnNewAreasBuffer(0, ipc.OnNewAreasBuffer);
+                        IPC.SetCallback_OnNewAreasBuffer(Index, ipc.OnNewAreasBuffer);
                     }
                     ipc.OnInitCompleted = new IPC.delOnInitCompleted(OnInitCompleted);
-                    IPC.SetCallback_OnInitCompleted(0, ipc.OnInitCompleted);
+                    IPC.SetCallback_OnInitCompleted(Index, ipc.OnInitCompleted);
                     // ipcInitialized becomes true only if Run succeeds; otherwise timer2 retries
                     // on its next tick.
-                    hr = IPC.Run(0);
+                    hr = IPC.Run(Index);
                     ipcInitialized = hr >= 0;
                 }
                 // Any nonzero result, including a positive success code, shows as not connected.
@@ -313,7 +316,7 @@ namespace IPCSample {
             Connected = false;
             // Release is called only once per successful Init; repeated calls do nothing.
             if (ipc != null && ipcInitialized) {
-                IPC.Release(0);
+                IPC.Release(Index);
                 ipcInitialized = false;
             }
         }
@@ -354,7 +357,7 @@ namespace IPCSample {
         protected void RenewFlag() {
             // Shows the outcome on the button itself, which keeps the last result until the next
             // press.
-            string result = IPC.RenewFlag(0) ? "Success" : "Failed";
+            string result = IPC.RenewFlag(Index) ? "Success" : "Failed";
             buttonFlagRenew.Text = string.Format("Renew ({0})", result);
         }
 
@@ -539,9 +542,9 @@ namespace IPCSample {
         }
 
         protected int OnInitCompleted() {
-            label1.Text = "Connected with #" + IPC.GetSerialNumber(0);
+            label1.Text = "Connected with #" + IPC.GetSerialNumber(Index);
             // Colors is true only when the reported IPC mode is zero.
-            Colors = IPC.GetIPCMode(0) == 0;
+            Colors = IPC.GetIPCMode(Index) == 0;
             // Connected is set here, after Run, so the rate display and area labels stay idle
             // until the server has finished its init.
             Connected = true;

@@ -54,13 +54,13 @@ namespace IPCSample
 		/// returns the Version Number of this object as a string
 		/// </summary>
 		/// <returns>the Version Numner of this object as a string</returns>
-		public Version Version
+		public System.Version Version
 		{
 			get
 			{
 				Assembly assem = null;
 				assem = System.Reflection.Assembly.GetExecutingAssembly();
-				Version v =  assem.GetName().Version;
+				System.Version v =  assem.GetName().Version;
 				return v;
 			}
 		}
