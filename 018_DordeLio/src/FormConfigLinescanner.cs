@@ -310,7 +310,7 @@ namespace DordeLio
 				// The unit is chosen once, when the dialog is built. Any setting other than
 				// DegreeCelsius gives Fahrenheit. If the application setting changes while the
 				// dialog is open, the labels keep the old unit.
-				sTemperatureUnit = (appl.Settings.TemperatureUnit == DordeLio.TemperatureUnit.DegreeCelsius) ? this.units.Celsius : this.units.Fahrenheit;
+				sTemperatureUnit = (appl.Settings.TemperatureUnit == DordeLio.Temperature.TUnit.Celsius) ? this.units.Celsius : this.units.Fahrenheit;
 				// A value of -1 means no presentation mode has been recorded yet. It can never
 				// match a real index, so the first mode selected always counts as a change.
 				OldPresentationModeIndex = -1;

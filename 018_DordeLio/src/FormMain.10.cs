@@ -86,7 +86,7 @@ namespace DordeLio
                     // When switching a local or remote device to another index, unsaved
                     // configuration is offered for saving first; declining aborts the switch with
                     // the graph already stopped.
-                    if ((Appl.Settings.UsedDevType == DevType.LocalDevice || Appl.Settings.UsedDevType == DevType.RemoteDevice) && ImagerFG.VideoDeviceIndex != nd - RunTimeDevicesIndex && !CheckSavingConfigToDevice(false))
+                    if ((Appl.Settings.UsedDevType == DevType.Local || Appl.Settings.UsedDevType == DevType.Remote) && ImagerFG.VideoDeviceIndex != nd - RunTimeDevicesIndex && !CheckSavingConfigToDevice(false))
                         return;
 
                     if (device.Name.StartsWith("MenuItem_Devices_Video"))
@@ -126,7 +126,7 @@ namespace DordeLio
         }
         void SelectVideoDevice_Local(int index, bool EnforceSelect)
         {
-            Appl.Settings.UsedDevType = DevType.LocalDevice;
+            Appl.Settings.UsedDevType = DevType.Local;
             ConnectedRemoteDeviceAddress = null;
             ImagerFG.RemoteDeviceIPAddress = null;
             ImagerFG.VideoDeviceIndex = index - RunTimeDevicesIndex;
@@ -135,7 +135,7 @@ namespace DordeLio
         }
         void SelectVideoDevice_Remote(IPAddress address, ushort portControl, ushort portFrames)
         {
-            Appl.Settings.UsedDevType = DevType.LocalDevice;
+            Appl.Settings.UsedDevType = DevType.Local;
             ConnectedRemoteDeviceAddress = null;
             ImagerFG.RemoteDeviceIPAddress = address;
             ImagerFG.RemoteDevicePortControl = portControl;
@@ -146,7 +146,7 @@ namespace DordeLio
         }
         void SelectVideoDevice_Merged()
         {
-            Appl.Settings.UsedDevType = DevType.Merged2Devices;
+            Appl.Settings.UsedDevType = DevType.Merged;
             ImagerFG.ChooseMergedDevices();
             AfterChooseDevices(true);
             MergerConfig();

@@ -761,7 +761,7 @@ namespace DordeLio
             }
 
             devtype = Appl.Settings.UsedDevType;
-            if (devtype == DordeLio.ConfigConf.DevType.AutoEthernet)
+            if (devtype == DevType.Ethernet)
             {
                 // Re-enumerate all devs
                 ImagerFG.EnumVideoDevices(Appl.EthernetDev.Enable);
@@ -777,21 +777,21 @@ namespace DordeLio
                 }
             }
             if (!ImagerFG.CapFilters
-                && devtype != DordeLio.ConfigConf.DevType.AutoEthernet)
+                && devtype != DevType.Ethernet)
             {
-                if (devtype == DordeLio.ConfigConf.DevType.Remote)
+                if (devtype == DevType.Remote)
                 {
                     if (!Appl.RemoteDev.Enable || Appl.RemoteDev.IP == null)
                     {
-                        devtype = DevType.Auto;
+                        devtype = DevType.Local;
                     }
                 }
                 else
-                if (devtype == DordeLio.ConfigConf.DevType.Merged)
+                if (devtype == DevType.Merged)
                 {
                     if (!Conf.Merging.Available)
                     {
-                        devtype = DevType.Auto;
+                        devtype = DevType.Local;
                     }
                 }
 

@@ -88,14 +88,14 @@ namespace DordeLio
 
             // Calibration is taken from the device only for the listed hardware revision bands.
             // The upper bounds are exclusive, so for example 3199 itself is not included. A device
-            // must also report DevType.NONE or firmware 3018 or later. The tests below can only
+            // must also report DevType.Local or firmware 3018 or later. The tests below can only
             // switch this off, never on.
             DownloadCaliFromDevice =
                 ( (ImagerFG.HardwareRev >= 3000 && ImagerFG.HardwareRev < 3199)
                     || (ImagerFG.HardwareRev >= 3350 && ImagerFG.HardwareRev < 3399)
                     || (ImagerFG.HardwareRev >= 3800 && ImagerFG.HardwareRev < 3999)
                     || (ImagerFG.HardwareRev >= 4000 && ImagerFG.HardwareRev < 4199))
-               && (ImagerFG.DeviceType == DevType.NONE || ImagerFG.FirmwareRev >= 3018) ? true : false;
+               && (ImagerFG.DeviceType == DevType.Local || ImagerFG.FirmwareRev >= 3018) ? true : false;
 
             // In the 4000-4198 band, device calibration is used only when IsXi1MCaliFromDevice is
             // set.

@@ -188,14 +188,14 @@ namespace DordeLio
                     // the count is left unchanged.
                     if ((TCP.Ref.Count < 1))
                     {
-                        if (!Conf.Linescanner.Enable || ImagerFG.IsShowGraphBuilt || (Conf.Linescanner.Mode == ConfigConf.LinescannerMode.Off))
+                        if (!Conf.Linescanner.Enable || ImagerFG.IsShowGraphBuilt || (Conf.Linescanner.Mode == ConfigConf.LSMode.Continuous))
                         {
                             TCP.Ref.Count = 1;
                             TCP.Ref.TComp = TCP.Ref.TRef;
                         }
                     }
                     TCP.Ref.ConsiderFlag = Conf.Settings.TRef.ConsiderFlag;
-                    TCP.Ref.IsTriggeredLinescan = (Conf.Linescanner.Enable == true) && (ImagerFG.IsShowGraphBuilt == false) && (Conf.Linescanner.Mode != ConfigConf.LinescannerMode.Off);
+                    TCP.Ref.IsTriggeredLinescan = (Conf.Linescanner.Enable == true) && (ImagerFG.IsShowGraphBuilt == false) && (Conf.Linescanner.Mode != ConfigConf.LSMode.Continuous);
                     TCP.Ref.MinEmissivity = Conf.Settings.TRef.MinEmiss;
                     TCP.Ref.MaxEmissivity = Conf.Settings.TRef.MaxEmiss;
                 }

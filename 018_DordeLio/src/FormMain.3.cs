@@ -99,7 +99,7 @@ namespace DordeLio
 
 			// A merger master instance without merging configuration tries to reconnect its camera
 			// by serial number, and only lets the user choose local devices when that fails.
-			if ((Appl.Settings.UsedDevType == DevType.MERGER_MASTER_INSTANCE) &&
+			if ((Appl.Settings.UsedDevType == DevType.Merged) &&
 					!Conf.Merging.Available && !ReconnectVideoDeviceBySerialNumber())
 			{
 				ChooseLocalDevices();
@@ -263,10 +263,10 @@ namespace DordeLio
 					if (ImagerFG != null && !ImagerFG.IsPlaying && !ImagerFG.IsShowing) {
 						if (!Conf.Merging.Available) {
 							ImagerMerger.SetConfig(Conf.Merging.Device);
-							if (Appl.Settings.UsedDevType == DevType.MERGER_MASTER_INSTANCE) {
+							if (Appl.Settings.UsedDevType == DevType.Merged) {
 								// Without merging, a merger master instance falls back to plain
 								// hardware use.
-								Appl.Settings.UsedDevType = DevType.HARDWARE;
+								Appl.Settings.UsedDevType = DevType.Local;
 							}
 						}	else	if (!ImagerFG.IsMergedDevice) {
 							// Switching from a single device to a merged setup: the imager is
@@ -388,7 +388,7 @@ namespace DordeLio
 		{
 			// Only asks when the previous mode was active and differs from the loaded one; a
 			// previous mode of OFF never replaces the loaded setting.
-			if (EC.Mode != ConfigConf.ExternalCommunicationSection.CommunicationMode.OFF && EC.Mode != Conf.ExtComm.Mode && 
+			if (EC.Mode != ConfigConf.ExternalCommunicationMode.Off && EC.Mode != Conf.ExtComm.Mode && 
           (new FormMessage (rm, rm.GetString("Str_MsgKeepExternalCommunication"), MessageBoxButtons.YesNo,
                                            MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, 
                                            null, true, Appl.Messages.MsgKeepExternalCommunication).ShowMessage(this, true) == DialogResult.Yes)) {

@@ -632,7 +632,7 @@ namespace DordeLio
 					// Converts the stored area to the export rectangle. Fixed-size spots become
 					// 1x1, 2x2, 3x3 or 5x5 pixels, the odd sizes moved so the stored point is
 					// their centre. Sized shapes are stored by centre and are shifted by half
-					// their size to their top-left corner. Lines are exported as stored.
+					// their size to their top-left corner. Matrix areas are exported as stored.
 					switch (mo.Mode) {
 						case ConfigConf.MeasureMode.Point1x1:
 		                    rect.Width = 1;

@@ -240,7 +240,7 @@ namespace DordeLio
                         }
                         // When reconnection finishes, the used device type is reset to FireWire
                         // before the devices are enumerated again.
-                        Appl.Settings.UsedDevType = DevType.FireWire;
+                        Appl.Settings.UsedDevType = DevType.Local;
                         ImagerFG.EnumVideoDevices(Appl.EthernetDev.Enable);
                         break;
                 }

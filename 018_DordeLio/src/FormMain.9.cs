@@ -808,10 +808,10 @@ namespace DordeLio
         var ipAddr = ((IPAddress)Item.Tag).ToString();
         if ((remoteDev = Appl.RemoteDev).IPAddr == ipAddr)
         {
-          if (Appl.RemoteDev.Enable && Appl.Settings.UsedDevType == DevType.DT_REMOTEDEVICE)
+          if (Appl.RemoteDev.Enable && Appl.Settings.UsedDevType == DevType.Remote)
           {
             FreeImager(true);
-            Appl.Settings.UsedDevType = DevType.DT_NONE;
+            Appl.Settings.UsedDevType = DevType.Local;
           }
           remoteDev.IPAddr = null;
         }

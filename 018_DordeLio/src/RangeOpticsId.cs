@@ -747,7 +747,7 @@ namespace DordeLio.ConfigAppl
 			this.SetupPIFChannelTabPage = (Byte)0;
 			this.LinescannerTabPage = (Byte)0;
 			this.MeasuringTabPage = (Byte)0;
-			this.UsedDevType = DordeLio.DevType.DefaultDevice;
+			this.UsedDevType = DordeLio.DevType.Local;
 			// RegionInfo throws for a neutral culture LCID that has no region.
 			System.Globalization.RegionInfo r = new System.Globalization.RegionInfo(System.Threading.Thread.CurrentThread.CurrentUICulture.LCID);
 			// Fahrenheit is chosen only when the UI culture's region name starts with "us"; all

@@ -13,7 +13,7 @@ namespace DordeLio
     /// as the filter graph delivers them), the visible image and the layout that was current.
     /// A snapshot file is a TIFF with the colour image as frame 0, the temperatures as frame 1
     /// (the 16-bit value in the blue and green channel of each pixel) and the visible image as
-    /// frame 2; start time and layout are held in two private TIFF tags.
+    /// frame 2; start time and layout are held in two private tags of the first IFD.
     /// </summary>
     public class Snapshot : IDisposable
     {
@@ -39,15 +39,14 @@ namespace DordeLio
             this.rm = rm;
             this.Filename = Filename;
             this.Format = ImageFormat.Tiff;
+            byte[] start = ReadTag(Filename, TagStartDateTime);
+            if (start != null)
+                DateTime.TryParse(Encoding.ASCII.GetString(start), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out StartDateTime);
+            byte[] config = ReadTag(Filename, TagConfig);
+            if (config != null)
+                ConfigStream = new MemoryStream(config);
             using (Bitmap bmp = new Bitmap(Filename))
             {
-                foreach (PropertyItem item in bmp.PropertyItems)
-                {
-                    if (item.Id == TagStartDateTime)
-                        DateTime.TryParse(Encoding.ASCII.GetString(item.Value).TrimEnd('\0'), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out StartDateTime);
-                    else if (item.Id == TagConfig)
-                        ConfigStream = new MemoryStream(item.Value);
-                }
                 if (StartDateTime == default(DateTime))
                     StartDateTime = File.GetLastWriteTime(Filename);
                 if (HeaderOnly)
@@ -96,28 +95,20 @@ namespace DordeLio
             {
                 using (Bitmap first = new Bitmap(Image))
                 {
-                    SetProperty(first, TagStartDateTime, 2, Encoding.ASCII.GetBytes(StartDateTime.ToString("o", CultureInfo.InvariantCulture) + "\0"));
-                    if (ConfigStream != null)
-                        SetProperty(first, TagConfig, 1, ConfigStream.ToArray());
                     if (Format != ImageFormat.Tiff)
                     {
                         first.Save(Filename, Format);
                         return 0;
                     }
-                    ImageCodecInfo codec = Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == ImageFormat.Tiff.Guid);
-                    EncoderParameters multi = new EncoderParameters(1);
-                    multi.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.MultiFrame);
-                    first.Save(Filename, codec, multi);
-                    EncoderParameters page = new EncoderParameters(1);
-                    page.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage);
-                    using (Bitmap temps = ToTempImage(TempBuf, Image.Size))
-                        first.SaveAdd(temps, page);
-                    if (VisibleImage != null)
-                        first.SaveAdd(VisibleImage, page);
-                    EncoderParameters flush = new EncoderParameters(1);
-                    flush.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.Flush);
-                    first.SaveAdd(flush);
+                    first.Save(Filename, ImageFormat.Tiff);
                 }
+                using (Bitmap temps = ToTempImage(TempBuf, Image.Size))
+                    AppendFrame(Filename, temps);
+                if (VisibleImage != null)
+                    AppendFrame(Filename, VisibleImage);
+                WriteTags(Filename, new int[] { TagConfig, TagStartDateTime }, new byte[][] {
+                    ConfigStream != null ? ConfigStream.ToArray() : new byte[0],
+                    Encoding.ASCII.GetBytes(StartDateTime.ToString("o", CultureInfo.InvariantCulture)) });
                 return 0;
             }
             catch (Exception)
@@ -241,14 +232,162 @@ namespace DordeLio
             return (fahrenheit ? celsius * 1.8f + 32f : celsius).ToString("F1", nfi);
         }
 
-        private static void SetProperty(Bitmap bmp, int id, short type, byte[] value)
+        // appends bmp as an uncompressed RGB frame (a new last IFD) to a little endian TIFF file
+        private static void AppendFrame(string file, Bitmap bmp)
         {
-            PropertyItem item = (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(PropertyItem));
-            item.Id = id;
-            item.Type = type;
-            item.Len = value.Length;
-            item.Value = value;
-            bmp.SetPropertyItem(item);
+            int width = bmp.Width, height = bmp.Height;
+            byte[] pixels = new byte[width * height * 3];
+            using (Bitmap rgb = bmp.Clone(new Rectangle(0, 0, width, height), PixelFormat.Format24bppRgb))
+            {
+                BitmapData bd = rgb.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+                byte[] row = new byte[width * 3];
+                for (int y = 0; y < height; y++)
+                {
+                    System.Runtime.InteropServices.Marshal.Copy(bd.Scan0 + y * bd.Stride, row, 0, row.Length);
+                    // BGR in memory, RGB in the file
+                    for (int x = 0; x < row.Length; x += 3)
+                    {
+                        pixels[y * row.Length + x] = row[x + 2];
+                        pixels[y * row.Length + x + 1] = row[x + 1];
+                        pixels[y * row.Length + x + 2] = row[x];
+                    }
+                }
+                rgb.UnlockBits(bd);
+            }
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.ReadWrite))
+            {
+                BinaryReader r = new BinaryReader(fs);
+                BinaryWriter w = new BinaryWriter(fs);
+                if (r.ReadUInt16() != 0x4949)
+                    return;
+                r.ReadUInt16();
+                long link = 4;
+                uint ifd = r.ReadUInt32();
+                while (ifd != 0)
+                {
+                    fs.Position = ifd;
+                    int n = r.ReadUInt16();
+                    fs.Position += n * 12;
+                    link = fs.Position;
+                    ifd = r.ReadUInt32();
+                }
+                fs.Seek(0, SeekOrigin.End);
+                if ((fs.Position & 1) != 0)
+                    w.Write((byte)0);
+                uint data = (uint)fs.Position;
+                w.Write(pixels);
+                uint bits = (uint)fs.Position;
+                w.Write((ushort)8);
+                w.Write((ushort)8);
+                w.Write((ushort)8);
+                uint newIfd = (uint)fs.Position;
+                w.Write((ushort)10);
+                WriteEntry(w, 256, 4, 1, (uint)width);
+                WriteEntry(w, 257, 4, 1, (uint)height);
+                WriteEntry(w, 258, 3, 3, bits);
+                WriteEntry(w, 259, 3, 1, 1);
+                WriteEntry(w, 262, 3, 1, 2);
+                WriteEntry(w, 273, 4, 1, data);
+                WriteEntry(w, 277, 3, 1, 3);
+                WriteEntry(w, 278, 4, 1, (uint)height);
+                WriteEntry(w, 279, 4, 1, (uint)pixels.Length);
+                WriteEntry(w, 284, 3, 1, 1);
+                w.Write((uint)0);
+                fs.Position = link;
+                w.Write(newIfd);
+            }
+        }
+
+        private static void WriteEntry(BinaryWriter w, int tag, int type, uint count, uint value)
+        {
+            w.Write((ushort)tag);
+            w.Write((ushort)type);
+            w.Write(count);
+            // a single SHORT sits in the first two bytes of the value field
+            if (type == 3 && count == 1)
+            {
+                w.Write((ushort)value);
+                w.Write((ushort)0);
+            }
+            else
+                w.Write(value);
+        }
+
+        // adds the tags (ascending, above the standard ones) to the first IFD of a little endian TIFF file
+        private static void WriteTags(string file, int[] tags, byte[][] values)
+        {
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.ReadWrite))
+            {
+                BinaryReader r = new BinaryReader(fs);
+                BinaryWriter w = new BinaryWriter(fs);
+                if (r.ReadUInt16() != 0x4949)
+                    return;
+                r.ReadUInt16();
+                fs.Position = r.ReadUInt32();
+                int n = r.ReadUInt16();
+                byte[] entries = r.ReadBytes(n * 12);
+                uint next = r.ReadUInt32();
+                fs.Seek(0, SeekOrigin.End);
+                uint[] offsets = new uint[tags.Length];
+                for (int i = 0; i < tags.Length; i++)
+                {
+                    if ((fs.Position & 1) != 0)
+                        w.Write((byte)0);
+                    offsets[i] = (uint)fs.Position;
+                    w.Write(values[i]);
+                }
+                if ((fs.Position & 1) != 0)
+                    w.Write((byte)0);
+                uint ifd = (uint)fs.Position;
+                w.Write((ushort)(n + tags.Length));
+                w.Write(entries);
+                for (int i = 0; i < tags.Length; i++)
+                {
+                    w.Write((ushort)tags[i]);
+                    w.Write((ushort)7); // UNDEFINED, one byte per count
+                    w.Write((uint)values[i].Length);
+                    byte[] inline = new byte[4];
+                    if (values[i].Length <= 4)
+                        Array.Copy(values[i], inline, values[i].Length);
+                    else
+                        inline = BitConverter.GetBytes(offsets[i]);
+                    w.Write(inline);
+                }
+                w.Write(next);
+                fs.Position = 4;
+                w.Write(ifd);
+            }
+        }
+
+        // the value of a tag of the first IFD of a little endian TIFF file, or null
+        private static byte[] ReadTag(string file, int tag)
+        {
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read))
+            {
+                BinaryReader r = new BinaryReader(fs);
+                if (fs.Length < 8 || r.ReadUInt16() != 0x4949)
+                    return null;
+                r.ReadUInt16();
+                fs.Position = r.ReadUInt32();
+                int n = r.ReadUInt16();
+                for (int i = 0; i < n; i++)
+                {
+                    int id = r.ReadUInt16();
+                    int type = r.ReadUInt16();
+                    int count = (int)r.ReadUInt32();
+                    byte[] value = r.ReadBytes(4);
+                    if (id != tag || type != 7)
+                        continue;
+                    if (count <= 4)
+                    {
+                        Array.Resize(ref value, count);
+                        return value;
+                    }
+                    fs.Position = BitConverter.ToUInt32(value, 0);
+                    return r.ReadBytes(count);
+                }
+            }
+            return null;
         }
 
         // frame 1: the 16-bit temperature of each pixel in the green (high byte) and blue (low byte) channel

@@ -238,7 +238,7 @@ namespace DordeLio.ConfigAppl
 			// type is restored.
 			if (settings.UsedDevType == DevType.Both)
 			{
-				settings.UsedDevType = DevType.IRCAM;
+				settings.UsedDevType = DevType.Local;
 			}
 
 

@@ -76,6 +76,9 @@ namespace DordeLio.ConfigConf
     public bool currentMeasureAreaHiddenMode;
     [DefaultValue(false)]
     public bool currentExportasCSV;
+    public bool Autonomous;
+    public bool AutonomousDependant;
+    public short AutonomousAreaIndex;
 
     // not serialized
     [XmlIgnore]
@@ -92,12 +95,6 @@ namespace DordeLio.ConfigConf
     public float Temp;
     [XmlIgnore]
     public int AltEmissivityMatrixIndex;
-    [XmlIgnore]
-    public bool Autonomous;
-    [XmlIgnore]
-    public bool AutonomousDependant;
-    [XmlIgnore]
-    public short AutonomousAreaIndex;
 
     /// <summary>
     /// True when the object is either autonomous itself or depends on an autonomous one.
@@ -189,6 +186,9 @@ namespace DordeLio.ConfigConf
       currentNormalIncludeExcludeObjectMode = m.currentNormalIncludeExcludeObjectMode;
       currentMeasureAreaHiddenMode = m.currentMeasureAreaHiddenMode;
       currentExportasCSV = m.currentExportasCSV;
+      Autonomous = m.Autonomous;
+      AutonomousDependant = m.AutonomousDependant;
+      AutonomousAreaIndex = m.AutonomousAreaIndex;
 
       // not serialized
       Matrix = m.Matrix != null ? (bool[,])m.Matrix.Clone() : null;
@@ -202,9 +202,6 @@ namespace DordeLio.ConfigConf
       PixelCount = m.PixelCount;
       Temp = m.Temp;
       AltEmissivityMatrixIndex = m.AltEmissivityMatrixIndex;
-      Autonomous = m.Autonomous;
-      AutonomousDependant = m.AutonomousDependant;
-      AutonomousAreaIndex = m.AutonomousAreaIndex;
     }
 
 
@@ -232,8 +229,6 @@ namespace DordeLio.ConfigConf
       AreaUnit = "m²";
       AreaSize = 1.0f;
       currentNormalIncludeExcludeObjectMode = NormalIncludeExcludeObjectMode.Normal;
-
-      // not serialized
       // -1 means no autonomous area is assigned.
       AutonomousAreaIndex = -1;
     }
