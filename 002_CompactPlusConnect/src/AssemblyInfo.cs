@@ -28,3 +28,4 @@ using System.Runtime.InteropServices;
 //      Build Number
 //      Revision
 [assembly: AssemblyVersion("1.4.0.25343")]
+[assembly: InternalsVisibleTo("002_CompactPlusConnect.Tests")]

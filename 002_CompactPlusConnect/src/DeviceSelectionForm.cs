@@ -1,7 +1,5 @@
 using NLog;
-using PyrometerCommunication.CustomSerialPort;
 using PyrometerCommunication.Devices;
-using PyrometerCommunication.Protocols;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -92,19 +92,19 @@ namespace CompactPlusConnect
         }
 
         /// <summary>
-        /// The Fahrenheit branch is taken only when unit equals "FAHRENHEIT". Values get one
-        /// decimal in the current culture, so 23.46 shows as 23.5°C.
+        /// unit holds the sign of the graph's unit, so a temperature is converted when it is °F.
+        /// Values get one decimal in the current culture, so 23.46 shows as 23.5°C.
         /// </summary>
         private void UpdateTemperature()
         {
             double temp = dataCollector.GetCurrentValue(graphOptions.Name);
-            if (unit == "FAHRENHEIT")
+            if (unit == State.FAHRENHEIT)
             {
                 this.TemperatureLabel.Text = ConvertUtil.CelsiusToFahrenheit(temp).ToString("0.0") + "°F";
             }
             else
             {
-                this.TemperatureLabel.Text = temp.ToString("0.0") + "°C";
+                this.TemperatureLabel.Text = temp.ToString("0.0") + unit;
             }
         }
 

@@ -1,5 +1,3 @@
-using CustomControls;
-using CustomControls.DockingPanel;
 using NLog;
 using PyrometerCommunication;
 using CompactPlusConnect.Util;
@@ -14,7 +12,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 
 namespace CompactPlusConnect {
-    public class FormUtil {
+    public static class FormUtil {
         public const string DOUBLE_FORMAT = "0.0";
         public const string DOUBLE_FORMAT_EPS = "0.000";
         public static string FormatDouble(double d) {
@@ -98,24 +96,24 @@ namespace CompactPlusConnect {
             FormUtil.SetNumericUpDown(numericUpdown, (decimal)value);
         }
 
-        public static decimal ConvertDifferenceToFahrenheit(double value, Boolean fahrenheit, CTRatio.Source source) {
+        public static decimal ConvertDifferenceToFahrenheit(double value, Boolean fahrenheit, PyrometerCommunication.CTRatio.Source source) {
             // Percent values pass through unchanged; only temperatures are converted.
-            if (source == CTRatio.Source.Percent) {
+            if (source == PyrometerCommunication.CTRatio.Source.Attenuation) {
                 return (decimal)value;
             } else {
                 return (decimal)ConvertUtil.ConvertDifferenceToFahrenheit(value, fahrenheit);
             }
         }
-        public static decimal ConvertToFahrenheit(double value, Boolean fahrenheit, CTRatio.Source source) {
-            if (source == CTRatio.Source.Percent) {
+        public static decimal ConvertToFahrenheit(double value, Boolean fahrenheit, PyrometerCommunication.CTRatio.Source source) {
+            if (source == PyrometerCommunication.CTRatio.Source.Attenuation) {
                 return (decimal)value;
             } else {
                 return (decimal)ConvertUtil.ConvertTemperatureToFahrenheit(value, fahrenheit);
             }
         }
 
-        public static double ConvertFromFahrenheit(decimal value, Boolean fahrenheit, CTRatio.Source source) {
-            if (source == CTRatio.Source.Percent) {
+        public static double ConvertFromFahrenheit(decimal value, Boolean fahrenheit, PyrometerCommunication.CTRatio.Source source) {
+            if (source == PyrometerCommunication.CTRatio.Source.Attenuation) {
                 return (double)value;
             } else {
                 return fahrenheit ? (double)value : (double)ConvertUtil.FahrenheitToCelsius(value);
@@ -127,21 +125,21 @@ namespace CompactPlusConnect {
         public static double ConvertDifferenceFromFahrenheit(decimal value, bool fahrenheit) {
             return fahrenheit ? (double) value : ((double) ConvertUtil.FahrenheitToCelsiusDifference(value));
         }
-        public static double ConvertDifferenceFromFahrenheit(decimal value, Boolean fahrenheit, CTRatio.Source source) {
-            if (source == CTRatio.Source.Percent) {
+        public static double ConvertDifferenceFromFahrenheit(decimal value, Boolean fahrenheit, PyrometerCommunication.CTRatio.Source source) {
+            if (source == PyrometerCommunication.CTRatio.Source.Attenuation) {
                 return (double)value;
             } else {
                 return fahrenheit ? (double)value : ((double)ConvertUtil.FahrenheitToCelsiusDifference(value));
             }
         }
 
-        public static Unit GetUnit(Boolean fahrenheit, CTRatio.Source source){
+        public static Unit GetUnit(Boolean fahrenheit, PyrometerCommunication.CTRatio.Source source){
             switch (source) {
                 // Every source other than Percent is treated as a temperature.
-                case CTRatio.Source.Percent:
+                case PyrometerCommunication.CTRatio.Source.Attenuation:
                     return Unit.Percent;
                 default:
-                    return fahrenheit ? Unit.Fahrenheit : Unit.Celcius;              
+                    return fahrenheit ? Unit.Fahrenheit : Unit.Celsius;              
             }            
         }
 
@@ -161,7 +159,7 @@ namespace CompactPlusConnect {
         ///<summary>
         ///Check if a Form is fully in a screen
         ///</summary>
-        public static bool IsFullyOnScreen(Form form) {
+        public static bool IsFullyOnScreen(this Form form) {
             Screen[] screens = Screen.AllScreens;
             foreach (Screen screen in screens) {
                 // The form must fit inside a single screen; one spanning two monitors gives false.
@@ -177,7 +175,7 @@ namespace CompactPlusConnect {
         ///<summary>
         ///Return the biggest rectangle inside the screen the form is mostly in
         ///</summary>
-        public static Rectangle BiggestRectangleStillOnScreen(Form form) {
+        public static Rectangle BiggestRectangleStillOnScreen(this Form form) {
             Screen[] screens = Screen.AllScreens;
             foreach (Screen screen in screens) {
                 // The screen is picked by the form's top-left corner.

@@ -122,12 +122,12 @@ namespace CompactPlusConnect
         }
 
         /// <summary>
-        /// Only CT_ratioV2 uses the slow settings. Every other device type, including ones added
+        /// Only CTRatio uses the slow settings. Every other device type, including ones added
         /// later, falls through to the fast settings.
         /// </summary>
         public MeasurementSettings GetMeasurementSettings(PyrometerCommunication.Devices.DeviceType type)
         {
-            if (type == PyrometerCommunication.Devices.DeviceType.CT_ratioV2)
+            if (type == PyrometerCommunication.Devices.DeviceType.CTRatio)
                 return this.SlowMeasurementSettings;
             else
                 return this.FastMeasurementSettings;
@@ -222,13 +222,13 @@ namespace CompactPlusConnect
         public DeviceType DeviceType { get => deviceType; set => deviceType = value; }
 
         /// <summary>
-        /// A new descriptor defaults to CT_ratioV2, so GetMeasurementSettings returns the slow
+        /// A new descriptor defaults to CTRatio, so GetMeasurementSettings returns the slow
         /// settings until another device is stored.
         /// </summary>
         public DeviceDescriptor()
         {
             this.PortName = "";
-            this.DeviceType = DeviceType.CT_ratioV2;
+            this.DeviceType = DeviceType.CTRatio;
         }
     }
 

@@ -30,8 +30,8 @@ namespace CompactPlusConnect.CTRatio
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AlarmOutputControl));
 			this.AlarmGroupBox = new System.Windows.Forms.GroupBox();
-			this.HysteresisUnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
-			this.ThresholdUnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
+			this.HysteresisUnitLabel = new CompactPlusConnect.UnitLabel();
+			this.ThresholdUnitLabel = new CompactPlusConnect.UnitLabel();
 			this.DifferenceModeComboBox = new System.Windows.Forms.ComboBox();
 			this.NormallyComboBox = new System.Windows.Forms.ComboBox();
 			this.DifferenceLabel = new System.Windows.Forms.Label();
@@ -75,13 +75,13 @@ namespace CompactPlusConnect.CTRatio
 			// 
 			resources.ApplyResources(this.HysteresisUnitLabel, "HysteresisUnitLabel");
 			this.HysteresisUnitLabel.Name = "HysteresisUnitLabel";
-			this.HysteresisUnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+			this.HysteresisUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
 			// 
 			// ThresholdUnitLabel
 			// 
 			resources.ApplyResources(this.ThresholdUnitLabel, "ThresholdUnitLabel");
 			this.ThresholdUnitLabel.Name = "ThresholdUnitLabel";
-			this.ThresholdUnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+			this.ThresholdUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
 			// 
 			// DifferenceModeComboBox
 			// 

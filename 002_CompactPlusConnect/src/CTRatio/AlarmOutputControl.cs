@@ -98,11 +98,9 @@ namespace CompactPlusConnect.CTRatio
 		{
 			switch(source)
 			{
-				// These sources have a 0 to 100 threshold range instead of the model's temperature
+				// The attenuation has a 0 to 100 threshold range instead of the model's temperature
 				// range.
-				case PyrometerCommunication.CTRatio.Source.Analog:
-				case PyrometerCommunication.CTRatio.Source.Buffered:
-				case PyrometerCommunication.CTRatio.Source.Direct:
+				case PyrometerCommunication.CTRatio.Source.Attenuation:
 					ThresholdNumericUpDown.Minimum = 0;
 					ThresholdNumericUpDown.Maximum = 100;
 					break;

@@ -61,10 +61,10 @@ namespace CompactPlusConnect.CTRatio
 
         internal void AdjustBoundaries(ModelInfo modelInfo, bool fahrenheit, Source source)
         {
-            if (source == Source.CT_ANALOG_TEMP_SOURCE || source == Source.CT_ANALOG_TEMP_SOURCE_FAST || source == Source.CT_ANALOG_TEMP_SOURCE_SLOW)
+            if (source == Source.Attenuation)
             {
-                // For the analog temperature sources the fields hold a 0 to 100 value that is not
-                // converted between units.
+                // For the attenuation source the fields hold a 0 to 100 value that is not converted
+                // between units.
                 TminNumericUpDown.Minimum = 0;
                 TminNumericUpDown.Maximum = 100;
                 TmaxNumericUpDown.Minimum = 0;
@@ -129,9 +129,8 @@ namespace CompactPlusConnect.CTRatio
             {
                 ul.Unit = unit;
             }
-            // Only the plain analog temperature source relabels the fields as attenuation; the
-            // fast and slow variants keep the Tmin/Tmax text.
-            if (source == Source.CT_ANALOG_TEMP_SOURCE)
+            // The attenuation source relabels the fields as attenuation.
+            if (source == Source.Attenuation)
             {
                 //if during runtime these values are set back to celsius or fahrenheit,
                 //problems with fehlender localisation occure

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using PyrometerCommunication.CTRatio;
 using UIToolbox;
-using UIToolbox.ControlAdapters;
 
 namespace CompactPlusConnect.CTRatio
 {

@@ -32,11 +32,11 @@ namespace CompactPlusConnect.CTRatio
             RatioFormUtil.SetNumericUpDown(FixedMinAttnTRatioValueNumericUpDown, ratioConfiguration.MinAttenuationFixedValue);
             MinAttenuationComboBox.Set(ratioConfiguration.MinAttenuationMode);
             RatioFormUtil.SetNumericUpDown(FixedTRatioValueNumericUpDown, ratioConfiguration.MaxAttenuationFixedValue);
-            RatioFormUtil.SetNumericUpDown(MultiDropNumericUpDown, ratioConfiguration.MultiDropAddress);
+            RatioFormUtil.SetNumericUpDown(MultiDropNumericUpDown, (decimal)ratioConfiguration.MultiDropAddress);
             HoldModeCombobox.Set(ratioConfiguration.HoldMode);
             // The sensor numbers optical sets from 0, but the dialog shows them from 1. A stored 0
             // appears as 1, and ApplyGeneral subtracts 1 again before writing.
-            RatioFormUtil.SetNumericUpDown(opticalSetNumericUpDown, ratioConfiguration.OpticalSetNumber + 1);
+            RatioFormUtil.SetNumericUpDown(opticalSetNumericUpDown, (decimal)(ratioConfiguration.OpticalSetNumber + 1));
             RatioFormUtil.SetNumericUpDown(holdtimeNumericUpDown, (decimal)ratioConfiguration.HoldTime);
             holdInfiniteTimeCheckBox.Checked = ratioConfiguration.HoldTimeIsInfinite;
             // Threshold is an absolute temperature, so the full conversion applies. The hysteresis

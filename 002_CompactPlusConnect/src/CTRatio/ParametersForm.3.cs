@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using PyrometerCommunication.CTRatio;
-using RatioConnect.Util;
 using CompactPlusConnect.Util;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Threading.Tasks;
@@ -70,21 +69,21 @@ namespace CompactPlusConnect.CTRatio
 
 			switch(HoldModeCombobox.Get<HoldMode>())
 			{
-				// Unknown modes are handled like NoHold, so all hold inputs are disabled.
+				// Unknown modes are handled like Off, so all hold inputs are disabled.
 				default:
-				case HoldMode.NoHold:
+				case HoldMode.Off:
 					timeHoldMode = false;
 					thresholdHoldMode = false;
 					break;
-				// Above and below hold use the hold time, while range modes use threshold and
+				// Peak and valley hold use the hold time, while advanced modes use threshold and
 				// hysteresis.
-				case HoldMode.HoldAbove:
-				case HoldMode.HoldBelow:
+				case HoldMode.Peak:
+				case HoldMode.Valley:
 					timeHoldMode = true;
 					thresholdHoldMode = false;
 					break;
-				case HoldMode.HoldInRange:
-				case HoldMode.HoldOutOfRange:
+				case HoldMode.AdvPeak:
+				case HoldMode.AdvValley:
 					timeHoldMode = false;
 					thresholdHoldMode = true;
 					break;
@@ -135,19 +134,17 @@ namespace CompactPlusConnect.CTRatio
 			if (state.Preferences.AutoApply && !isFillingDialog)
 			{
 				// Changes that arrive within DELAY of the last apply are merged. Only one delayed
-				// retry is queued, and that retry applies once DELAY has passed. The retry runs on
-				// a thread-pool thread, not the UI thread.
+				// retry is queued, and that retry applies on the UI thread once DELAY has passed.
 				if ((DateTime.Now - lastValuesApplied).TotalMilliseconds < DELAY)
 				{
 					if (!applySheduled)
 					{
 						applySheduled = true;
-						// applySheduled is never cleared in this method, so once it is set, later
-						// changes that fall inside the window do not queue another retry here.
-						Task.Delay(DELAY).ContinueWith((x) =>
+						Task.Delay(DELAY).ContinueWith((x) => BeginInvoke((Action)(() =>
 						{
+							applySheduled = false;
 							Control_ValueChanged(sender, e);
-						});
+						})));
 					}
 
 					return;
@@ -173,7 +170,7 @@ namespace CompactPlusConnect.CTRatio
 
 		private void AveragingModeComboBox_SelectedIndexChanged_1(object sender, EventArgs e)
 		{
-			bool sma = AveragingModeComboBox.Get<AverageMode>() == AverageMode.SmartAveraging;
+			bool sma = AveragingModeComboBox.Get<AverageMode>() == AverageMode.Adaptive;
 			SmartAveragingThresholdNumericUpDown.Enabled = sma;
 			smartAveragingHysteresisUnitLabel.Enabled = sma;
 			Control_ValueChanged(sender, e);

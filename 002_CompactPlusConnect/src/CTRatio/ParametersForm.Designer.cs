@@ -2,10 +2,6 @@ namespace CompactPlusConnect.CTRatio
 {
     partial class ParametersForm
     {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
         
         #region Windows Form Designer generated code
         
@@ -61,19 +57,19 @@ namespace CompactPlusConnect.CTRatio
             this.UserP2ActualT1NumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.UserP2ActualRatioNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.UserP2SetNumericUpDown = new System.Windows.Forms.NumericUpDown();
-            this.UserP2ActualT2Label = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.UserP2ActualT1Label = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.UserP2ActualRatioLabel = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.UserP2SetLabel = new CompactPlusConnect.CTRatio.UnitLabel();
+            this.UserP2ActualT2Label = new CompactPlusConnect.UnitLabel();
+            this.UserP2ActualT1Label = new CompactPlusConnect.UnitLabel();
+            this.UserP2ActualRatioLabel = new CompactPlusConnect.UnitLabel();
+            this.UserP2SetLabel = new CompactPlusConnect.UnitLabel();
             this.UserP1FieldCalGroupBox = new System.Windows.Forms.GroupBox();
             this.UserP1ActualT2NumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.UserP1ActualT1NumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.UserP1ActualRatioNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.UserP1SetNumericUpDown = new System.Windows.Forms.NumericUpDown();
-            this.UserP1ActualT2Label = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.UserP1ActualT1Label = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.UserP1ActualRatioLabel = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.UserP1SetLabel = new CompactPlusConnect.CTRatio.UnitLabel();
+            this.UserP1ActualT2Label = new CompactPlusConnect.UnitLabel();
+            this.UserP1ActualT1Label = new CompactPlusConnect.UnitLabel();
+            this.UserP1ActualRatioLabel = new CompactPlusConnect.UnitLabel();
+            this.UserP1SetLabel = new CompactPlusConnect.UnitLabel();
             this.opticalSetGroupBox = new System.Windows.Forms.GroupBox();
             this.opticalSetNumberLAbel = new System.Windows.Forms.Label();
             this.opticalSetNumericUpDown = new System.Windows.Forms.NumericUpDown();
@@ -197,12 +193,12 @@ namespace CompactPlusConnect.CTRatio
             this.NarrowBandTemperatureTextBox = new System.Windows.Forms.TextBox();
             this.WideBandTemperatureTextBox = new System.Windows.Forms.TextBox();
             this.RatioTemperatureTextBpx = new System.Windows.Forms.TextBox();
-            this.tRatioLUnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
+            this.tRatioLUnitLabel = new CompactPlusConnect.UnitLabel();
             this.smartGroupBox = new System.Windows.Forms.GroupBox();
             this.SmartRatioMeaserentOnOffButton = new System.Windows.Forms.Button();
             this.TeachInButton = new System.Windows.Forms.Button();
-            this.t2UnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.t1UnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
+            this.t2UnitLabel = new CompactPlusConnect.UnitLabel();
+            this.t1UnitLabel = new CompactPlusConnect.UnitLabel();
             this.standardGroupBox = new System.Windows.Forms.GroupBox();
             this.ActualTemperatureNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.ActualTemperatureLabel = new System.Windows.Forms.Label();
@@ -220,13 +216,13 @@ namespace CompactPlusConnect.CTRatio
             this.minAttnLabel = new System.Windows.Forms.Label();
             this.FixedMinAttnPanel = new System.Windows.Forms.Panel();
             this.FixedMinAttnTRatioValueNumericUpDown = new System.Windows.Forms.NumericUpDown();
-            this.FixedMinAttnTratioValueLabel = new CompactPlusConnect.CTRatio.UnitLabel();
+            this.FixedMinAttnTratioValueLabel = new CompactPlusConnect.UnitLabel();
             this.MinAttnModeLabel = new System.Windows.Forms.Label();
             this.MinAttenuationComboBox = new System.Windows.Forms.ComboBox();
             this.MinAttenuationNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.MaxAttenuationLabel = new System.Windows.Forms.Label();
             this.MaxAttenuationFixedPanel = new System.Windows.Forms.Panel();
-            this.FixedTRatioValueUnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
+            this.FixedTRatioValueUnitLabel = new CompactPlusConnect.UnitLabel();
             this.FixedTRatioValueNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.MaxAttenuationModeLabel = new System.Windows.Forms.Label();
             this.MaxAttenuationComboBox = new System.Windows.Forms.ComboBox();
@@ -235,15 +231,15 @@ namespace CompactPlusConnect.CTRatio
             this.ProcessSourceComboBox = new System.Windows.Forms.ComboBox();
             this.ProcessSourceLabel = new System.Windows.Forms.Label();
             this.AveragingGroupbox = new System.Windows.Forms.GroupBox();
-            this.smartAveragingHysteresisUnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
+            this.smartAveragingHysteresisUnitLabel = new CompactPlusConnect.UnitLabel();
             this.SmartAveragingThresholdNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.AveragingModeComboBox = new System.Windows.Forms.ComboBox();
             this.averagingModeLabel = new System.Windows.Forms.Label();
             this.AveragingTimeNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.AveragingTimeLabel = new System.Windows.Forms.Label();
             this.HoldGroupbox = new System.Windows.Forms.GroupBox();
-            this.holdHysteresisUnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.holdThresholdUnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
+            this.holdHysteresisUnitLabel = new CompactPlusConnect.UnitLabel();
+            this.holdThresholdUnitLabel = new CompactPlusConnect.UnitLabel();
             this.holdInfiniteTimeCheckBox = new System.Windows.Forms.CheckBox();
             this.HoldHysteresisNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.HoldThresholdNumericUpDown = new System.Windows.Forms.NumericUpDown();
@@ -260,19 +256,19 @@ namespace CompactPlusConnect.CTRatio
             this.p2ActualT1NumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.p2ActualRatioNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.p2SetNumericUpDown = new System.Windows.Forms.NumericUpDown();
-            this.p2ActualT2UnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.p2ActualT1UnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.p2ActualRatioUnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.p2SetUnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
+            this.p2ActualT2UnitLabel = new CompactPlusConnect.UnitLabel();
+            this.p2ActualT1UnitLabel = new CompactPlusConnect.UnitLabel();
+            this.p2ActualRatioUnitLabel = new CompactPlusConnect.UnitLabel();
+            this.p2SetUnitLabel = new CompactPlusConnect.UnitLabel();
             this.p1FieldCalibrationGroupBox = new System.Windows.Forms.GroupBox();
             this.p1ActualT2NumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.p1ActualT1NumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.p1ActualRatioNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.p1SetNumericUpDown = new System.Windows.Forms.NumericUpDown();
-            this.p1ActualT2UnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.p1ActualT1UnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.p1ActualRatioUnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
-            this.p1SetUnitLabel = new CompactPlusConnect.CTRatio.UnitLabel();
+            this.p1ActualT2UnitLabel = new CompactPlusConnect.UnitLabel();
+            this.p1ActualT1UnitLabel = new CompactPlusConnect.UnitLabel();
+            this.p1ActualRatioUnitLabel = new CompactPlusConnect.UnitLabel();
+            this.p1SetUnitLabel = new CompactPlusConnect.UnitLabel();
             this.DistiFieldCalibrationGroupBox = new System.Windows.Forms.GroupBox();
             this.fieldCalibrationModeComboBox = new System.Windows.Forms.ComboBox();
             this.ModeDistriLabel = new System.Windows.Forms.Label();
@@ -584,25 +580,25 @@ namespace CompactPlusConnect.CTRatio
             // 
             resources.ApplyResources(this.UserP2ActualT2Label, "UserP2ActualT2Label");
             this.UserP2ActualT2Label.Name = "UserP2ActualT2Label";
-            this.UserP2ActualT2Label.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.UserP2ActualT2Label.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // UserP2ActualT1Label
             // 
             resources.ApplyResources(this.UserP2ActualT1Label, "UserP2ActualT1Label");
             this.UserP2ActualT1Label.Name = "UserP2ActualT1Label";
-            this.UserP2ActualT1Label.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.UserP2ActualT1Label.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // UserP2ActualRatioLabel
             // 
             resources.ApplyResources(this.UserP2ActualRatioLabel, "UserP2ActualRatioLabel");
             this.UserP2ActualRatioLabel.Name = "UserP2ActualRatioLabel";
-            this.UserP2ActualRatioLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.UserP2ActualRatioLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // UserP2SetLabel
             // 
             resources.ApplyResources(this.UserP2SetLabel, "UserP2SetLabel");
             this.UserP2SetLabel.Name = "UserP2SetLabel";
-            this.UserP2SetLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.UserP2SetLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // UserP1FieldCalGroupBox
             // 
@@ -690,25 +686,25 @@ namespace CompactPlusConnect.CTRatio
             // 
             resources.ApplyResources(this.UserP1ActualT2Label, "UserP1ActualT2Label");
             this.UserP1ActualT2Label.Name = "UserP1ActualT2Label";
-            this.UserP1ActualT2Label.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.UserP1ActualT2Label.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // UserP1ActualT1Label
             // 
             resources.ApplyResources(this.UserP1ActualT1Label, "UserP1ActualT1Label");
             this.UserP1ActualT1Label.Name = "UserP1ActualT1Label";
-            this.UserP1ActualT1Label.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.UserP1ActualT1Label.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // UserP1ActualRatioLabel
             // 
             resources.ApplyResources(this.UserP1ActualRatioLabel, "UserP1ActualRatioLabel");
             this.UserP1ActualRatioLabel.Name = "UserP1ActualRatioLabel";
-            this.UserP1ActualRatioLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.UserP1ActualRatioLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // UserP1SetLabel
             // 
             resources.ApplyResources(this.UserP1SetLabel, "UserP1SetLabel");
             this.UserP1SetLabel.Name = "UserP1SetLabel";
-            this.UserP1SetLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.UserP1SetLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // opticalSetGroupBox
             // 
@@ -2013,7 +2009,7 @@ namespace CompactPlusConnect.CTRatio
             // 
             resources.ApplyResources(this.tRatioLUnitLabel, "tRatioLUnitLabel");
             this.tRatioLUnitLabel.Name = "tRatioLUnitLabel";
-            this.tRatioLUnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.tRatioLUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // smartGroupBox
             // 
@@ -2041,13 +2037,13 @@ namespace CompactPlusConnect.CTRatio
             // 
             resources.ApplyResources(this.t2UnitLabel, "t2UnitLabel");
             this.t2UnitLabel.Name = "t2UnitLabel";
-            this.t2UnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.t2UnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // t1UnitLabel
             // 
             resources.ApplyResources(this.t1UnitLabel, "t1UnitLabel");
             this.t1UnitLabel.Name = "t1UnitLabel";
-            this.t1UnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.t1UnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // standardGroupBox
             // 
@@ -2262,7 +2258,7 @@ namespace CompactPlusConnect.CTRatio
             // 
             resources.ApplyResources(this.FixedMinAttnTratioValueLabel, "FixedMinAttnTratioValueLabel");
             this.FixedMinAttnTratioValueLabel.Name = "FixedMinAttnTratioValueLabel";
-            this.FixedMinAttnTratioValueLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.FixedMinAttnTratioValueLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // MinAttnModeLabel
             // 
@@ -2333,7 +2329,7 @@ namespace CompactPlusConnect.CTRatio
             // 
             resources.ApplyResources(this.FixedTRatioValueUnitLabel, "FixedTRatioValueUnitLabel");
             this.FixedTRatioValueUnitLabel.Name = "FixedTRatioValueUnitLabel";
-            this.FixedTRatioValueUnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.FixedTRatioValueUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // MaxAttenuationModeLabel
             // 
@@ -2405,7 +2401,7 @@ namespace CompactPlusConnect.CTRatio
             // 
             resources.ApplyResources(this.smartAveragingHysteresisUnitLabel, "smartAveragingHysteresisUnitLabel");
             this.smartAveragingHysteresisUnitLabel.Name = "smartAveragingHysteresisUnitLabel";
-            this.smartAveragingHysteresisUnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.smartAveragingHysteresisUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // SmartAveragingThresholdNumericUpDown
             // 
@@ -2480,13 +2476,13 @@ namespace CompactPlusConnect.CTRatio
             // 
             resources.ApplyResources(this.holdHysteresisUnitLabel, "holdHysteresisUnitLabel");
             this.holdHysteresisUnitLabel.Name = "holdHysteresisUnitLabel";
-            this.holdHysteresisUnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.holdHysteresisUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // holdThresholdUnitLabel
             // 
             resources.ApplyResources(this.holdThresholdUnitLabel, "holdThresholdUnitLabel");
             this.holdThresholdUnitLabel.Name = "holdThresholdUnitLabel";
-            this.holdThresholdUnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.holdThresholdUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // holdInfiniteTimeCheckBox
             // 
@@ -2741,25 +2737,25 @@ namespace CompactPlusConnect.CTRatio
             // 
             resources.ApplyResources(this.p2ActualT2UnitLabel, "p2ActualT2UnitLabel");
             this.p2ActualT2UnitLabel.Name = "p2ActualT2UnitLabel";
-            this.p2ActualT2UnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.p2ActualT2UnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // p2ActualT1UnitLabel
             // 
             resources.ApplyResources(this.p2ActualT1UnitLabel, "p2ActualT1UnitLabel");
             this.p2ActualT1UnitLabel.Name = "p2ActualT1UnitLabel";
-            this.p2ActualT1UnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.p2ActualT1UnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // p2ActualRatioUnitLabel
             // 
             resources.ApplyResources(this.p2ActualRatioUnitLabel, "p2ActualRatioUnitLabel");
             this.p2ActualRatioUnitLabel.Name = "p2ActualRatioUnitLabel";
-            this.p2ActualRatioUnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.p2ActualRatioUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // p2SetUnitLabel
             // 
             resources.ApplyResources(this.p2SetUnitLabel, "p2SetUnitLabel");
             this.p2SetUnitLabel.Name = "p2SetUnitLabel";
-            this.p2SetUnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.p2SetUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // p1FieldCalibrationGroupBox
             // 
@@ -2847,25 +2843,25 @@ namespace CompactPlusConnect.CTRatio
             // 
             resources.ApplyResources(this.p1ActualT2UnitLabel, "p1ActualT2UnitLabel");
             this.p1ActualT2UnitLabel.Name = "p1ActualT2UnitLabel";
-            this.p1ActualT2UnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.p1ActualT2UnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // p1ActualT1UnitLabel
             // 
             resources.ApplyResources(this.p1ActualT1UnitLabel, "p1ActualT1UnitLabel");
             this.p1ActualT1UnitLabel.Name = "p1ActualT1UnitLabel";
-            this.p1ActualT1UnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.p1ActualT1UnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // p1ActualRatioUnitLabel
             // 
             resources.ApplyResources(this.p1ActualRatioUnitLabel, "p1ActualRatioUnitLabel");
             this.p1ActualRatioUnitLabel.Name = "p1ActualRatioUnitLabel";
-            this.p1ActualRatioUnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.p1ActualRatioUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // p1SetUnitLabel
             // 
             resources.ApplyResources(this.p1SetUnitLabel, "p1SetUnitLabel");
             this.p1SetUnitLabel.Name = "p1SetUnitLabel";
-            this.p1SetUnitLabel.Unit = CompactPlusConnect.CTRatio.Unit.Celsius;
+            this.p1SetUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // DistiFieldCalibrationGroupBox
             // 
@@ -3323,255 +3319,5 @@ namespace CompactPlusConnect.CTRatio
         }
         #endregion
 
-        private System.Windows.Forms.TabPage AdvancedSettingsTabPage;
-        private System.Windows.Forms.ComboBox UserFieldCalModeComboBox;
-        private System.Windows.Forms.Label UserFieldCalModeLabel;
-        private System.Windows.Forms.GroupBox RatioFieldCalibrationGroupBox;
-        private System.Windows.Forms.Label FieldCalibrationOffsetLabel;
-        private System.Windows.Forms.Label FieldCalibrationGainLabel;
-        private System.Windows.Forms.NumericUpDown RatioFieldCalibrationGainNumericUpDown;
-        private System.Windows.Forms.NumericUpDown RatioFieldCalibrationOffsetNumericUpDown;
-        private System.Windows.Forms.GroupBox BottomFieldCalibrationGroupBox;
-        private System.Windows.Forms.Label bottomOffsetLabel;
-        private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.NumericUpDown BottomFieldCalibrationGainNumericUpDown;
-        private System.Windows.Forms.NumericUpDown BottomFieldCalibrationOffsetNumericUpDown;
-        private System.Windows.Forms.GroupBox TopFieldCalibrationGroupBox;
-        private System.Windows.Forms.Label TopOffsetLabel;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.NumericUpDown TopFieldCalibrationGainNumericUpDown;
-        private System.Windows.Forms.NumericUpDown TopFieldCalibrationOffsetNumericUpDown;
-        private System.Windows.Forms.GroupBox UsbCommunicationGroupBox;
-        private System.Windows.Forms.CheckBox CheckSumCheckBox;
-        private System.Windows.Forms.GroupBox MultidropGroupBox;
-        private System.Windows.Forms.NumericUpDown MultiDropNumericUpDown;
-        private System.Windows.Forms.Label MultidropAddressLabel;
-        private System.Windows.Forms.TabPage DisplayTabPage;
-        private System.Windows.Forms.GroupBox GeneralGroupBox;
-        private System.Windows.Forms.ComboBox DisplayTemperatureUnitComboBox;
-        private System.Windows.Forms.Label TemperatureUnitLabel;
-        private System.Windows.Forms.ComboBox MainDisplaySourceComboBox;
-        private System.Windows.Forms.Label MainDisplaySourceLoabel;
-        private System.Windows.Forms.GroupBox VisualAlarmRangesGroupBox;
-        private System.Windows.Forms.Panel RangePanel8;
-        private System.Windows.Forms.CheckBox redCheckBox8;
-        private System.Windows.Forms.CheckBox greenCheckBox8;
-        private System.Windows.Forms.CheckBox blueCheckBox8;
-        private System.Windows.Forms.Label TemperatureUnit2Label8;
-        private System.Windows.Forms.NumericUpDown MaxRangeNumericUpDown8;
-        private System.Windows.Forms.Label TemperatureUnit1Label8;
-        private System.Windows.Forms.NumericUpDown MinRangeNumericUpdown8;
-        private System.Windows.Forms.Panel RangePanel7;
-        private System.Windows.Forms.CheckBox redCheckBox7;
-        private System.Windows.Forms.CheckBox greenCheckBox7;
-        private System.Windows.Forms.CheckBox blueCheckBox7;
-        private System.Windows.Forms.Label TemperatureUnit2Label7;
-        private System.Windows.Forms.NumericUpDown MaxRangeNumericUpDown7;
-        private System.Windows.Forms.Label TemperatureUnit1Label7;
-        private System.Windows.Forms.NumericUpDown MinRangeNumericUpdown7;
-        private System.Windows.Forms.Panel RangePanel6;
-        private System.Windows.Forms.CheckBox redCheckBox6;
-        private System.Windows.Forms.CheckBox greenCheckBox6;
-        private System.Windows.Forms.CheckBox blueCheckBox6;
-        private System.Windows.Forms.Label TemperatureUnit2Label6;
-        private System.Windows.Forms.NumericUpDown MaxRangeNumericUpDown6;
-        private System.Windows.Forms.Label TemperatureUnit1Label6;
-        private System.Windows.Forms.NumericUpDown MinRangeNumericUpdown6;
-        private System.Windows.Forms.Panel RangePanel5;
-        private System.Windows.Forms.CheckBox redCheckBox5;
-        private System.Windows.Forms.CheckBox greenCheckBox5;
-        private System.Windows.Forms.CheckBox blueCheckBox5;
-        private System.Windows.Forms.Label TemperatureUnit2Label5;
-        private System.Windows.Forms.NumericUpDown MaxRangeNumericUpDown5;
-        private System.Windows.Forms.Label TemperatureUnit1Label5;
-        private System.Windows.Forms.NumericUpDown MinRangeNumericUpdown5;
-        private System.Windows.Forms.ComboBox VisualAlarmRangesSourceComboBox;
-        private System.Windows.Forms.Panel RangePanel4;
-        private System.Windows.Forms.CheckBox redCheckBox4;
-        private System.Windows.Forms.CheckBox greenCheckBox4;
-        private System.Windows.Forms.CheckBox blueCheckBox4;
-        private System.Windows.Forms.Label TemperatureUnit2Label4;
-        private System.Windows.Forms.NumericUpDown MaxRangeNumericUpDown4;
-        private System.Windows.Forms.Label TemperatureUnit1Label4;
-        private System.Windows.Forms.NumericUpDown MinRangeNumericUpdown4;
-        private System.Windows.Forms.Label visualAlarmSourceLabel;
-        private System.Windows.Forms.Panel RangePanel3;
-        private System.Windows.Forms.CheckBox redCheckBox3;
-        private System.Windows.Forms.CheckBox greenCheckBox3;
-        private System.Windows.Forms.CheckBox blueCheckBox3;
-        private System.Windows.Forms.Label TemperatureUnit2Label3;
-        private System.Windows.Forms.NumericUpDown MaxRangeNumericUpDown3;
-        private System.Windows.Forms.Label TemperatureUnit1Label3;
-        private System.Windows.Forms.NumericUpDown MinRangeNumericUpdown3;
-        private System.Windows.Forms.Panel RangePanel2;
-        private System.Windows.Forms.CheckBox redCheckBox2;
-        private System.Windows.Forms.CheckBox greenCheckBox2;
-        private System.Windows.Forms.CheckBox blueCheckBox2;
-        private System.Windows.Forms.Label TemperatureUnit2Label2;
-        private System.Windows.Forms.NumericUpDown MaxRangeNumericUpDown2;
-        private System.Windows.Forms.Label TemperatureUnit1Label2;
-        private System.Windows.Forms.NumericUpDown MinRangeNumericUpdown2;
-        private System.Windows.Forms.Panel RangePanel1;
-        private System.Windows.Forms.CheckBox redCheckBox1;
-        private System.Windows.Forms.CheckBox greenCheckBox1;
-        private System.Windows.Forms.CheckBox blueCheckBox1;
-        private System.Windows.Forms.Label TemperatureUnit2Label1;
-        private System.Windows.Forms.NumericUpDown MaxRangeNumericUpDown1;
-        private System.Windows.Forms.Label TemperatureUnit1Label1;
-        private System.Windows.Forms.NumericUpDown MinRangeNumericUpdown1;
-        private System.Windows.Forms.Panel HeaderPanel;
-        private System.Windows.Forms.Label ToLabel;
-        private System.Windows.Forms.PictureBox pictureBox3;
-        private System.Windows.Forms.Label FromLabel;
-        private System.Windows.Forms.PictureBox pictureBox2;
-        private System.Windows.Forms.PictureBox pictureBox1;
-        private System.Windows.Forms.TabPage IOPinTabPage;
-        private System.Windows.Forms.GroupBox IOPin3GroupBox;
-        private IOPinControl ioPinControl3;
-        private System.Windows.Forms.GroupBox IOPin1GroupBox;
-        private IOPinControl ioPinControl1;
-        private System.Windows.Forms.GroupBox IOPin2GroupBox;
-        private IOPinControl ioPinControl2;
-        private System.Windows.Forms.TabPage OutputTabPage;
-        private System.Windows.Forms.GroupBox Output2GroupBox;
-        private OutputControl outputControl2;
-        private System.Windows.Forms.GroupBox Output1GroupBox;
-        private OutputControl outputControl1;
-        private System.Windows.Forms.TabPage SignalProcessingTabPage;
-        private System.Windows.Forms.Label AttenuationLabel;
-        private System.Windows.Forms.TextBox NarrowBandTemperatureTextBox;
-        private System.Windows.Forms.TextBox WideBandTemperatureTextBox;
-        private System.Windows.Forms.TextBox RatioTemperatureTextBpx;
-        private UnitLabel tRatioLUnitLabel;
-        private System.Windows.Forms.GroupBox smartGroupBox;
-        private System.Windows.Forms.Button SmartRatioMeaserentOnOffButton;
-        private System.Windows.Forms.Button TeachInButton;
-        private UnitLabel t2UnitLabel;
-        private UnitLabel t1UnitLabel;
-        private System.Windows.Forms.GroupBox standardGroupBox;
-        private System.Windows.Forms.NumericUpDown ActualTemperatureNumericUpDown;
-        private System.Windows.Forms.Label ActualTemperatureLabel;
-        private System.Windows.Forms.Button CalculateSlopeButton;
-        private System.Windows.Forms.TextBox emissivity2TextBox;
-        private System.Windows.Forms.Label Emissivity2Label;
-        private System.Windows.Forms.Label EmmissivityLabel;
-        private System.Windows.Forms.Label SlopeLabel;
-        private System.Windows.Forms.NumericUpDown EmissivityNumericUpDown;
-        private System.Windows.Forms.NumericUpDown SlopeNumericUpDown;
-        private System.Windows.Forms.GroupBox RatioModeGroupBox;
-        private System.Windows.Forms.RadioButton SmartRatioRadioButton;
-        private System.Windows.Forms.RadioButton standardRatioRadioButton;
-        private System.Windows.Forms.GroupBox EmissionGroupBox;
-        private System.Windows.Forms.Label minAttnLabel;
-        private System.Windows.Forms.Panel FixedMinAttnPanel;
-        private System.Windows.Forms.NumericUpDown FixedMinAttnTRatioValueNumericUpDown;
-        private UnitLabel FixedMinAttnTratioValueLabel;
-        private System.Windows.Forms.Label MinAttnModeLabel;
-        private System.Windows.Forms.ComboBox MinAttenuationComboBox;
-        private System.Windows.Forms.NumericUpDown MinAttenuationNumericUpDown;
-        private System.Windows.Forms.Label MaxAttenuationLabel;
-        private System.Windows.Forms.Panel MaxAttenuationFixedPanel;
-        private UnitLabel FixedTRatioValueUnitLabel;
-        private System.Windows.Forms.NumericUpDown FixedTRatioValueNumericUpDown;
-        private System.Windows.Forms.Label MaxAttenuationModeLabel;
-        private System.Windows.Forms.ComboBox MaxAttenuationComboBox;
-        private System.Windows.Forms.NumericUpDown MaxAttenuationNumericUpDown;
-        private System.Windows.Forms.GroupBox postProcessingGroupBox;
-        private System.Windows.Forms.ComboBox ProcessSourceComboBox;
-        private System.Windows.Forms.Label ProcessSourceLabel;
-        private System.Windows.Forms.GroupBox AveragingGroupbox;
-        private UnitLabel smartAveragingHysteresisUnitLabel;
-        private System.Windows.Forms.NumericUpDown SmartAveragingThresholdNumericUpDown;
-        private System.Windows.Forms.ComboBox AveragingModeComboBox;
-        private System.Windows.Forms.Label averagingModeLabel;
-        private System.Windows.Forms.NumericUpDown AveragingTimeNumericUpDown;
-        private System.Windows.Forms.Label AveragingTimeLabel;
-        private System.Windows.Forms.GroupBox HoldGroupbox;
-        private UnitLabel holdHysteresisUnitLabel;
-        private UnitLabel holdThresholdUnitLabel;
-        private System.Windows.Forms.CheckBox holdInfiniteTimeCheckBox;
-        private System.Windows.Forms.NumericUpDown HoldHysteresisNumericUpDown;
-        private System.Windows.Forms.NumericUpDown HoldThresholdNumericUpDown;
-        private System.Windows.Forms.NumericUpDown holdtimeNumericUpDown;
-        private System.Windows.Forms.Label HoldtimeLabel;
-        private System.Windows.Forms.ComboBox HoldModeCombobox;
-        private System.Windows.Forms.Label HoldmodeLabel;
-        private System.Windows.Forms.TabControl ParameterTabControl;
-        private System.Windows.Forms.TabPage fieldCalibrationTabPage;
-        private System.Windows.Forms.DataVisualization.Charting.Chart DistiFieldCalibrationChart;
-        private System.Windows.Forms.Button lastValueFieldCalibrationButton;
-        private System.Windows.Forms.GroupBox p2FieldCalibrationGroupBox;
-        private System.Windows.Forms.NumericUpDown p2ActualT2NumericUpDown;
-        private System.Windows.Forms.NumericUpDown p2ActualT1NumericUpDown;
-        private System.Windows.Forms.NumericUpDown p2ActualRatioNumericUpDown;
-        private System.Windows.Forms.NumericUpDown p2SetNumericUpDown;
-        private UnitLabel p2ActualT2UnitLabel;
-        private UnitLabel p2ActualT1UnitLabel;
-        private UnitLabel p2ActualRatioUnitLabel;
-        private UnitLabel p2SetUnitLabel;
-        private System.Windows.Forms.GroupBox p1FieldCalibrationGroupBox;
-        private System.Windows.Forms.NumericUpDown p1ActualT2NumericUpDown;
-        private System.Windows.Forms.NumericUpDown p1ActualT1NumericUpDown;
-        private System.Windows.Forms.NumericUpDown p1ActualRatioNumericUpDown;
-        private System.Windows.Forms.NumericUpDown p1SetNumericUpDown;
-        private UnitLabel p1ActualT2UnitLabel;
-        private UnitLabel p1ActualT1UnitLabel;
-        private UnitLabel p1ActualRatioUnitLabel;
-        private UnitLabel p1SetUnitLabel;
-        private System.Windows.Forms.GroupBox DistiFieldCalibrationGroupBox;
-        private System.Windows.Forms.ComboBox fieldCalibrationModeComboBox;
-        private System.Windows.Forms.Label ModeDistriLabel;
-        private System.Windows.Forms.GroupBox ratioDistiGroupBox;
-        private System.Windows.Forms.Label ratioOffsetDistriLabel;
-        private System.Windows.Forms.Label ratioGainDistiLabel;
-        private System.Windows.Forms.NumericUpDown ratioGainDistiNumericUpDown;
-        private System.Windows.Forms.NumericUpDown ratioOffsetDistiNumericUpDown;
-        private System.Windows.Forms.GroupBox bottomDistriGroupBox;
-        private System.Windows.Forms.Label bottomOffsetDistiLabel;
-        private System.Windows.Forms.Label bottomGainDistiLAbel;
-        private System.Windows.Forms.NumericUpDown bottomGainDistiNumericUpDown;
-        private System.Windows.Forms.NumericUpDown bottomOffsetDistiNumericUpDown;
-        private System.Windows.Forms.GroupBox topDistiGroupBox;
-        private System.Windows.Forms.Label topOffsetDistiLabel;
-        private System.Windows.Forms.Label topGainDistiLabel;
-        private System.Windows.Forms.NumericUpDown topGainDistiNumericUpDown;
-        private System.Windows.Forms.NumericUpDown topOffsetDistiNUmericUpDown;
-        private System.Windows.Forms.Panel InfoPanel;
-        private System.Windows.Forms.Label FirmwareLabel;
-        private System.Windows.Forms.Label FirmwareDescriptorLabel;
-        private System.Windows.Forms.Label SerialNumberLabel;
-        private System.Windows.Forms.Label SerialNumberDescriptorLabel;
-        private System.Windows.Forms.Button FactoryDefaultButton;
-        private System.Windows.Forms.Button CancelParameterButton;
-        private System.Windows.Forms.Button OKButton;
-        private System.Windows.Forms.Button LoadConfigButton;
-        private System.Windows.Forms.Button ApplyButton;
-        private System.Windows.Forms.Button SaveConfigButton;
-        private System.Windows.Forms.Button SetAsDafaultButton;
-        private System.Windows.Forms.ToolTip toolTip1;
-        private System.Windows.Forms.GroupBox UserP2GroupBox;
-        private System.Windows.Forms.NumericUpDown UserP2ActualT2NumericUpDown;
-        private System.Windows.Forms.NumericUpDown UserP2ActualT1NumericUpDown;
-        private System.Windows.Forms.NumericUpDown UserP2ActualRatioNumericUpDown;
-        private System.Windows.Forms.NumericUpDown UserP2SetNumericUpDown;
-        private UnitLabel UserP2ActualT2Label;
-        private UnitLabel UserP2ActualT1Label;
-        private UnitLabel UserP2ActualRatioLabel;
-        private UnitLabel UserP2SetLabel;
-        private System.Windows.Forms.GroupBox UserP1FieldCalGroupBox;
-        private System.Windows.Forms.NumericUpDown UserP1ActualT2NumericUpDown;
-        private System.Windows.Forms.NumericUpDown UserP1ActualT1NumericUpDown;
-        private System.Windows.Forms.NumericUpDown UserP1ActualRatioNumericUpDown;
-        private System.Windows.Forms.NumericUpDown UserP1SetNumericUpDown;
-        private UnitLabel UserP1ActualT2Label;
-        private UnitLabel UserP1ActualT1Label;
-        private UnitLabel UserP1ActualRatioLabel;
-        private UnitLabel UserP1SetLabel;
-        private System.Windows.Forms.GroupBox opticalSetGroupBox;
-        private System.Windows.Forms.Label opticalSetNumberLAbel;
-        private System.Windows.Forms.NumericUpDown opticalSetNumericUpDown;
-        private System.Windows.Forms.DataVisualization.Charting.Chart UserFieldCalibrationChart;
-        private System.Windows.Forms.Timer TemperatureUpdateTimer;
-        private System.Windows.Forms.TextBox AttenuationTextBox;
     }
 }

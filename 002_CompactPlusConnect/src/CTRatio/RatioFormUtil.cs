@@ -161,7 +161,7 @@ namespace CompactPlusConnect.CTRatio
         {
             // CUSTOM-source values are percentages, not temperatures, so they pass through
             // unchanged.
-            if (source == Source.CUSTOM)
+            if (source == Source.Attenuation)
             {
                 return (decimal)value;
             }
@@ -172,7 +172,7 @@ namespace CompactPlusConnect.CTRatio
         }
         public static decimal ConvertToFahrenheit(double value, bool fahrenheit, Source source)
         {
-            if (source == Source.CUSTOM)
+            if (source == Source.Attenuation)
             {
                 return (decimal)value;
             }
@@ -184,7 +184,7 @@ namespace CompactPlusConnect.CTRatio
 
         public static double ConvertFromFahrenheit(decimal value, bool fahrenheit, Source source)
         {
-            if (source == Source.CUSTOM)
+            if (source == Source.Attenuation)
             {
                 return (double)value;
             }
@@ -212,7 +212,7 @@ namespace CompactPlusConnect.CTRatio
 
         public static double ConvertDifferenceFromFahrenheit(decimal value, bool fahrenheit, Source source)
         {
-            if (source == Source.CUSTOM)
+            if (source == Source.Attenuation)
             {
                 return (double)value;
             }
@@ -230,7 +230,7 @@ namespace CompactPlusConnect.CTRatio
         {
             switch (source)
             {
-                case Source.CUSTOM:
+                case Source.Attenuation:
                     return Unit.Percent;
                 default:
                     return fahrenheit ? Unit.Fahrenheit : Unit.Celsius;

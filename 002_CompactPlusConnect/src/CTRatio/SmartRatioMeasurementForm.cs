@@ -1,5 +1,4 @@
 using CompactPlusConnect.Util;
-using RatioConnect.Util;
 using PyrometerCommunication;
 using PyrometerCommunication.CTRatio;
 using System;

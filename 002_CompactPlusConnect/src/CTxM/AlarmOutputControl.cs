@@ -161,19 +161,9 @@ namespace CompactPlusConnect.CTxM
 
         internal void AdjustBoundaries(ModelInfo modelInfo, bool fahrenheit, Source source)
         {
-            // Percentage sources are limited to 0–100, not to the model's temperature range.
-            if (source == Source.DevicePct || source == Source.ExternalPct)
-            {
-                this.ThresholdNumericUpDown.Minimum = 0;
-                this.ThresholdNumericUpDown.Maximum = 100;
-            }
-            else
-            {
-                // Temperature limits come from the model and are shown in °F when fahrenheit is
-                // set.
-                this.ThresholdNumericUpDown.Minimum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.minTemp, fahrenheit, source);
-                this.ThresholdNumericUpDown.Maximum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.maxTemp, fahrenheit, source);
-            }
+            // Temperature limits come from the model and are shown in °F when fahrenheit is set.
+            this.ThresholdNumericUpDown.Minimum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.minTemp, fahrenheit, source);
+            this.ThresholdNumericUpDown.Maximum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.maxTemp, fahrenheit, source);
 
             this.HysteresisNumericUpDown.Minimum = 0;
             this.HysteresisNumericUpDown.Maximum = 10000;

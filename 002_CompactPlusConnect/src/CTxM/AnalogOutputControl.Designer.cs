@@ -54,10 +54,10 @@ namespace CompactPlusConnect.CTxM
             this.FailSafemXMinLabel_mV = new System.Windows.Forms.Label();
             this.FailsafemXMaxNumericUpDown_mV = new System.Windows.Forms.NumericUpDown();
             this.FailSafemXMinNumericUpDown_mV = new System.Windows.Forms.NumericUpDown();
-            this.failSafeMaxRangeUnitLabel = new CompactPlusConnect.CTxM.UnitLabel();
-            this.failSafeMinRangeUnitLabel = new CompactPlusConnect.CTxM.UnitLabel();
-            this.tMaxUnitLabel = new CompactPlusConnect.CTxM.UnitLabel();
-            this.tMinUnitLabel = new CompactPlusConnect.CTxM.UnitLabel();
+            this.failSafeMaxRangeUnitLabel = new CompactPlusConnect.UnitLabel();
+            this.failSafeMinRangeUnitLabel = new CompactPlusConnect.UnitLabel();
+            this.tMaxUnitLabel = new CompactPlusConnect.UnitLabel();
+            this.tMinUnitLabel = new CompactPlusConnect.UnitLabel();
             this.AnalogGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.FailsafemXMaxNumericUpDown_mA)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.FailSafemXMinNumericUpDown_mA)).BeginInit();
@@ -398,25 +398,25 @@ namespace CompactPlusConnect.CTxM
             // 
             resources.ApplyResources(this.failSafeMaxRangeUnitLabel, "failSafeMaxRangeUnitLabel");
             this.failSafeMaxRangeUnitLabel.Name = "failSafeMaxRangeUnitLabel";
-            this.failSafeMaxRangeUnitLabel.Unit = CompactPlusConnect.CTxM.Unit.Celsius;
+            this.failSafeMaxRangeUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // failSafeMinRangeUnitLabel
             // 
             resources.ApplyResources(this.failSafeMinRangeUnitLabel, "failSafeMinRangeUnitLabel");
             this.failSafeMinRangeUnitLabel.Name = "failSafeMinRangeUnitLabel";
-            this.failSafeMinRangeUnitLabel.Unit = CompactPlusConnect.CTxM.Unit.Celsius;
+            this.failSafeMinRangeUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // tMaxUnitLabel
             // 
             resources.ApplyResources(this.tMaxUnitLabel, "tMaxUnitLabel");
             this.tMaxUnitLabel.Name = "tMaxUnitLabel";
-            this.tMaxUnitLabel.Unit = CompactPlusConnect.CTxM.Unit.Celsius;
+            this.tMaxUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // tMinUnitLabel
             // 
             resources.ApplyResources(this.tMinUnitLabel, "tMinUnitLabel");
             this.tMinUnitLabel.Name = "tMinUnitLabel";
-            this.tMinUnitLabel.Unit = CompactPlusConnect.CTxM.Unit.Celsius;
+            this.tMinUnitLabel.Unit = CompactPlusConnect.Unit.Celsius;
             // 
             // AnalogOutputControl
             // 

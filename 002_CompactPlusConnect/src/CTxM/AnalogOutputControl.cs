@@ -156,26 +156,12 @@ namespace CompactPlusConnect.CTxM
         /// </summary>
         internal void AdjustBoundaries(ModelInfo modelInfo, bool fahrenheit, PyrometerCommunication.CTxM.Source source)
         {
-            // Wird eine der beiden Temperature Online Szenen gewaehlt, so ist der verfuegbare Temperaturbereich der 
-            // analogen Ausgaenge auf 0..100% begrenzt.
-            if (source == PyrometerCommunication.CTxM.Source.TemperatureOnlineSceneIsothermRange
-                || source == PyrometerCommunication.CTxM.Source.TemperatureOnlineSceneRatio)
-            {
-                // Here the limits are fixed numbers and are not converted to Fahrenheit.
-                this.TminNumericUpDown.Minimum = 0;
-                this.TminNumericUpDown.Maximum = 100;
-                this.TmaxNumericUpDown.Minimum = 0;
-                this.TmaxNumericUpDown.Maximum = 100;
-            }
-            else
-            {
-                // Otherwise the model's temperature limits are converted the same way as the
-                // displayed values, so limits and values stay in one unit.
-                this.TminNumericUpDown.Minimum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.minTemp, fahrenheit, source);
-                this.TminNumericUpDown.Maximum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.maxTemp, fahrenheit, source);
-                this.TmaxNumericUpDown.Minimum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.minTemp, fahrenheit, source);
-                this.TmaxNumericUpDown.Maximum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.maxTemp, fahrenheit, source);
-            }
+            // The model's temperature limits are converted the same way as the displayed values,
+            // so limits and values stay in one unit.
+            this.TminNumericUpDown.Minimum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.minTemp, fahrenheit, source);
+            this.TminNumericUpDown.Maximum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.maxTemp, fahrenheit, source);
+            this.TmaxNumericUpDown.Minimum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.minTemp, fahrenheit, source);
+            this.TmaxNumericUpDown.Maximum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.maxTemp, fahrenheit, source);
         }
 
         /// <summary>

@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Collections;
 using PyrometerCommunication;
-using PyrometerCommunication.Operations;
 using UIToolbox;
 
 
@@ -50,11 +49,11 @@ namespace CompactPlusConnect.CTxM
 
             // Outputs[0] and Outputs[1] must both exist in the device configuration.
             Output1ModeLabel.Value = device.ctxMConfiguration.Outputs[0].Mode.ToString();
-            // An output in ERROR mode gets a read-only field, so its value cannot be typed in.
-            if ( device.ctxMConfiguration.Outputs[0].Mode == OutputMode.ERROR )
+            // An output that is off gets a read-only field, so its value cannot be typed in.
+            if ( device.ctxMConfiguration.Outputs[0].Mode == OutputMode.Off )
                 Output1NumericUpDown.ReadOnly = true;
             Output2ModeLabel.Value = device.ctxMConfiguration.Outputs[1].Mode.ToString();
-            if ( device.ctxMConfiguration.Outputs[1].Mode == OutputMode.ERROR )
+            if ( device.ctxMConfiguration.Outputs[1].Mode == OutputMode.Off )
                 Output2NumericUpDown.ReadOnly = true;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using PyrometerCommunication.CTxM;
-using RatioConnect.Util;
 
 namespace CompactPlusConnect.CTxM
 {

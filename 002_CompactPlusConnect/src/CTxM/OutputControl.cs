@@ -57,33 +57,33 @@ namespace CompactPlusConnect.CTxM
             // In every case at most one child control is visible, so both can share one location.
             switch ((OutputMode)ModeComboBox.SelectedIndex)
             {
-                case OutputMode.Alarm:
+                case OutputMode.Off:
                     alarmOutputControl.Visible = false;
                     analogOutputControl.Visible = false;
                     break;
 
-                case OutputMode.Alarm40:
+                case OutputMode.Alarm_mA:
                     alarmOutputControl.Visible = true;
                     alarmOutputControl.SetOutputUnit_mA();
                     analogOutputControl.Visible = false;
                     break;
 
-                case OutputMode.mVolt:
+                case OutputMode.Alarm_mV:
                     alarmOutputControl.Visible = true;
                     alarmOutputControl.SetOutputUnit_mV();
                     analogOutputControl.Visible = false;
                     break;
-                case OutputMode.mAnalog:
+                case OutputMode.Analog_mA:
                     alarmOutputControl.Visible = false;
                     analogOutputControl.Visible = true;
                     analogOutputControl.SetOutputUnit_mA();
                     break;
-                case OutputMode.Analog300:
+                case OutputMode.Analog_mV:
                     alarmOutputControl.Visible = false;
                     analogOutputControl.Visible = true;
                     analogOutputControl.SetOutputUnit_mV();
                     break;
-                case OutputMode.Hold1334:
+                case OutputMode.TCK:
                     alarmOutputControl.Visible = false;
                     analogOutputControl.Visible = false;
                     break;

@@ -7,18 +7,9 @@ using CompactPlusConnect.Util;
 using PyrometerCommunication.CTxM;
 using System.IO.Ports;
 using System.Diagnostics;
-using RatioConnect.Util;
 
 #region Imports from CTratio FW Update Tool
 using System.IO;
-using TelegramType = PyrometerCommunication.TelegramType;
-using DataType = PyrometerCommunication.DataType;
-using PyrometerCommunication.Telegrams;
-using PyrometerCommunication.CTxM.Command;
-using PyrometerCommunication.CTxM.Response;
-using PyrometerCommunication.CTxM.Type;
-using PyrometerCommunication.CTxM.Memory;
-using PyrometerCommunication.Log;
 #endregion
 #region Using from "CTratio FW Update Tool"
 using PyrometerCommunication;
@@ -128,11 +119,11 @@ namespace CompactPlusConnect.CTxM
 			CTxMFormUtil.SetNumericUpDown(OffsetDistiNumericUpDown, ConvertUtil.ConvertDifferenceToFahrenheit(config.DistiFieldCalibration.Offset, fahrenheit));
 			CTxMFormUtil.SetNumericUpDown(GainDistiNumericUpDown, config.DistiFieldCalibration.Gain);
 
-			// Only Fix and Measured are shown in the combo box, so any other ambient mode is
-			// coerced to Measured before its number is used as the index. This also changes the
+			// Only Head and Fixed are shown in the combo box, so any other ambient mode is
+			// coerced to Head before its number is used as the index. This also changes the
 			// passed configuration object, not only the dialog.
-			if (config.AmbientTemperatureMode != AmbientTemperatureSource.Fix && config.AmbientTemperatureMode != AmbientTemperatureSource.Measured)
-				config.AmbientTemperatureMode = AmbientTemperatureSource.Measured;
+			if (config.AmbientTemperatureMode != AmbientTemperatureSource.Fixed && config.AmbientTemperatureMode != AmbientTemperatureSource.Head)
+				config.AmbientTemperatureMode = AmbientTemperatureSource.Head;
 			AmbientTemperatureModeComboBox.SelectedIndex = (int)config.AmbientTemperatureMode;
 			CTxMFormUtil.SetNumericUpDown(FixedAmbientNumericUpDown, ConvertUtil.ConvertTemperatureToFahrenheit(config.FixedAmbientTemperature, fahrenheit));
 			CTxMFormUtil.SetNumericUpDown(ObjectTransmissionNumericUpDown, config.ObjectTransmission);

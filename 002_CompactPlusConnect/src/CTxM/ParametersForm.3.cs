@@ -8,7 +8,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using CompactPlusConnect.Util;
 
 using PyrometerCommunication.CTxM;
-using PyrometerCommunication.Exceptions;
 using PyrometerCommunication.Devices;
 using System.Globalization;
 
@@ -69,13 +68,13 @@ namespace CompactPlusConnect.CTxM {
                     holdTime = false;
                     hysteresis = false;
                     break;
-                case HoldMode.MaximumValue:
-                case HoldMode.MinimumValue:
+                case HoldMode.Peak:
+                case HoldMode.Valley:
                     holdTime = true;
                     hysteresis = false;
                     break;
-                case HoldMode.UpperLimit:
-                case HoldMode.LowerLimit:
+                case HoldMode.AdvPeak:
+                case HoldMode.AdvValley:
                     holdTime = false;
                     hysteresis = true;
                     break;
@@ -121,13 +120,12 @@ namespace CompactPlusConnect.CTxM {
                 if ((DateTime.Now - lastValuesApplied).TotalMilliseconds < DELAY) {
                     if (!applySheduled) {
                         applySheduled = true;
-                        // The continuation runs on a thread-pool thread, not the UI thread, and
-                        // re-enters this method after DELAY ms; by then the time check normally
-                        // passes and Apply runs.
-                        Task.Delay(DELAY).ContinueWith(i => {
+                        // The continuation re-enters this method on the UI thread after DELAY ms;
+                        // by then the time check normally passes and Apply runs.
+                        Task.Delay(DELAY).ContinueWith(i => BeginInvoke((Action)(() => {
                             applySheduled = false;
                             Control_ValueChanged(sender, e);
-                        });
+                        })));
                     }
                     return;
                 } else {
@@ -151,7 +149,7 @@ namespace CompactPlusConnect.CTxM {
 
         private void AveragingModeComboBox_SelectedIndexChanged_1(object sender, EventArgs e) {
             // The threshold is only used by smart averaging.
-            bool enabled = AveragingModeComboBox.SelectedIndex == (int)AveragingMode.Smart;
+            bool enabled = AveragingModeComboBox.SelectedIndex == (int)AverageMode.Adaptive;
             SmartAveragingThresholdNumericUpDown.Enabled = enabled;
             smartAveragingHysteresisUnitLabel.Enabled = enabled;
             Control_ValueChanged(sender, e);
@@ -169,13 +167,13 @@ namespace CompactPlusConnect.CTxM {
             Control_ValueChanged(sender, e);
             var selectedMode = (FieldCalibrationMode)fieldCalibrationModeComboBox.SelectedIndex;
             switch(selectedMode) {
-                case FieldCalibrationMode.FixedValue:
+                case FieldCalibrationMode.Manual:
                     fieldCalibrationChart.Visible = false;
                     p1FieldCalibrationGroupBox.Visible = false;
                     p2FieldCalibrationGroupBox.Visible = false;
                     //not changing the Ratio Gain/Offset
                     break;
-                case FieldCalibrationMode.FirstPoint:
+                case FieldCalibrationMode.OnePoint:
                     fieldCalibrationChart.Visible = true;
                     p1FieldCalibrationGroupBox.Visible = true;
                     p2FieldCalibrationGroupBox.Visible = false;
@@ -194,11 +192,11 @@ namespace CompactPlusConnect.CTxM {
         private void FieldCalibrationPoints_ValueChanged(object sender, EventArgs e) {
             var selectedMode = (FieldCalibrationMode)fieldCalibrationModeComboBox.SelectedIndex;
             // The chart is hidden for a fixed value because there are no points to draw.
-            fieldCalibrationChart.Visible = selectedMode != FieldCalibrationMode.FixedValue;
+            fieldCalibrationChart.Visible = selectedMode != FieldCalibrationMode.Manual;
             switch (selectedMode) {
-                case FieldCalibrationMode.FixedValue:
+                case FieldCalibrationMode.Manual:
                     break;
-                case FieldCalibrationMode.FirstPoint:
+                case FieldCalibrationMode.OnePoint:
                     p1FieldCalChanged();
                     break;
                 case FieldCalibrationMode.TwoPoint:
@@ -289,13 +287,13 @@ namespace CompactPlusConnect.CTxM {
             Control_ValueChanged(sender, e);
             var selectedMode = (FieldCalibrationMode)UserFieldCalModeComboBox.SelectedIndex;
             switch (selectedMode) {
-                case FieldCalibrationMode.FixedValue:
+                case FieldCalibrationMode.Manual:
                     UserFieldCalChart.Visible = false;
                     UserFieldCalP1GroupBox.Visible = false;
                     UserFieldCalP2GroupBox.Visible = false;
                     //not changing the Ratio Gain/Offset
                     break;
-                case FieldCalibrationMode.FirstPoint:
+                case FieldCalibrationMode.OnePoint:
                     UserFieldCalChart.Visible = true;
                     UserFieldCalP1GroupBox.Visible = true;
                     UserFieldCalP2GroupBox.Visible = false;
@@ -313,11 +311,11 @@ namespace CompactPlusConnect.CTxM {
 
         private void UserFieldCalibrationPoints_ValueChanged(object sender, EventArgs e) {
             var selectedMode = (FieldCalibrationMode)UserFieldCalModeComboBox.SelectedIndex;
-            UserFieldCalChart.Visible = selectedMode != FieldCalibrationMode.FixedValue;
+            UserFieldCalChart.Visible = selectedMode != FieldCalibrationMode.Manual;
             switch (selectedMode) {
-                case FieldCalibrationMode.FixedValue:
+                case FieldCalibrationMode.Manual:
                     break;
-                case FieldCalibrationMode.FirstPoint:
+                case FieldCalibrationMode.OnePoint:
                     UserFieldCalP1Changed();
                     break;
                 case FieldCalibrationMode.TwoPoint:
@@ -476,18 +474,18 @@ namespace CompactPlusConnect.CTxM {
             //S-Wire Mode Detection
             bool enableEmissivity = true;
             // If any pin is in S-Wire mode, the emissivity field is disabled.
-            enableEmissivity &= (ioPinControl1.GetIOMode() != IOPinFunction.SWire);
-            enableEmissivity &= (ioPinControl2.GetIOMode() != IOPinFunction.SWire);
-            enableEmissivity &= (ioPinControl3.GetIOMode() != IOPinFunction.SWire);
+            enableEmissivity &= (ioPinControl1.GetIOMode() != IOPinFunction.AnalogEmissivity);
+            enableEmissivity &= (ioPinControl2.GetIOMode() != IOPinFunction.AnalogEmissivity);
+            enableEmissivity &= (ioPinControl3.GetIOMode() != IOPinFunction.AnalogEmissivity);
             EmissivityNumericUpDown.Enabled = enableEmissivity;
 
             bool enableAmbientFix = true;
             int pinMode = 0;
             // When several pins are set to external ambient, the highest pin number is the one
             // shown in the label.
-            if (ioPinControl1.GetIOMode() == IOPinFunction.ExternalAmbientTemp) { enableAmbientFix = false; pinMode = 1; }
-            if (ioPinControl2.GetIOMode() == IOPinFunction.ExternalAmbientTemp) { enableAmbientFix = false; pinMode = 2; }
-            if (ioPinControl3.GetIOMode() == IOPinFunction.ExternalAmbientTemp) { enableAmbientFix = false; pinMode = 3; }
+            if (ioPinControl1.GetIOMode() == IOPinFunction.AmbientTemperature) { enableAmbientFix = false; pinMode = 1; }
+            if (ioPinControl2.GetIOMode() == IOPinFunction.AmbientTemperature) { enableAmbientFix = false; pinMode = 2; }
+            if (ioPinControl3.GetIOMode() == IOPinFunction.AmbientTemperature) { enableAmbientFix = false; pinMode = 3; }
 
             AmbientTemperatureModeComboBox.Enabled = enableAmbientFix;
             FixedAmbientNumericUpDown.Enabled = enableAmbientFix;
@@ -496,9 +494,9 @@ namespace CompactPlusConnect.CTxM {
             bool enableTransmTempFix = true;
             // pinMode is reused here. When no pin is set to external transmitted radiation, the
             // OFF text does not use it.
-            if (ioPinControl1.GetIOMode() == IOPinFunction.ExternalTransmitedRadiationContribution) { enableTransmTempFix = false; pinMode = 1; }
-            if (ioPinControl2.GetIOMode() == IOPinFunction.ExternalTransmitedRadiationContribution) { enableTransmTempFix = false; pinMode = 2; }
-            if (ioPinControl3.GetIOMode() == IOPinFunction.ExternalTransmitedRadiationContribution) { enableTransmTempFix = false; pinMode = 3; }
+            if (ioPinControl1.GetIOMode() == IOPinFunction.TransmittedRadiation) { enableTransmTempFix = false; pinMode = 1; }
+            if (ioPinControl2.GetIOMode() == IOPinFunction.TransmittedRadiation) { enableTransmTempFix = false; pinMode = 2; }
+            if (ioPinControl3.GetIOMode() == IOPinFunction.TransmittedRadiation) { enableTransmTempFix = false; pinMode = 3; }
 
             TransmissionRadiationFixTemperatureNumericUpDown.Enabled = enableTransmTempFix;
             TransmittedRatiationExternalLabel.Text = (!enableTransmTempFix) ? Strings.TRANSMITTED_RADIATION_EXTERNAL_ON.Get(pinMode) : Strings.TRANSMITTED_RADIATION_EXTERNAL_OFF.Get();

@@ -43,14 +43,13 @@ namespace CompactPlusConnect.CTxM
         private bool applySheduled = false;
         /// <summary>
         /// Forward map: combo index to baudrate. Reverse map: baudrate back to combo index. The
-        /// reverse map also covers Baudrate.Unknown and sends it to index 0, so an unreported rate
-        /// still selects a valid entry. The reverse keys use the Low/High names, not the numeric
-        /// names used in the forward map.
+        /// reverse map also covers Baudrate.None and sends it to index 0, so an unreported rate
+        /// still selects a valid entry, and the temporary rates, which the device can report too.
         /// </summary>
         private readonly Bidictionary<int, Baudrate> BaudrateComboBoxIndexToBaudrate =
             new Bidictionary<int, Baudrate>(
-                new Dictionary<int, Baudrate> { { 0, Baudrate._115200 }, { 1, Baudrate._3750000 } },
-                new Dictionary<Baudrate, int>() { { Baudrate.Low, 0 }, { Baudrate.High, 1 }, { Baudrate.Unknown, 0 } }
+                new Dictionary<int, Baudrate> { { 0, Baudrate.Permanent115200 }, { 1, Baudrate.Permanent921600 } },
+                new Dictionary<Baudrate, int>() { { Baudrate.Permanent115200, 0 }, { Baudrate.Permanent921600, 1 }, { Baudrate.Temporary115200, 0 }, { Baudrate.Temporary921600, 1 }, { Baudrate.None, 0 } }
             );
 
         private IContainer components = null;
@@ -370,7 +369,7 @@ namespace CompactPlusConnect.CTxM
 
             state.FillComboBox<DifferenceMode>(DigitalOutputDifferenceModeComboBox, "CompactPlusConnect.CTxM.Enums");
 
-            state.FillComboBox(AmbientTemperatureModeComboBox, "CompactPlusConnect.CTxM.Enums", AmbientTemperatureSource.External);
+            state.FillComboBox(AmbientTemperatureModeComboBox, "CompactPlusConnect.CTxM.Enums", AmbientTemperatureSource.ExtmV);
 
             outputControl1.BindEnumsToComboBoxes(state);
             outputControl2.BindEnumsToComboBoxes(state);

@@ -28,14 +28,14 @@ namespace CompactPlusConnect.DeviceTypes.Snapshots
 
 		public Dictionary<GraphType, DoublePair> BoundsOfGraphType { get; set; }
 
-		PyrometerCommunication.Devices.DeviceType deviceType = PyrometerCommunication.Devices.DeviceType.ctLASER;
+		PyrometerCommunication.Devices.DeviceType deviceType = PyrometerCommunication.Devices.DeviceType.CTxM;
 
 		public Snapshot( State state )
 		{
             this.state = state;
-			// This runs while BoundsOfGraphType is still null, so the ctLASER defaults are created
+			// This runs while BoundsOfGraphType is still null, so the CTxM defaults are created
 			// here and then replaced on the next line.
-			DeviceType = PyrometerCommunication.Devices.DeviceType.ctLASER;
+			DeviceType = PyrometerCommunication.Devices.DeviceType.CTxM;
 			BoundsOfGraphType = new Dictionary<GraphType, DoublePair>();
 
 			foreach ( GraphType type in Enum.GetValues( typeof( GraphType) ) )
@@ -46,7 +46,7 @@ namespace CompactPlusConnect.DeviceTypes.Snapshots
 		}
 
 		/// <summary>
-		/// Only ctLASER and ctratio are supported; any other type throws ArgumentException.
+		/// Only CTxM and CTRatio are supported; any other type throws ArgumentException.
 		/// </summary>
 		public static Dictionary<GraphType, DoublePair> GetDefaultBounds(PyrometerCommunication.Devices.DeviceType type)
 		{
@@ -55,12 +55,12 @@ namespace CompactPlusConnect.DeviceTypes.Snapshots
 			DoublePair pairObj;
 			switch ( type )
 			{
-			case PyrometerCommunication.Devices.DeviceType.ctLASER:
-				// Only the object temperature range depends on the device type; ctLASER gives 250
-				// to 2000 and ctratio 0 to 500.
+			case PyrometerCommunication.Devices.DeviceType.CTxM:
+				// Only the object temperature range depends on the device type; CTxM gives 250
+				// to 2000 and CTRatio 0 to 500.
 				pairObj = new DoublePair( 250, 2000 );
 				break;
-            case PyrometerCommunication.Devices.DeviceType.ctratio:
+            case PyrometerCommunication.Devices.DeviceType.CTRatio:
                 pairObj = new DoublePair(0, 500);
                 break;
 			default:

@@ -1,0 +1,266 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CompactPlusConnect;
+using CompactPlusConnect.CTxM;
+using Xunit;
+
+public class ProgramTests
+{
+    [Fact]
+    public void FindsTheOnlyDeviceAtStartMeasuresAndDisconnectsAtShutdown()
+    {
+        using (var session = new Session(false, "/dev/ttyUSB82", true))
+        {
+            session.MainForm.Show();
+            Session.Pump(800);
+            DataCollector collector = session.Collector;
+            Assert.Equal("/dev/ttyUSB82", collector.PortName);
+            Assert.True(collector.IsReading);
+            Assert.True(collector.GraphDataPosition > 10);
+
+            session.MainForm.Close();
+            Assert.False(collector.IsOpen);
+            Assert.Equal("/dev/ttyUSB82", session.State.Preferences.LastSelectedDevice.PortName);
+        }
+    }
+
+    [Fact]
+    public void SelectsADeviceInTheDialogAndDisconnects()
+    {
+        using (var session = new Session(false, "/dev/ttyUSB83"))
+        {
+            Session.WhenShown<DeviceSelectionForm>(form =>
+            {
+                var grid = Session.Find<DataGridView>(form, "dataGridView1");
+                while (grid.Rows.Count == 0)
+                    Session.Pump(50);
+                grid.Rows[0].Selected = true;
+                Session.Find<Button>(form, "SelectButton").PerformClick();
+            });
+            Session.Call(session.MainForm, "scanDevicesToolStripMenuItem_Click");
+            Assert.Equal("/dev/ttyUSB83", session.Collector.PortName);
+            Assert.True(session.Collector.IsOpen);
+
+            DataCollector collector = session.Collector;
+            Session.Call(session.MainForm, "disconnectToolStripMenuItem_Click");
+            Assert.Null(session.Collector);
+            Assert.False(collector.IsOpen);
+        }
+    }
+
+    [Fact]
+    public void StartPauseAndStopAMeasurementWithTheLiveDiagram()
+    {
+        using (var session = new Session())
+        {
+            session.MainForm.Start();
+            Session.Pump(600);
+            var diagram = Session.Get<Diagram.DiagramControl>(session.MainForm, "diagramControl1");
+            var refresh = Session.Get<Timer>(session.MainForm, "GraphRefreshTimer");
+            Assert.True(session.Collector.IsReading);
+            Assert.True(refresh.Enabled);
+            Assert.Equal(3, diagram.GraphCount);
+            Assert.InRange(diagram.YRangeMin, -200, 0);
+            Assert.InRange(diagram.YRangeMax, 900, 1200);
+            Label tProc = Session.Get<System.Collections.Generic.Dictionary<GraphName, Label>>(session.MainForm, "NameToLabel")[GraphName.TProc];
+            Assert.EndsWith("°C", tProc.Text);
+
+            Session.Call(session.MainForm, "pauseToolStripMenuItem_Click");
+            Assert.False(refresh.Enabled);
+            Assert.True(session.Collector.IsReading);
+
+            Session.Call(session.MainForm, "stopToolStripMenuItem_Click");
+            Assert.False(session.Collector.IsReading);
+        }
+    }
+
+    [Fact]
+    public void MeasurementSettingsAndGraphOptionsReachTheDiagram()
+    {
+        using (var session = new Session())
+        {
+            var diagram = Session.Get<Diagram.DiagramControl>(session.MainForm, "diagramControl1");
+            Session.WhenShown<MeasurementForm>(form =>
+            {
+                Session.Find<ComboBox>(form, "ResolutionComboBox").SelectedIndex = 6;
+                Session.Find<ComboBox>(form, "CommunicationModeComboBox").SelectedIndex = (int)CommunicationMode.Standard;
+                Session.Find<Button>(form, "OKButton").PerformClick();
+            });
+            Session.Call(session.MainForm, "settingsToolStripMenuItem2_Click");
+            MeasurementSettings settings = session.State.Preferences.GetMeasurementSettings(session.Collector.GetDeviceType());
+            Assert.Equal(0.01, settings.DiagramResolution);
+            Assert.Equal(CommunicationMode.Standard, settings.CommunicationMode);
+            Assert.Equal(0.01, diagram.XResolution);
+            Assert.True(session.Collector.IsReading);
+
+            Session.WhenShown<GraphOptionsForm>(form =>
+            {
+                var control = Session.All(form).OfType<GraphOptionsControl>().First(c => c.Name == "THead");
+                Session.Find<NumericUpDown>(control, "LineWidthNumericUpDown").Value = 5;
+                Session.Find<CheckBox>(control, "DisplayCheckbox").Checked = false;
+                form.Close();
+            });
+            Session.Call(session.MainForm, "SettingsToolStripMenuItem_Click");
+            GraphOptions tHead = session.State.Preferences.GetActiveGraphOptions()[GraphName.THead];
+            Assert.Equal(5, diagram.GraphProps[tHead.ID].PenWidth);
+            Assert.False(Session.Get<System.Collections.Generic.Dictionary<GraphName, Label>>(session.MainForm, "NameToLabel").ContainsKey(GraphName.THead));
+        }
+    }
+
+    [Fact]
+    public void SnapshotsAreSavedAndLoadedAsTextAndBinary()
+    {
+        using (var session = new Session())
+        {
+            session.MainForm.Start();
+            Session.Pump(700);
+            Session.Call(session.MainForm, "stopToolStripMenuItem_Click");
+            var diagram = Session.Get<Diagram.DiagramControl>(session.MainForm, "diagramControl1");
+            double value = diagram.GetData(0, 0.05);
+            Assert.InRange(value, 250, 350);
+
+            string text = Path.GetFullPath("snapshot.dat"), binary = Path.GetFullPath("snapshot.bin");
+            File.Delete(text);
+            File.Delete(binary);
+            Session.AnswerFileDialog(text);
+            Session.Call(session.MainForm, "saveSnapshotToolStripMenuItem_Click");
+            Assert.Contains("DeviceType:\tCTxM", File.ReadAllText(text));
+            Session.AnswerFileDialog(binary);
+            Session.Call(session.MainForm, "saveDiagramInBinaryFormatToolStripMenuItem_Click");
+
+            diagram.Clear(0, 10, Diagram.ScaleMode.ScaleFrom0);
+            Session.AnswerFileDialog(text);
+            Session.Call(session.MainForm, "loadSnapshotToolStripMenuItem_Click");
+            var snapshot = Session.Get<CompactPlusConnect.DeviceTypes.Snapshots.Snapshot>(session.MainForm, "snapshot");
+            Assert.Equal(PyrometerCommunication.Devices.DeviceType.CTxM, snapshot.DeviceType);
+            Assert.Equal(975 * 1.1, diagram.YRangeMax, 3);
+            Assert.False(session.Collector.IsReading);
+
+            diagram.Clear(0, 10, Diagram.ScaleMode.ScaleFrom0);
+            Session.AnswerFileDialog(binary);
+            Session.Call(session.MainForm, "openDiagramInBinaryFormatToolStripMenuItem_Click");
+            Assert.Equal(value, diagram.GetData(0, 0.05), 1);
+        }
+    }
+
+    [Fact]
+    public void ShowsTheDeviceInformation()
+    {
+        using (var session = new Session())
+        {
+            string serial = null;
+            Session.WhenShown<InformationForm>(form =>
+            {
+                serial = Session.Find<TextBox>(form, "SerialTextbox").Text;
+                form.Close();
+            });
+            Session.Call(session.MainForm, "deviceInfoToolStripMenuItem_Click");
+            Assert.Equal("123456", serial);
+        }
+    }
+
+    [Fact]
+    public void ParametersAreSavedToAFileLoadedBackAndResetToFactoryDefaults()
+    {
+        using (var session = new Session())
+        {
+            string file = Path.GetFullPath("ctxm.cfg");
+            File.Delete(file);
+            double emissivityAfterReset = 0;
+            Session.WhenShown<ParametersForm>(form =>
+            {
+                var emissivity = Session.Find<NumericUpDown>(form, "EmissivityNumericUpDown");
+                emissivity.Value = 0.85m;
+                Session.AnswerFileDialog(file);
+                Session.Find<Button>(form, "SaveConfigButton").PerformClick();
+                Assert.Equal(0.85, session.Device.GetEmissivity(), 3);
+
+                session.Device.SetEmissivity(0.5);
+                Session.AnswerFileDialog(file);
+                Session.Find<Button>(form, "LoadConfigButton").PerformClick();
+                Assert.Equal(0.85m, emissivity.Value);
+                Assert.Equal(0.85, session.Device.GetEmissivity(), 3);
+
+                Session.Find<Button>(form, "FactoryDefaultButton").PerformClick();
+                emissivityAfterReset = (double)emissivity.Value;
+                Session.Find<Button>(form, "OKButton").PerformClick();
+            });
+            Session.Call(session.MainForm, "deviceConfigurationToolStripMenuItem_Click");
+            Assert.Equal(1.0, emissivityAfterReset);
+            Assert.Contains("0,85", File.ReadAllText(file));
+        }
+    }
+
+    [Fact]
+    public void LoopMaintenanceSetsTheOutputs()
+    {
+        using (var session = new Session())
+        {
+            Session.WhenShown<CTxMLoopMaintenanceForm>(form =>
+            {
+                Session.Find<NumericUpDown>(form, "Output1NumericUpDown").Value = 12.5m;
+                Session.Find<NumericUpDown>(form, "Output2NumericUpDown").Value = 4m;
+                Session.Find<Button>(form, "OKButton").PerformClick();
+            });
+            Session.Call(session.MainForm, "loopMaintenanceToolStripMenuItem1_Click");
+            Assert.Equal(12.5, session.Device.GetLoopMaintenance1(), 1);
+            Assert.Equal(4, session.Device.GetLoopMaintenance2(), 1);
+        }
+    }
+
+    [Fact]
+    public void SwitchesTheLaser()
+    {
+        using (var session = new Session())
+        {
+            var laser = Session.Get<ToolStripMenuItem>(session.MainForm, "laserToolStripMenuItem");
+            laser.Checked = true;
+            Session.Call(session.MainForm, "laserToolStripMenuItem_Click");
+            Assert.True(session.Device.GetLaser());
+            Assert.True(session.Collector.IsLaserOn());
+            laser.Checked = false;
+            Session.Call(session.MainForm, "laserToolStripMenuItem_Click");
+            Assert.False(session.Device.GetLaser());
+        }
+    }
+
+    [Fact]
+    public void PreferencesSwitchToFahrenheitAndTheLanguageIsApplied()
+    {
+        string lng = Path.Combine("languages", "testlanguage.lng");
+        File.WriteAllText(lng, "[CompactPlusConnect.MainForm]\r\nPrimaryMenuStrip.dateiToolStripMenuItem=Fichier\r\n");
+        try
+        {
+            using (var session = new Session())
+            {
+                Session.WhenShown<GeneralOptionsForm>(form =>
+                {
+                    Session.Find<CheckBox>(form, "FahrenheitCheckBox").Checked = true;
+                    Session.Find<Button>(form, "OkButton").PerformClick();
+                });
+                Session.Call(session.MainForm, "optionsToolStripMenuItem1_Click");
+                Assert.True(session.State.Preferences.Fahrenheit);
+                Assert.Equal("°F", Session.Get<Diagram.DiagramControl>(session.MainForm, "diagramControl1").PrimaryAxisUnit);
+
+                session.MainForm.Start();
+                Session.Pump(300);
+                session.State.ShowFloatingTemperatureWindow(session.Collector, session.State.Preferences.GetActiveGraphOptions()[GraphName.THead]);
+                var window = Application.OpenForms.OfType<FloatingTemperatureForm>().Single();
+                Session.Pump(300);
+                Assert.Matches(@"^(8[0-9]|9[0-9])[.,]\d°F$", Session.Find<Label>(window, "TemperatureLabel").Text);
+                window.Close();
+
+                var languages = Session.Get<ToolStripMenuItem>(session.MainForm, "languageToolStripMenuItem");
+                languages.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "testlanguage").PerformClick();
+                Assert.Equal("Fichier", Session.Get<ToolStripMenuItem>(session.MainForm, "dateiToolStripMenuItem").Text);
+                Assert.Equal("testlanguage", session.State.Preferences.languageFileName);
+            }
+        }
+        finally
+        {
+            File.Delete(lng);
+        }
+    }
+}
