@@ -1,4 +1,3 @@
-extern alias IPCLib;
 using System;
 
 namespace DordeLio.Merger
@@ -11,7 +10,7 @@ namespace DordeLio.Merger
         /// counted from the last selected edge of digital input 0, so frames taken on the same
         /// trigger carry the same SyncronizedFrameCounter on every imager.
         /// </summary>
-        protected int Imager_OnNewFrameEx(void* pBuffer, IPCLib::FrameMetadata2* pMetadata)
+        protected int Imager_OnNewFrameEx(void* pBuffer, FrameMetadata2* pMetadata)
         {
             FrameObject[] queue = FrQueueIn;
             if (queue == null || pBuffer == null)
@@ -41,7 +40,7 @@ namespace DordeLio.Merger
             if (pMetadata != null)
             {
                 frame.ResizeMetadata(pMetadata->AINum);
-                int n = Math.Min(frame.metadatasize, sizeof(IPCLib::FrameMetadata2));
+                int n = Math.Min(frame.metadatasize, sizeof(FrameMetadata2));
                 Buffer.MemoryCopy(pMetadata, frame.metadata, frame.metadatasize, n);
                 counter = pMetadata->Counter;
                 // A gap in the imager's frame counter means frames were lost on the way.

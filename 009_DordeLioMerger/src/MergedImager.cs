@@ -1,4 +1,3 @@
-extern alias IPCLib;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -69,7 +68,7 @@ namespace DordeLio.Merger
 
         public delegate int OnBufferEventHandler(byte* buf);
         public delegate int OnFileCommandEventHandler(global::TFileCommand Command);
-        public delegate int OnFrameEventHandler(int ImagerIndex, IPCLib::FrameMetadata2* pMetadata);
+        public delegate int OnFrameEventHandler(int ImagerIndex, FrameMetadata2* pMetadata);
         public delegate int OnImagerEventHandler(int ImagerIndex);
         public delegate void OnLSSlitCenterLineEventHandler(int ImagerIndex, Point[] Line);
         public delegate int OnNewRawFileStateEventHandler(RawFileState State);

@@ -1,4 +1,3 @@
-extern alias IPCLib;
 using System;
 using System.Drawing;
 using System.ComponentModel;
@@ -2573,7 +2572,7 @@ namespace DordeLio.Merger
 		/// frames are dropped. During pixel checking each frame advances the map, and when checking
 		/// finishes the array is reduced and all output frames are told to clear pixels.
 		/// </summary>
-		protected unsafe int OnNewFrame(int ImagerIndex, IPCLib::FrameMetadata2* pMetadata)
+		protected unsafe int OnNewFrame(int ImagerIndex, FrameMetadata2* pMetadata)
         {
 			if (!this.Initializing && !this.Stopped)
             {

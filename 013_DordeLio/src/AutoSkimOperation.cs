@@ -14,6 +14,12 @@ namespace DordeLio
 		/// - FreezingFlagStop  resets freezing flag to stop freezing 
 		///
 		/// freezing flag is deprecated. use DisableStreaming/EnableStreaming
-		FreezingFlagStop
+		FreezingFlagStop,
+		/// - IntervalBasedRenew the interval-based flag renewal is due
+		IntervalBasedRenew,
+		/// - BiasChange the detector bias is changing
+		BiasChange,
+		/// - BiasChange_done the bias change is finished
+		BiasChange_done
 	}
 }

@@ -14,6 +14,8 @@ namespace DordeLio {
     /// Merged reference for use as hardware
     Merged,
     /// Local HID only reference for use as hardware
-    LocalHIDonly
+    LocalHIDonly,
+    /// Local and remote at once; only read from old settings files, narrowed to Local on load
+    Both
 	}
 }

@@ -22,6 +22,8 @@ namespace DordeLio {
     /// Last valid type
     Last = 6,
     /// Invalid type
-    Error = 65535
+    Error = 65535,
+    /// Type taken from the connected device (layout default)
+    Automatic = 65534
 	}
 }

@@ -324,6 +324,14 @@ namespace DordeLio.FilterGraph
                 return Device.FirmwareRead(0, p, (ushort)data.Length);
         }
 
+        public int FirmwareWrite(byte[] data)
+        {
+            if (!ImgProc)
+                return FilterGraphHResult.E_POINTER;
+            fixed (byte* p = data)
+                return Device.FirmwareWrite(0, p, (ushort)data.Length);
+        }
+
         public bool MCSFirmwareWrite(byte[] data)
         {
             if (!ImgProc)
@@ -351,15 +359,15 @@ namespace DordeLio.FilterGraph
         #endregion
 
         #region temperature
-        public ushort TemprangeDecimal_EffValue
+        public short TemprangeDecimal_EffValue
         {
             get
             {
                 if (fMode == FGMode.Play)
-                    return RecMD_TempRangeDecimal_EffValue;
+                    return (short)RecMD_TempRangeDecimal_EffValue;
                 short v = 1;
                 GetTemprangeDecimal(&v, true);
-                return (ushort)v;
+                return v;
             }
         }
 

@@ -173,6 +173,23 @@ namespace DordeLio.FilterGraph
 				// unmanaged block.
 				return new string((char*)FGunm);
 			}
+			set
+			{
+				SetFileName(0, value);
+			}
+		}
+
+		/// <summary>
+		/// Stores a file name as the null-terminated UTF-16 string at offset (0 capture, 520 play,
+		/// 1040 show); at most 259 characters fit in each slot.
+		/// </summary>
+		private unsafe void SetFileName(int offset, string name)
+		{
+			char* p = (char*)((sbyte*)FGunm + offset);
+			int n = Math.Min(name == null ? 0 : name.Length, 259);
+			for (int i = 0; i < n; i++)
+				p[i] = name[i];
+			p[n] = '\0';
 		}
 
 		public ushort CapFileSize
@@ -921,6 +938,20 @@ namespace DordeLio.FilterGraph
 				return true;
 			}
 			return false;
+		}
+
+		public bool CheckCalifile(string Filename)
+		{
+			ImagerRemoteDevice.Device remoteDev = this.RemoteDev;
+			return remoteDev != null && remoteDev.CheckCalifile(Filename);
+		}
+
+		/// <summary>Sends a calibration file to the remote device; OnSendCalifileReady tells the result.</summary>
+		public void SendCalifile(string Filename)
+		{
+			ImagerRemoteDevice.Device remoteDev = this.RemoteDev;
+			if (remoteDev != null)
+				remoteDev.SendCalifile(Filename);
 		}
 
 		public void RestartRemoteDevice()

@@ -1152,16 +1152,30 @@ namespace DordeLio.FilterGraph
                 SetTempTec(value);
             }
         }
-        public ushort Fid
+        public unsafe ushort Fid
         {
+            get
+            {
+                ushort val = 0;
+                if (ImgProc)
+                    DordeLio.ImagerDevice.Device.GetFid(0, &val);
+                return val;
+            }
             set
             {
                 if (ImgProc)
                     DordeLio.ImagerDevice.Device.SetFid(0, value);
             }
         }
-        public ushort Skim
+        public unsafe ushort Skim
         {
+            get
+            {
+                ushort val = 0;
+                if (ImgProc)
+                    DordeLio.ImagerDevice.Device.GetSkim(0, &val);
+                return val;
+            }
             set
             {
                 if (ImgProc)

@@ -27,15 +27,15 @@ namespace DordeLio.FilterGraph
         public bool GainEnable { set { if (ImgProc) Device.SetGainCorrection(0, value); } }
         public bool CorrectionEnable { set { if (ImgProc) Device.SetCorrection(0, value); } }
         public bool DistanceCorrectionEnable { set { if (ImgProc) Device.SetDistanceCorrection(0, value); } }
-        public bool FlagForecastEnable { set { if (ImgProc) Device.SetFlagForecast(0, value); } }
+        public unsafe bool FlagForecastEnable { get { bool val = false; if (ImgProc) Device.GetFlagForecast(0, &val); return val; } set { if (ImgProc) Device.SetFlagForecast(0, value); } }
         public bool DeadPixelCorrEnable { set { if (ImgProc) Device.SetDeadPixel(0, value); } }
         public bool DynDeadPixelCorrEnable { set { if (ImgProc) Device.SetDynDeadPixel(0, value); } }
         public bool ExtDynDeadPixelCorrEnable { set { if (ImgProc) Device.SetExtDynDeadPixel(0, value); } }
         public TAutoSkimMode AutoSkimMode { set { if (ImgProc) Device.SetAutoSkimMode(0, value); } }
         public bool AutoSkimFreeze { set { if (ImgProc) Device.SetAutoSkimFreeze(0, value); } }
         public bool AutoSkimDirect { set { if (ImgProc) Device.SetAutoSkimDirect(0, value); } }
-        public bool MirrorHorizontal { set { if (ImgProc) Device.SetMirrorHorz(0, value); } }
-        public bool MirrorVertical { set { if (ImgProc) Device.SetMirrorVert(0, value); } }
+        public unsafe bool MirrorHorizontal { get { bool val = false; if (ImgProc) Device.GetMirrorHorz(0, &val); return val; } set { if (ImgProc) Device.SetMirrorHorz(0, value); } }
+        public unsafe bool MirrorVertical { get { bool val = false; if (ImgProc) Device.GetMirrorVert(0, &val); return val; } set { if (ImgProc) Device.SetMirrorVert(0, value); } }
         public void set_AutoRangeMode(int index, byte val) { if (ImgProc) Device.SetAutoRangeMode(0, index, val); }
         public void set_NonLinearColorTable(int index, bool val) { SetUseNonLinearColorTable(index, val); }
         public void set_EnableMeanAndSigma(int index, bool val) { if (ImgProc) Device.SetEnableMeanAndSigma(0, index, val); }
@@ -75,9 +75,9 @@ namespace DordeLio.FilterGraph
         /// </summary>
         public unsafe bool FusionActive { get { return fFusionEnable && fVisibleStream && FGunm->fFusionMode != 0; } }
         public bool AntiFlicker { set { if (ImgProc) Device.SetAntiFlicker(0, value); } }
-        public bool LaserEnable { set { SetLaserEnable(value); } }
+        public unsafe bool LaserEnable { get { bool val = false; GetLaserEnable(&val); return val; } set { SetLaserEnable(value); } }
         public bool ReportHID { get { bool val = false; GetReportHID(ref val); return val; } set { SetReportHID(value); } }
-        public ushort FocusmotorPosition { set { if (ImgProc) Device.SetFocusmotorPos(0, value); } }
+        public unsafe ushort FocusmotorPosition { get { ushort val = 0; if (ImgProc) Device.GetFocusmotorPos(0, &val); return val; } set { if (ImgProc) Device.SetFocusmotorPos(0, value); } }
 
         // IMPORTANT: if a device have the IsLocalDevice property then he does not have an EthernetDevice and vice versa
         public DevType DeviceType { get { return fDevType; } }
@@ -256,7 +256,7 @@ namespace DordeLio.FilterGraph
             // SetDisplayReducing, unlike the IR and visible setters.
             ConfigFrameReduce(2, index, val);
         }
-        public double PlayRate { set { SetPlayRate(value); } }
+        public double PlayRate { get { return fPlayRate; } set { SetPlayRate(value); } }
         public void set_AlternativeTemperatureTableCount(int index, int val) { if (ImgProc) Device.SetAltEnergyTableCount(0, index, val); }
         #endregion
 

@@ -62,6 +62,24 @@ namespace DordeLio.FilterGraph
         public bool StopPlay() { return StopGraph(FGMode.Play); }
         public bool StopShow() { return StopGraph(FGMode.Show); }
 
+        /// <summary>Builds the play graph for a recorded file; false when the file is not there.</summary>
+        public bool BuildPlayGraph(string Filename, bool Radiometric)
+        {
+            if (!System.IO.File.Exists(Filename))
+                return false;
+            SetFileName(520, Filename);
+            return BuildGraph(FGMode.Play);
+        }
+
+        /// <summary>Builds and starts the show graph for a snapshot file; false when the file is not there.</summary>
+        public bool BuildShowGraph(string Filename)
+        {
+            if (!System.IO.File.Exists(Filename))
+                return false;
+            SetFileName(1040, Filename);
+            return BuildGraph(FGMode.Show) && StartGraph(FGMode.Show);
+        }
+
         /// <summary>The display part of the graph follows the built graph; it is running while a mode is current.</summary>
         private bool BuildDisplayGraph()
         {

@@ -153,7 +153,7 @@ namespace DordeLio
             k = CompareAutonomousParameter(this.pifType, PIF.PifType, " PifType") && k;
             // The device count is only meaningful for passive digital PIF, so it is checked when
             // either side uses it.
-            if ((this.pifType == PifType.Passive_DIGITAL) || (PIF.PifType == PifType.Passive_DIGITAL))
+            if ((this.pifType == PifType.Stackable) || (PIF.PifType == PifType.Stackable))
             {
                 k = CompareAutonomousParameter(this.pifDeviceCount, PIF.PifDeviceCount, " Pif device count") && k;
             }
@@ -162,7 +162,7 @@ namespace DordeLio
             // active digital.
             if (this.PIFSerialParams != null)
             {
-                if ((this.pifType == PifType.Active_DIGITAL) || (PIF.PifType == PifType.Active_DIGITAL))
+                if ((this.pifType == PifType.Digital) || (PIF.PifType == PifType.Digital))
                 {
                     PifSerialParameters Dev = Conf.Settings.PIF.Digital;
                     k = CompareAutonomousParameter(this.PIFSerialParams.BusAddress, Dev.BusAddress, " Digital Pif bus address") && k;

@@ -295,8 +295,8 @@ namespace DordeLio {
 				numericUpDownHighSlopeValue.Minimum = numericUpDownLowSlopeValue.Minimum;
 				numericUpDownHighSlopeValue.Maximum = numericUpDownLowSlopeValue.Maximum;
 
-                SetNumericUpDown(numericUpDownLowSlopeValue, SlopeInternal.VoltLow * this.ADU_SlopeValue_Ratio);
-                SetNumericUpDown(numericUpDownHighSlopeValue, SlopeInternal.VoltHigh * this.ADU_SlopeValue_Ratio);
+                SetNumericUpDown(numericUpDownLowSlopeValue, (decimal)(SlopeInternal.VoltLow * this.ADU_SlopeValue_Ratio));
+                SetNumericUpDown(numericUpDownHighSlopeValue, (decimal)(SlopeInternal.VoltHigh * this.ADU_SlopeValue_Ratio));
 
 				LockEnabling = old;
 			}
@@ -1059,8 +1059,8 @@ namespace DordeLio {
 
 					// Writing the spin boxes fires ValueChanged. That recomputes the points and
 					// redraws, so the dragged point follows through the values, not the mouse.
-					SetNumericUpDown(i!=0 ? numericUpDownHighValue : numericUpDownLowValue, x);
-					SetNumericUpDown(i!=0 ? numericUpDownHighSlopeValue : numericUpDownLowSlopeValue, y);
+					SetNumericUpDown(i!=0 ? numericUpDownHighValue : numericUpDownLowValue, (decimal)(x));
+					SetNumericUpDown(i!=0 ? numericUpDownHighSlopeValue : numericUpDownLowSlopeValue, (decimal)(y));
 					}
 				}
 			}

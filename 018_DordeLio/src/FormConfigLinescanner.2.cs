@@ -402,17 +402,17 @@ namespace DordeLio
             // effect.
             if (this.radioButtonModeContinuous.Checked)
             {
-                v1.Mode = LSMode.Continuous;
+                v1.Mode = ConfigConf.LSMode.Continuous;
             }
 
             if (this.radioButtonModeExternalTriggered.Checked)
             {
-                v1.Mode = LSMode.ExternalTriggered;
+                v1.Mode = ConfigConf.LSMode.ExternalTriggered;
             }
 
             if (this.radioButtonModeSelfTriggered.Checked)
             {
-                v1.Mode = LSMode.SelfTriggered;
+                v1.Mode = ConfigConf.LSMode.SelfTriggered;
             }
 
             var v51 = decimal.ToInt32(this.numericUpDownSelfTriggerLeft.Value);

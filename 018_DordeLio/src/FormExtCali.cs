@@ -250,12 +250,12 @@ namespace DordeLio {
       comboBoxMode.SelectedIndex = (int)ExtCal.Mode;
       // The offset is a temperature difference, so °F uses only the factor 1.8 and no +32. For
       // example, 2 °C becomes 3.6 °F.
-      SetNumericUpDown(numericUpDownOffset, fahrenheit ? (float)(fc.Offset * 1.8f) : (float)fc.Offset);
-      SetNumericUpDown(numericUpDownGain, fc.Gain);
-      SetNumericUpDown(numericUpDownP1ActualVal, fahrenheit ? (float)(fc.P1 * 1.8f + 32f) : (float)fc.P1);
-      SetNumericUpDown(numericUpDownP2ActualVal, fahrenheit ? (float)(fc.P2 * 1.8f + 32f) : (float)fc.P2);
-      SetNumericUpDown(numericUpDownP1SetPoint, fahrenheit ? (float)((fc.P1Diff + fc.P1) * 1.8f + 32f) : (float)(fc.P1Diff + fc.P1));
-      SetNumericUpDown(numericUpDownP2SetPoint, fahrenheit ? (float)((fc.P2Diff + fc.P2) * 1.8f + 32f) : (float)(fc.P2Diff + fc.P2));
+      SetNumericUpDown(numericUpDownOffset, (decimal)(fahrenheit ? (float)(fc.Offset * 1.8f) : (float)fc.Offset));
+      SetNumericUpDown(numericUpDownGain, (decimal)(fc.Gain));
+      SetNumericUpDown(numericUpDownP1ActualVal, (decimal)(fahrenheit ? (float)(fc.P1 * 1.8f + 32f) : (float)fc.P1));
+      SetNumericUpDown(numericUpDownP2ActualVal, (decimal)(fahrenheit ? (float)(fc.P2 * 1.8f + 32f) : (float)fc.P2));
+      SetNumericUpDown(numericUpDownP1SetPoint, (decimal)(fahrenheit ? (float)((fc.P1Diff + fc.P1) * 1.8f + 32f) : (float)(fc.P1Diff + fc.P1)));
+      SetNumericUpDown(numericUpDownP2SetPoint, (decimal)(fahrenheit ? (float)((fc.P2Diff + fc.P2) * 1.8f + 32f) : (float)(fc.P2Diff + fc.P2)));
 
       DontEnabling = false;
       Enabling();
@@ -296,14 +296,14 @@ namespace DordeLio {
     private void CalcOffsetGain(bool Two) {
       float Gain, Offset;
       if (!Two) {
-        SetNumericUpDown(numericUpDownOffset, (float)((float)numericUpDownP1SetPoint.Value - (float)numericUpDownP1ActualVal.Value));
+        SetNumericUpDown(numericUpDownOffset, (decimal)((float)((float)numericUpDownP1SetPoint.Value - (float)numericUpDownP1ActualVal.Value)));
         SetNumericUpDown(numericUpDownGain, 1);
       } else {
         Gain = (float)numericUpDownP2SetPoint.Value - (float)numericUpDownP1SetPoint.Value;
         Gain = Gain / (float.Parse(numericUpDownP2ActualVal.Value.ToString()) - float.Parse(numericUpDownP1ActualVal.Value.ToString()));
         Offset = (float)numericUpDownP2SetPoint.Value - float.Parse(numericUpDownP2ActualVal.Value.ToString()) * Gain;
-        SetNumericUpDown(numericUpDownOffset, Offset);
-        SetNumericUpDown(numericUpDownGain, Gain);
+        SetNumericUpDown(numericUpDownOffset, (decimal)(Offset));
+        SetNumericUpDown(numericUpDownGain, (decimal)(Gain));
       }
     }
     #endregion

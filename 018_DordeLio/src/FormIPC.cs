@@ -388,7 +388,7 @@ namespace DordeLio
             // Out-of-range indices are ignored. Negative indices are not checked and would throw.
             if (index >= this.Conf.Measuring.Objects.Length)
                 return;
-            this.Conf.Measuring.Objects[index].AltEmissivity = (double)val;
+            this.Conf.Measuring.Objects[index].AltEmissivity = val;
         }
         /// <summary>
         /// Close queues and remove all waiting objects.
@@ -1121,7 +1121,7 @@ namespace DordeLio
             if (index >= this.Conf.Measuring.Objects.Length)
                 return 0;
             // Emissivity is sent in thousandths; 950 becomes 0.95.
-            this.Conf.Measuring.Objects[index].AltEmissivity = (double)Parameter * 0.001;
+            this.Conf.Measuring.Objects[index].AltEmissivity = (float)(Parameter * 0.001);
             return Parameter;
         }
 
@@ -1827,6 +1827,8 @@ namespace DordeLio
             if (this.serialPort.IsOpen)
                 this.serialPort.Close();
             this.CloseFileMapping(true);
+            if (this.ipcServer != null)
+                this.ipcServer.Stop();
             if (this.screenCapture != null && this.screenCapture.IsRunning)
             {
                 screenCapture.StopServer();

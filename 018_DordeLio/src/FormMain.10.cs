@@ -277,7 +277,7 @@ namespace DordeLio
 					{
                         // Only the low 16 bits of the format's FR are compared with the calibrated
                         // framerate.
-                        if (itempRange.Framerates[nFramerate].FR == (vformats[0].FR & 65535))
+                        if (itempRange.Framerates[nFramerate].FR == ((int)vformats[0].FR & 65535))
                             return 1;
 					}
                 }
@@ -289,7 +289,7 @@ namespace DordeLio
                     for (var nVideoFormat = 0; nVideoFormat < cntVideoFormats; ++nVideoFormat)
                     {
                         vformats = ImagerFG.GetVideoConfig(nVideoFormat);
-                        if (vformats != null && itempRange.Framerates[nFramerate].FR == (vformats[0].FR & 65535))
+                        if (vformats != null && itempRange.Framerates[nFramerate].FR == ((int)vformats[0].FR & 65535))
                         {
                             // Store what SetVideoFormat returns, so the setting matches the format
                             // actually in use.
@@ -334,7 +334,7 @@ namespace DordeLio
                 {
                     for (var nFramerate = 0; nFramerate < cntFramerates; ++nFramerate)
                     {
-                        if (tempRange.Framerates[nFramerate].FR == (vformats[0].FR & 65535))
+                        if (tempRange.Framerates[nFramerate].FR == ((int)vformats[0].FR & 65535))
                             return 1;
                     }
 
@@ -347,7 +347,7 @@ namespace DordeLio
                         var cntFramerates2 = tempRange.Framerates.Length;
                         for (var nFramerate = 0; nFramerate < cntFramerates2; ++nFramerate)
                         {
-                            if (tempRange.Framerates[nFramerate].FR == (vformats[0].FR & 65535))
+                            if (tempRange.Framerates[nFramerate].FR == ((int)vformats[0].FR & 65535))
                             {
                                 if (Conf.Linescanner.Enable && !ImagerFG.IsShowGraphBuilt && Conf.Linescanner.SightingView && Conf.Linescanner.AltSV.UseTempRange)
                                 {
@@ -592,15 +592,15 @@ namespace DordeLio
             {
                 // Any state other than Open freezes the image so frames taken behind a closed or
                 // moving flag are not shown, unless the debug setting disables freezing.
-                var freeze = (flagState != TFlagState.Open && !Appl.Debug.DontFreezeFlag);
-                FlagIsOpen = flagState == TFlagState.Open;
+                var freeze = (flagState != TFlagState.fsOpen && !Appl.Debug.DontFreezeFlag);
+                FlagIsOpen = flagState == TFlagState.fsOpen;
                 if (freeze)
 					ImagerFG.set_FreezeImage(0, true);
                 else
                     ImagerFG.set_FreezeImage(0, false);
 
                 // The flag is closed at this point, so correction data is taken now.
-                if (flagState == TFlagState.Close)
+                if (flagState == TFlagState.fsClose)
                 {
                     SetCorrectionData();
                 }
@@ -701,7 +701,7 @@ namespace DordeLio
 						// For Frame Dropped and Flag Timeout the result is true while warnings are
 						// suppressed (startup blackout running, configuration flash busy, or
 						// freeze disabled by debug setting) and false once the camera is settled.
-						var result = !(InitialBlackoutTimer == 0 && FlashingConfigurationState == FlashConfigurationState.Idle && !Appl.Debug.DontFreezeFlag);
+						var result = !(InitialBlackoutTimer == 0 && FlashingConfigurationState == FlashConfigurationState.Inactive && !Appl.Debug.DontFreezeFlag);
                         return result;
                     }
             }
@@ -713,7 +713,7 @@ namespace DordeLio
             {
                 case 512:   // Flag Timeout
                     {
-                        if (InitialBlackoutTimer != 0 || FlashingConfigurationState != FlashConfigurationState.Idle || Appl.Debug.DontFreezeFlag)
+                        if (InitialBlackoutTimer != 0 || FlashingConfigurationState != FlashConfigurationState.Inactive || Appl.Debug.DontFreezeFlag)
                             break;
 
                         var text = rm.GetString("Err_FlagTimeout");
@@ -728,7 +728,7 @@ namespace DordeLio
 
                 case 256:   // Frame Timeout
                     {
-                        if (InitialBlackoutTimer != 0 || FlashingConfigurationState != FlashConfigurationState.Idle || Block_FrameTimeout)
+                        if (InitialBlackoutTimer != 0 || FlashingConfigurationState != FlashConfigurationState.Inactive || Block_FrameTimeout)
                             break;
 
                         var text = rm.GetString("Err_FrameTimeout");
@@ -745,7 +745,7 @@ namespace DordeLio
                     }
 
                 case 257:   // Frame Dropped
-                    if (InitialBlackoutTimer == 0 && FlashingConfigurationState == FlashConfigurationState.Idle && !Block_FrameTimeout && Appl.Main.LogDroppedFrames && ImagerFG.IsLocalOrEthernetDevice)
+                    if (InitialBlackoutTimer == 0 && FlashingConfigurationState == FlashConfigurationState.Inactive && !Block_FrameTimeout && Appl.Main.LogDroppedFrames && ImagerFG.IsLocalOrEthernetDevice)
                     {
                         EventLog(EventSource.Dev, "FrameDropped", NotifierMessagePriority.Warning, Data, false);
                     }
@@ -849,7 +849,7 @@ namespace DordeLio
         {
             switch (operation)
             {
-                case AutoSkimOperation.Started:
+                case AutoSkimOperation.DirectSkimRunning:
                     // When no blackout panel is being created the running blackout is lengthened
                     // by 2 s so the skim start raises no warnings.
                     if (!CheckCreatingInitialBlackoutPanel())

@@ -651,7 +651,7 @@ namespace DordeLio
         /// </summary>
         bool SaveFileDialog(ref string Name, Miralor.Utils.ImagerFileTypes filetypes)
         {
-            SaveFileDialog dialog = new SaveFileDialog();
+            System.Windows.Forms.SaveFileDialog dialog = new System.Windows.Forms.SaveFileDialog();
 
             dialog.InitialDirectory = Appl.Main.DataDirectory;
             dialog.FileName = Name;
@@ -714,7 +714,7 @@ namespace DordeLio
 
         bool StopFile(bool ResetExtComm)
         {
-            if (currentFastCaptureMode == FastCaptureMode.Video)
+            if (currentFastCaptureMode == FastCaptureMode.FastCaptureIIisrecording)
             {
                 StopRecording(false);
                 return true;
@@ -769,7 +769,7 @@ namespace DordeLio
                 // See if the device is there, otherwise configure later
                 if (!ImagerFG.IsEthernetDeviceBySerialNumber(Appl.Main.SerialNo))
                 {
-                    DevType Result = ImagerFG.ChooseDevices(true);
+                    bool Result = ImagerFG.ChooseDevices(true);
                     AfterChooseDevices(Result);
                     StatusLabel_Text.Text = "";
                     StatusLabel_Text.ImageIndex = -1;
@@ -795,7 +795,7 @@ namespace DordeLio
                     }
                 }
 
-                DevType Result = ImagerFG.ChooseDevices(false, devtype);
+                bool Result = ImagerFG.ChooseDevices(false, devtype);
                 AfterChooseDevices(Result);
             }
             else

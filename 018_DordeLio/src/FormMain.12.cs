@@ -329,9 +329,9 @@ namespace DordeLio
 
                 ImagerFG.SetIsothermes(VideoIndex, ExtColors.Threshold1, ExtColors.Threshold2);
 
-                ImagerFG.set_ExtendedColorsModeHigh(VideoIndex, ExtColors.RangeHigh.Mode);
-                ImagerFG.set_ExtendedColorsModeMid(VideoIndex, ExtColors.RangeMid.Mode);
-                ImagerFG.set_ExtendedColorsModeLow(VideoIndex, ExtColors.RangeLow.Mode);
+                ImagerFG.set_ExtendedColorsModeHigh(VideoIndex, (TExtColorsMode)ExtColors.RangeHigh.Mode);
+                ImagerFG.set_ExtendedColorsModeMid(VideoIndex, (TExtColorsMode)ExtColors.RangeMid.Mode);
+                ImagerFG.set_ExtendedColorsModeLow(VideoIndex, (TExtColorsMode)ExtColors.RangeLow.Mode);
                 ImagerFG.set_ExtendedColorHigh(VideoIndex, ExtColors.RangeHigh.Color);
                 ImagerFG.set_ExtendedColorMid(VideoIndex, ExtColors.RangeMid.Color);
                 ImagerFG.set_ExtendedColorLow(VideoIndex, ExtColors.RangeLow.Color);

@@ -57,8 +57,8 @@ namespace DordeLio
 
             if (Conf.Recording.UseFastCaptureII)
             {
-                ImagerFG.FastCaptureModeSelect = FastCaptureMode.FastCaptureMode_II;
-                currentFastCaptureMode = FastCaptureMode.FastCaptureMode_II;
+                ImagerFG.FastCaptureModeSelect = FastCaptureMode.FastCaptureII;
+                currentFastCaptureMode = FastCaptureMode.FastCaptureII;
 
                 // Filter Graph build with Image-Queue
                 ImagerFG.FastCaptureImageQueue_TriggerTrackState_Set = 0;
@@ -71,8 +71,8 @@ namespace DordeLio
             }
             else
             {
-                ImagerFG.FastCaptureModeSelect = FastCaptureMode.FastCaptureMode_none;
-                currentFastCaptureMode = FastCaptureMode.FastCaptureMode_none;
+                ImagerFG.FastCaptureModeSelect = FastCaptureMode.Off;
+                currentFastCaptureMode = FastCaptureMode.Off;
 
                 ImagerFG.BuildPreviewGraph(ForceInitHID);
 
@@ -150,7 +150,7 @@ namespace DordeLio
             Color b;
             StatusLabel_Text.ForeColor = b = SystemColors.ControlText;
 
-            RecentFGAction.Mode = FGMode.modePreview;
+            RecentFGAction.Mode = FGMode.Preview;
 
             if (ImagerFG.IsPreviewingOrCapturing && ImagerFG.IsMergedDevice)
             {
@@ -192,7 +192,7 @@ namespace DordeLio
 
             // A maximum-framerate file reduction is given the device maximum explicitly. This is
             // done before the limit below so the device maximum is the value kept.
-            if (recfile.Mode == ReduceMode.RM_MaxFPS)
+            if (recfile.Mode == ReduceMode.Off)
             {
                 recfile.Framerate = DeviceMaxFramerate;
             }
@@ -202,13 +202,13 @@ namespace DordeLio
             {
                 double f = recdisp.Framerate;
                 recdisp.Framerate = ((f < 9) ? f : 9);
-                if (recdisp.Mode == ReduceMode.RM_MaxFPS)
+                if (recdisp.Mode == ReduceMode.Off)
                 {
-                    recdisp.Mode = ReduceMode.RM_FixFPS;
+                    recdisp.Mode = ReduceMode.Skip;
                 }
-                if (recfile.Mode == ReduceMode.RM_MaxFPS)
+                if (recfile.Mode == ReduceMode.Off)
                 {
-                    recfile.Mode = ReduceMode.RM_FixFPS;
+                    recfile.Mode = ReduceMode.Skip;
                 }
             }
             // The previous capture file is removed before the capture graph is built, so the
@@ -279,7 +279,7 @@ namespace DordeLio
 
             InitCali(false, false, false);
 
-            RecentFGAction.Mode = FGMode.modeCapture;
+            RecentFGAction.Mode = FGMode.Capture;
         }
 
         private void InitCali(bool initImagerCD, bool ReimportCalifiles, bool ResendCalifiles)
@@ -303,7 +303,7 @@ namespace DordeLio
                 {
                     if (ImagerMerger != null && ImagerMerger.MasterIsPlaying == true)
                     {
-                        SnapshotMetadata smm = ImagerFG.MergedPlaymetadata;
+                        DordeLio.FilterGraph.SnapshotMetadata smm = ImagerFG.MergedPlaymetadata;
                         Effective.Optics = new OPTICS((int)smm.Optics, OpticsId.FOV, null);
                         Effective.nOptics = (sbyte)smm.OpticsIndex;
                         // This decodes the tenths-plus-1000 range encoding, e.g. a stored 800
@@ -390,7 +390,7 @@ namespace DordeLio
                     Effective.TempRange = new Range((float)((ImagerFG.RecMD_TempMinRange - 1000) * 0.1f), (float)((ImagerFG.RecMD_TempMaxRange - 1000) * 0.1f));
                     // When the extended range is disabled, it is a copy of the normal range so
                     // that later code can always read it.
-                    Effective.ExtendedTempRange = (Conf.Main.ExtTempRangeMode == ExtendedTempRangeMode.Disable)
+                    Effective.ExtendedTempRange = (Conf.Main.ExtTempRangeMode == ExtendedTempRangeMode.Off)
                         ? new Range(Effective.TempRange)
                         : new Range((float)((ImagerFG.RecMD_ExtendedTempMinRange - 1000) * 0.1f), (float)((ImagerFG.RecMD_ExtendedTempMaxRange - 1000) * 0.1f));
                     Effective.TemprangeDecimal = ImagerFG.RecMD_TempRangeDecimal_EffValue;
@@ -398,14 +398,14 @@ namespace DordeLio
                 }
                 else if (ImagerFG.IsShowing)
                 {
-                    SnapshotMetadata meta = ImagerFG.Metadata;
+                    DordeLio.FilterGraph.SnapshotMetadata meta = ImagerFG.Metadata;
                     Effective.SerNum = (int)meta.Serialnumber;
                     Effective.nOptics = -1;
                     Effective.nTempRange = -1;
 
                     Effective.Optics = new OPTICS((int)meta.Optics, OpticsId.FOV, null);
                     Effective.TempRange = new Range((float)((meta.TempMinRange - 1000) * 0.1f), (float)((meta.TempMaxRange - 1000) * 0.1f));
-                    Effective.ExtendedTempRange = (Conf.Main.ExtTempRangeMode == ExtendedTempRangeMode.Disable)
+                    Effective.ExtendedTempRange = (Conf.Main.ExtTempRangeMode == ExtendedTempRangeMode.Off)
                         ? new Range(Effective.TempRange)
                         : new Range((float)((meta.ExtendedTempMinRange - 1000) * 0.1f), (float)((meta.ExtendedTempMaxRange - 1000) * 0.1f));
                     Effective.TemprangeDecimal = meta.TempRangeDecimal;

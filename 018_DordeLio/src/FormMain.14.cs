@@ -901,7 +901,7 @@ namespace DordeLio {
 			// marked for CSV export.
 			for (int i = 0; i < Conf.get_CondMeasObjLen(2); ++i) {
 				if (Conf.Measuring.Objects[i].currentExportasCSV) {
-					ImagerFG.ObtainSnapshot(new DordeLio.FilterGraph.ObtainSnapshotData(DordeLio.FilterGraph.ObtainSnapshotData.SnapshotMode.AutoSave_AreaMeasurements,
+					ImagerFG.ObtainSnapshot(new DordeLio.FilterGraph.ObtainSnapshotData(DordeLio.FilterGraph.ObtainSnapshotData.SnapshotMode.SaveToFilefromMeasureArea,
 																						 true,
 																						 false,
 																						 false

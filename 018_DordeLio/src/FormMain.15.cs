@@ -174,7 +174,7 @@ namespace DordeLio
                 if (TCP.UseReferencing)
                 {
                     TCP.Ref = new TemperatureCalcRefParams();
-                    TCP.Ref.FitMode = Conf.Settings.TRef.FitMode;
+                    TCP.Ref.FitMode = (TRefFitMode)Conf.Settings.TRef.FitMode;
                     TCP.Ref.TRef = Effective.Ref.TRef;
                     EffVals = Effective;
                     // The last emissivity is looked up by temperature range and by the product
@@ -733,7 +733,7 @@ namespace DordeLio
                 }
             }
 
-            if (ModeOfProgressBar == ProgressBarMode.ExtTriggerTimer)
+            if (ModeOfProgressBar == ProgressBarMode.TimerExtTrigger)
             {
                 DateTime DateTimeNow = DateTime.Now;
                 // The bar advances in 100 ms steps and is clamped to its range. With Maximum 100

@@ -763,7 +763,7 @@ namespace DordeLio
 				if (!PWLocked &&
 					!ImagerFG.IsCapturingAlt &&
 					!(ImagerFG.IsPreviewingAlt && IsTimedSnapshotting) &&
-					(currentFastCaptureMode != FastCaptureMode.FastWebserver))
+					(currentFastCaptureMode != FastCaptureMode.FastCaptureIIisrecording))
 					DevicesMenuItems[i].Enabled = true;
 				else
 					DevicesMenuItems[i].Enabled = false;
@@ -784,7 +784,7 @@ namespace DordeLio
 			{
 				if (!ImagerFG.IsCapturingAlt &&
 					!(ImagerFG.IsPreviewingAlt && IsTimedSnapshotting) &&
-					(currentFastCaptureMode != FastCaptureMode.FastWebserver))
+					(currentFastCaptureMode != FastCaptureMode.FastCaptureIIisrecording))
 					OptionsMenuItems[i].Enabled = true;
 				else
 					OptionsMenuItems[i].Enabled = false;

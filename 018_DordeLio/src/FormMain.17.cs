@@ -576,6 +576,8 @@ namespace DordeLio
         {
             IntPtr hdc = e.Graphics.GetHdc();
             ImagerFG.RepaintVideo(Handle, hdc);
+            // Mono's Graphics.Dispose does not release a held HDC as the .NET Framework does.
+            e.Graphics.ReleaseHdc(hdc);
         }
 
         private void VideoPanel_DoubleClick(object sender, EventArgs e)
@@ -805,7 +807,7 @@ namespace DordeLio
             toolControl.labelAutoSkimPI.ForeColor = colorPI;
             toolControl.labelAutoSkimXI80.ForeColor = colorXI80;
             toolControl.labelAutoSkimXI400.ForeColor = colorXI400;
-            ImagerFG.AutoSkimMode = skimMode;
+            ImagerFG.AutoSkimMode = (TAutoSkimMode)skimMode;
             ImagerFG.AutoSkimFreeze = Conf.Settings.AutoFlag.HoldFramesAfterBiasChange;
             ImagerFG.ConfigTestPattern(debug.TestPattern);
 

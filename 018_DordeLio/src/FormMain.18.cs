@@ -603,7 +603,7 @@ namespace DordeLio
                             superConfig.TempPickerListIndex = (b + 1);
                             superConfig.polling = false;
                             operation = calculatedObject.Operation;
-                            superConfig.Operation = operation;
+                            superConfig.Operation = (TTempPickerCalculationOperation)operation;
                             if (operation != 0)
                             {
                                 corrInd[superConfig.TempPickerListIndex] = (short)superConfig.TempPickerIndex;
@@ -977,7 +977,7 @@ namespace DordeLio
         /// </summary>
         private void ResetToolDigitalFlow()
         {
-            int j, k, i2, i3;
+            int j, k, i2, i3, num;
             int nMeas = Conf.get_CondMeasObjLen(2);
             i3 = Conf[2];
             j = 0;
@@ -1001,7 +1001,7 @@ namespace DordeLio
                     k = j + 1;
                     SetTempsOfMeasureAreas(k, j, j, -100f, -100f, true);
                     j = k;
-                    int num = i2 - 1;
+                    num = i2 - 1;
                     i2 = num;
                 } while (num > 0);
             }

@@ -115,7 +115,7 @@ namespace DordeLio {
         // Normal, line and super objects take part in include/exclude evaluation every time; every
         // other mode is considered only once.
         bool incExcModeConsideredOnce = true;
-        if (mob.Mode == MeasureMode.Normal || mob.Mode == MeasureMode.Line || mob.Mode == MeasureMode.Super) {
+        if (mob.Mode == MeasureMode.UserRect || mob.Mode == MeasureMode.Polygon || mob.Mode == MeasureMode.Super) {
           incExcModeConsideredOnce = false;
         }
         switch (mob.Mode2) {
@@ -374,13 +374,13 @@ namespace DordeLio {
         // With a visible stream, preset cropping is replaced by plain framerate reduction unless
         // the debug switch allows skipping with the visual camera.
         if (ImagerFG.VisibleStream)
-          if (redProc.Mode == ReduceMode.VideoPresetCrop
-          && !Appl.Debug.EnableSkipWithVisCam) redProc.Mode = ReduceMode.Framerate;
+          if (redProc.Mode == ReduceMode.Skip
+          && !Appl.Debug.EnableSkipWithVisCam) redProc.Mode = ReduceMode.Avg;
 
         bool limitFramerate = LimitFramerate && ImagerFG.IsPreviewingOrCapturing;
         if (limitFramerate) {
           // Limit framerate to 9 fps
-          if (redProc.Mode == ReduceMode.Native) redProc.Framerate = 9.0;
+          if (redProc.Mode == ReduceMode.Off) redProc.Framerate = 9.0;
           else {
             double fps = redProc.Framerate;
             if (fps >= 9.0) {
@@ -402,34 +402,34 @@ namespace DordeLio {
         }
         // Native with a framerate limit becomes framerate cropping with a fixed 50 ms average.
         // This overrides the value computed above.
-        if (limitFramerate && redProc.Mode == ReduceMode.Native) {
+        if (limitFramerate && redProc.Mode == ReduceMode.Off) {
           // FramerateCrop with 9 fps and ExtAverage 50 ms
-          redProc.Mode = ReduceMode.FramerateCrop;
+          redProc.Mode = ReduceMode.AvgExt;
           redProc.ExtAvgTime = 50;
         }
 
         // A paused or non-radiometric playback, and a paused merger master, show native frames
         // without time masking.
         if (ImagerFG.IsPlayGraphBuilt && (ImagerFG.IsPaused || !Radiometric)) {
-          redProc.Mode = ReduceMode.Native;
+          redProc.Mode = ReduceMode.Off;
         }
         if (ImagerMerger.MasterIsPlayingAndPaused) {
           // Turn off (temporarily set) Time Masking (AverageMode) on set mode, while paused while playing (so we don't get zero pixel lines)
-          redProc.Mode = ReduceMode.Native;
+          redProc.Mode = ReduceMode.Off;
         }
 
         ImagerFG.set_DisplayReducingIR(ImagerFilterGraphIdxInt, redProc);
 
-        if (currentFastCaptureMode == FastCaptureMode.Visual) {
+        if (currentFastCaptureMode == FastCaptureMode.FastCaptureII) {
           /*
            * We don't mess with timemasking / extavgtime here,
            * since red record will be the camera preset resolution (not reduced by redProc / DisplayReducing).
            */
-          if (redRecord.Mode == ReduceMode.Native) redRecord.Framerate = this.DeviceMaxFramerate;
+          if (redRecord.Mode == ReduceMode.Off) redRecord.Framerate = this.DeviceMaxFramerate;
           // The record stream is only changed in visual fast-capture mode. Native recording runs
           // at the device maximum, or preset cropping when the limit is on.
-          if (LimitFramerate && redRecord.Mode == ReduceMode.Native) {
-            redRecord.Mode = ReduceMode.VideoPresetCrop;
+          if (LimitFramerate && redRecord.Mode == ReduceMode.Off) {
+            redRecord.Mode = ReduceMode.Skip;
           }
         }
 
@@ -445,7 +445,7 @@ namespace DordeLio {
             // In case we already have a second filtergraph (e.g. merging), make it idle via minimal framerate
             redProcShow = new Reducing();
             redProcShow.Framerate = 9;
-            redProcShow.Mode = ReduceMode.Native;
+            redProcShow.Mode = ReduceMode.Off;
           }
           ImagerFG.set_DisplayReducingIR(ImagerFilterGraphIdxExt, redProcShow);
           ImagerFG.set_DisplayReducingVis(ImagerFilterGraphIdxExt, redProcShow);
@@ -453,7 +453,7 @@ namespace DordeLio {
         }
         // The visual stream supports only native or preset cropping, so every reducing mode maps
         // to cropping. This runs after the IR graph is set, so IR keeps its actual mode.
-        if (redProc.Mode != ReduceMode.Native) redProc.Mode = ReduceMode.VideoPresetCrop;
+        if (redProc.Mode != ReduceMode.Off) redProc.Mode = ReduceMode.Skip;
         ImagerFG.set_DisplayReducingVis(ImagerFilterGraphIdxInt, redProc);
 
         // Frame figures for the temperature picker depend on the reducing just applied.

@@ -31,7 +31,7 @@ namespace DordeLio
 {
 	public partial class FormMain : Form, IWin32Window
 	{
-		private void arm()
+		private void DisposeComponents()
 		{
 			IContainer components = this.components;
 			if (components != null)
@@ -181,16 +181,16 @@ namespace DordeLio
 					switch ((int)Conf.ExtComm.streamingConfig.captureConfig.captureMode - 1)
 					{
 					case 0:
-						scMode = DordeLio.FastWebserver.Webserver.ScreenCaptureMode.DesktopScreen;
+						scMode = DordeLio.FastWebserver.Webserver.ScreenCaptureMode.Full;
 						break;
 					case 1:
-						scMode = DordeLio.FastWebserver.Webserver.ScreenCaptureMode.MonitorScreenOnly;
+						scMode = DordeLio.FastWebserver.Webserver.ScreenCaptureMode.Clip;
 						break;
 					case 3:
-						scMode = DordeLio.FastWebserver.Webserver.ScreenCaptureMode.PrimaryScreenOnly;
+						scMode = DordeLio.FastWebserver.Webserver.ScreenCaptureMode.ImagerandOverlay;
 						break;
 					case 7:
-						scMode = DordeLio.FastWebserver.Webserver.ScreenCaptureMode.Demo;
+						scMode = DordeLio.FastWebserver.Webserver.ScreenCaptureMode.UserDef;
 						break;
 					}
 					// Applies the new capture mode, port and interval to the running streaming
@@ -459,7 +459,7 @@ namespace DordeLio
 					this.IsSaving = false;
 					this.ImagerFG.FastCaptureImageQueue_TriggerTrackState_Set = 0;
 					this.ImagerFG.currentFastCaptureRecording.Command(2020, new uint[1], "");
-					this.Dirty = FormMain.DirtyMode.none;
+					this.Dirty = DirtyMode.none;
 				}
 			}
 			// Code 2020 is sent on every path, so on the failed-save path it goes out twice.
@@ -475,7 +475,7 @@ namespace DordeLio
 			}
 			this.ImagerFG.FastCaptureImageQueue_TriggerTrackState_Set = 0;
 			this.ImagerFG.currentFastCaptureRecording.Command(2020, new uint[1], "");
-			this.Dirty = FormMain.DirtyMode.none;
+			this.Dirty = DirtyMode.none;
 		}
 
 		private void ReenableTriggeredRecording()
@@ -617,7 +617,7 @@ namespace DordeLio
 				Notifier(rm, "Str_FastCaptureQueueOff");
 				break;
 			case 1060:
-				currentFastCaptureMode = FastCaptureMode.recordingIsOn;
+				currentFastCaptureMode = FastCaptureMode.FastCaptureIIisrecording;
 				doGetCaptureStatus_FastCapture = true;
 				Notifier(rm, "Str_RecordingStarted");
 				Enabling();
@@ -626,14 +626,14 @@ namespace DordeLio
 				Notifier(rm, "Str_FastCaptureDumpQueue");
 				break;
 			case 1070:
-				currentFastCaptureMode = FastCaptureMode.headIsOn;
+				currentFastCaptureMode = FastCaptureMode.FastCaptureII;
 				doGetCaptureStatus_FastCapture = false;
 				Enabling();
 				Notifier(rm, "Str_RecordingStopped");
 				break;
 			case 2000:
 			{
-				currentFastCaptureMode = FastCaptureMode.headIsOn;
+				currentFastCaptureMode = FastCaptureMode.FastCaptureII;
 				doGetCaptureStatus_FastCapture = false;
 				Notifier(rm, "Str_RecordingStopped");
 				Enabling();
@@ -647,7 +647,7 @@ namespace DordeLio
 				break;
 			}
 			case 2010:
-				currentFastCaptureMode = FastCaptureMode.headIsOn;
+				currentFastCaptureMode = FastCaptureMode.FastCaptureII;
 				doGetCaptureStatus_FastCapture = false;
 				Notifier(rm, "Str_RecordingStopped");
 				Enabling();

@@ -163,12 +163,12 @@ namespace DordeLio
         private int OnExternalCommunication_FileOpen(string Filename)
         {
             if (!CheckSaving())
-                return Win32.E_FAIL;
+                return HRESULT.E_FAIL;
 
             if (!File.Exists(Filename))
-                return Win32.E_FAIL;
+                return HRESULT.E_FAIL;
 
-            return OpenFile(Filename, true) ? Win32.S_OK : Win32.E_FAIL;
+            return OpenFile(Filename, true) ? HRESULT.S_OK : HRESULT.E_FAIL;
         }
 
         private int OnExternalCommunication_LayoutCommand(int command)

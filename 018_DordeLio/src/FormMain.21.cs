@@ -648,13 +648,13 @@ namespace DordeLio
             if (autonomousDirty == true)
             {
                 // Forces the question to be shown when its answer is stored as not visible.
-                if (Appl.Messages.MsgAskForSavingConfigToDevice.Answ == FormMessage.MessageAnswer.NotVisible)
+                if (Appl.Messages.MsgAskForSavingConfigToDevice.Answ == DialogResult.None)
                 {
                     Appl.Messages.MsgAskForSavingConfigToDevice.Ask = true;
                 }
 
                 ulong serialnumber = ImagerFG.GetSerialnumber();
-                ulong deviceAttr = ImagerFG.GetImagerType(serialnumber);
+                TImagerType deviceAttr = ImagerFG.GetImagerType(serialnumber);
                 string name = GetDeviceTypeName(deviceAttr) + "  (#" + serialnumber.ToString() + ")";
                 DialogResult result = (new FormMessage
                     (
@@ -713,7 +713,7 @@ namespace DordeLio
 
             // Only one progress operation at a time. A second caller gets false and must not reset
             // the bar later.
-            if (ModeOfProgressBar == ProgressBarMode.None)
+            if (ModeOfProgressBar == ProgressBarMode.Off)
             {
                 ModeOfProgressBar = pgMode;
                 StatusLabelProgressBar.Value = 0;
@@ -740,15 +740,15 @@ namespace DordeLio
                 }
                 formProgressBar = null;
 
-                ModeOfProgressBar = ProgressBarMode.None;
+                ModeOfProgressBar = ProgressBarMode.Off;
                 StatusLabelProgressBar.Visible = false;
                 StatusLabelProgressBar.Value = 0;
 
                 // When flashing ends, the device config is read again so the dirty state reflects
                 // what was written.
-                if (pgMode == ProgressBarMode.FlashingConfiguration)
+                if (pgMode == ProgressBarMode.FlashConfiguration)
                 {
-                    FlashingConfigurationState = FlashConfigurationState.None;
+                    FlashingConfigurationState = FlashConfigurationState.Inactive;
                     ResetDeviceConfig();
                     ReadConfigFromDevice();
                     CheckDeviceConfig(false);
@@ -908,12 +908,12 @@ namespace DordeLio
 
         private void ContextMenuItem_TempUnit_Celsius_Click(object sender, EventArgs e)
         {
-            ChangeTemperatureUnit(Temperature.TUnit.Celsius);
+            ChangeTemperatureUnit(DordeLio.Temperature.TUnit.Celsius);
         }
 
         private void ContextMenuItem_TempUnit_Fahrenheit_Click(object sender, EventArgs e)
         {
-            ChangeTemperatureUnit(Temperature.TUnit.Fahrenheit);
+            ChangeTemperatureUnit(DordeLio.Temperature.TUnit.Fahrenheit);
         }
 
         void OnFocusDistChanged()

@@ -474,7 +474,7 @@ namespace DordeLio
 			{
 				// Yes stops the running recording or snapshots before the dialog opens, No opens
 				// it without stopping, and Cancel or closing the message skips the dialog.
-				if (ImagerFG.IsCapturingAlt || ImagerFG.IsPreviewingAlt && IsTimedSnapshotting || currentFastCaptureMode == FastCaptureMode.TimedSnapshot) // The recordings shall be stopped before going into the measuring menu
+				if (ImagerFG.IsCapturingAlt || ImagerFG.IsPreviewingAlt && IsTimedSnapshotting || currentFastCaptureMode == FastCaptureMode.FastCaptureIIisrecording) // The recordings shall be stopped before going into the measuring menu
 				{
 					DialogResult dr = (new FormMessage(rm, rm.GetString("Str_MsgAskStopTriggeredRecording")
 						, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question
@@ -732,7 +732,7 @@ namespace DordeLio
 				uMax = this.Appl.Debug.MaxRange_ADU;
 			}
 			else
-				if (this.Conf.Main.ExtTempRangeMode == ExtendedTempRangeMode.On)
+				if (this.Conf.Main.ExtTempRangeMode == ExtendedTempRangeMode.WithTemps)
 				{
 					extTR = this.Effective.ExtendedTempRange;
 					uMin = extTR.Min;

@@ -178,7 +178,7 @@ namespace DordeLio
 			temperature.TempF = TempRangeMax;
 			string sMax = (string)temperature.ToString();
 			str = sMin + " .. " + sMax;
-			if (ImagerFG != null && Conf.Main.ExtTempRangeMode == ExtendedTempRangeMode.Emissivity) {
+			if (ImagerFG != null && Conf.Main.ExtTempRangeMode == ExtendedTempRangeMode.WithTemps) {
 				temperature.TempF = ImagerFG.TemperatureWithEmissivity(TempRangeMin);
 				str1 = temperature.ToString();
 				temperature.TempF = ImagerFG.TemperatureWithEmissivity(TempRangeMax);
@@ -391,7 +391,7 @@ namespace DordeLio
 								mainDockContent.PlayFileSelectionEnd = Conf.Recording.RawFileReplayEnd;
 							}
 						}
-						OnNewRawFileState(RawFileState.Playing);
+						OnNewRawFileState(RawFileState.Replaying);
 					}
 				} else if (ImagerFG.IsRawFilePlayPaused) {
 					PauseRawfile();
@@ -451,13 +451,13 @@ namespace DordeLio
 					StatusLabel_Text.BackColor = Color.Red;
 					StatusLabel_Text.ForeColor = Color.White;
 					break;
-				case RawFileState.RecordPaused:
+				case RawFileState.RecPaused:
 					StatusLabel_Text.Text = "Recording raw data (paused)";
 					StatusLabel_Text.ImageIndex = -1;
 					StatusLabel_Text.BackColor = Color.Red;
 					StatusLabel_Text.ForeColor = Color.White;
 					break;
-				case RawFileState.Playing:
+				case RawFileState.Replaying:
 					StatusLabel_Text.Text = "Replaying raw data";
 					StatusLabel_Text.ImageIndex = -1;
 					StatusLabel_Text.BackColor = Color.Green;
@@ -478,7 +478,7 @@ namespace DordeLio
 		}
 
 		private string Snapshot([MarshalAs(UnmanagedType.U1)] bool DoFileDialog, [MarshalAs(UnmanagedType.U1)] bool EnableNotifier, [MarshalAs(UnmanagedType.U1)] bool EnableNotifierIPC) {
-			ImagerFG.ObtainSnapshot(new ObtainSnapshotData(ObtainSnapshotData.SnapshotMode.Bitmap, DoFileDialog, EnableNotifier, EnableNotifierIPC));
+			ImagerFG.ObtainSnapshot(new ObtainSnapshotData(ObtainSnapshotData.SnapshotMode.SaveToFile, DoFileDialog, EnableNotifier, EnableNotifierIPC));
 			return null;
 		}
 
@@ -680,7 +680,7 @@ namespace DordeLio
 		}
 
 		private void CopyToClipboard() {
-			ImagerFG.ObtainSnapshot(new ObtainSnapshotData(ObtainSnapshotData.SnapshotMode.Clipboard , false, false, false));
+			ImagerFG.ObtainSnapshot(new ObtainSnapshotData(ObtainSnapshotData.SnapshotMode.CopyToClipboard , false, false, false));
 		}
 
 		private Image GetApplWindowImage()

@@ -81,7 +81,7 @@ namespace DordeLio
                         // A recording also starts while previewing, as long as timed snapshotting
                         // is not active.
                         if (!ImagerFG.IsPreviewingAlt || !IsTimedSnapshotting) {
-                            if (this.currentFastCaptureMode != FastCaptureMode.Recording) {
+                            if (this.currentFastCaptureMode != FastCaptureMode.FastCaptureIIisrecording) {
                                 this.SetRecording(this.DeviceStatusString + " " + rm.GetString("Str_Recording_External"));
                             }
                         }
@@ -92,7 +92,7 @@ namespace DordeLio
                     break;
                 default:
                     if (IsTriggeredRecording && (ImagerFG.IsCapturingAlt
-                            || ((ImagerFG.IsPreviewingAlt && IsTimedSnapshotting) || (this.currentFastCaptureMode == FastCaptureMode.Recording)))) {
+                            || ((ImagerFG.IsPreviewingAlt && IsTimedSnapshotting) || (this.currentFastCaptureMode == FastCaptureMode.FastCaptureIIisrecording)))) {
                         SetRecording(null);
                     }
                     break;
@@ -109,7 +109,7 @@ namespace DordeLio
         {
             // An active fast recording is sent a command first, so that it runs before the graph
             // and filters below are torn down.
-            if (this.currentFastCaptureMode == FastCaptureMode.Recording)
+            if (this.currentFastCaptureMode == FastCaptureMode.FastCaptureIIisrecording)
                 ImagerFG.currentFastCaptureRecording.Command(1085, new uint[1], "");
             this.Cali = null;
             // Fullscreen is left before the graph is torn down so that the video returns to the
@@ -195,14 +195,14 @@ namespace DordeLio
             }
         }
 
-        private void EthernetDevice_OnReconnectState(EthernetReconnectState state)
+        private void EthernetDevice_OnReconnectState(DordeLio.Ethernet.ReconnectState state)
         {
             if (this.InvokeRequired) {
                 this.BeginInvoke(new OnReconnectStateEventHandler(EthernetDevice_OnReconnectState), new object[] { state });
             } else {
                 int imageIndex;
                 switch (state) {
-                    case EthernetReconnectState.Searching:
+                    case DordeLio.Ethernet.ReconnectState.Searching:
                         if (StatusLabel_Text.Text.Length == 0) {
                             StatusLabel_Text.Text = string.Format(rm.GetString("Str_Searching"), this.DeviceStatusString) + " " + rm.GetString("Str_ESCtoCancel");
                         }
@@ -212,11 +212,11 @@ namespace DordeLio
                         imageIndex = (StatusLabel_Text.ImageIndex > 11 ? (StatusLabel_Text.ImageIndex < 18 ? StatusLabel_Text.ImageIndex : 18) : 11) + 1;
                         imageIndex = (imageIndex > 18 ? 11 : imageIndex);
                         StatusLabel_Text.ImageIndex = imageIndex;
-                        if (this.FlashingConfigurationState != FilterGraph.FlashConfigurationState.Disabled) {
-                            ResetStatusProgressBar(ProgressBarMode.Marquee);
+                        if (this.FlashingConfigurationState != FlashConfigurationState.Inactive) {
+                            ResetStatusProgressBar(ProgressBarMode.FlashConfiguration);
                         }
                         break;
-                    case EthernetReconnectState.SerialNoFound: {
+                    case DordeLio.Ethernet.ReconnectState.Found: {
                             StatusLabel_Text.Text = "";
                             StatusLabel_Text.ImageIndex = -1;
                             // The serial number check must run before EnumVideoDevices, because
@@ -224,12 +224,12 @@ namespace DordeLio
                             bool reopenReconnected = ImagerFG.IsEthernetDeviceBySerialNumber(Appl.Main.SerialNo);
                             ImagerFG.EnumVideoDevices(Appl.EthernetDev.Enable);
                             if (reopenReconnected) {
-                                this.ReconnectSerialNo = Appl.Main.SerialNo;
+                                this.ReconnectSerialNo = (long)Appl.Main.SerialNo;
                                 this.ReconnectVideoDeviceBySerialNumber();
                             }
                         }
                         break;
-                    case EthernetReconnectState.Finish:
+                    case DordeLio.Ethernet.ReconnectState.Canceled:
                         // Clear the icon only when it is still one of the search animation frames,
                         // so that other status icons survive.
                         if ((StatusLabel_Text.ImageIndex >= 11) && (StatusLabel_Text.ImageIndex <= 18)) {
@@ -428,7 +428,7 @@ namespace DordeLio
                             if (this.tool3DChart != null) {
                                 // The 3D chart range is left alone while the event grabber tool is
                                 // shown and a trigger is being held.
-                                if (!(this[FormMainTool.EventGrabber] && (this.holdEventGrabber))) {
+                                if (!(this[FormMainTool.Chart3D] && (this.holdEventGrabber))) {
                                     // The 3D chart stores ranges in the scaled integer form that
                                     // matches the effective decimal setting. With 1 decimal the
                                     // value is tenths offset by 1000, rounded: 25.3 becomes 1253.
@@ -716,7 +716,7 @@ namespace DordeLio
                 }
                 // Overlay drawing needs the current temperature picker values, so the queues are
                 // emptied now and further emptying is suspended.
-                if (this.Conf.Recording.StillImgDrawOvl && this.Conf.Recording.StillImgResMode != SnapshotResolutionMode.None) {
+                if (this.Conf.Recording.StillImgDrawOvl) {
                     DequeueTempPickerQueues(false);
                     this.Dont_DequeueTPQueues = true;
                 }
@@ -742,7 +742,7 @@ namespace DordeLio
             // the cursor temperature do not change the live settings.
             DordeLio.ConfigConf.Config conf = new DordeLio.ConfigConf.Config(this.Conf);
             if (FixSnapshotResolutionMode) {
-                conf.Recording.StillImgResMode = SnapshotResolutionMode.SameAsDisplay;
+                conf.Recording.StillImgResMode = SnapshotResolutionMode.Genuine;
             }
             bool create = (this.videoCanvasIR_SnapshotOverlay == null);
             ushort viewIndex = (ushort)(this.Conf.Recording.StillImgSecondView ? 1 : 0);

@@ -522,7 +522,7 @@ namespace DordeLio
           var i2 = deviceName.IndexOf(" CH0");
           if (i2 > 0)
             deviceName = deviceName.Remove(i2);
-          var selected = serialNumber == Appl.Main.SerialNo;
+          var selected = (ulong)serialNumber == Appl.Main.SerialNo;
           if (deviceName.StartsWith("!") && !selected && !IsCali)
           {
             dropDown.Add(text);
@@ -766,7 +766,7 @@ namespace DordeLio
           result = true;
           break;
         case ConfigAppl.DeviceConnectMode.Last:
-          result = reconnectSerialNo == Appl.Main.SerialNo;
+          result = (ulong)reconnectSerialNo == Appl.Main.SerialNo;
           break;
         case ConfigAppl.DeviceConnectMode.Never:
           result = false;

@@ -664,8 +664,8 @@ namespace DordeLio
         /// Both recent actions start as none, so comparisons before the first filter graph action
         /// see no prior action.
         /// </summary>
-        private RecentFilterGraphAction RecentFGAction = RecentFilterGraphAction.none;
-        private RecentFilterGraphAction RecentFGAction1 = RecentFilterGraphAction.none;
+        private RecentFilterGraphAction RecentFGAction = new RecentFilterGraphAction();
+        private RecentFilterGraphAction RecentFGAction1 = new RecentFilterGraphAction();
 
         private int Frames_TempPicker;
         private int FrameTimeInterlocked;
@@ -803,7 +803,7 @@ namespace DordeLio
         /// <summary>
         /// Fenster-Handle der Monitorapplikation:
         /// </summary>
-        private IntPtr hWndMonitorAppl;
+        private unsafe HWND__* hWndMonitorAppl;
 
         /// <summary>
         /// analog ExtComm - feature: 

@@ -467,7 +467,7 @@ namespace DordeLio
         range1.Min -= ofs_tRange;
         range1.Max += ofs_tRange;
 
-        if (Conf.Main.ExtTempRangeMode == ExtendedTempRangeMode.AutomaticEffectiveTempRange)
+        if (Conf.Main.ExtTempRangeMode == ExtendedTempRangeMode.WithoutTemps)
         {
             Range transRange = Effective.ExtendedTempRange;
             range1.Min = Math.Min(transRange.Min, range1.Min);
@@ -576,9 +576,9 @@ namespace DordeLio
     {
         bool status1 = true;
 
-        if (Dirty != FormMain.DirtyMode.none)
+        if (Dirty != DirtyMode.none)
         {
-            if (Appl.Messages.MsgAskForSaving.Answ == FormMessage.AUTOANSW.NONE)
+            if (Appl.Messages.MsgAskForSaving.Answ == DialogResult.None)
                 Appl.Messages.MsgAskForSaving.Ask = true;
 
             string txt1 = rm.GetString("Str_UnsavedData");
@@ -589,7 +589,7 @@ namespace DordeLio
             switch (dialogResult1)
             {
                 case DialogResult.No:
-                    Dirty = FormMain.DirtyMode.none;
+                    Dirty = DirtyMode.none;
                     break;
 
                 case DialogResult.Yes:

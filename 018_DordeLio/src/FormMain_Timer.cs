@@ -215,7 +215,7 @@ namespace DordeLio
 					DoPickTempEx();
 					if (tool3DChart.Visible)
 					{
-						if (this[FormMainTool.ExtAOI] && holdEventGrabber)
+						if (this[FormMainTool.Chart3D] && holdEventGrabber)
 							Do3DChart(1);
 						else 
 							Do3DChart(0);
@@ -258,9 +258,9 @@ namespace DordeLio
 			SetEffectiveTemps();
 			if (Visible && WindowState != FormWindowState.Minimized && ImagerFG.IsDoingAnything)
 			{
-				if ((ImagerFG.Mode == FGMode.Playing) == StatusLabel_Framerate.Visible)
+				if ((ImagerFG.Mode == FGMode.Play) == StatusLabel_Framerate.Visible)
 				{
-					StatusLabel_Framerate.Visible = ImagerFG.Mode != FGMode.Playing;
+					StatusLabel_Framerate.Visible = ImagerFG.Mode != FGMode.Play;
 				}
 				if (!IsInTemperatureMode)
 				{
@@ -333,7 +333,7 @@ namespace DordeLio
 				}
 			}
 			
-			if (ImagerFG.IsCapturingAlt || (ImagerFG.IsPreviewingAlt && IsTimedSnapshotting || currentFastCaptureMode == FastCaptureMode.Snapshot))
+			if (ImagerFG.IsCapturingAlt || (ImagerFG.IsPreviewingAlt && IsTimedSnapshotting || currentFastCaptureMode == FastCaptureMode.FastCaptureIIisrecording))
 			{
 				string szDummy;
 				var recTime = DateTime.Now - RecordingStartTime;
@@ -374,7 +374,7 @@ namespace DordeLio
 				OnNewRawFileState(ImagerFG.RawFileStatus);
 			}
 
-			if (ImagerFG.IsCapturingAlt || (ImagerFG.IsPreviewingAlt && IsTimedSnapshotting) || currentFastCaptureMode == FastCaptureMode.Snapshot || currentRawFileState == RawFileState.Recording)
+			if (ImagerFG.IsCapturingAlt || (ImagerFG.IsPreviewingAlt && IsTimedSnapshotting) || currentFastCaptureMode == FastCaptureMode.FastCaptureIIisrecording || currentRawFileState == RawFileState.Recording)
 			{
 				if (StatusLabel_Text.BackColor == Color.Red)
 				{
@@ -445,7 +445,7 @@ namespace DordeLio
 			}
 
 
-			if (FlashingConfigurationState != FlashConfigurationState.None)
+			if (FlashingConfigurationState != FlashConfigurationState.Inactive)
 			{
 				FlashingConfigurationProgress();
 			}
@@ -738,7 +738,7 @@ namespace DordeLio
 			
 			if (Alarms.ToPif || Alarms.Appl)
 			{
-				if (InitialBlackoutTimer == 0 && State != AlarmState.TempOK)
+				if (InitialBlackoutTimer == 0 && State != AlarmState.NoAlarm)
 				{
 					var _toPif = Alarms.ToPif;
 					Alarms.ToPIFActive = _toPif;
@@ -786,20 +786,20 @@ namespace DordeLio
 		private bool SetAlarmFlag(ConfigConf.MeasuringAlarms Alarms, float Temperature)
 		{
 			AlarmState state;
-			state = AlarmState.TempOK;
+			state = AlarmState.NoAlarm;
 			
 			if ((Alarms.ToPif || Alarms.Appl)
 				&& Temperature != 0
 				&& (double)Temperature <= Alarms.TempAlarmLo)
 				{
-					state = AlarmState.TempLow;
+					state = AlarmState.LowAlarm;
 				}
 			
 			else if ((Alarms.ToPif || Alarms.Appl)
 				&& Temperature != 0
 				&& (double)Temperature >= Alarms.TempAlarmHi)
 				{
-					state = AlarmState.TempHigh;
+					state = AlarmState.HighAlarm;
 				}
 			
 			return SetAlarmFlag(Alarms, state);

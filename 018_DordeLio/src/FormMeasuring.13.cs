@@ -948,7 +948,7 @@ namespace DordeLio
 				{
 					switch(pc.pifport.type)
 					{
-						case PifPortType.TempRotate:
+						case PifPortType.AI:
 							// Choosing a mode may disable conflicting modes on the other ports.
 							// Slope and range modes conflict with both analog and digital inputs.
 							// Reference modes conflict with analog inputs only.
@@ -958,11 +958,11 @@ namespace DordeLio
 							{
 								case ConfigConf.PifInMode.Emissivity:
 								case ConfigConf.PifInMode.TAmb:
-									PIF_ConditionalDisableModes(pc.pifport, PifPortType.TempRotate);
+									PIF_ConditionalDisableModes(pc.pifport, PifPortType.AI);
 									break;
 
 								case ConfigConf.PifInMode.SwitchTempRange:
-									PIF_ConditionalDisableModes(pc.pifport, PifPortType.TempRotate);
+									PIF_ConditionalDisableModes(pc.pifport, PifPortType.AI);
 									break;
 
 								case ConfigConf.PifInMode.FlagControl:
@@ -972,8 +972,8 @@ namespace DordeLio
 								case ConfigConf.PifInMode.ResetPeakValleyHold:
 								case ConfigConf.PifInMode.TriggerEventGrabber:
 								case ConfigConf.PifInMode.TRef:
-									PIF_ConditionalDisableModes(pc.pifport, PifPortType.TempRotate);
-									PIF_ConditionalDisableModes(pc.pifport, PifPortType.DataRotate);
+									PIF_ConditionalDisableModes(pc.pifport, PifPortType.AI);
+									PIF_ConditionalDisableModes(pc.pifport, PifPortType.DI);
 									break;
 
 								// A slope slot is created on demand, only when its index is within
@@ -999,7 +999,7 @@ namespace DordeLio
 
 							break;                            
 						
-						case PifPortType.DataRotate:
+						case PifPortType.DI:
 							ConfigConf.PifInDigitalMode st = (ConfigConf.PifInDigitalMode)PIF_GetMode(pc.pifport, ConfigConf.PifInDigitalMode.Off);
 
 							// Any active digital input mode conflicts with both the analog and the
@@ -1010,14 +1010,14 @@ namespace DordeLio
 									break;
 
 								default:
-									PIF_ConditionalDisableModes(pc.pifport, PifPortType.TempRotate);
-									PIF_ConditionalDisableModes(pc.pifport, PifPortType.DataRotate);
+									PIF_ConditionalDisableModes(pc.pifport, PifPortType.AI);
+									PIF_ConditionalDisableModes(pc.pifport, PifPortType.DI);
 									break;
 							}
 
 							break;
 
-						case PifPortType.TempRotateOut:
+						case PifPortType.AO:
 							ConfigConf.PifOutMode	t = (ConfigConf.PifOutMode)PIF_GetMode(pc.pifport, ConfigConf.PifOutMode.Off);
 							// Object, constant and off outputs may coexist. Any other output mode
 							// disables conflicting output modes.
@@ -1030,8 +1030,8 @@ namespace DordeLio
 									break;
 
 								default:
-									PIF_ConditionalDisableModes(pc.pifport, PifPortType.TempRotateOut);
-									PIF_ConditionalDisableModes(pc.pifport, PifPortType.DataRotateOut);
+									PIF_ConditionalDisableModes(pc.pifport, PifPortType.AO);
+									PIF_ConditionalDisableModes(pc.pifport, PifPortType.DO);
 									break;
 							}
 
@@ -1040,7 +1040,7 @@ namespace DordeLio
 
 							break;
 
-						case PifPortType.DataRotateOut:
+						case PifPortType.DO:
 							ConfigConf.PifOutDigitalMode	m = (ConfigConf.PifOutDigitalMode)PIF_GetMode(pc.pifport, ConfigConf.PifOutDigitalMode.Off);
 
 							// The digital output list excludes HotObject, so a digital hot-object
@@ -1053,8 +1053,8 @@ namespace DordeLio
 									break;
 
 								default:
-									PIF_ConditionalDisableModes(pc.pifport, PifPortType.TempRotateOut);
-									PIF_ConditionalDisableModes(pc.pifport, PifPortType.DataRotateOut);
+									PIF_ConditionalDisableModes(pc.pifport, PifPortType.AO);
+									PIF_ConditionalDisableModes(pc.pifport, PifPortType.DO);
 									break;
 							}
 

@@ -107,7 +107,7 @@ namespace DordeLio
 				for ( int k = 0; k < num_ExistingFramerates; k++ )
 				{
 					//текущий режим ФПС уже подходит
-					if ( existingFramerates[k].FR == (ushort) (cufo[0].FR & 0xFFFF) )
+					if ( existingFramerates[k].FR == (ushort) ((int)cufo[0].FR & 0xFFFF) )
 						return 1;
 				}
 			}
@@ -118,7 +118,7 @@ namespace DordeLio
 				for ( int global_i = 0; global_i < NBVF; global_i++ )
 				{
 					cufo = ImagerFG.GetVideoConfig(global_i);
-					if ( cufo != null && tempRange.Framerates[local_i].FR == (ushort) (cufo[0].FR & 0xFFFF) )
+					if ( cufo != null && tempRange.Framerates[local_i].FR == (ushort) ((int)cufo[0].FR & 0xFFFF) )
 					{
 						// SetVideoFormat's result is written back so the stored setting matches
 						// what the video subsystem actually applied.
@@ -171,7 +171,7 @@ namespace DordeLio
 				//расположение элемента согласно текущему режиму ФПС
 				for ( local_i = 0; local_i < num_ExistingFramerates; local_i++ )
 				{
-					if ( existingFramerates[local_i].FR == (ushort) (cufo[0].FR & 0xFFFF) )
+					if ( existingFramerates[local_i].FR == (ushort) ((int)cufo[0].FR & 0xFFFF) )
 					{
 						return 1;  //ВСЁ СОГЛАСОВАНО ...  НЕТ СМЫСЛА ИСКАТЬ ДАЛЬШЕ
 					}
@@ -182,7 +182,7 @@ namespace DordeLio
 					tempRange = eachOptics.TempRanges[global_i];
 					for ( idx = 0; idx < tempRange.Framerates.Length; idx++ )
 					{
-						if ( tempRange.Framerates[idx].FR == (ushort) (cufo[0].FR & 0xFFFF) )
+						if ( tempRange.Framerates[idx].FR == (ushort) ((int)cufo[0].FR & 0xFFFF) )
 						{
 							//НАШЛИ, ВСТАВЛЯЕМ !!!
 							var res_range = new Range(tempRange.TempLo, tempRange.TempHi);
@@ -301,7 +301,7 @@ namespace DordeLio
 			comboBoxTempRefSourceLock = true;
 			var fillPif = false;
 			PifPort pifPort = new PifPort();
-			pifPort.type = PifPortType.InDigital;
+			pifPort.type = PifPortType.DI;
 			pifPort.index = 0;
 
 			var tRefSource = (ConfigConf.TReferenceSource) comboBoxTempRefSource.SelectedIndex;
@@ -595,7 +595,7 @@ namespace DordeLio
 						case PifTableButtonData.DataType.Add:
 							// The RsvOutFS type is limited to a single channel, so Add does
 							// nothing once a channel exists.
-							if ( buttonNameData.pifport.type == PifPortType.RsvOutFS && Conf.Settings.PIF.OutFS.Channel.Length > 0 )
+							if ( buttonNameData.pifport.type == PifPortType.FS && Conf.Settings.PIF.OutFS.Channel.Length > 0 )
 								return;
 							ChangePifChannelCount( buttonNameData.pifport.type, 1, true );
 							break;
@@ -820,7 +820,7 @@ namespace DordeLio
 				else
 					c = 4f;
 				if ( a > b - c )
-					this.SetNumericUpDown(numericUpDownTempRangeMax, c + a);
+					this.SetNumericUpDown(numericUpDownTempRangeMax, (decimal)(c + a));
 			Enabling();
             }
 		}
@@ -837,7 +837,7 @@ namespace DordeLio
 				else
 					c = 4f;
 				if ( c + a > b )
-					this.SetNumericUpDown(numericUpDownTempRangeMin, b - c);
+					this.SetNumericUpDown(numericUpDownTempRangeMin, (decimal)(b - c));
 				Enabling();
 			}
 		}

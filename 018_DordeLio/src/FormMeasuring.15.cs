@@ -10,7 +10,6 @@ using DordeLio.FastSnapshotLoader;
 using DordeLio.FilterGraph;
 using DordeLio.Helper;
 using DordeLio.Merger;
-using NorviVo;
 namespace DordeLio
 {
 	public partial class FormMeasuring : FormImagerOptions, IWin32Window
@@ -24,7 +23,7 @@ namespace DordeLio
 		{
 			Button button = (Button)sender;
 			Color backColor = button.BackColor;
-			Color newColor = base.OpenColorDialog(backColor);
+			Color newColor = this.OpenColorDialog(backColor);
 			button.BackColor = newColor;
 			this.Enabling();
 		}
@@ -35,13 +34,13 @@ namespace DordeLio
 		}
 
 		/// <summary>
-		/// In ModeA this does nothing. In any other mode it looks up the triple for the clicked
+		/// In Desk mode this does nothing. In any other mode it looks up the triple for the clicked
 		/// control's name and, if one is found, shows that control enlarged using the touch font
 		/// size and the tab page's back colour.
 		/// </summary>
 		private void DoMagnifiedControl(object sender)
 		{
-			if (this.Appl.Main.Mode != DordeLio.ConfigAppl.Config.OperationMode.ModeA)
+			if (this.Appl.Main.Mode != DordeLio.ConfigAppl.UserMode.Desk)
 			{
 				FormMeasuring.ControlTriple controlTriple = this.GetControlTriple(((Control)sender).Name);
 				if (controlTriple != null)
@@ -64,7 +63,7 @@ namespace DordeLio
 			PIFSection pif = this.Conf.Settings.PIF;
 			switch (type)
 			{
-				case PifPortType.PORT_IN:
+				case PifPortType.AI:
 					{
 						int pifChannelCount;
 						if (mode == 0)
@@ -88,7 +87,7 @@ namespace DordeLio
 						}
 						break;
 					}
-				case PifPortType.PORT_INDIG:
+				case PifPortType.DI:
 					{
 						int pifDigitalChannelCount;
 						if (mode == 0)
@@ -110,7 +109,7 @@ namespace DordeLio
 						}
 						break;
 					}
-				case PifPortType.PORT_OUT:
+				case PifPortType.AO:
 					{
 						int pifAOCount;
 						if (mode == 0)
@@ -132,7 +131,7 @@ namespace DordeLio
 						}
 						break;
 					}
-				case PifPortType.PORT_OUTDIG:
+				case PifPortType.DO:
 					{
 						int pifDOCount;
 						if (mode == 0)
@@ -154,7 +153,7 @@ namespace DordeLio
 						}
 						break;
 					}
-				case PifPortType.PORT_OUTFS:
+				case PifPortType.FS:
 					{
 						int pifFSCount;
 						if (mode == 0)
@@ -200,7 +199,7 @@ namespace DordeLio
 			this.LockEarnPIF = true;
 			switch (pifport.type)
 			{
-				case PifPortType.PORT_IN:
+				case PifPortType.AI:
 					{
 						object inMode = this.PIF_GetMode(pifport, PifInMode.Off);
 						PifInMode pifInMode = (PifInMode)inMode;
@@ -217,13 +216,13 @@ namespace DordeLio
 						}
 						break;
 					}
-				case PifPortType.PORT_INDIG:
+				case PifPortType.DI:
 					{
 						object inDigitalMode = this.PIF_GetMode(pifport, PifInDigitalMode.Off);
 						this.AdjustPIFOptions(false, pifport, inDigitalMode);
 						break;
 					}
-				case PifPortType.PORT_OUT:
+				case PifPortType.AO:
 					{
 						object outMode = this.PIF_GetMode(pifport, PifOutMode.Off);
 						PifOutMode pifOutMode = (PifOutMode)outMode;
@@ -242,20 +241,20 @@ namespace DordeLio
 						this.FillControlsMeasureAreas(false);
 						break;
 					}
-				case PifPortType.PORT_OUTDIG:
+				case PifPortType.DO:
 					{
 						object outDigitalMode = this.PIF_GetMode(pifport, PifOutDigitalMode.Off);
 						this.AdjustPIFOptions(false, pifport, outDigitalMode);
 						this.FillControlsMeasureAreas(false);
 						break;
 					}
-				case PifPortType.PORT_OUTFS:
+				case PifPortType.FS:
 					{
 						object outFSMode = this.PIF_GetMode(pifport, PifOutFSMode.Off);
 						this.AdjustPIFOptions(false, pifport, outFSMode);
 						break;
 					}
-				case PifPortType.PORT_OUTFSDIG:
+				case PifPortType.Digital:
 					{
 						// The digital failsafe port reads its mode with the PifOutFSMode default,
 						// the same as the analog failsafe port.

@@ -120,7 +120,7 @@ namespace DordeLio
 				// The @ marker is drawn right after the text width as measured by TextRenderer. It
 				// is red when the autonomous state is Denied; otherwise it is green, or the fore
 				// colour on a selected row.
-				if (autoS != AutonomousState.NotAutonomous)
+				if (autoS != AutonomousState.Disabled)
 				{
 					Size size = TextRenderer.MeasureText(s, e.Font);
 					nR.X = size.Width + nR.X;
@@ -705,7 +705,7 @@ namespace DordeLio
 			int active = comboBoxEventGrabberExtTrigger.SelectedIndex-1;
 
 			pif = new PifPort();
-			pif.type = PifPortType.In;
+			pif.type = PifPortType.AI;
 
 			DordeLio.ConfigConf.PIFinChannel[] aArray = Conf.Settings.PIF.In.Channel;
 			// Channel index sent to PIF_SelectIndex and PIF_GetMode; the loop body advances both
@@ -728,7 +728,7 @@ namespace DordeLio
 			// gives active 5, then 1 here, so digital channel 1 is selected. An analog selection
 			// becomes negative and matches no digital channel.
 			active -= aArray.Length;
-			pif.type = PifPortType.InDig;
+			pif.type = PifPortType.DI;
 
 			ConfigConf.PIFinDigitalChannel[] aArray2 = Conf.Settings.PIF.InDig.Channel;
 			pif.index = 0;
@@ -802,16 +802,16 @@ namespace DordeLio
 		#endregion
 
 		/// <summary>
-		/// Sets the In, InDig, Out and OutDig channel counts to zero and Value to zero; the last
-		/// argument is true only for Value.
+		/// Sets the In, InDig, Out and OutDig channel counts to zero and FS to zero; the last
+		/// argument is true only for FS.
 		/// </summary>
 		private void buttonPifPortsAsDevice_Click(object sender, EventArgs e)
 		{
-			ChangePifChannelCount(PifPortType.In, 0, false);
-			ChangePifChannelCount(PifPortType.InDig, 0, false);
-			ChangePifChannelCount(PifPortType.Out, 0, false);
-			ChangePifChannelCount(PifPortType.OutDig, 0, false);
-			ChangePifChannelCount(PifPortType.Value, 0, true);
+			ChangePifChannelCount(PifPortType.AI, 0, false);
+			ChangePifChannelCount(PifPortType.DI, 0, false);
+			ChangePifChannelCount(PifPortType.AO, 0, false);
+			ChangePifChannelCount(PifPortType.DO, 0, false);
+			ChangePifChannelCount(PifPortType.FS, 0, true);
 		}
 
 		private void comboBoxPIFType_SelectedIndexChanged(object sender, EventArgs e)

@@ -80,7 +80,7 @@ namespace DordeLio
                     this.extendedLayoutControl.Name = "extendedLayoutControl";
                     this.tabPageExtendedLayout.Controls.Add(this.extendedLayoutControl);
 
-                    base.FillPaletteComboboxes(this.comboBoxPalette, this.Conf.Settings.PaletteFilename);
+                    this.FillPaletteComboboxes(this.comboBoxPalette, this.Conf.Settings.PaletteFilename);
                     this.FlagBoxTitle = this.groupBoxFlag.Text;
                     this.EmissivityTop = this.labelFixedEmissivity.Top;
                     this.TAmbTop = this.labelFixedTAmb.Top;
@@ -557,10 +557,10 @@ namespace DordeLio
                     }
                     this.buttonMeasureAreaDown.Enabled = num5 != 0;
                     mode = this.Conf.Settings.EventGrabber.Mode;
-                    // The area that triggers the event grabber, in OnChange or Timer mode, cannot
+                    // The area that triggers the event grabber, in UntilNextAlarm or WhileAlarm mode, cannot
                     // also be used on the secondary screen. Its check box is cleared so the two
                     // settings cannot both be on.
-                    if ((this.listBoxMeasureAreas.SelectedIndex == this.comboBoxEventGrabberTriggeringMeasureArea.SelectedIndex) && ((mode == EventGrabber.TriggerMode.OnChange) || (mode == EventGrabber.TriggerMode.Timer)))
+                    if ((this.listBoxMeasureAreas.SelectedIndex == this.comboBoxEventGrabberTriggeringMeasureArea.SelectedIndex) && ((mode == EventGrabber.TriggerMode.UntilNextAlarm) || (mode == EventGrabber.TriggerMode.WhileAlarm)))
                     {
                         num16 = 0;
                     }

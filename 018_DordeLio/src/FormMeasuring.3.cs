@@ -344,7 +344,7 @@ namespace DordeLio
 					measuringObject.Mode2 = (MeasureMode2)this.comboBoxMeasureMode2.SelectedIndex;
 					measuringObject.UseAltEmissivity = this.checkBoxMeasureAreaEmissivity.Checked;
 					decimal value = this.numericUpDownMeasureAreaEmissivity.Value;
-					measuringObject.AltEmissivity = (double)value;
+					measuringObject.AltEmissivity = (float)value;
 					decimal value2 = this.numericUpDownAtProfileLoc.Value;
 					measuringObject.AtProfileLoc = (float)value2;
 					decimal value3 = this.numericUpDownAtProfileSize.Value;
@@ -687,7 +687,7 @@ namespace DordeLio
 							{
 								PifPort port = new PifPort
 								{
-									type = PifPortType.OUT,
+									type = PifPortType.AO,
 									index = (short)channelIndex
 								};
 								this.PIF_SelectIndex(port, PifOutMode.Off);

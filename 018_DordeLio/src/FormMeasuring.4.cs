@@ -594,7 +594,7 @@ namespace DordeLio
 				PifPort port = new PifPort();
 
 				DordeLio.ConfigConf.PIFinChannel[] list5 = Conf.Settings.PIF.In.Channel;
-				port.type = PifPortType.TIn;
+				port.type = PifPortType.AI;
 				port.index = 0;
 				while (port.index < list5.Length)
 				{
@@ -605,7 +605,7 @@ namespace DordeLio
 				}
 
 				PIFinDigitalChannel[] _InDig = Conf.Settings.PIF.InDig.Channel;
-				port.type = PifPortType.TInDig;
+				port.type = PifPortType.DI;
 				port.index = 0;
 				while (port.index < _InDig.Length)
 				{
@@ -614,7 +614,7 @@ namespace DordeLio
 				}
 
 				PIFoutChannel[] _Out = Conf.Settings.PIF.Out.Channel;
-				port.type = PifPortType.TOut;
+				port.type = PifPortType.AO;
 				port.index = 0;
 				while (port.index < _Out.Length)
 				{
@@ -623,7 +623,7 @@ namespace DordeLio
 				}
 
 				PIFoutDigitalChannel[] _OutDig = Conf.Settings.PIF.OutDig.Channel;
-				port.type = PifPortType.TOutDig;
+				port.type = PifPortType.DO;
 				port.index = 0;
 				while (port.index < _OutDig.Length)
 				{
@@ -632,7 +632,7 @@ namespace DordeLio
 				}
 
 				PIFoutFSChannel[] _OutFS = Conf.Settings.PIF.OutFS.Channel;
-				port.type = PifPortType.TOutFS;
+				port.type = PifPortType.FS;
 				port.index = 0;
 				while (port.index < _OutFS.Length)
 				{
@@ -663,113 +663,113 @@ namespace DordeLio
 			this.FillPifTable();
 			// A count of 0 adds the mode to every port of that type; 1 or 2 limit it to the first
 			// one or two ports. The order of calls sets the order of entries in each list.
-			this.PIF_AddItems(PifPortType.TIn, 0, (object)ConfigConf.PifInMode.Off);
-			this.PIF_AddItems(PifPortType.TIn, 0, (object)ConfigConf.PifInMode.Emissivity);
-			this.PIF_AddItems(PifPortType.TIn, 0, (object)ConfigConf.PifInMode.TAmb);
-			this.PIF_AddItems(PifPortType.TIn, 1, (object)ConfigConf.PifInMode.TRef);
-			this.PIF_AddItems(PifPortType.TIn, 2, (object)ConfigConf.PifInMode.Uncommitted);
+			this.PIF_AddItems(PifPortType.AI, 0, (object)ConfigConf.PifInMode.Off);
+			this.PIF_AddItems(PifPortType.AI, 0, (object)ConfigConf.PifInMode.Emissivity);
+			this.PIF_AddItems(PifPortType.AI, 0, (object)ConfigConf.PifInMode.TAmb);
+			this.PIF_AddItems(PifPortType.AI, 1, (object)ConfigConf.PifInMode.TRef);
+			this.PIF_AddItems(PifPortType.AI, 2, (object)ConfigConf.PifInMode.Uncommitted);
 			// FlagControl, FlagStatus and FrameSync are offered only on devices that are not
 			// merged.
 			if (notMerged)
 			{
-				this.PIF_AddItems(PifPortType.TIn, 0, (object)ConfigConf.PifInMode.FlagControl);
+				this.PIF_AddItems(PifPortType.AI, 0, (object)ConfigConf.PifInMode.FlagControl);
 			}
-			this.PIF_AddItems(PifPortType.TIn, 0, (object)ConfigConf.PifInMode.SnapControl);
-			this.PIF_AddItems(PifPortType.TIn, 0, (object)ConfigConf.PifInMode.RecControl);
-			this.PIF_AddItems(PifPortType.TIn, 0, (object)ConfigConf.PifInMode.LinescannerControl);
-			this.PIF_AddItems(PifPortType.TIn, 0, (object)ConfigConf.PifInMode.TriggerEventGrabber);
-			this.PIF_AddItems(PifPortType.TIn, 0, (object)ConfigConf.PifInMode.ResetPeakValleyHold);
-			this.PIF_AddItems(PifPortType.TIn, 0, (object)ConfigConf.PifInMode.SwitchTempRange);
-			this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.Off);
-			this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.TTarget);
-			this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.TObjX);
-			this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.TInt);
+			this.PIF_AddItems(PifPortType.AI, 0, (object)ConfigConf.PifInMode.SnapControl);
+			this.PIF_AddItems(PifPortType.AI, 0, (object)ConfigConf.PifInMode.RecControl);
+			this.PIF_AddItems(PifPortType.AI, 0, (object)ConfigConf.PifInMode.LinescannerControl);
+			this.PIF_AddItems(PifPortType.AI, 0, (object)ConfigConf.PifInMode.TriggerEventGrabber);
+			this.PIF_AddItems(PifPortType.AI, 0, (object)ConfigConf.PifInMode.ResetPeakValleyHold);
+			this.PIF_AddItems(PifPortType.AI, 0, (object)ConfigConf.PifInMode.SwitchTempRange);
+			this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.Off);
+			this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.TTarget);
+			this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.TObjX);
+			this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.TInt);
 
 			if (notMerged)
 			{
-				this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.FlagStatus);
+				this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.FlagStatus);
 			}
 
-			this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.RecStatus);
-			this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.LScanStatus);
-			this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.Alarm);
+			this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.RecStatus);
+			this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.LScanStatus);
+			this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.Alarm);
 
 			if (notMerged)
 			{
-				this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.FrameSync);
+				this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.FrameSync);
 			}
 
-			this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.FailSafe);
-			this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.ExtComm);
+			this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.FailSafe);
+			this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.ExtComm);
 
 			// CenterPixel output is offered only for firmware revisions 2800 to 2999 inclusive.
 			if (this.ImagerFG.FirmwareRev >= 2800 && this.ImagerFG.FirmwareRev <= 2999)
 			{
-				this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.CenterPixel);
+				this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.CenterPixel);
 			}
 
 			if (biasChangeSupported)
 			{
-				this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.BiasChangeStatus);
+				this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.BiasChangeStatus);
 			}
 
 			if (this.ImagerFG.AllowNewAutonomousMode)
 			{
-				this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.AutonomousStatus);
+				this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.AutonomousStatus);
 			}
 
-			this.PIF_AddItems(PifPortType.TOut, 0, (object)ConfigConf.PifOutMode.ManualSignal);
-			this.PIF_AddItems(PifPortType.TInDig, 0, (object)ConfigConf.PifInDigitalMode.Off);
+			this.PIF_AddItems(PifPortType.AO, 0, (object)ConfigConf.PifOutMode.ManualSignal);
+			this.PIF_AddItems(PifPortType.DI, 0, (object)ConfigConf.PifInDigitalMode.Off);
 
 			if (notMerged)
 			{
-				this.PIF_AddItems(PifPortType.TInDig, 0, (object)ConfigConf.PifInDigitalMode.FlagControl);
+				this.PIF_AddItems(PifPortType.DI, 0, (object)ConfigConf.PifInDigitalMode.FlagControl);
 			}
 
-			this.PIF_AddItems(PifPortType.TInDig, 0, (object)ConfigConf.PifInDigitalMode.SnapControl);
-			this.PIF_AddItems(PifPortType.TInDig, 0, (object)ConfigConf.PifInDigitalMode.RecControl);
-			this.PIF_AddItems(PifPortType.TInDig, 0, (object)ConfigConf.PifInDigitalMode.LinescannerControl);
-			this.PIF_AddItems(PifPortType.TInDig, 0, (object)ConfigConf.PifInDigitalMode.TriggerEventGrabber);
-			this.PIF_AddItems(PifPortType.TInDig, 0, (object)ConfigConf.PifInDigitalMode.ResetPeakValleyHold);
-			this.PIF_AddItems(PifPortType.TInDig, 0, (object)ConfigConf.PifInDigitalMode.SwitchTempRange);
-			this.PIF_AddItems(PifPortType.TOutDig, 0, (object)ConfigConf.PifOutDigitalMode.Off);
+			this.PIF_AddItems(PifPortType.DI, 0, (object)ConfigConf.PifInDigitalMode.SnapControl);
+			this.PIF_AddItems(PifPortType.DI, 0, (object)ConfigConf.PifInDigitalMode.RecControl);
+			this.PIF_AddItems(PifPortType.DI, 0, (object)ConfigConf.PifInDigitalMode.LinescannerControl);
+			this.PIF_AddItems(PifPortType.DI, 0, (object)ConfigConf.PifInDigitalMode.TriggerEventGrabber);
+			this.PIF_AddItems(PifPortType.DI, 0, (object)ConfigConf.PifInDigitalMode.ResetPeakValleyHold);
+			this.PIF_AddItems(PifPortType.DI, 0, (object)ConfigConf.PifInDigitalMode.SwitchTempRange);
+			this.PIF_AddItems(PifPortType.DO, 0, (object)ConfigConf.PifOutDigitalMode.Off);
 
 			if (notMerged)
 			{
-				this.PIF_AddItems(PifPortType.TOutDig, 0, (object)ConfigConf.PifOutDigitalMode.FlagStatus);
+				this.PIF_AddItems(PifPortType.DO, 0, (object)ConfigConf.PifOutDigitalMode.FlagStatus);
 			}
 
-			this.PIF_AddItems(PifPortType.TOutDig, 0, (object)ConfigConf.PifOutDigitalMode.RecStatus);
-			this.PIF_AddItems(PifPortType.TOutDig, 0, (object)ConfigConf.PifOutDigitalMode.LScanStatus);
-			this.PIF_AddItems(PifPortType.TOutDig, 0, (object)ConfigConf.PifOutDigitalMode.Alarm);
+			this.PIF_AddItems(PifPortType.DO, 0, (object)ConfigConf.PifOutDigitalMode.RecStatus);
+			this.PIF_AddItems(PifPortType.DO, 0, (object)ConfigConf.PifOutDigitalMode.LScanStatus);
+			this.PIF_AddItems(PifPortType.DO, 0, (object)ConfigConf.PifOutDigitalMode.Alarm);
 
 			if (notMerged)
 			{
-				this.PIF_AddItems(PifPortType.TOutDig, 0, (object)ConfigConf.PifOutDigitalMode.FrameSync);
+				this.PIF_AddItems(PifPortType.DO, 0, (object)ConfigConf.PifOutDigitalMode.FrameSync);
 			}
 
-			this.PIF_AddItems(PifPortType.TOutDig, 0, (object)ConfigConf.PifOutDigitalMode.FailSafe);
-			this.PIF_AddItems(PifPortType.TOutDig, 0, (object)ConfigConf.PifOutDigitalMode.ExtComm);
+			this.PIF_AddItems(PifPortType.DO, 0, (object)ConfigConf.PifOutDigitalMode.FailSafe);
+			this.PIF_AddItems(PifPortType.DO, 0, (object)ConfigConf.PifOutDigitalMode.ExtComm);
 
 			if (biasChangeSupported)
 			{
-				this.PIF_AddItems(PifPortType.TOutDig, 0, (object)ConfigConf.PifOutDigitalMode.BiasChangeStatus);
+				this.PIF_AddItems(PifPortType.DO, 0, (object)ConfigConf.PifOutDigitalMode.BiasChangeStatus);
 			}
 
 			if (this.ImagerFG.AllowNewAutonomousMode == true)
 			{
-				this.PIF_AddItems(PifPortType.TOutDig, 0, (object)ConfigConf.PifOutDigitalMode.AutonomousStatus);
+				this.PIF_AddItems(PifPortType.DO, 0, (object)ConfigConf.PifOutDigitalMode.AutonomousStatus);
 			}
 
-			this.PIF_AddItems(PifPortType.TOutDig, 0, (object)ConfigConf.PifOutDigitalMode.ManualSignal);
-			this.PIF_AddItems(PifPortType.TOutFS, 0, (object)ConfigConf.PifOutFSMode.Off);
-			this.PIF_AddItems(PifPortType.TOutFS, 0, (object)ConfigConf.PifOutFSMode.Active);
+			this.PIF_AddItems(PifPortType.DO, 0, (object)ConfigConf.PifOutDigitalMode.ManualSignal);
+			this.PIF_AddItems(PifPortType.FS, 0, (object)ConfigConf.PifOutFSMode.Off);
+			this.PIF_AddItems(PifPortType.FS, 0, (object)ConfigConf.PifOutFSMode.Active);
 			PifPort port = new PifPort();
 
 			// Selection runs only after every list is filled, so each stored mode can be found in
 			// its port's mode list.
 			var ConfigInChans = this.Conf.Settings.PIF.In.Channel;
-			port.type = PifPortType.TIn;
+			port.type = PifPortType.AI;
 			port.index = 0;
 			while (port.index < ConfigInChans.Length)
 			{
@@ -778,7 +778,7 @@ namespace DordeLio
 			}
 
 			var ConfigInDigChans = this.Conf.Settings.PIF.InDig.Channel;
-			port.type = PifPortType.TInDig;
+			port.type = PifPortType.DI;
 			port.index = 0;
 			while (port.index < ConfigInDigChans.Length)
 			{
@@ -787,7 +787,7 @@ namespace DordeLio
 			}
 
 			var ConfigOutChans = this.Conf.Settings.PIF.Out.Channel;
-			port.type = PifPortType.TOut;
+			port.type = PifPortType.AO;
 			port.index = 0;
 			while (port.index < ConfigOutChans.Length)
 			{
@@ -796,7 +796,7 @@ namespace DordeLio
 			}
 
 			var ConfigOutDig = this.Conf.Settings.PIF.OutDig.Channel;
-			port.type = PifPortType.TOutDig;
+			port.type = PifPortType.DO;
 			port.index = 0;
 			while (port.index < ConfigOutDig.Length)
 			{
@@ -805,7 +805,7 @@ namespace DordeLio
 			}
 
 			var ConfigOutFS = this.Conf.Settings.PIF.OutFS.Channel;
-			port.type = PifPortType.TOutFS;
+			port.type = PifPortType.FS;
 			port.index = 0;
 			while (port.index < ConfigOutFS.Length)
 			{
@@ -829,7 +829,7 @@ namespace DordeLio
 			ConfigConf.PifOutDigitalMode[] pifOutDigitalModes = new ConfigConf.PifOutDigitalMode[Conf.Settings.PIF.OutDig.Channel.Length];
 			PifPort port = new PifPort();
 
-			port.type = PifPortType.TOut;
+			port.type = PifPortType.AO;
 			port.index = 0;
 
 			if (0 < pifOutModes.Length)
@@ -841,7 +841,7 @@ namespace DordeLio
 				} while (port.index < pifOutModes.Length);
 			}
 
-			port.type = PifPortType.TOutDig;
+			port.type = PifPortType.DO;
 			port.index = 0;
 
 			if (0 < pifOutDigitalModes.Length)

@@ -10,7 +10,6 @@ using DordeLio.Temperature;
 using ConfigFile;
 using DordeLio.ConfigConf;
 using WeifenLuo.WinFormsUI.Docking;
-using ExtNumericUpDown;
 
 namespace DordeLio
 {

@@ -245,8 +245,8 @@ namespace DordeLio
             // A group with 30 or more channels is passed false for enableAddBtn, so its '+' button
             // is disabled. The '-' button is enabled only when the group has at least one channel.
             if (cnt < 30) PifVisible = Convert.ToByte(1); else PifVisible = Convert.ToByte(0);
-            FillPifTableLine_Group(String.Format(rm.GetString("Str_PIF_AIs"), cnt), PifPortType.PifIn, (Byte)(PifVisible) != 0, (Byte)(PifEnabled) != 0);
-            if (cnt == 0) FillPifTableLine_NoChannels(rm.GetString("Str_PIF_NoAIs"), PifPortType.PifIn);
+            FillPifTableLine_Group(String.Format(rm.GetString("Str_PIF_AIs"), cnt), PifPortType.AI, (Byte)(PifVisible) != 0, (Byte)(PifEnabled) != 0);
+            if (cnt == 0) FillPifTableLine_NoChannels(rm.GetString("Str_PIF_NoAIs"), PifPortType.AI);
             for (int i = 0; i < cnt; i++)
             {
                 Byte PifUncommitted;
@@ -261,7 +261,7 @@ namespace DordeLio
                 }
                 else PifUncommitted = Convert.ToByte(1);
                 Byte IndexInName = ((cnt > 1) ? ((Byte)(1)) : ((Byte)(0)));
-                FillPifTableLine_Channel(PifPortType.PifIn, i, (Byte)(IndexInName) != 0, (Byte)(PifUncommitted) != 0);
+                FillPifTableLine_Channel(PifPortType.AI, i, (Byte)(IndexInName) != 0, (Byte)(PifUncommitted) != 0);
             }
 
             int PifDICurrentMaxLines = ImagerFG.PifDICount;
@@ -270,8 +270,8 @@ namespace DordeLio
             Byte PifEnabled0;
             if (cnt1 != 0) PifEnabled0 = Convert.ToByte(1); else PifEnabled0 = Convert.ToByte(0);
             if (cnt1 < 30) PifVisible0 = Convert.ToByte(1); else PifVisible0 = Convert.ToByte(0);
-            FillPifTableLine_Group(String.Format(rm.GetString("Str_PIF_DIs"), cnt1), PifPortType.PifInDig, (Byte)(PifVisible0) != 0, (Byte)(PifEnabled0) != 0);
-            if (cnt1 == 0) FillPifTableLine_NoChannels(rm.GetString("Str_PIF_NoDIs"), PifPortType.PifInDig);
+            FillPifTableLine_Group(String.Format(rm.GetString("Str_PIF_DIs"), cnt1), PifPortType.DI, (Byte)(PifVisible0) != 0, (Byte)(PifEnabled0) != 0);
+            if (cnt1 == 0) FillPifTableLine_NoChannels(rm.GetString("Str_PIF_NoDIs"), PifPortType.DI);
             for (int j = 0; j < cnt1; j++)
             {
                 Byte PifUncommitted0;
@@ -279,7 +279,7 @@ namespace DordeLio
                 else PifUncommitted0 = Convert.ToByte(1);
                 Byte UseIndex = ((cnt1 > 1) ? ((Byte)(1)) : ((Byte)(0)));
 
-                FillPifTableLine_Channel(PifPortType.PifInDig, j, (Byte)(UseIndex) != 0, (Byte)(PifUncommitted0) != 0);
+                FillPifTableLine_Channel(PifPortType.DI, j, (Byte)(UseIndex) != 0, (Byte)(PifUncommitted0) != 0);
             }
 
             int PifAOCurrentMaxLines = ImagerFG.PifAOCount;
@@ -288,8 +288,8 @@ namespace DordeLio
             Byte PifEnabled1;
             if (cnt2 != 0) PifEnabled1 = Convert.ToByte(1); else PifEnabled1 = Convert.ToByte(0);
             if (cnt2 < 30) PifVisible1 = Convert.ToByte(1); else PifVisible1 = Convert.ToByte(0);
-            FillPifTableLine_Group(String.Format(rm.GetString("Str_PIF_AOs"), cnt2), PifPortType.PifOut, (Byte)(PifVisible1) != 0, (Byte)(PifEnabled1) != 0);
-            if (cnt2 == 0) FillPifTableLine_NoChannels(rm.GetString("Str_PIF_NoAOs"), PifPortType.PifOut);
+            FillPifTableLine_Group(String.Format(rm.GetString("Str_PIF_AOs"), cnt2), PifPortType.AO, (Byte)(PifVisible1) != 0, (Byte)(PifEnabled1) != 0);
+            if (cnt2 == 0) FillPifTableLine_NoChannels(rm.GetString("Str_PIF_NoAOs"), PifPortType.AO);
             for (int k = 0; k < cnt2; k++)
             {
                 Byte PifUncommitted1;
@@ -297,7 +297,7 @@ namespace DordeLio
                 else PifUncommitted1 = Convert.ToByte(1);
 
                 Byte indexInName = ((cnt2 > 1) ? ((Byte)(1)) : ((Byte)(0)));
-                FillPifTableLine_Channel(PifPortType.PifOut, k, (Byte)(indexInName) != 0, (Byte)(PifUncommitted1) != 0);
+                FillPifTableLine_Channel(PifPortType.AO, k, (Byte)(indexInName) != 0, (Byte)(PifUncommitted1) != 0);
             }
 
             int PifDOCurrentMaxLines = ImagerFG.PifDOCount;
@@ -306,8 +306,8 @@ namespace DordeLio
             Byte PifEnabled2;
             if (cnt3 != 0) PifEnabled2 = Convert.ToByte(1); else PifEnabled2 = Convert.ToByte(0);
             if (cnt3 < 30) PifVisible2 = Convert.ToByte(1); else PifVisible2 = Convert.ToByte(0);
-            FillPifTableLine_Group(String.Format(rm.GetString("Str_PIF_DOs"), cnt3), PifPortType.PifOutDig, (Byte)(PifVisible2) != 0, (Byte)(PifEnabled2) != 0);
-            if (cnt3 == 0) FillPifTableLine_NoChannels(rm.GetString("Str_PIF_NoDOs"), PifPortType.PifOutDig);
+            FillPifTableLine_Group(String.Format(rm.GetString("Str_PIF_DOs"), cnt3), PifPortType.DO, (Byte)(PifVisible2) != 0, (Byte)(PifEnabled2) != 0);
+            if (cnt3 == 0) FillPifTableLine_NoChannels(rm.GetString("Str_PIF_NoDOs"), PifPortType.DO);
             for (int l = 0; l < cnt3; l++)
             {
                 Byte PifUncommitted2;
@@ -315,7 +315,7 @@ namespace DordeLio
                 else PifUncommitted2 = Convert.ToByte(1);
 
                 Byte indenInName0 = ((cnt3 > 1) ? ((Byte)(1)) : ((Byte)(0)));
-                FillPifTableLine_Channel(PifPortType.PifOutDig, l, (Byte)(indenInName0) != 0, (Byte)(PifUncommitted2) != 0);
+                FillPifTableLine_Channel(PifPortType.DO, l, (Byte)(indenInName0) != 0, (Byte)(PifUncommitted2) != 0);
             }
 
             int PifFSCurrentMaxLines = ImagerFG.PifFSCount;
@@ -336,8 +336,8 @@ namespace DordeLio
             // For failsafe the add button is enabled only when no channel is configured yet. This
             // is the reverse of the other groups' 30-channel limit.
             if (cnt4 == 0) PifVisible3 = Convert.ToByte(1); else PifVisible3 = Convert.ToByte(0);
-            FillPifTableLine_Group(rm.GetString("Str_Pif_FS"), PifPortType.PifOutFS, (Byte)(PifVisible3) != 0, (Byte)(PifEnabled3) != 0);
-            if (cnt4 == 0) FillPifTableLine_NoChannels(rm.GetString("Str_PIF_NoFSs"), PifPortType.PifOutFS);
+            FillPifTableLine_Group(rm.GetString("Str_Pif_FS"), PifPortType.FS, (Byte)(PifVisible3) != 0, (Byte)(PifEnabled3) != 0);
+            if (cnt4 == 0) FillPifTableLine_NoChannels(rm.GetString("Str_PIF_NoFSs"), PifPortType.FS);
             for (int j1 = 0; j1 < cnt4; j1++)
             {
                 Byte PifUncommitted3;
@@ -345,7 +345,7 @@ namespace DordeLio
                 else PifUncommitted3 = Convert.ToByte(1);
 
                 Byte UseIndexInName = ((cnt4 > 1) ? ((Byte)(1)) : ((Byte)(0)));
-                FillPifTableLine_Channel(PifPortType.PifOutFS, j1, (Byte)(UseIndexInName) != 0, (Byte)(PifUncommitted3) != 0);
+                FillPifTableLine_Channel(PifPortType.FS, j1, (Byte)(UseIndexInName) != 0, (Byte)(PifUncommitted3) != 0);
             }
 
             FillPifTable_Digital(rm.GetString("Str_Pif_Digital"));
@@ -653,7 +653,7 @@ namespace DordeLio
             Control.Maximum = ((decimal)(Maximum));
             Control.DecimalPlaces = DecimalPlaces;
             Control.Increment = ((decimal)(Increment));
-            SetNumericUpDown(Control, Value);
+            SetNumericUpDown(Control, (decimal)Value);
             Control.Tag = new EventData(currTableLayoutPanel, eventIdx, Count);
             Control.ValueChanged += new System.EventHandler(this.numericUpDownGROUP_ValueChanged);
 

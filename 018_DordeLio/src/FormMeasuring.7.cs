@@ -1,6 +1,4 @@
-using Microsoft.Win32;
 using DordeLio.Merger;
-using NorviVo;
 using System;
 using System.Data;
 using System.Diagnostics;
@@ -228,7 +226,7 @@ namespace DordeLio
             {
                 if ((alarms.PIFAOChannels & (1 << i)) != 0)
                 {
-                    tmp += ImagerFG.GetPifPortString(PifPortType.Out, i) + "  ";
+                    tmp += ImagerFG.GetPifPortString(PifPortType.AO, i) + "  ";
                 }
             }
             // The digital outputs use their own mask and are listed after the analog ones, each
@@ -237,7 +235,7 @@ namespace DordeLio
             {
                 if ((alarms.PIFDOChannels & (1 << i)) != 0)
                 {
-                    tmp += ImagerFG.GetPifPortString(PifPortType.OutDig, i) + "  ";
+                    tmp += ImagerFG.GetPifPortString(PifPortType.DO, i) + "  ";
                 }
             }
             label.Text = tmp;
@@ -334,12 +332,12 @@ namespace DordeLio
                 bool found = false;
                 // Search all analog input channels to find the configured trigger signal source
                 ConfigConf.PIFinChannel[] characteristics = conf.PIF.In.Channel;
-                PifPort pifport = default(PifPort); pifport.type = PifPortType.In; pifport.index = 0;
+                PifPort pifport = default(PifPort); pifport.type = PifPortType.AI; pifport.index = 0;
                 for (short c = 0; c < characteristics.Length; c++)
                 {
                     if (Refill)
                     {
-                        comboBoxEventGrabberExtTrigger.Items.Add(ImagerFG.GetPifPortString(PifPortType.In, (byte)c));
+                        comboBoxEventGrabberExtTrigger.Items.Add(ImagerFG.GetPifPortString(PifPortType.AI, (byte)c));
                     }
                     // Combo index 0 is the "no trigger" entry, so analog input c sits at index c +
                     // 1. If several channels are in trigger mode, the last one found wins the
@@ -357,12 +355,12 @@ namespace DordeLio
                 pifport.index = (short)characteristics.Length;
                 // Search all digital input channels to find the configured trigger signal source
                 ConfigConf.PIFinDigitalChannel[] characteristicsDig = conf.PIF.InDig.Channel;
-                pifport.type = PifPortType.InDig; pifport.index = 0;
+                pifport.type = PifPortType.DI; pifport.index = 0;
                 for (short c = 0; c < characteristicsDig.Length; c++)
                 {
                     if (Refill)
                     {
-                        comboBoxEventGrabberExtTrigger.Items.Add(ImagerFG.GetPifPortString(PifPortType.InDig, (byte)c));
+                        comboBoxEventGrabberExtTrigger.Items.Add(ImagerFG.GetPifPortString(PifPortType.DI, (byte)c));
                     }
                     if (characteristicsDig[c].Mode == ConfigConf.PifInDigitalMode.TriggerEventGrabber)
                     {

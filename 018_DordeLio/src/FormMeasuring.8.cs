@@ -12,7 +12,6 @@ using System.Timers;
 using System.Windows.Forms;
 using System.Management;
 using DoubleTrackbar;
-using ExtNumericUpDown;
 using DordeLio.ConfigAppl;
 using DordeLio.ConfigConf;
 using DordeLio.ConfigCali;
@@ -20,7 +19,6 @@ using DordeLio.FilterGraph;
 using DordeLio.Helper;
 using DordeLio.FastScreenCapture;
 using DordeLio.FastSnapshotLoader;
-using NorviVo;
 using DordeLio.Merger;
 using DordeLio.FastWebserver;
 
@@ -243,8 +241,8 @@ namespace DordeLio
 						Framerates = Cali.Temperature.Optics[OpticsIndex].TempRanges[TRange].Framerates;
 						if (Framerates != null && Framerates.Length > 0) {
 							optics = Cali.GetOptics(comboBoxOptics.SelectedIndex);
-							int IndexTRange = Cali.GetTempRange(optics, TRange);
-							Cali.GetFramerateIndex(optics, IndexTRange, (ushort)(Formats[0].FR&0xFFFF));
+							Range IndexTRange = Cali.GetTempRange(optics, TRange);
+							Cali.GetFramerateIndex(optics, IndexTRange, (ushort)((int)Formats[0].FR&0xFFFF));
 						}
 
 						// calc width for IR format
@@ -487,7 +485,7 @@ namespace DordeLio
 			i=0;
 			foreach (DordeLio.ConfigConf.MeasuringObject mo in Objects.Meas) {
 				ushort pifchannels;
-				if (pifport.type == PifPortType.AnalogOutput) {
+				if (pifport.type == PifPortType.AO) {
 					pifchannels = mo.Alarms.PIFAOChannels;
 				} else {
 					pifchannels = mo.Alarms.PIFDOChannels;
@@ -507,7 +505,7 @@ namespace DordeLio
 			i=0;
 			foreach (DordeLio.ConfigConf.CalculatedObject co in Objects.Calc) {
 				ushort pifchannels;
-				if (pifport.type == PifPortType.AnalogOutput) {
+				if (pifport.type == PifPortType.AO) {
 					pifchannels = co.Alarms.PIFAOChannels;
 				} else {
 					pifchannels = co.Alarms.PIFDOChannels;

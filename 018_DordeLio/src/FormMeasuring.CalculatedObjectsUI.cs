@@ -564,7 +564,7 @@ namespace DordeLio
 
                 if (tmpN != null)
                     if (Index < tmpN.Length)
-                        SetNumericUpDown(Func, tmpN[Index]);
+                        SetNumericUpDown(Func, (decimal)tmpN[Index]);
             }
         }
 

@@ -23,7 +23,7 @@ namespace DordeLio {
 			if (range!=null) {
 				 Temp = new DordeLio.Temperature.Temperature(units,range.Min,Appl.Settings.TemperatureUnit);
 				 Temp.Decimal = 0;
-        string unit = Temp.ShowUnit;
+        Temp.ShowUnit = false;
 				 TempMax = new DordeLio.Temperature.Temperature(units,range.Max,Appl.Settings.TemperatureUnit);
 				 TempMax.Decimal = 0;
 				 s = String.Format("{0}..{1} ", Temp, TempMax);
@@ -106,19 +106,19 @@ namespace DordeLio {
       switch (DstPortType) {
         default:
           return;
-        case PifPortType.PIFin:
+        case PifPortType.AI:
           num = Conf.Settings.PIF.In.Channel.Length;
           break;
-        case PifPortType.PIFinDig:
+        case PifPortType.DI:
           num = Conf.Settings.PIF.InDig.Channel.Length;
           break;
-        case PifPortType.PIFout:
+        case PifPortType.AO:
           num = Conf.Settings.PIF.Out.Channel.Length;
           break;
-        case PifPortType.PIFoutDig:
+        case PifPortType.DO:
           num = Conf.Settings.PIF.OutDig.Channel.Length;
           break;
-        case PifPortType.PIFoutFS:
+        case PifPortType.FS:
           num = Conf.Settings.PIF.OutFS.Channel.Length;
           break;
           }
@@ -230,12 +230,12 @@ namespace DordeLio {
           if (channel[i].Mode == DordeLio.ConfigConf.PifOutMode.TTarget && index == StandardMeasuringObject) {
             string str;
             if (text2.Length > 0) str = ","; else str = "";
-            text2 = string.Concat(text2, string.Concat(str, ImagerFG.GetPifPortString(PifPortType.PIFout, (byte)i)));
+            text2 = string.Concat(text2, string.Concat(str, ImagerFG.GetPifPortString(PifPortType.AO, (byte)i)));
             }
           if (channel[i].Mode == DordeLio.ConfigConf.PifOutMode.TObjX && index == channel[i].MObjIndex) {
             string str1;
             if (text2.Length > 0) str1 = ","; else str1 = "";
-            text2 = string.Concat(text2, string.Concat(str1, ImagerFG.GetPifPortString(PifPortType.PIFout, (byte)i)));
+            text2 = string.Concat(text2, string.Concat(str1, ImagerFG.GetPifPortString(PifPortType.AO, (byte)i)));
             }
           i = (i + 1);
         } while (i < channel.Length);

@@ -216,7 +216,7 @@ namespace DordeLio
             {
                 switch (PortType)
                 {
-                    case PifPortType.Output:
+                    case PifPortType.AO:
                         switch ((PifOutMode)Mode)
                         {
                             case PifOutMode.Alarm:/* UnitAlive */
@@ -237,7 +237,7 @@ namespace DordeLio
             {
                 switch (PortType)
                 {
-                    case PifPortType.DigitalOutput:
+                    case PifPortType.DO:
                         switch ((PifOutDigitalMode)Mode)
                         {
                             case PifOutDigitalMode.FlagStatus:/* UnitAlive */
@@ -250,7 +250,7 @@ namespace DordeLio
                                 break;
                         }
                         break;
-                    case PifPortType.FailSafeOutput:
+                    case PifPortType.FS:
                         labelOption.Enabled = checkBoxPIFOption1.Checked;
                         numericUpDownOption.Enabled = checkBoxPIFOption1.Checked;
                         isAutonomousMode = (checkBoxAutonomous.Visible && checkBoxAutonomous.Checked);
@@ -300,7 +300,7 @@ namespace DordeLio
             { // analog
                 switch (PortType)
                 {	// ein-ausgang
-                    case PifPortType.Input:
+                    case PifPortType.AI:
                         switch ((PifInMode)Mode)
                         {
                             case PifInMode.FlagControl:
@@ -347,7 +347,7 @@ namespace DordeLio
                                 break;
                         }
                         break;
-                    case PifPortType.Output:
+                    case PifPortType.AO:
                         switch ((PifOutMode)Mode)
                         {
                             case PifOutMode.FlagStatus:
@@ -409,7 +409,7 @@ namespace DordeLio
             { // digital
                 switch (PortType)
                 {
-                    case PifPortType.DigitalInput:
+                    case PifPortType.DI:
                         switch ((PifInDigitalMode)Mode)
                         {
                             // Every digital input mode except temperature range switching only
@@ -434,7 +434,7 @@ namespace DordeLio
                         }
                         break;
                         
-                    case PifPortType.DigitalOutput:
+                    case PifPortType.DO:
                         switch ((PifOutDigitalMode)Mode)
                         {
                             case PifOutDigitalMode.Alarm:
@@ -470,7 +470,7 @@ namespace DordeLio
                         }
                         break;
 
-                    case PifPortType.FailSafeOutput:
+                    case PifPortType.FS:
                         Pif.FS.OnAlarm = checkBoxPIFOption0.Checked;
                         Pif.FS.OnFlagTO = checkBoxPIFOption1.Checked;
                         Pif.FS.FlagCycle = (ushort)(Decimal.ToUInt16(numericUpDownOption.Value) + 1);
@@ -554,7 +554,7 @@ namespace DordeLio
             nud.Minimum = Min;
             decimal Max = new decimal(SlopeMaxValue);
             nud.Maximum = Max;
-            SetNumericUpDown(nud, FieldValue);
+            SetNumericUpDown(nud, (decimal)(FieldValue));
         }
 
         /// <summary>

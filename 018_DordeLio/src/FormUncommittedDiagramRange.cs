@@ -260,20 +260,20 @@ namespace DordeLio
 
 			// SetNumericUpDown comes from the base class; its handling of out-of-range values is
 			// not shown here.
-			SetNumericUpDown(numericUpDownLowerValue, (float)LowerVolts / 100);
-			SetNumericUpDown(numericUpDownUpperValue, (float)UpperVolts / 100);
+			SetNumericUpDown(numericUpDownLowerValue, (decimal)((float)LowerVolts / 100));
+			SetNumericUpDown(numericUpDownUpperValue, (decimal)((float)UpperVolts / 100));
 
 			// Celsius to Fahrenheit: 20 °C becomes 20 * 1.8 + 32 = 68 °F.
 			if (fahrenheit)
 				tlower = (LowerTemp * 1.8f + 32f);
 			else
 				tlower = LowerTemp;
-			SetNumericUpDown(numericUpDownLowerTemp, tlower);
+			SetNumericUpDown(numericUpDownLowerTemp, (decimal)(tlower));
 			if (fahrenheit)
 				tupper = UpperTemp * 1.8f + 32f;
 			else
 				tupper = UpperTemp;
-			SetNumericUpDown(numericUpDownUpperTemp, tupper);
+			SetNumericUpDown(numericUpDownUpperTemp, (decimal)(tupper));
 		}
 
 		private void buttonOK_Click(object sender, System.EventArgs e)

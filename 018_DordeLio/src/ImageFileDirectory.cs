@@ -337,7 +337,7 @@ namespace DordeLio
         #endregion
     }
     
-    public class ImageFileDirectory 
+    public partial class ImageFileDirectory 
     {
         List<List<IFDEntry>> entries;
         List<IFDEntry> gpsEntries;

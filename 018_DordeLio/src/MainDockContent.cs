@@ -12,7 +12,7 @@ using WeifenLuo.WinFormsUI.Docking;
 
 namespace DordeLio
 {
-    public class MainDockContent : DockContent
+    public partial class MainDockContent : DockContent
     {
         public TDordeLioFilterGraph ImagerFG;
         public ConfigAppl.Config Appl;

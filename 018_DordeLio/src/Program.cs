@@ -13,7 +13,7 @@ using System.Windows.Forms;
 using DordeLio;
 using Miralor.Utils;
 
-internal class Program
+internal partial class Program
 {
     [DllImport("user32.dll", SetLastError = true)]
     internal unsafe static extern int SendMessageA(HWND__* hWnd, uint Msg, uint wParam, int lParam);

@@ -306,6 +306,26 @@ namespace DordeLio
 
 	public struct TFusion
 	{
+		public static bool operator ==(TFusion a, TFusion b)
+		{
+			return a.Dist == b.Dist && a.X0 == b.X0 && a.X1 == b.X1 && a.Y0 == b.Y0 && a.Y1 == b.Y1;
+		}
+
+		public static bool operator !=(TFusion a, TFusion b)
+		{
+			return !(a == b);
+		}
+
+		public override bool Equals(object obj)
+		{
+			return obj is TFusion && this == (TFusion)obj;
+		}
+
+		public override int GetHashCode()
+		{
+			return Dist.GetHashCode() ^ X0.GetHashCode() ^ X1.GetHashCode() ^ Y0.GetHashCode() ^ Y1.GetHashCode();
+		}
+
 		public float Dist;
 		public float X0;
 		public float X1;
@@ -902,7 +922,7 @@ namespace DordeLio.ConfigAppl
 			this.PingFrom = "192.168.0.0";
 			this.PingTo = "192.168.0.255";
 			this.Filter = "NetBox-; lw-;";
-			this.RemoteReducing = new DordeLio.FilterGraph.Reducing(DordeLio.FilterGraph.ReduceMode.RFILTER, 20, 0, 50.0);	// to show the whole picture as default
+			this.RemoteReducing = new DordeLio.FilterGraph.Reducing(DordeLio.FilterGraph.ReduceMode.AvgExt, 20, 0, 50.0);	// to show the whole picture as default
 			// Control and frame ports are adjacent; the frames port is the control port plus one.
 			this.PortControl = 27015;
 			this.PortFrames  = 27016;

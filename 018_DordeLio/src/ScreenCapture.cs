@@ -186,7 +186,7 @@ namespace DordeLio
                 Point pScreen = new Point();
                 switch (config.captureMode)
                 {
-                    case CaptureMode.Fullscreen:
+                    case CaptureMode.FullScreen:
                         recGraphics.CopyFromScreen(screen, new Point(0, 0), this.imgSize);
                         if (capCursor)
                         {
@@ -209,7 +209,7 @@ namespace DordeLio
                         {
                         }
                         break;
-                    case CaptureMode.CaptureWindow:
+                    case CaptureMode.Application:
                         pScreen = formMain.GetInvokedLocation();
                         imgLoc0 = new Point((int)Math.Round((float)pScreen.X * monScale), (int)Math.Round((float)pScreen.Y * monScale));
                         recGraphics.CopyFromScreen(imgLoc0, new Point(0, 0), new Size(width, height));
@@ -228,9 +228,7 @@ namespace DordeLio
                         {
                         }
                         break;
-                    case CaptureMode.CaptureRegion:
-                        break;
-                    case CaptureMode.CaptureVideoPane:
+                    case CaptureMode.IR:
                         Point pVid = videoPanel.GetInvokedLocation();
                         pScreen = videoPanel.PointToScreen(pVid);
                         imgLoc0 = new Point((int)Math.Round((float)pScreen.X * monScale), (int)Math.Round((float)pScreen.Y * monScale));
@@ -246,13 +244,7 @@ namespace DordeLio
                         {
                         }
                         break;
-                    case CaptureMode.CaptureExplorer:
-                        break;
-                    case CaptureMode.CaptureExplorerRegion:
-                        break;
-                    case CaptureMode.CaptureWindowRegion:
-                        break;
-                    case CaptureMode.CaptureRectangle:
+                    case CaptureMode.UsedDefined:
                         pScreen = formMain.GetInvokedLocation();
                         imgLoc0 = pScreen;
                         // In rectangle mode the configured offset is added to the window location
@@ -285,26 +277,22 @@ namespace DordeLio
             monScale = getDisplayScalingFactor2();
             switch (streamingConfig.captureConfig.captureMode)
             {
-                case CaptureMode.Fullscreen:
+                case CaptureMode.FullScreen:
                     visible = formMain.GetInvokeVisible();
                     invokedSize = formMain.GetInvokeScreenSize();
                     break;
-                case CaptureMode.CaptureWindow:
+                case CaptureMode.Application:
                     visible = formMain.GetInvokeVisible();
                     invokedSize = formMain.GetInvokeSize();
                     break;
-                case CaptureMode.CaptureVideoPane:
+                case CaptureMode.IR:
                     visible = videoPanel.GetInvokeVisible();
                     invokedSize = videoPanel.GetInvokeSize();
                     break;
-                case CaptureMode.CaptureRectangle:
+                case CaptureMode.UsedDefined:
                     visible = formMain.GetInvokeVisible();
                     invokedSize = streamingConfig.captureConfig.rectangle.Size;
                     break;
-                case CaptureMode.CaptureRegion:
-                case CaptureMode.CaptureExplorer:
-                case CaptureMode.CaptureExplorerRegion:
-                case CaptureMode.CaptureWindowRegion:
                 default:
                     throw new ArgumentException("Unknown CaptureMode: " + streamingConfig.captureConfig.captureMode.ToString());
             }

@@ -565,6 +565,15 @@ namespace DordeLio
             {
                 return this.isHotSpotItem;
             }
+            set
+            {
+                if (this.isHotSpotItem != value)
+                {
+                    this.isHotSpotItem = value;
+                    this.hotSpotToolStripMenuItem.Checked = value;
+                    base.Invalidate();
+                }
+            }
         }
 
         public bool IsColdSpotItem
@@ -572,6 +581,15 @@ namespace DordeLio
             get
             {
                 return this.isColdSpotItem;
+            }
+            set
+            {
+                if (this.isColdSpotItem != value)
+                {
+                    this.isColdSpotItem = value;
+                    this.coldSpotToolStripMenuItem.Checked = value;
+                    base.Invalidate();
+                }
             }
         }
 

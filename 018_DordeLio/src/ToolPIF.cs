@@ -117,7 +117,7 @@ namespace DordeLio
                     NamesWidth = 0;
                     for (n = 0; n < PIFAICount; n++)
                     {
-                        Names[n] = ImagerFG.GetPifPortString(PifPortType.PIFAI, (Byte)n) + ":";
+                        Names[n] = ImagerFG.GetPifPortString(PifPortType.AI, (Byte)n) + ":";
 
                         var z = TextRenderer.MeasureText(Names[n], boldFont);
                         NamesWidth = (NamesWidth > z.Width) ? NamesWidth : TextRenderer.MeasureText(Names[n], boldFont).Width;
@@ -144,7 +144,7 @@ namespace DordeLio
 
                     for (i3 = 0; i3 < PIFDICount; i3++)
                     {
-                        Names[i] = ImagerFG.GetPifPortString(PifPortType.PIFDI, (Byte)(i3)) + ":";
+                        Names[i] = ImagerFG.GetPifPortString(PifPortType.DI, (Byte)(i3)) + ":";
                         var z = TextRenderer.MeasureText(Names[i], boldFont);
                         NamesWidth = (NamesWidth > z.Width) ? NamesWidth : TextRenderer.MeasureText(Names[i], boldFont).Width;
                         // Bit i3 of PIFDI is digital input i3; only bits below the clamped count
@@ -316,7 +316,7 @@ namespace DordeLio
                 DordeLio.ConfigConf.PIFoutChannel channelInfo = pif.Out.Channel[optAOChannel];
                 if (channelInfo.Mode == ConfigConf.PifOutMode.ManualSignal)
                 {
-                    CreateManualSignalControl(index, iRow, PifPortType.PIFAO, "AO", optAOChannel,
+                    CreateManualSignalControl(index, iRow, PifPortType.AO, "AO", optAOChannel,
                         channelInfo.ManualSigName, channelInfo.ManualSigResetTime);
                     ++iRow;
                     iRowLast = 1;
@@ -329,7 +329,7 @@ namespace DordeLio
                 DordeLio.ConfigConf.PIFoutDigitalChannel channelInfo = pif.OutDig.Channel[optDOChannel];
                 if (channelInfo.Mode == ConfigConf.PifOutDigitalMode.ManualSignal)
                 {
-                    CreateManualSignalControl(index, iRow, PifPortType.PIFDO, "DO", optDOChannel,
+                    CreateManualSignalControl(index, iRow, PifPortType.DO, "DO", optDOChannel,
                         channelInfo.ManualSigName, channelInfo.ManualSigResetTime);
                     ++iRow;
                     iRowLast = 1;

@@ -148,6 +148,15 @@ namespace DordeLio
 			{
 				return m_MinY;
 			}
+			set
+			{
+				if (m_MinY != value)
+				{
+					m_MinY = value;
+					CalcDiagRect();
+					Invalidate();
+				}
+			}
 		}
 
 		public float MaxY
@@ -155,6 +164,15 @@ namespace DordeLio
 			get
 			{
 				return m_MaxY;
+			}
+			set
+			{
+				if (m_MaxY != value)
+				{
+					m_MaxY = value;
+					CalcDiagRect();
+					Invalidate();
+				}
 			}
 		}
 

@@ -10,7 +10,7 @@ using DordeLio.Temperature;
 
 namespace DordeLio
 {
-	public class ToolTempTimeDiagram : WeifenLuo.WinFormsUI.Docking.DockContent
+	public partial class ToolTempTimeDiagram : WeifenLuo.WinFormsUI.Docking.DockContent
 	{
 		#region Members
 		private System.ComponentModel.IContainer components;
@@ -95,12 +95,12 @@ namespace DordeLio
 			//
 			InitializeComponent();
 
-			diagramControl.OnXScaleModeChanged			+= new Diagram.ScaleModeChangedEventHandler(XScaleMode_Changed);
-			diagramControl.OnYScaleModeChanged			+= new Diagram.ScaleModeChangedEventHandler(YScaleMode_Changed);
-			diagramControl.OnXMin						+= new Diagram.ValueChangedEventHandler(XMin_Changed);
-			diagramControl.OnXMax						+= new Diagram.ValueChangedEventHandler(XMax_Changed);
-			diagramControl.OnYMin						+= new Diagram.ValueChangedEventHandler(YMin_Changed);
-			diagramControl.OnYMax						+= new Diagram.ValueChangedEventHandler(YMax_Changed);
+			diagramControl.OnXScaleModeChanged			+= new Diagram.DiagramControl.ScaleModeChangedEventHandler(XScaleMode_Changed);
+			diagramControl.OnYScaleModeChanged			+= new Diagram.DiagramControl.ScaleModeChangedEventHandler(YScaleMode_Changed);
+			diagramControl.OnXMin						+= new Diagram.DiagramControl.ValueChangedEventHandler(XMin_Changed);
+			diagramControl.OnXMax						+= new Diagram.DiagramControl.ValueChangedEventHandler(XMax_Changed);
+			diagramControl.OnYMin						+= new Diagram.DiagramControl.ValueChangedEventHandler(YMin_Changed);
+			diagramControl.OnYMax						+= new Diagram.DiagramControl.ValueChangedEventHandler(YMax_Changed);
 			diagramControl.OnBufferFull					+= new EventHandler(BufferFull);
 			diagramControl.OnOutOfMemory				+= new EventHandler(OutOfMemory);
 

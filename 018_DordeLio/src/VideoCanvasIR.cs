@@ -147,7 +147,7 @@ namespace DordeLio
             CursorSize = cursorSize;
             Temperature = new DordeLio.Temperature.Temperature(units, unit, false);
             Temperature.ShowUnit = false;
-            Temperature.Decimal = imagerFG.TemprangeDecimal_EffValue;
+            Temperature.Decimal = (short)imagerFG.TemprangeDecimal_EffValue;
 
             fusionRectChanged = false;
             measureAreasChanged = false;
@@ -1215,7 +1215,7 @@ namespace DordeLio
 
         protected void DrawLinescannerSelfTriggerRect(Graphics g)
         {
-            if (Conf.Linescanner.Mode == LSMode.SelfTriggered && displayOverVideo.ShowLinescannerSelfTriggerRect)
+            if (Conf.Linescanner.Mode == ConfigConf.LSMode.SelfTriggered && displayOverVideo.ShowLinescannerSelfTriggerRect)
             {
                 ConfigFile.Rect rect = new ConfigFile.Rect(PointS_UL(Points[4].P), PointS_UL(Points[6].P));
 
@@ -2646,7 +2646,7 @@ namespace DordeLio
                                         enableMouse = linescannerSightingView;
                                         break;
                                     case ObjectType.SelfTriggerRect:
-                                        enableMouse = linescannerSightingView && linescannerSec.Mode == LSMode.SelfTriggered && displayOverVideo.ShowLinescannerSelfTriggerRect;
+                                        enableMouse = linescannerSightingView && linescannerSec.Mode == ConfigConf.LSMode.SelfTriggered && displayOverVideo.ShowLinescannerSelfTriggerRect;
                                         break;
 
                                     //Clipping format rect VideoCanvas objects
@@ -4899,6 +4899,28 @@ namespace DordeLio
                 // Normalized to the canvas size. Example: left 64, width 320 on a 640 wide canvas
                 // gives X 0.1, Width 0.5.
                 return new RectangleF((float)left / w, (float)top / (float)Height, (float)Math.Abs(P_Fusion[1].X - P_Fusion[0].X) / w, (float)Math.Abs(P_Fusion[2].Y - P_Fusion[0].Y) / (float)Height);
+            }
+            set
+            {
+                // The IR image fills the normalised rectangle of the canvas: the fusion corners and
+                // the IR to screen scale and offsets follow from it.
+                Rectangle r = new Rectangle((int)(value.X * Width), (int)(value.Y * Height), (int)(value.Width * Width), (int)(value.Height * Height));
+                P_Fusion[0] = new Point(r.Left, r.Top);
+                P_Fusion[1] = new Point(r.Right, r.Top);
+                P_Fusion[2] = new Point(r.Right, r.Bottom);
+                P_Fusion[3] = new Point(r.Left, r.Bottom);
+                RectIR = r;
+                if (ResIR.Width > 0 && ResIR.Height > 0)
+                {
+                    gX = (float)r.Width / ResIR.Width;
+                    gY = (float)r.Height / ResIR.Height;
+                    oX = r.X;
+                    oY = r.Y;
+                    oX_Middst = oX + gX * 0.5f;
+                    oY_Middst = oY + gY * 0.5f;
+                    PP = new PointF(gX, gY);
+                }
+                NormRectIR_Dirty = true;
             }
         }
 

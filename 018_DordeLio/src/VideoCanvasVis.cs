@@ -46,8 +46,8 @@ namespace DordeLio
                 this.PP = tf;
                 this.Width = resolutionVis.Width;
                 this.Height = resolutionVis.Height;
-                this.hTransferDC0 = this.ImagerFG.GetHDC0(this.VideoIndex).ToInt32();
-                this.hTransferDC1 = this.ImagerFG.GetHDC1(this.VideoIndex).ToInt32();
+                this.hTransferDC0 = this.ImagerFG.GetHDC0(this.VideoIndex);
+                this.hTransferDC1 = this.ImagerFG.GetHDC1(this.VideoIndex);
                 this.hdc = Module1.CreateCompatibleDC(this.hTransferDC0);
                 this.hbmp = Module1.CreateCompatibleBitmap(this.hTransferDC0, this.Width, this.Height);
                 // Index 12 is the Win32 BITSPIXEL capability, the colour depth of the new memory

@@ -50,6 +50,27 @@ public class wmvVideoCLI
     static extern int writingEnded ( );
 
     /// <summary>
+    /// Opens the WMV file for frames of the given size; 0 on success.
+    /// </summary>
+    unsafe public int Init ( string path, UInt32 frameRate, int width, int height )
+    {
+        int result;
+        fixed ( char* p = path )
+        {
+            result = Init ( p, frameRate, width, height );
+        }
+        initialized = result == 0;
+        isRunning = initialized;
+        if ( initialized )
+        {
+            this.frameRate = frameRate;
+            this.width = width;
+            this.height = height;
+        }
+        return result;
+    }
+
+    /// <summary>
     /// the most important function... here we append an image to the WMV file
     /// </summary>
     /// <param name="img">the image to append</param>

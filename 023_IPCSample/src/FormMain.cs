@@ -1383,14 +1383,13 @@ namespace IPCSample
             // Start up timer
             timer1.Enabled = true;
             
-            // Create Bitmap
-            bmp = new Bitmap(FrameWidth, FrameHeight, PixelFormat.Format24bppRgb);
+            // Create Bitmap (32-bit: Mono's libgdiplus draws no 24-bit bitmap into a double-buffered
+            // control of its size, mono/libgdiplus#640)
+            bmp = new Bitmap(FrameWidth, FrameHeight, PixelFormat.Format32bppRgb);
 
             // Get stride
             Rectangle rect = new Rectangle(0, 0, bmp.Width, bmp.Height);
-            // The bitmap is locked only to read its stride, because 24-bit rows are padded to a
-            // multiple of 4 bytes, so rgbValues must be sized from the stride and not from width *
-            // 3.
+            // The bitmap is locked only to read its stride, from which rgbValues is sized.
             BitmapData bmpData0 = bmp.LockBits(rect, ImageLockMode.ReadWrite, bmp.PixelFormat);
             int stride = bmpData0.Stride;
             bmp.UnlockBits(bmpData0);

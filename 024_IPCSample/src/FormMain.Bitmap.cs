@@ -2,7 +2,7 @@ namespace IPCSample {
     public partial class FormMain {
         /// <summary>
         /// Maps the values between the display limits onto 0..255, as grey or through a colour
-        /// table, and copies them into the 24-bit bitmap.
+        /// table, and copies them into the 32-bit bitmap.
         /// </summary>
         protected unsafe void GetBitmap(System.Drawing.Bitmap Bmp, short[] Values) {
             short min, max;
@@ -15,7 +15,7 @@ namespace IPCSample {
                 for (int x = 0; x < FrameWidth; x++) {
                     int v = (Values[y * FrameWidth + x] - min) * 255 / range;
                     v = v < 0 ? 0 : (v > 255 ? 255 : v);
-                    int i = y * stride + x * 3;
+                    int i = y * stride + x * 4;
                     if (Colors) {
                         rgbValues[i] = (byte)(v < 128 ? 2 * v : 2 * (255 - v));
                         rgbValues[i + 1] = (byte)System.Math.Max(0, 2 * v - 255);

@@ -367,14 +367,15 @@ namespace IPCSample {
             FrameSize = FrameWidth * FrameHeight;
             FrameDepth = (short)frameDepth;
             timer1.Enabled = true;
-            bmp = new System.Drawing.Bitmap(FrameWidth, FrameHeight, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            bmp = new System.Drawing.Bitmap(FrameWidth, FrameHeight, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height);
-            // Locking the bitmap is only done to learn the row stride, which for 24-bit pixels is
-            // padded to a multiple of 4 bytes; 160 pixels give 480 bytes per row.
+            // 32-bit, as Mono's libgdiplus draws no 24-bit bitmap into a double-buffered control of
+            // its size (mono/libgdiplus#640). Locking the bitmap is only done to learn the row
+            // stride; 160 pixels give 640 bytes per row.
             System.Drawing.Imaging.BitmapData bmpData = bmp.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, bmp.PixelFormat);
             int stride = bmpData.Stride;
             bmp.UnlockBits(bmpData);
-            // Sized by stride, not width times 3, so padded rows fit when copied into the bitmap.
+            // Sized by stride, so the rows fit when copied into the bitmap.
             rgbValues = new byte[FrameHeight * stride];
             Values = new short[FrameSize];
             pictureBox.Size = new System.Drawing.Size(FrameWidth, FrameHeight);

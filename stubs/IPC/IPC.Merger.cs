@@ -1,14 +1,13 @@
 // Stand-in for the imager's IPC client library: the calls the merger (009) makes on each source
 // imager. Values and commands go through the same value link as the other calls; the four
 // callbacks are kept per index for the imager's end to call.
-extern alias DordeLioTypes;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 
 public unsafe partial class IPC
 {
-    public delegate int delOnFileCommand(DordeLioTypes::TFileCommand command);
+    public delegate int delOnFileCommand(TFileCommand command);
     public delegate int delOnNewRawFileState(sbyte state);
     public delegate int delOnBufferSend(byte* buffer);
 
@@ -34,8 +33,8 @@ public unsafe partial class IPC
     /// <summary>
     /// End points of the slit a line scanner detected, in the imager's frame.
     /// </summary>
-    public static void GetLinescannerSlitMin(ushort index, DordeLioTypes::tagPOINT* p) { Point v = Get<Point>(index, "LinescannerSlitMin"); p->x = v.X; p->y = v.Y; }
-    public static void GetLinescannerSlitMax(ushort index, DordeLioTypes::tagPOINT* p) { Point v = Get<Point>(index, "LinescannerSlitMax"); p->x = v.X; p->y = v.Y; }
+    public static void GetLinescannerSlitMin(ushort index, tagPOINT* p) { Point v = Get<Point>(index, "LinescannerSlitMin"); p->x = v.X; p->y = v.Y; }
+    public static void GetLinescannerSlitMax(ushort index, tagPOINT* p) { Point v = Get<Point>(index, "LinescannerSlitMax"); p->x = v.X; p->y = v.Y; }
 
     public static void SetPifAO(ushort index, byte channel, float volt) { Set<object>(index, "PifAO[" + channel + "]", volt); }
     public static void SetPifDO(ushort index, byte channel, bool value) { Set<object>(index, "PifDO[" + channel + "]", value); }

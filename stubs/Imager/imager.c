@@ -44,9 +44,16 @@ typedef struct { uint16_t vid, pid; uint32_t serial; } tagDeviceID;
 typedef struct { wchar16 FileName[260]; } RecordingDetails;
 typedef struct { void *Value; } AreaBuffer;
 typedef struct {
-    uint32_t Counter, CounterHW;
-    int SwFrameCount, HwFrameCount, FlagState;
-    uint16_t DINum, DigBuf, AINum, AnaBuf[8];
+    int Size;
+    uint32_t Counter, CounterHW;    /* also read as SwFrameCount, HwFrameCount */
+    int64_t Timestamp, TimestampMedia;
+    int FlagState;
+    float TempChip, TempFlag, TempBox, TempOptics;
+    float XPositionHotspot, YPositionHotspot, XPositionColdspot, YPositionColdspot;
+    int DINum;
+    uint32_t DigBuf;
+    int AINum;
+    float AnaBuf[4];                /* PIF analog inputs, V */
 } FrameMetadata2;
 typedef struct { uint16_t bpp, width, height; int64_t timestamp; int colortable; } SnapshotBuffer;
 typedef struct { float T1, T3; int16_t E1, E3; float Lambda; uint8_t Normalize; uint16_t NormtableIndex, NormtableFactor; } TTParams;
@@ -419,15 +426,15 @@ static void camera_frame(Imager *im)
         for (x = 0; x < f->w; x++)
             im->camera[y * f->w + x] = (uint16_t)to_adu(im, im->flagState == 1 ? im->tFlag + 0.01 * ((x ^ y) & 3) : scene(im, x, y, t));
     memset(&im->cameraMd, 0, sizeof im->cameraMd);
-    im->cameraMd.Counter = im->cameraMd.CounterHW = im->hwCounter;
-    im->cameraMd.HwFrameCount = (int)im->hwCounter;
-    im->cameraMd.SwFrameCount = (int)++im->swCounter;
+    im->cameraMd.Size = sizeof im->cameraMd;
+    im->cameraMd.Counter = ++im->swCounter;
+    im->cameraMd.CounterHW = im->hwCounter;
     im->cameraMd.FlagState = im->flagState;
     im->cameraMd.DINum = 1;
-    im->cameraMd.DigBuf = (uint16_t)im->pifDI;
+    im->cameraMd.DigBuf = im->pifDI;
     im->cameraMd.AINum = 2;
-    for (k = 0; k < 8; k++)
-        im->cameraMd.AnaBuf[k] = im->pifAI[k];
+    for (k = 0; k < 4; k++)
+        im->cameraMd.AnaBuf[k] = im->pifAI[k] / 1000.0f;
     im->tChip = 31.0f + 0.2f * (float)sin(2 * M_PI * t / 30);
 }
 
@@ -844,7 +851,7 @@ EXPORT int GetMetadata(uint16_t i, void *p)
     *(uint32_t *)(m + 116) = im->md.DigBuf;
     W16(120, 1); W16(122, 2);
     for (k = 0; k < 2; k++)
-        W16(124 + 2 * k, im->md.AnaBuf[k]);
+        W16(124 + 2 * k, lrintf(im->md.AnaBuf[k] * 1000));
     return S_OK;
 }
 

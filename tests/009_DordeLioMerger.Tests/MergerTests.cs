@@ -1,4 +1,3 @@
-extern alias IPCLib;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -87,7 +86,7 @@ public class MergerTests
             short[] frame = new short[160 * 120];
             for (int p = 0; p < frame.Length; p++)
                 frame[p] = value;
-            server.NewFrame(frame, new IPCLib::FrameMetadata2 { Counter = counter });
+            server.NewFrame(frame, new FrameMetadata2 { Counter = counter });
         }
     }
 

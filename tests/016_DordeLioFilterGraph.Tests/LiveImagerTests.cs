@@ -229,7 +229,8 @@ namespace DordeLio.FilterGraph.Tests
                 WaitFor(() => fg.IsRawFileStopped);
                 Assert.True(replayed.Count > 10);
                 Assert.InRange(replayed[0], first, last);
-                Assert.InRange(replayed[replayed.Count - 1], first, last);
+                // The frame the engine was recording as it stopped may reach Metadata only after.
+                Assert.InRange(replayed[replayed.Count - 1], first, last + 1);
             }
             Directory.Delete(dir, true);
         }

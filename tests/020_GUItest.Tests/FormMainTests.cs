@@ -140,8 +140,8 @@ public unsafe class FormMainTests : IClassFixture<Imager>, IDisposable
     [Fact]
     public void LockInYieldsAmplitudeAndPhaseOnlyAtItsFrequency()
     {
-        LockInMeasurement* m = (LockInMeasurement*)Module1.ajk((uint)sizeof(LockInMeasurement));
-        Module1.ady(m, 2, 1);
+        LockInMeasurement* m = (LockInMeasurement*)GUI_test.Module1.ajk((uint)sizeof(LockInMeasurement));
+        GUI_test.Module1.ady(m, 2, 1);
         m->option.frequency = 2;
         m->reset();
         double* frame = stackalloc double[2];

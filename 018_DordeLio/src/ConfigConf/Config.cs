@@ -79,7 +79,8 @@ namespace DordeLio.ConfigConf {
         {
             string WarningIfNotLoaded = null;
             if (!File.Exists(Settings.Alarm.Audible.Filename))
-                Settings.Alarm.Audible.Filename = Path.Combine(Path.Combine(Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System)), "Media"), "ding.wav");
+                // The Windows folder is the System folder's parent; Mono has no System folder (empty path).
+                Settings.Alarm.Audible.Filename = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "Media"), "ding.wav");
             bool warn = rm != null && Recording.TempFilename != null && Recording.TempFilename.Length > 0;
             try
             {

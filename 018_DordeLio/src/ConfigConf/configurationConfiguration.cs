@@ -121,7 +121,7 @@ namespace DordeLio.ConfigConf
 
 		[DefaultValue(false)]
 		public bool ReprocessMerging;	
-		[DefaultValue(ReprocessMergingSeparateObjects.No)]
+		[DefaultValue(ReprocessMergingSeparateObjects.NoOffset)]
 		public ReprocessMergingSeparateObjects SeparateObjects;
 
 		/// <summary>
@@ -436,7 +436,7 @@ namespace DordeLio.ConfigConf
 			AutoDetect = new LinescannerAutoDetect();
 
 			ReprocessMerging = false;
-			SeparateObjects = ReprocessMergingSeparateObjects.No;
+			SeparateObjects = ReprocessMergingSeparateObjects.NoOffset;
 		}
 
 		#endregion
@@ -554,7 +554,7 @@ namespace DordeLio.ConfigConf
 	{
 		[DefaultValue(ExternalCommunicationMode.Off)]
 		public ExternalCommunicationMode Mode;
-		[DefaultValue(DordeLio.FilterGraph.IPCFrameMode.OtherProcessInfinity)]
+		[DefaultValue(DordeLio.FilterGraph.IPCFrameMode.Off)]
 		public DordeLio.FilterGraph.IPCFrameMode IPCFramemode;
 		[DefaultValue(5)]
 		public int IPCFrameBuffers;
@@ -611,7 +611,7 @@ namespace DordeLio.ConfigConf
 		public ExternalCommunicationSection()
 		{
 			Mode = ExternalCommunicationMode.Off;
-			IPCFramemode = DordeLio.FilterGraph.IPCFrameMode.OtherProcessInfinity;
+			IPCFramemode = DordeLio.FilterGraph.IPCFrameMode.Off;
 			IPCFrameBuffers = 5;
 			IPCUseTimeout = true;
 			IPCTimeout = 10;

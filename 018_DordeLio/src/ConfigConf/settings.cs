@@ -554,7 +554,7 @@ namespace DordeLio.ConfigConf
       ImageSubtraction = new TImageSubtraction();
 
       // Reducing of displayed frames only
-      DisplayReducing = new FilterGraph.Reducing(FilterGraph.ReduceMode.FixedTime, 20d, 0, 50d);
+      DisplayReducing = new FilterGraph.Reducing(FilterGraph.ReduceMode.AvgExt, 20d, 0, 50d);
 
       // Measuring alarms with the Vision II controller box
       RelTemps = new RelativeTemps ();
@@ -806,7 +806,7 @@ namespace DordeLio.ConfigConf
     [DefaultValueAttribute(true)]
     public bool PlayAfterStop;
 
-    [DefaultValueAttribute(SnapshotResolutionMode.Automatic)]
+    [DefaultValueAttribute(SnapshotResolutionMode.Genuine)]
     public SnapshotResolutionMode StillImgResMode;
     [DefaultValueAttribute(true)]
     public bool StillImgGenuineRes;
@@ -963,13 +963,13 @@ namespace DordeLio.ConfigConf
     public RecordingSection()
     {
       UseTimeLimit = false;
-      RecordingReducing = new FilterGraph.Reducing (FilterGraph.ReduceMode.NoReducing, 10d, 100, 100);
+      RecordingReducing = new FilterGraph.Reducing (FilterGraph.ReduceMode.Off, 10d, 100, 100);
       TimeLimit = 10;
       Radiometric = true;
       SaveAfterStop = true;
       PlayAfterStop = true;
 
-      StillImgResMode = SnapshotResolutionMode.Automatic;
+      StillImgResMode = SnapshotResolutionMode.Genuine;
       StillImgGenuineRes = true;
       StillImgDrawOvl = true;
       StillImgSecondView = false;

@@ -427,6 +427,8 @@ namespace ConfigFile
         }
         public static bool operator != (Polygon polygon, Polygon polygon2)
         {
+            if ((object)polygon2 == null)
+                return (object)polygon != null;
             return polygon.Points != polygon2.Points;
         }
 

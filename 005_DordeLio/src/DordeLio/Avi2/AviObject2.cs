@@ -89,6 +89,36 @@ namespace DordeLio.Avi2
             rm = Rm;
         }
 
+        public AviObject2(string FilenameIn)
+            : this(null, false, FilenameIn, null)
+        {
+        }
+
+        /// <summary>
+        /// Reads the info of the input file; null when it is no readable RIFF/AVI file. The info
+        /// frames are decoded by a DirectShow graph, which this machine does not have, so no
+        /// configuration is reported and the video plays without one.
+        /// </summary>
+        public AviInfo GetInfo()
+        {
+            try
+            {
+                using (BinaryReader r = new BinaryReader(File.OpenRead(fFilenameIn)))
+                {
+                    if (new string(r.ReadChars(4)) != "RIFF")
+                        return null;
+                    r.ReadInt32();
+                    if (new string(r.ReadChars(4)) != "AVI ")
+                        return null;
+                }
+            }
+            catch (IOException)
+            {
+                return null;
+            }
+            return new AviInfo();
+        }
+
         public void onReady(string Filename, [MarshalAs(UnmanagedType.U1)] bool Success)
         {
             ReadyEventHandler h = OnReady;

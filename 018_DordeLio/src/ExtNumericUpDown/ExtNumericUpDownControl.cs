@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace ExtNumericUpDown
+{
+    /// <summary>
+    /// The linescanner dialog's up-down field; it behaves as NumericUpDown.
+    /// </summary>
+    public class ExtNumericUpDownControl : NumericUpDown
+    {
+    }
+}

@@ -1,0 +1,365 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using DordeLio.ConfigConf;
+
+namespace DordeLio
+{
+    /// <summary>
+    /// Message bases of the file commands a client sends; the command is the offset from its base.
+    /// </summary>
+    public static class OptIPC
+    {
+        public const int IPC_FILE_COMMAND = 1306;
+
+        public enum IPC_TOUCAM
+        {
+            IPCTC_RAWFILE_COMMAND = 1320
+        }
+    }
+
+    /// <summary>
+    /// The imager's end of the IPC link: one IPCServer per instance name carries the frames, area
+    /// temperatures, values and events to the IPC clients and their setters and commands back; in
+    /// COM mode the same commands arrive as text lines on the serial port.
+    /// </summary>
+    partial class FormIPC
+    {
+        private IPCServer ipcServer;
+
+        private void timer_Tick(object sender, EventArgs e)
+        {
+            if (InitCounter > 0)
+                --InitCounter;
+            switch (extCommMode)
+            {
+                case ExternalCommunicationMode.IPC:
+                    if (ipcServer == null)
+                    {
+                        ipcServer = new IPCServer(InstanceName);
+                        ipcServer.SetHandler = OnIPCRequest;
+                        ipcServer.Start();
+                    }
+                    UpdateIPCValues();
+                    if (ConfigChangedFlag)
+                    {
+                        ConfigChangedFlag = false;
+                        ipcServer.ConfigChanged();
+                    }
+                    FlushStrings();
+                    break;
+                case ExternalCommunicationMode.COM:
+                    if (!serialPort.IsOpen && !denied)
+                    {
+                        try
+                        {
+                            serialPort.Open();
+                        }
+                        catch (UnauthorizedAccessException)
+                        {
+                            denied = true;
+                        }
+                        catch (IOException)
+                        {
+                            denied = true;
+                        }
+                        catch (ArgumentException)
+                        {
+                            denied = true;
+                        }
+                    }
+                    FlushStrings();
+                    break;
+                case ExternalCommunicationMode.WebServer:
+                    screenCapture.RestartServerTimer_Tick(sender, e);
+                    break;
+            }
+            Notify();
+        }
+
+        private void UpdateIPCValues()
+        {
+            System.Collections.Hashtable v = ipcServer.Values;
+            v["InitCounter"] = (ushort)Math.Max((short)0, InitCounter);
+            v["TempTarget"] = TargetTemp;
+            if (Version != null)
+                v["VersionApplication"] = ((long)Version.Major << 48) | ((long)Version.Minor << 32) | ((long)Math.Max(Version.Build, 0) << 16) | (long)Math.Max(Version.Revision, 0);
+            ushort opticsCount = GetOpticsCount();
+            v["OpticsCount"] = opticsCount;
+            v["OpticsIndex"] = (ushort)Math.Max((sbyte)Effective.nOptics, (sbyte)0);
+            for (int i = 0; i < opticsCount; i++)
+            {
+                v["OpticsFOV[" + i + "]"] = GetOpticsFOV(i);
+                v["OpticsSerialNumber[" + i + "]"] = GetOpticsSerNo(i);
+            }
+            ushort rangeCount = GetTempRangeCount();
+            v["TempRangeCount"] = rangeCount;
+            if (Cali != null && opticsCount != 0)
+                v["TempRangeIndex"] = (ushort)Math.Max(Cali.GetTempRangeIndex(Effective.Optics, Effective.TempRange), 0);
+            for (int i = 0; i < rangeCount; i++)
+            {
+                // The ranges are kept in tenths of a degree plus 1000.
+                v["TempMinRange[" + i + "]"] = (GetTempMinRange(i) - 1000) / 10f;
+                v["TempMaxRange[" + i + "]"] = (GetTempMaxRange(i) - 1000) / 10f;
+            }
+            v["VideoFormatCount"] = GetVideoFormatCount();
+            v["IPCMode"] = (ushort)Conf.ExtComm.IPCFramemode;
+            v["FixedEmissivity"] = (float)Conf.Settings.Emissivity;
+            v["FixedTransmissivity"] = (float)Conf.Settings.Transmissivity;
+            v["FixedTempAmbient"] = (float)Conf.Settings.FixedTAmb;
+            v["MainWindowRect"] = formMain.Bounds;
+            v["MainWindowEmbedded"] = EmbeddedHandler != null && EmbeddedHandler(false, false);
+        }
+
+        /// <summary>
+        /// A client's setter or command; runs the matching function on the UI thread and returns
+        /// the effective value.
+        /// </summary>
+        private object OnIPCRequest(string name, object value)
+        {
+            if (InvokeRequired)
+                return Invoke(new IPCServer.RequestHandler(OnIPCRequest), name, value);
+            Active = true;
+            switch (name)
+            {
+                case "OpticsIndex":
+                    return SetOpticsIndex(Convert.ToUInt16(value));
+                case "TempRangeIndex":
+                    return SetTempRangeIndex(Convert.ToUInt16(value));
+                case "IPCMode":
+                    Conf.ExtComm.IPCFramemode = (DordeLio.FilterGraph.IPCFrameMode)Convert.ToUInt16(value);
+                    ConfigChanged(true);
+                    return (ushort)Conf.ExtComm.IPCFramemode;
+                case "FixedEmissivity":
+                    return (float)SetFixedEmissivity(Convert.ToDouble(value));
+                case "FixedTransmissivity":
+                    return (float)SetFixedTransmissivity(Convert.ToDouble(value));
+                case "FixedTempAmbient":
+                    return (float)SetFixedTempAmbient(Convert.ToDouble(value));
+                case "RenewFlag":
+                    return RenewFlagHandler != null && RenewFlagHandler();
+                case "Flag":
+                    return SetFlagHandler != null && SetFlagHandler(Convert.ToBoolean(value) ? TFlagState.fsClose : TFlagState.fsOpen) == TFlagState.fsClose;
+                case "MainWindowEmbedded":
+                    return EmbeddedHandler != null && EmbeddedHandler(true, Convert.ToBoolean(value));
+                case "MainWindowRect":
+                    System.Drawing.Rectangle r = (System.Drawing.Rectangle)value;
+                    if (WindowPosHandler != null)
+                        WindowPosHandler(new ConfigFile.Rect(r.X, r.Y, r.Width, r.Height));
+                    return formMain.Bounds;
+                case "CloseApplication":
+                    if (CloseApplHandler != null)
+                        CloseApplHandler();
+                    return null;
+                case "FileOpen":
+                    return (ushort)(FileOpenHandler != null ? FileOpenHandler((string)value) : -1);
+                case "FileSnapshot":
+                    return RunFileCommand(FileCommandHandler, OptIPC.IPC_FILE_COMMAND + (int)RemoteCommand.snapshot);
+                case "FileRecord":
+                    return RunFileCommand(FileCommandHandler, OptIPC.IPC_FILE_COMMAND + (int)RemoteCommand.start);
+                case "FileStop":
+                    return RunFileCommand(FileCommandHandler, OptIPC.IPC_FILE_COMMAND + (int)RemoteCommand.stop);
+                case "FilePlay":
+                    return RunFileCommand(RawFileCommandHandler, (int)OptIPC.IPC_TOUCAM.IPCTC_RAWFILE_COMMAND + (int)RemoteCommand.start_replay);
+                case "FilePause":
+                    return RunFileCommand(RawFileCommandHandler, (int)OptIPC.IPC_TOUCAM.IPCTC_RAWFILE_COMMAND + (int)RemoteCommand.pause_replay);
+            }
+            if (name.StartsWith("PifOut[") && name.EndsWith("]"))
+            {
+                byte channel = byte.Parse(name.Substring(7, name.Length - 8));
+                // The client gives volts; the outputs take hundredths of a volt.
+                return SetPifAO((ushort)Math.Round(Convert.ToDouble(value) * 100.0), channel) == 0 ? Convert.ToSingle(value) : -1f;
+            }
+            return null;
+        }
+
+        private static object RunFileCommand(CommandEventHandler handler, int command)
+        {
+            return handler != null ? handler(command) : -1;
+        }
+
+        public unsafe void OnIPCFrame(FrameBuffer* Buffer)
+        {
+            IPCServer server = ipcServer;
+            if (server == null || FrameBufSize == 0)
+                return;
+            short[] frame = new short[FrameBufSize / 2];
+            System.Runtime.InteropServices.Marshal.Copy((IntPtr)Buffer, frame, 0, frame.Length);
+            server.FrameInit(FrameWidth, FrameHeight, FrameDepht);
+            server.NewFrame(frame, NewMetadata(++FrameCounter));
+            Active = true;
+        }
+
+        public unsafe void OnIPCFrame_Visible(FrameBuffer* Buffer)
+        {
+            // The link carries no visible stream; the frames are only counted.
+            ++VisFrameCounter;
+        }
+
+        public unsafe void OnIPCAreas(AreaBuffer* Buffer, int AreaCount)
+        {
+            IPCServer server = ipcServer;
+            if (server == null)
+                return;
+            float* values = (float*)Buffer->LinesData.Value;
+            float[] temps = new float[AreaCount];
+            sbyte[] alarms = new sbyte[AreaCount];
+            MeasuringObject[] objects = Conf.Measuring.Objects;
+            for (int i = 0; i < AreaCount; i++)
+            {
+                temps[i] = values[i];
+                if (i < objects.Length && objects[i].Alarms != null)
+                    alarms[i] = (sbyte)(temps[i] < objects[i].Alarms.TempAlarmLo ? -1 : (temps[i] > objects[i].Alarms.TempAlarmHi ? 1 : 0));
+            }
+            server.NewAreas(temps, alarms, NewMetadata(++AreasBufferCounter));
+            Active = true;
+        }
+
+        private static unsafe FrameMetadata2 NewMetadata(int counter)
+        {
+            FrameMetadata2 md = new FrameMetadata2();
+            md.Size = sizeof(FrameMetadata2);
+            md.Counter = (uint)counter;
+            md.Timestamp = DateTime.Now.Ticks;
+            return md;
+        }
+
+        /// <summary>
+        /// Sends a string (a path, an NMEA sentence) to the client; queued strings go out on the
+        /// next timer tick, in order.
+        /// </summary>
+        void SendString(string str, uint msg, int counter, bool queued)
+        {
+            if (queued)
+            {
+                MutexStringQueue.WaitOne();
+                try
+                {
+                    StringQueue.Enqueue(new SendObjData(str, (int)msg, counter));
+                    StringsPending = true;
+                }
+                finally
+                {
+                    MutexStringQueue.ReleaseMutex();
+                }
+                return;
+            }
+            switch (extCommMode)
+            {
+                case ExternalCommunicationMode.IPC:
+                    if (ipcServer != null)
+                    {
+                        if (msg == 1301U)
+                            ipcServer.NMEAString(str);
+                        else
+                            ipcServer.FileCommandReady(str);
+                    }
+                    break;
+                case ExternalCommunicationMode.COM:
+                    if (serialPort.IsOpen)
+                        serialPort.Write(str + "\r");
+                    break;
+            }
+        }
+
+        unsafe void SendBuffer(byte* buf, int len, uint msg, int counter, bool queued)
+        {
+            byte[] data = new byte[len];
+            System.Runtime.InteropServices.Marshal.Copy((IntPtr)buf, data, 0, len);
+            if (ipcServer != null)
+                ipcServer.Values[msg == 1302U ? "Metadata" : "LinescannerSlitCenterLine"] = data;
+        }
+
+        private void FlushStrings()
+        {
+            if (!StringsPending)
+                return;
+            List<SendObjData> pending = new List<SendObjData>();
+            MutexStringQueue.WaitOne();
+            try
+            {
+                while (StringQueue.Count != 0)
+                    pending.Add(StringQueue.Dequeue());
+                StringsPending = false;
+            }
+            finally
+            {
+                MutexStringQueue.ReleaseMutex();
+            }
+            foreach (SendObjData d in pending)
+            {
+                SendString(d.Str, (uint)d.MsgID, d.Counter, false);
+                d.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// COM mode: each line ending in CR is a command, "Name" reads a value and "Name=Value"
+        /// sets it; the answer is the value followed by CR.
+        /// </summary>
+        private void OnDataReceived(int code)
+        {
+            if (!serialPort.IsOpen)
+                return;
+            Queue += serialPort.ReadExisting();
+            int end;
+            while ((end = Queue.IndexOf('\r')) >= 0)
+            {
+                string cmd = Queue.Substring(0, end).Trim();
+                Queue = Queue.Substring(end + 1);
+                if (cmd.Length == 0)
+                    continue;
+                if (IsReportCom && OnSerialReport != null)
+                    OnSerialReport(cmd, false);
+                string answer = ComCommand(cmd);
+                serialPort.Write(answer);
+                Active = true;
+            }
+        }
+
+        private unsafe string ComCommand(string cmd)
+        {
+            int eq = cmd.IndexOf('=');
+            string name = eq < 0 ? cmd : cmd.Substring(0, eq);
+            object result = null;
+            if (eq >= 0)
+            {
+                result = OnIPCRequest(name, cmd.Substring(eq + 1));
+            }
+            else
+            {
+                switch (name)
+                {
+                    case "RenewFlag":
+                    case "CloseApplication":
+                    case "FileSnapshot":
+                    case "FileRecord":
+                    case "FileStop":
+                    case "FilePlay":
+                    case "FilePause":
+                        result = OnIPCRequest(name, null);
+                        if (result == null)
+                            result = 0;
+                        break;
+                    default:
+                        if (ipcServer == null)
+                        {
+                            ipcServer = new IPCServer(InstanceName);
+                            ipcServer.SetHandler = OnIPCRequest;
+                        }
+                        UpdateIPCValues();
+                        result = ipcServer.Get(name, -1);
+                        break;
+                }
+            }
+            if (result == null)
+            {
+                sbyte* answ = stackalloc sbyte[256];
+                int len = UnknownCmd(answ, 256, cmd);
+                return new string(answ, 0, len);
+            }
+            return Convert.ToString(result, System.Globalization.CultureInfo.InvariantCulture) + "\r";
+        }
+    }
+}
