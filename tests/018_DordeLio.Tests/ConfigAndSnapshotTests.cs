@@ -20,20 +20,6 @@ public class ConfigAndSnapshotTests : IDisposable
     }
 
     [Fact]
-    public void LayoutIsSavedAndLoadedBack()
-    {
-        string file = Path.Combine(dir, "layout.xml");
-        DordeLio.ConfigConf.Config conf = new DordeLio.ConfigConf.Config(false);
-        conf.Settings.Emissivity = 0.87;
-        conf.Save(file, false);
-        Assert.True(File.Exists(file), conf.ErrorMessage);
-
-        DordeLio.ConfigConf.Config loaded = new DordeLio.ConfigConf.Config(false);
-        loaded.Load(file, false, dir, false);
-        Assert.Equal(0.87, loaded.Settings.Emissivity, 3);
-    }
-
-    [Fact]
     public void GpsPositionIsWrittenIntoTiffSnapshotAndReadBack()
     {
         string file = Path.Combine(dir, "snap.tiff");

@@ -1,0 +1,64 @@
+using System;
+using System.Drawing;
+using System.IO;
+using DordeLio.ConfigConf;
+using Xunit;
+
+public class DataModelTests
+{
+    private static Config LayoutWithTwoAreas()
+    {
+        Config conf = new Config(false);
+        MeasuringObject rect = new MeasuringObject { Name = "Area 1", MRect = new ConfigFile.Rect(new Rectangle(10, 20, 30, 40)) };
+        MeasuringObject poly = new MeasuringObject { Name = "Area 2", MPoly = new ConfigFile.Polygon(new[] { new Point(1, 2), new Point(50, 2), new Point(25, 60) }) };
+        conf.Measuring.Objects = new[] { rect, poly };
+        return conf;
+    }
+
+    private static void AssertTwoAreas(Config loaded)
+    {
+        Assert.Equal(2, loaded.Measuring.Objects.Length);
+        Assert.Equal("Area 1", loaded.Measuring.Objects[0].Name);
+        Assert.Equal(40, loaded.Measuring.Objects[0].MRect.Height);
+        Assert.Equal(new Point(25, 60), loaded.Measuring.Objects[1].MPoly.Points[2]);
+    }
+
+    [Fact]
+    public void LayoutWithMeasuringObjectsIsWrittenToXmlAndReadBack()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "imager-layout-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string file = Path.Combine(dir, "layout.xml");
+        LayoutWithTwoAreas().Save(file, false);
+        Config loaded = new Config(false);
+        loaded.Load(file, false, dir, false);
+        AssertTwoAreas(loaded);
+        Directory.Delete(dir, true);
+    }
+
+    [Fact]
+    public void CompressedConfigurationStreamRoundTrips()
+    {
+        Config conf = LayoutWithTwoAreas();
+        MemoryStream plain = conf.ToStream(false);
+        MemoryStream packed = conf.ToStream(true);
+        Assert.True(packed.Length < plain.Length);
+        Config loaded = new Config(false);
+        loaded.FromStream(packed, true, Path.GetTempPath());
+        AssertTwoAreas(loaded);
+    }
+
+    [Fact]
+    public void CopyOfMeasuringObjectIsIndependent()
+    {
+        MeasuringObject original = LayoutWithTwoAreas().Measuring.Objects[1];
+        original.Matrix = new bool[2, 2];
+        MeasuringObject copy = new MeasuringObject(original);
+        original.MPoly.Points[0] = new Point(99, 99);
+        original.Matrix[0, 0] = true;
+        original.Name = "changed";
+        Assert.Equal(new Point(1, 2), copy.MPoly.Points[0]);
+        Assert.False(copy.Matrix[0, 0]);
+        Assert.Equal("Area 2", copy.Name);
+    }
+}
