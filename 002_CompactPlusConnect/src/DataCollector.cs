@@ -109,9 +109,14 @@ namespace CompactPlusConnect
 
         public abstract void StopReading();
 
+        /// <summary>
+        /// Resumes a reading StartReading began; before that the device has no receiver for its
+        /// frames.
+        /// </summary>
         public void ContinueReading()
         {
-            GetDevice().RestartReading();
+            if (burstGraphNames.Length > 0)
+                GetDevice().RestartReading();
         }
 
         public void Disconnect()

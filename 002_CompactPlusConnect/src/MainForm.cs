@@ -736,6 +736,10 @@ namespace CompactPlusConnect
             diagramControl1.YRangeMax = bounds.y1Max;
             diagramControl1.Y2RangeMax = bounds.y2Max;
             diagramControl1.UseOneYAxis = bounds.useOneAxis;
+            diagramControl1.YMax = bounds.y1Max;
+            diagramControl1.YMin = bounds.y1Min;
+            diagramControl1.Y2Max = bounds.y2Max;
+            diagramControl1.Y2Min = bounds.y2Min;
         }
 
         private void SetYAxisBoundariesAndUnits(DataCollector dataCollector)

@@ -586,7 +586,7 @@ namespace Diagram
                         return true;
                     }
                     string[] strArray1 = str2.Split(new string[1] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                    TimeSpan timeSpan = TimeSpan.Parse(strArray1[0]);
+                    TimeSpan timeSpan = TimeSpan.Parse(strArray1[0], Application.CurrentCulture);
                     for (long index = 0; index < (long)(strArray1.Length - 1); ++index)
                     {
                         long num = index + 1L;

@@ -689,13 +689,11 @@ namespace DordeLio
 
         private bool LimitFramerate;
         /// <summary>
-        /// Each row pairs an NTSC rate (column 0) with the PAL rate (column 1) of the same step.
-        /// 30.0/1.001 gives about 29.97 Hz and 60.0/1.001 about 59.94 Hz. The two higher rows have
-        /// no 1.001 divisor. The row order rises with rate, so any index into this table depends on
-        /// it.
+        /// The running device, display and recording frame rates (columns 0 to 2) of the IR
+        /// streams (row 0) and the other streams (row 1), as FormatFramerates averages them.
         /// </summary>
         private double[,]
-            Framerates = new double[,] { { 30.0/1.001, 25.0 }, { 60.0/1.001, 50.0 }, { 120.0, 100.0 }, { 240.0, 200.0 } }		// framerates in NTSC resp. PAL
+            Framerates = new double[2, 3]
             ;
 
 

@@ -6,6 +6,7 @@ using CompactPlusConnect;
 using CompactPlusConnect.CTxM;
 using Xunit;
 
+[Collection("Devices")]
 public class ProgramTests
 {
     [Fact]
@@ -64,6 +65,7 @@ public class ProgramTests
             Assert.Equal(3, diagram.GraphCount);
             Assert.InRange(diagram.YRangeMin, -200, 0);
             Assert.InRange(diagram.YRangeMax, 900, 1200);
+            Assert.True(diagram.YMax > diagram.YMin);
             Label tProc = Session.Get<System.Collections.Generic.Dictionary<GraphName, Label>>(session.MainForm, "NameToLabel")[GraphName.TProc];
             Assert.EndsWith("°C", tProc.Text);
 

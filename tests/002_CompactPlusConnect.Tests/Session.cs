@@ -12,8 +12,8 @@ using PyrometerCommunication.Devices;
 using PyrometerStandIn;
 
 /// <summary>
-/// The program's state and main window with a CTxM stand-in on a pseudo-terminal, selected as the
-/// program does after a scan (or left for the test to find).
+/// The program's state and main window with a CTxM (or CTRatio) stand-in on a pseudo-terminal, selected
+/// as the program does after a scan (or left for the test to find).
 /// </summary>
 public class Session : IDisposable
 {
@@ -21,9 +21,9 @@ public class Session : IDisposable
     public readonly State State;
     public readonly MainForm MainForm;
 
-    public Session(bool select = true, string link = null, bool autoStart = false)
+    public Session(bool select = true, string link = null, bool autoStart = false, string model = "CTxM")
     {
-        StandIn = new CTPyrometer(DeviceModel.Get("CTxM"), link);
+        StandIn = new CTPyrometer(DeviceModel.Get(model), link);
         CompactPlusConnect.Properties.Settings.Default.Options = null;
         State = new State();
         State.Preferences.AutoStart = autoStart;
@@ -41,6 +41,7 @@ public class Session : IDisposable
 
     public DataCollector Collector => MainForm.GetDataCollector();
     public CTxMDevice Device => (CTxMDevice)Collector.GetDevice();
+    public PyrometerCommunication.CTRatio.RatioDevice Ratio => (PyrometerCommunication.CTRatio.RatioDevice)Collector.GetDevice();
 
     public void Dispose()
     {

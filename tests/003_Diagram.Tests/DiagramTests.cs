@@ -149,4 +149,31 @@ public class DiagramTests
             File.Delete(file);
         }
     }
+
+    [Fact]
+    public void TextSnapshotRoundTrips()
+    {
+        var chart = NewChart(2);
+        chart.GraphProps[0].Name = "TProc";
+        chart.GraphProps[1].Name = "THead";
+        for (int i = 0; i <= 50; i++)
+        {
+            chart.Insert(0, i * 0.1, 100 + i);
+            chart.Insert(1, i * 0.1, 30.5);
+        }
+        string file = Path.GetTempFileName();
+        try
+        {
+            Assert.True(chart.SaveData(file, 1, DateTime.Now, "°C", ""));
+            var loaded = NewChart(2);
+            using (Stream stream = File.OpenRead(file))
+                Assert.True(loaded.LoadData(stream, "°C"));
+            Assert.Equal(140, loaded.GetData(0, 4.0), 3);
+            Assert.Equal(30.5, loaded.GetData(1, 2.5), 3);
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
 }

@@ -499,12 +499,16 @@ namespace CompactPlusConnect.CTRatio
 			BotToTopChart.Series["Real"].Points.Clear();
 			BotToSlopeChart.Series["Real"].Points.Clear();
 			dataGridView1.Rows.Clear();
+			// Mono's grid raises CellValueChanged for the values Rows.Add puts in, which would
+			// call back into this method without end.
+			dataGridView1.CellValueChanged -= dataGridView1_CellValueChanged;
 			foreach(D4Point dataPoint in measureValues)
 			{
 				BotToTopChart.Series["Real"].Points.AddXY(dataPoint.x, dataPoint.y);
 				BotToSlopeChart.Series["Real"].Points.AddXY(dataPoint.x, dataPoint.u);
 				dataGridView1.Rows.Add(dataPoint.x, dataPoint.y, dataPoint.u, dataPoint.v);
 			}
+			dataGridView1.CellValueChanged += dataGridView1_CellValueChanged;
 			setRowNumber(dataGridView1);
 
 			if(!userSetPolynomOrder)

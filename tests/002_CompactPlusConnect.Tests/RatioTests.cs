@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using CompactPlusConnect;
+using CompactPlusConnect.CTRatio;
+using PyrometerCommunication.Devices;
+using Xunit;
+
+[Collection("Devices")]
+public class RatioTests
+{
+    [Fact]
+    public void FindsTheCTRatioAtStartAndShowsItsInformation()
+    {
+        using (var session = new Session(false, "/dev/ttyUSB84", model: "CTRatio"))
+        {
+            session.MainForm.Show();
+            Session.Pump(500);
+            Assert.Equal(DeviceType.CTRatio, session.Collector.GetDeviceType());
+            string model = null;
+            Session.WhenShown<InformationForm>(form =>
+            {
+                model = Session.Find<TextBox>(form, "ModelString1Textbox").Text;
+                form.Close();
+            });
+            Session.Call(session.MainForm, "deviceInfoToolStripMenuItem_Click");
+            Assert.Equal("CTRATIO", model.Trim());
+        }
+    }
+
+    [Fact]
+    public void RatioParametersDialogAppliesToTheDevice()
+    {
+        using (var session = new Session(model: "CTRatio"))
+        {
+            Session.WhenShown<ParametersForm>(form =>
+            {
+                Session.Find<NumericUpDown>(form, "SlopeNumericUpDown").Value = 1.05m;
+                Session.Find<NumericUpDown>(form, "EmissivityNumericUpDown").Value = 0.9m;
+                Session.Find<Button>(form, "OKButton").PerformClick();
+            });
+            Session.Call(session.MainForm, "deviceConfigurationToolStripMenuItem_Click");
+            session.Ratio.ratioConfiguration.Slope = 0;
+            Assert.True(session.Ratio.load(true));
+            Assert.Equal(1.05, session.Ratio.ratioConfiguration.Slope, 3);
+            Assert.Equal(0.9, session.Ratio.ratioConfiguration.Emissivity, 3);
+        }
+    }
+
+    [Fact]
+    public void MeasuresRatioTemperaturesAndAttenuationIntoTheDiagram()
+    {
+        using (var session = new Session(model: "CTRatio"))
+        {
+            session.MainForm.Start();
+            Session.Pump(600);
+            var diagram = Session.Get<Diagram.DiagramControl>(session.MainForm, "diagramControl1");
+            var labels = Session.Get<Dictionary<GraphName, Label>>(session.MainForm, "NameToLabel");
+            foreach (GraphOptions options in session.State.Preferences.GetActiveGraphOptions().Values.Where(o => labels.ContainsKey(o.Name)))
+                Assert.NotEqual(0, diagram.GetData(options.ID, 0.3));
+            Assert.Subset(new HashSet<GraphName>(labels.Keys), new HashSet<GraphName> { GraphName.TRatio, GraphName.TWB, GraphName.TNB, GraphName.Attenuation });
+        }
+    }
+
+    [Fact]
+    public void SmartRatioMeasurementCollectsPointsFitsAndAppliesTheResult()
+    {
+        using (var session = new Session(model: "CTRatio"))
+        {
+            var form = new SmartRatioMeasurementForm(session.State, session.Ratio);
+            form.Show();
+            Session.Find<ComboBox>(form, "TRefComboBox").SelectedIndex = 1;
+            Session.Pump(600);
+            for (int i = 0; i < 4; i++)
+            {
+                Session.Pump(200);
+                Session.Call(form, "newMeasurePointButton_Click");
+            }
+            Assert.Equal(4, Session.Find<DataGridView>(form, "dataGridView1").Rows.Count);
+            Assert.InRange(form.AverageSlope, 0.9, 1.1);
+
+            var answer = new Timer { Interval = 50 };
+            answer.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+            answer.Start();
+            Session.Call(form, "applyAllAndCloseToolStripMenuItem_Click");
+            answer.Dispose();
+            Assert.Equal(form.AverageSlope, session.Ratio.ratioConfiguration.Slope, 3);
+            Assert.True(session.Ratio.GetDirtyWindowActive());
+            Assert.NotEqual(0f, System.BitConverter.ToSingle(session.StandIn.Value(new byte[] { 0x1E, 0 }, 16), 4));
+            form.Dispose();
+        }
+    }
+}
