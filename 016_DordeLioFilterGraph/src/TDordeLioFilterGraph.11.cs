@@ -144,6 +144,8 @@ namespace DordeLio.FilterGraph
                 VideoConfig vc = new VideoConfig { W = format.W, H = format.H, FR = format.FR };
                 int read;
                 Device.GetVideoConfig(0, &vc, null, 0, &read);
+                // The frame time in 100 ns units, which DeviceFramerate reads.
+                *(long*)((byte*)FGunm + 2136) = (long)(1e7 / format.FR);
             }
             Device.InitImageProcessing(0);
             Thread thread = new Thread(new ThreadStart(FrameLoop));

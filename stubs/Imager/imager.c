@@ -736,7 +736,7 @@ EXPORT int ConfigImageProcessingEx(uint16_t i, ImgProcConfig *cfg, FrameConfig *
     return ConfigImageProcessing(i, cfg, fc, buffer);
 }
 
-/* Starts a new stream: counters from zero, the flag open. */
+/* Starts a new stream: counters from zero; a flag cycle under way goes on (the shutter is the camera's). */
 EXPORT int InitImageProcessing(uint16_t i)
 {
     int k;
@@ -746,7 +746,6 @@ EXPORT int InitImageProcessing(uint16_t i)
     calibrate(im);
     im->hwCounter = im->swCounter = im->processed = 0;
     im->nextDue.tv_sec = 0;
-    im->flagState = 0; im->flagLeft = 0;
     memset(&im->md, 0, sizeof im->md);
     im->lastFlagTime = now();
     pthread_mutex_unlock(&im->lock);

@@ -60,6 +60,7 @@ namespace DordeLio.FilterGraph.Tests
                 fg.BuildPreviewGraph(false);
                 Assert.True(fg.StartPreview());
                 WaitFor(() => frames >= 5);
+                Assert.Equal(fg.GetVideoFormat(1).FR, fg.GetCurrentFramerate(0).FramerateDevice, 1);
                 Assert.True(fg.StopPreview());
                 int stopped = frames;
                 Thread.Sleep(100);
@@ -138,6 +139,21 @@ namespace DordeLio.FilterGraph.Tests
                 Assert.Equal(0, fg.StartImagerFlag(false));
                 WaitFor(() => states.Count >= 4);
                 Assert.Equal(new[] { 3, 1, 2, 0 }, states.ToArray());
+            }
+        }
+
+        [Fact]
+        public void FlagCycleGoesOnWhenTheGraphRestartsDuringIt()
+        {
+            // 018 freezes the image while the flag is not open and starts capture right after a flag.
+            List<int> states = new List<int>();
+            using (TDordeLioFilterGraph fg = Open(0))
+            {
+                fg.OnFlagState += (dev, state, time, count) => { lock (states) states.Add((int)state); };
+                Assert.Equal(0, fg.StartImagerFlag(false));
+                WaitFor(() => states.Count >= 1);
+                Assert.True(fg.StopPreview() && fg.StartPreview());
+                WaitFor(() => { lock (states) return states[states.Count - 1] == 0; });
             }
         }
 
