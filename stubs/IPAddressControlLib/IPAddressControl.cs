@@ -1,3 +1,4 @@
+// Stand-in for the IPAddressControlLib control library (no registry serves it): only what imager.exe uses.
 using System.Net;
 using System.Windows.Forms;
 

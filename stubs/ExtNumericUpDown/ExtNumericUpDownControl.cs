@@ -1,3 +1,4 @@
+// Stand-in for the ExtNumericUpDown control library (no registry serves it): only what imager.exe uses.
 using System.Windows.Forms;
 
 namespace ExtNumericUpDown
