@@ -15,8 +15,15 @@ public class FormMainTests
     {
         string path = Path.Combine(Path.GetTempPath(), "imager" + Guid.NewGuid().ToString("N"));
         // The missing calibration files of the simulated imager are reported in a message box: answered No.
+        // The measuring dialog, once shown, is closed with Cancel.
+        bool measuringShown = false;
         Timer answer = new Timer { Interval = 100 };
-        answer.Tick += (s, e) => { foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) if (f is FormMessage) f.DialogResult = DialogResult.No; };
+        answer.Tick += (s, e) =>
+        {
+            foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                if (f is FormMessage) f.DialogResult = DialogResult.No;
+                else if (f is FormMeasuring && f.Visible) { measuringShown = true; f.DialogResult = DialogResult.Cancel; }
+        };
         answer.Start();
         // The settings read the region of the UI culture, which LANG gives the program (invariant here).
         System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
@@ -38,6 +45,9 @@ public class FormMainTests
             Assert.Equal(1, main.Opacity);
             Assert.NotNull(first);
             Assert.NotSame(first, fg.GrabberColor[0].SingleBuffer);
+            // Tools/Measuring opens the measuring dialog over the running main window.
+            typeof(FormMain).GetMethod("MenuItem_Tools_Measuring_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+            Assert.True(measuringShown);
             main.Close();
             main.Dispose();
         }
