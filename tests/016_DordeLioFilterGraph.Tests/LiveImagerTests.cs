@@ -244,9 +244,9 @@ namespace DordeLio.FilterGraph.Tests
                 Assert.True(fg.IsRawFileReplaying);
                 WaitFor(() => fg.IsRawFileStopped);
                 Assert.True(replayed.Count > 10);
-                Assert.InRange(replayed[0], first, last);
-                // The frame the engine was recording as it stopped may reach Metadata only after.
-                Assert.InRange(replayed[replayed.Count - 1], first, last + 1);
+                // The first callback may still carry the last live frame's metadata, and the frame the
+                // engine was recording as it stopped may reach Metadata only after the stop.
+                Assert.All(replayed.GetRange(1, replayed.Count - 1), c => Assert.InRange(c, first, last + 1));
             }
             Directory.Delete(dir, true);
         }
