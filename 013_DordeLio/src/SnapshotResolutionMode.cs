@@ -14,6 +14,8 @@ namespace DordeLio
 		///Create snapshot with double size of the monitor aspect ratio
 		Magnified = 1,
 		///Create snapshot with userdefined size, set window position before
-		Userdef  = 2
+		Userdef  = 2,
+		///No resolution mode set
+		None = 3
 	}
 }

@@ -177,7 +177,8 @@ namespace DordeLio
                 MenuItem_Edit_AssignLayoutToFile, MenuItem_Edit_RemoveLayoutFromFile);
             SetEnabled(!recording && !PWLocked, MenuItem_Tools_Configuration, toolStripButton_Tools_Configuration, MenuItem_Tools_Options);
         }
-            /// <summary>
+
+        /// <summary>
         /// Counts the initial blackout down: the progress shows the time gone, and at the deadline
         /// the blackout panel gives its place back to the video panel.
         /// </summary>
@@ -456,7 +457,8 @@ namespace DordeLio
                 title += " - " + Path.GetFileName(ImagerFG.CaptureFile);
             Text = title;
         }
-            /// <summary>
+
+        /// <summary>
         /// Applies the configuration. ConfigDirty: the configuration data changed, so the device
         /// configuration is compared again and the values are passed to the graph and the tools.
         /// UpdateDisplay: canvases, display reducing and measure areas are set up anew.
@@ -904,7 +906,8 @@ namespace DordeLio
         {
             Snapshot(false, true, true);
         }
-            /// <summary>
+
+        /// <summary>
         /// The device temperatures (chip, flag, box, optics): read from the device while live, from
         /// the recording's metadata while playing.
         /// </summary>
@@ -1165,7 +1168,8 @@ namespace DordeLio
             }
             FlagTimer_StateMachine_Lock = false;
         }
-            /// <summary>
+
+        /// <summary>
         /// Whether the tool follows the event grabber (keeps the picture of the event).
         /// </summary>
         private bool this[FormMainTool tool]
@@ -1289,7 +1293,8 @@ namespace DordeLio
             Enabling();
             return true;
         }
-            /// <summary>
+
+        /// <summary>
         /// Reads the command line and the paths, loads the application settings, creates the
         /// filter graph, the merger, the main dock content with the video panel and the tool
         /// windows, and wires the filter graph's events to the handlers of this form. The rest of
@@ -1460,7 +1465,8 @@ namespace DordeLio
             EventLog(EventSource.Appl, "Started", NotifierMessagePriority.Info);
             Enabling();
         }
-            /// <summary>
+
+        /// <summary>
         /// The seconds before a trigger the fast capture image queue can hold at the device's frame
         /// rate; the configuration dialog limits the pretrigger time to it.
         /// </summary>

@@ -426,8 +426,8 @@ namespace DordeLio
                             this.toolReferenceBar.Max = newMaxTemp;
 
                             if (this.tool3DChart != null) {
-                                // The 3D chart range is left alone while the event grabber tool is
-                                // shown and a trigger is being held.
+                                // The 3D chart range is left alone while the 3D chart follows the
+                                // event grabber and a trigger is being held.
                                 if (!(this[FormMainTool.Chart3D] && (this.holdEventGrabber))) {
                                     // The 3D chart stores ranges in the scaled integer form that
                                     // matches the effective decimal setting. With 1 decimal the
@@ -716,7 +716,7 @@ namespace DordeLio
                 }
                 // Overlay drawing needs the current temperature picker values, so the queues are
                 // emptied now and further emptying is suspended.
-                if (this.Conf.Recording.StillImgDrawOvl) {
+                if (this.Conf.Recording.StillImgDrawOvl && this.Conf.Recording.StillImgResMode != SnapshotResolutionMode.None) {
                     DequeueTempPickerQueues(false);
                     this.Dont_DequeueTPQueues = true;
                 }

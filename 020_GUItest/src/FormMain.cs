@@ -305,7 +305,7 @@ namespace GUI_test
             {
                 meas1->option.fileName[i] = i < name.Length ? name[i] : '\0';
             }
-            o_form.show_labels();
+            labels.pDateLabel.Text = name;
             meas1->reset();
             this.toggle = false;
             this.progressBar1.Maximum = 100;
@@ -884,7 +884,7 @@ namespace GUI_test
                 // A new dialog starts from the loaded settings.
                 o_form.Dispose();
                 o_form = new options_form(&meas1->option, labels);
-                o_form.show_labels();
+                o_form.ApplyOptions();
                 show_results();
             }
             catch (Exception) { }

@@ -60,6 +60,7 @@ namespace GUI_test
 
         private void Ok_option_button_Click(object sender, EventArgs e)
         {
+            string name = "";
             unsafe
             {
                 // The edited copy is written over the shared block in a single pass, before the
@@ -69,15 +70,6 @@ namespace GUI_test
                     ((byte*)option)[i] = ((byte*)local_option)[i];
                 }
             }
-            show_labels();
-            // The dialog is only hidden, not closed, so the instance and its copy remain for the
-            // next time it is shown.
-            Visible = false;
-        }
-
-        public void show_labels()
-        {
-            string name = "";
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FormMain));
             unsafe
             {
@@ -93,6 +85,18 @@ namespace GUI_test
                 d_labels.pDutycycleLabel.Text = "Dutycycle :  " + Convert.ToString(option->dutyCycle);
                 d_labels.pDateLabel.Text = name;
             }
+            // The dialog is only hidden, not closed, so the instance and its copy remain for the
+            // next time it is shown.
+            Visible = false;
+        }
+
+        /// <summary>
+        /// Shows the settings of the shared block on the main window's labels, as OK does; used when
+        /// the block was loaded from a measurement file.
+        /// </summary>
+        public void ApplyOptions()
+        {
+            Ok_option_button_Click(this, EventArgs.Empty);
         }
 
         private void Cancel_option_button_Click(object sender, EventArgs e)

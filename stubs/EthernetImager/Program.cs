@@ -1,3 +1,4 @@
+// Starts the Ethernet thermal imager stand-in (Camera.cs) on the addresses and ports of EthernetImager.exe.config.
 using System;
 using System.Threading;
 

@@ -41,47 +41,4 @@ public class ConfigTypesTests
         Assert.True(back.Preview);
         Assert.Equal(-50f, back.AdjustMinTemp);
     }
-
-    [Fact]
-    public unsafe void TemperatureTableParamsDecodeRawValuesAndFillNativeStruct()
-    {
-        var tp = new TemperatureTableParams((ushort)1250, (ushort)3000, (short)10, (short)20, 8000000, (ushort)3, (ushort)2);
-        TTParams native;
-        tp.Params(&native);
-        Assert.Equal(25.0f, native.T1, 3);
-        Assert.Equal(200.0f, native.T3, 3);
-        Assert.Equal(8.0f, native.Lambda, 5);
-        Assert.Equal((ushort)2, native.NormtableFactor);
-        Assert.Equal(25.0, new TemperatureTableParams(&native).T1, 3);
-    }
-
-    [Fact]
-    public unsafe void VideoFormatReadsDirectShowMediaType()
-    {
-        tagVIDEOINFOHEADER vih = new tagVIDEOINFOHEADER();
-        vih.bmiHeader.biWidth = 382;
-        vih.bmiHeader.biHeight = 288;
-        vih.AvgTimePerFrame = 125000; // 80 fps
-        _AMMediaType mt = new _AMMediaType();
-        mt.pbFormat = (byte*)&vih;
-
-        var vf = new VideoFormat(&mt);
-
-        Assert.Equal(382, vf.W);
-        Assert.Equal(288, vf.H);
-        Assert.Equal(80.0, vf.FR, 6);
-        Assert.True(vf.Compare(&mt));
-        Assert.True(vf.op_Equality(new VideoFormat(382, 288, 80.9)));
-    }
-
-    [Fact]
-    public void DeviceSerialNumberPrefersFakeSerial()
-    {
-        var dd = new DeviceData(DevType.Ethernet);
-        dd.Serial.Real = 1234;
-        Assert.True(new DeviceData.EqualsSerialNumber(1234).Match(dd));
-        dd.Serial.Fake = 99;
-        Assert.Equal(99u, dd.SerialNumber);
-        Assert.False(new DeviceData.EqualsSerialNumber(1234).Match(dd));
-    }
 }

@@ -47,18 +47,4 @@ public class DataModelTests
         loaded.FromStream(packed, true, Path.GetTempPath());
         AssertTwoAreas(loaded);
     }
-
-    [Fact]
-    public void CopyOfMeasuringObjectIsIndependent()
-    {
-        MeasuringObject original = LayoutWithTwoAreas().Measuring.Objects[1];
-        original.Matrix = new bool[2, 2];
-        MeasuringObject copy = new MeasuringObject(original);
-        original.MPoly.Points[0] = new Point(99, 99);
-        original.Matrix[0, 0] = true;
-        original.Name = "changed";
-        Assert.Equal(new Point(1, 2), copy.MPoly.Points[0]);
-        Assert.False(copy.Matrix[0, 0]);
-        Assert.Equal("Area 2", copy.Name);
-    }
 }

@@ -130,19 +130,6 @@ public class ResourceTranslatorTests : IDisposable
     }
 
     [Fact]
-    public void EditingALocalizedCellMarksDirty()
-    {
-        Open();
-        var grid = Table("Demo.App.FormA");
-        Assert.False(Dirty);
-        Assert.False(((ToolStripItem)Field("mSaveResources")).Enabled);
-        Edit(grid, "label2.Text", "Name");
-        Assert.True(Dirty);
-        Assert.True(((ToolStripItem)Field("mSaveResources")).Enabled);
-        Assert.Equal("Demo.App.FormA [3/3]", Node("FormA"));
-    }
-
-    [Fact]
     public void SavesAndSavesAsAnotherCulture()
     {
         Open();

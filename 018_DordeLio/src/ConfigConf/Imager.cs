@@ -852,8 +852,10 @@ namespace DordeLio.ConfigConf
         {
             Enable = false;
             Interval = 5;
-            // The default sound file is "Media\ding.wav" in the Windows folder (the parent of the
-            // system folder).
+            // The default sound file is "Media\ding.wav" in the parent folder of the system
+            // folder. The first assignment to Filename is overwritten by the next statement.
+            string system = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
+            Filename = system;
             Filename = System.IO.Path.Combine(
                 System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Windows), "Media"), "ding.wav");
         }
