@@ -340,6 +340,13 @@ internal partial class Program
         // own single-instance lock and the unnamed instance uses the name with an empty suffix.
         // initiallyOwned is true, so the first process owns it until ReleaseMutex.
         mutex = new Mutex(true, "{9E2B9BF0-A620-418d-ACC2-F8CECCD4549D}/" + instanceName, out createdNew);
+        // Under Mono a named mutex is not shared between processes: the instance channel that a
+        // running instance of this name serves tells that it runs.
+        if (createdNew && IsInstanceRunning(instanceName))
+        {
+            mutex.ReleaseMutex();
+            createdNew = false;
+        }
         if (createdNew)
         {
             try
@@ -483,6 +490,34 @@ internal partial class Program
             mutex.Dispose();
         }
         return 0;
+    }
+
+    /// <summary>
+    /// Whether a running instance serves the instance channel ImagerInstComm[_name] that
+    /// FormMain.InitIPCBetweenInstances registers.
+    /// </summary>
+    internal static bool IsInstanceRunning(string instanceName)
+    {
+        string uri = "ImagerInstComm";
+        if (instanceName.Length > 0)
+        {
+            uri = uri + "_" + instanceName;
+        }
+        IpcClientChannel channel = new IpcClientChannel("ImagerInstCommProbe", new BinaryClientFormatterSinkProvider());
+        ChannelServices.RegisterChannel(channel, false);
+        try
+        {
+            InstCommObject instComm = (InstCommObject) Activator.GetObject(typeof(InstCommObject), "ipc://" + uri + "/InstCommObject");
+            return instComm.OnActivate != null;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+        finally
+        {
+            ChannelServices.UnregisterChannel(channel);
+        }
     }
 
     /// <summary>
