@@ -167,6 +167,7 @@ namespace DordeLio
                         // This is captured before the copy or move, because the MRU check below
                         // needs the state as it was when saving started.
                         bool recording_by_trigger = IsTriggeredRecording;
+                        bool move_success = true;
 
                         // A file cannot be moved across drives, so a different drive means a copy.
                         // The same drive means a rename via MoveFile.
@@ -190,7 +191,7 @@ namespace DordeLio
                         {
                             IsSaving = true;
 
-                            bool move_success = MoveFile(ImagerFG.CaptureFile, DstFile);
+                            move_success = MoveFile(ImagerFG.CaptureFile, DstFile);
 
                             if (Conf.Recording.PlayAfterStop && IsTriggeredRecording == false && ImagerFG.IsMergedDevice == false && Conf.Recording.UseTemplateForManTrigRecs)
                                 PlayAfterRecordingFilename = DstFile;
@@ -200,7 +201,8 @@ namespace DordeLio
                             AviCopy_InvokeOnReady(DstFile, move_success);
                         }
 
-                        if (recording_by_trigger && Conf.Recording.TrigSnapshotsToMRUList)
+                        // A recording whose move failed is not offered for reopening.
+                        if (move_success && recording_by_trigger && Conf.Recording.TrigSnapshotsToMRUList)
                             AddToMRUList(DstFile);
                     }
                     break;

@@ -19,6 +19,10 @@ namespace DordeLio
         // Absolute timeGetTime deadline of the initial blackout in ms; 0 means no blackout.
         private uint InitialBlackoutTimer;
 
+        // The layout and the external communication the command line asks for (/Layout, /IPC, /COM).
+        private string LayoutOnCall;
+        private Miralor.Utils.ExternalCommunication ExtCommOnCall;
+
         private const int ImagerFilterGraphIdxInt = 0;
         private const int ImagerFilterGraphIdxExt = 1;
 
@@ -56,13 +60,17 @@ namespace DordeLio
                 return;
 
             var s = Conf.Settings;
-            TopMost = s.AlwaysOnTop;
-            FormBorderStyle border = s.ShowTitleBar ? FormBorderStyle.Sizable : FormBorderStyle.None;
+            // Embedded: just the video window, always on top.
+            FormBorderStyle border = s.ShowTitleBar && !IsEmbedded ? FormBorderStyle.Sizable : FormBorderStyle.None;
             if (FormBorderStyle != border)
                 FormBorderStyle = border;
-            MenuStrip_Main.Visible = s.ShowMenuBar;
-            toolStrip.Visible = s.ShowToolBar;
-            StatusStrip.Visible = s.ShowStatusBar;
+            // Under Mono a new window style (border, opacity) drops always on top: it is set anew.
+            if (s.AlwaysOnTop || IsEmbedded)
+                TopMost = false;
+            TopMost = s.AlwaysOnTop || IsEmbedded;
+            MenuStrip_Main.Visible = s.ShowMenuBar && !IsEmbedded;
+            toolStrip.Visible = s.ShowToolBar && !IsEmbedded;
+            StatusStrip.Visible = s.ShowStatusBar && !IsEmbedded;
             if (mainDockContent != null)
             {
                 mainDockContent.ShowTempRange = s.ShowTempRangeBar;
@@ -202,6 +210,11 @@ namespace DordeLio
                 }
                 BlockAlarm = false;
                 SetRanges(Appl.Debug.ShowADUs);
+                if (StartFullScreen)
+                {
+                    StartFullScreen = false;
+                    ToggleFullscreen();
+                }
                 Enabling();
                 return;
             }
@@ -480,6 +493,7 @@ namespace DordeLio
                 {
                     SetEffectiveEmissivity(GetEmissivityFixedValue());
                     SetEffectiveTemps();
+                    CalcNextTimeControlledRecordingOrSnapshot();
                 }
                 if (UpdateDisplay)
                 {
@@ -1303,7 +1317,17 @@ namespace DordeLio
             IsEmbedded = cmd.Contains("/embedded");
             StartFullScreen = cmd.Contains("/fullscreen");
             InstanceName = Program.GetCommandLineValue(cmdString, "Name");
-            CommandLineFilename = Program.GetFileFromCommandLine(cmdString);
+            if (cmd.Contains("/minimized"))
+                WindowStateOnCall = FormWindowState.Minimized;
+            else if (cmd.Contains("/maximized"))
+                WindowStateOnCall = FormWindowState.Maximized;
+            LayoutOnCall = Program.GetCommandLineValue(cmdString, "Layout");
+            ExtCommOnCall = Program.GetExternalCommunication(cmdString);
+            // The file may follow the switches: each argument is tried up to the end of the line.
+            CommandLineFilename = "";
+            for (int i = 0; i < cmdString.Length && CommandLineFilename.Length == 0; i++)
+                if (i == 0 || char.IsWhiteSpace(cmdString[i - 1]))
+                    CommandLineFilename = Program.GetFileFromCommandLine(cmdString.Substring(i).TrimEnd());
             EventProtocolDebug = Program.GetEPDebugList(cmdString);
             AppStartTime = DateTime.Now;
 
@@ -1333,6 +1357,10 @@ namespace DordeLio
                 ShowSplash();
 
             InitializeComponent();
+            ShowInTaskbar = !cmd.Contains("/invisible");
+            if (Appl.Main.MRUList != null)
+                for (int i = Appl.Main.MRUList.Length - 1; i >= 0; i--)
+                    AddToMRUList(Appl.Main.MRUList[i]);
 
             VideoPanel = new MyVideoPanel();
             VideoPanel.Dock = DockStyle.Fill;
@@ -1445,15 +1473,38 @@ namespace DordeLio
             LoadHelpLink();
             AddLanguagesToMenu();
             CreateInvisibleMenuItems();
-            LoadConfig(false, true, true);
+            if (LayoutOnCall.Length > 0 && File.Exists(Path.Combine(LayoutPath, LayoutOnCall + ".xml")))
+                LoadConfig(LayoutPath, LayoutOnCall, true, true, true, true, false);
+            else
+                LoadConfig(false, true, true);
+            if (IsEmbedded)
+                Check_HidingToolsOfLayout();
+            CalcNextTimeControlledRecordingOrSnapshot();
             InitIPCBetweenInstances();
             AddDevicesToMenu(true);
             ChooseLocalDevices();
+            if (ExtCommOnCall.Mode == 1)
+            {
+                Conf.ExtComm.Mode = ConfigConf.ExternalCommunicationMode.IPC;
+                Conf.ExtComm.IPCFramemode = (IPCFrameMode)ExtCommOnCall.IPCFramemode;
+            }
+            else if (ExtCommOnCall.Mode == 2)
+            {
+                Conf.ExtComm.Mode = ConfigConf.ExternalCommunicationMode.COM;
+                if (ExtCommOnCall.Baudrate > 0)
+                {
+                    Conf.ExtComm.Comport = "COM" + ExtCommOnCall.Comport;
+                    Conf.ExtComm.Baudrate = ExtCommOnCall.Baudrate;
+                }
+            }
             RecreateExtComm();
             if (!string.IsNullOrEmpty(CommandLineFilename) && File.Exists(CommandLineFilename))
                 OpenFile(CommandLineFilename, true);
-            if (StartFullScreen)
+            if (StartFullScreen && InitialBlackoutTimer == 0)
+            {
+                StartFullScreen = false;
                 ToggleFullscreen();
+            }
             timerMain.Enabled = true;
             Initialized = true;
             ShowMainForm();
