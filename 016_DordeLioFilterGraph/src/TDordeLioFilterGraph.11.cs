@@ -211,6 +211,7 @@ namespace DordeLio.FilterGraph
                     Device.GetCurrentBuffer(0, IPDataType.ipdtColor, bd.Stride * height, (void*)bd.Scan0);
                     if (IPCframemode == IPCFrameMode.Colors)
                         raise_OnIPCFrame(0, 0, (FrameBuffer*)bd.Scan0);
+                    FeedWebserver(bd, width, height);
                     bmp.UnlockBits(bd);
                     Bitmap old;
                     lock (GrabberColor)
@@ -239,6 +240,41 @@ namespace DordeLio.FilterGraph
                 if (panel != null && panel.IsHandleCreated)
                     panel.BeginInvoke(new MethodInvoker(panel.Invalidate));
             }
+        }
+
+        private Bitmap webserverOverlay;
+        private Size webserverFrame;
+
+        /// <summary>
+        /// The web server's IR-with-overlay stream: the colour frame, placed at the video rectangle
+        /// of window 0 in an overlay of the panel's size (the transparent colour where nothing is
+        /// drawn). The frame size is announced when the stream starts or the size changes.
+        /// </summary>
+        private void FeedWebserver(BitmapData bd, int width, int height)
+        {
+            Webserver server = currentWebserver;
+            if (server.currentScreenCaptureMode != Webserver.ScreenCaptureMode.ImagerandOverlay)
+            {
+                webserverFrame = Size.Empty;
+                return;
+            }
+            if (webserverFrame.Width != width || webserverFrame.Height != height)
+            {
+                webserverFrame = new Size(width, height);
+                server.NewImagerFrameConfig(width, height, 32);
+            }
+            Size panel = VideoSize[0];
+            if (panel.Width <= 0 || panel.Height <= 0)
+                panel = webserverFrame;
+            if (webserverOverlay == null || webserverOverlay.Size != panel)
+            {
+                webserverOverlay = new Bitmap(panel.Width, panel.Height, PixelFormat.Format32bppArgb);
+                using (Graphics g = Graphics.FromImage(webserverOverlay))
+                    g.Clear(fTransparentColor[0]);
+            }
+            Rectangle r = VideoSize[0].Width > 0 ? GetVideoRect(0) : new Rectangle(Point.Empty, panel);
+            server.NewImagerFrameandOverlay((byte*)bd.Scan0, bd.Stride, webserverOverlay, new int[] { r.X, r.Y, r.Width, r.Height, width, height, 0 });
+            server.OverlayBmpExchangeReady(fTransparentColor[0]);
         }
 
         /// <summary>

@@ -90,7 +90,11 @@ namespace DordeLio.FastWebserver
                 int n = TransferBitmap_rectangle.Width * 4;
                 for (int y = 0; y < TransferBitmap_rectangle.Height; y++)
                 {
-                    Buffer.MemoryCopy(Frame + y * Stride, (byte*)data.Scan0 + y * data.Stride, n, n);
+                    byte* row = (byte*)data.Scan0 + y * data.Stride;
+                    Buffer.MemoryCopy(Frame + y * Stride, row, n, n);
+                    // The frames are 32 bpp RGB: the fourth byte is no alpha, the image is opaque.
+                    for (int x = 3; x < n; x += 4)
+                        row[x] = 255;
                 }
             }
             finally

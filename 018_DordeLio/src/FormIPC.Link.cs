@@ -69,6 +69,17 @@ namespace DordeLio
                             denied = true;
                         }
                     }
+                    // Mono raises no DataReceived: the commands are read here. A port whose other
+                    // end went away is closed, to be opened again on a later tick.
+                    try
+                    {
+                        if (serialPort.IsOpen && serialPort.BytesToRead > 0)
+                            OnDataReceived(0);
+                    }
+                    catch (IOException)
+                    {
+                        serialPort.Close();
+                    }
                     FlushStrings();
                     break;
                 case ExternalCommunicationMode.WebServer:
@@ -78,7 +89,7 @@ namespace DordeLio
             Notify();
         }
 
-        private void UpdateIPCValues()
+        private unsafe void UpdateIPCValues()
         {
             System.Collections.Hashtable v = ipcServer.Values;
             v["InitCounter"] = (ushort)Math.Max((short)0, InitCounter);
@@ -103,8 +114,41 @@ namespace DordeLio
                 v["TempMinRange[" + i + "]"] = (GetTempMinRange(i) - 1000) / 10f;
                 v["TempMaxRange[" + i + "]"] = (GetTempMaxRange(i) - 1000) / 10f;
             }
-            v["VideoFormatCount"] = GetVideoFormatCount();
-            v["IPCMode"] = (ushort)Conf.ExtComm.IPCFramemode;
+            ushort formatCount = GetVideoFormatCount();
+            v["VideoFormatCount"] = formatCount;
+            v["VideoFormatIndex"] = (ushort)Math.Max(ImagerFG.GetCurrVideoFormatIndex(), 0);
+            for (int i = 0; i < formatCount; i++)
+            {
+                GetVideoFormatData(i, 0);
+                global::VideoFormat format = new global::VideoFormat();
+                format.WidthIR = GetVideoFormatData(i, 1);
+                format.HeightIR = GetVideoFormatData(i, 2);
+                format.FramerateIR = GetVideoFormatData(i, 3);
+                v["VideoFormat[" + i + "]"] = format;
+            }
+            float t;
+            if (ImagerFG.GetTempChip(&t) >= 0)
+                v["TempChip"] = t;
+            if (ImagerFG.GetTempFlag(&t) >= 0)
+                v["TempFlag"] = t;
+            if (ImagerFG.GetTempBox(&t) >= 0)
+                v["TempBox"] = t;
+            if (ImagerFG.GetTempOptics(&t) >= 0)
+                v["TempOptics"] = t;
+            v["SerialNumber"] = (uint)ImagerFG.Serialnumber;
+            v["Hardware_Model"] = (byte)ImagerFG.ImagerType;
+            v["Hardware_Spec"] = (byte)ImagerFG.HardwareRev;
+            // The device reports one firmware revision.
+            v["Firmware_MSP"] = (ushort)ImagerFG.FirmwareRev;
+            v["Firmware_Cypress"] = (ushort)ImagerFG.FirmwareRev;
+            v["PID"] = ImagerFG.PID;
+            v["VID"] = ImagerFG.VID;
+            v["TempRangeDecimal[0]"] = ImagerFG.TemprangeDecimal_CaliValue;
+            v["TempRangeDecimal[1]"] = (ushort)ImagerFG.TemprangeDecimal_EffValue;
+            long dll;
+            // The engine library serves the camera and its HID part.
+            if (ImagerFG.GetImagerDLLVersion(&dll) >= 0)
+                v["VersionCD_DLL"] = v["VersionHID_DLL"] = dll;
             v["FixedEmissivity"] = (float)Conf.Settings.Emissivity;
             v["FixedTransmissivity"] = (float)Conf.Settings.Transmissivity;
             v["FixedTempAmbient"] = (float)Conf.Settings.FixedTAmb;
@@ -128,15 +172,25 @@ namespace DordeLio
                 case "TempRangeIndex":
                     return SetTempRangeIndex(Convert.ToUInt16(value));
                 case "IPCMode":
-                    Conf.ExtComm.IPCFramemode = (DordeLio.FilterGraph.IPCFrameMode)Convert.ToUInt16(value);
-                    ConfigChanged(true);
-                    return (ushort)Conf.ExtComm.IPCFramemode;
+                    // The client's choice of colours or grey; the frames stay as configured.
+                    ushort mode = Convert.ToUInt16(value);
+                    if (ipcServer != null)
+                        ipcServer.Values[name] = mode;
+                    return mode;
+                case "VideoFormatIndex":
+                    VideoFormat format = ImagerFG.SetVideoFormat(Convert.ToUInt16(value));
+                    if (format != null)
+                    {
+                        Conf.Settings.Videoformat = format;
+                        ConfigChanged(true);
+                    }
+                    return (ushort)Math.Max(ImagerFG.GetCurrVideoFormatIndex(), 0);
                 case "FixedEmissivity":
-                    return (float)SetFixedEmissivity(Convert.ToDouble(value));
+                    return (float)SetFixedEmissivity(ToDouble(value));
                 case "FixedTransmissivity":
-                    return (float)SetFixedTransmissivity(Convert.ToDouble(value));
+                    return (float)SetFixedTransmissivity(ToDouble(value));
                 case "FixedTempAmbient":
-                    return (float)SetFixedTempAmbient(Convert.ToDouble(value));
+                    return (float)SetFixedTempAmbient(ToDouble(value));
                 case "RenewFlag":
                     return RenewFlagHandler != null && RenewFlagHandler();
                 case "Flag":
@@ -174,6 +228,15 @@ namespace DordeLio
             return null;
         }
 
+        /// <summary>
+        /// A client's number (a float from IPC, a text from COM) as the double it stands for: 0.85f
+        /// is 0.85, not 0.850000023841858.
+        /// </summary>
+        private static double ToDouble(object value)
+        {
+            return (double)Convert.ToDecimal(value, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         private static object RunFileCommand(CommandEventHandler handler, int command)
         {
             return handler != null ? handler(command) : -1;
@@ -184,9 +247,23 @@ namespace DordeLio
             IPCServer server = ipcServer;
             if (server == null || FrameBufSize == 0)
                 return;
-            short[] frame = new short[FrameBufSize / 2];
-            System.Runtime.InteropServices.Marshal.Copy((IntPtr)Buffer, frame, 0, frame.Length);
-            server.FrameInit(FrameWidth, FrameHeight, FrameDepht);
+            short[] frame;
+            if (ImagerFG.IPCFramemode == DordeLio.FilterGraph.IPCFrameMode.Temps && FrameDepht == 4)
+            {
+                // The engine's temperatures are floats; the link carries T * 10^decimals + 1000.
+                float scale = (float)Math.Pow(10, ImagerFG.TemprangeDecimal_EffValue);
+                float* temps = (float*)Buffer;
+                frame = new short[FrameWidth * FrameHeight];
+                for (int i = 0; i < frame.Length; i++)
+                    frame[i] = (short)(temps[i] * scale + 1000.5f);
+                server.FrameInit(FrameWidth, FrameHeight, 2);
+            }
+            else
+            {
+                frame = new short[FrameBufSize / 2];
+                System.Runtime.InteropServices.Marshal.Copy((IntPtr)Buffer, frame, 0, frame.Length);
+                server.FrameInit(FrameWidth, FrameHeight, FrameDepht);
+            }
             server.NewFrame(frame, NewMetadata(++FrameCounter));
             Active = true;
         }
@@ -216,12 +293,23 @@ namespace DordeLio
             Active = true;
         }
 
-        private static unsafe FrameMetadata2 NewMetadata(int counter)
+        private unsafe FrameMetadata2 NewMetadata(int counter)
         {
             FrameMetadata2 md = new FrameMetadata2();
             md.Size = sizeof(FrameMetadata2);
             md.Counter = (uint)counter;
             md.Timestamp = DateTime.Now.Ticks;
+            // The device's counter, flag and temperatures of the current frame (tenths plus 1000).
+            DordeLio.FilterGraph.SnapshotMetadata frame = ImagerFG.Metadata;
+            if (frame != null)
+            {
+                md.CounterHW = frame.CounterHW;
+                md.FlagState = frame.FlagState;
+                md.TempChip = (frame.TempChip - 1000) / 10f;
+                md.TempFlag = (frame.TempFlag - 1000) / 10f;
+                md.TempBox = (frame.TempBox - 1000) / 10f;
+                md.TempOptics = (frame.TempOptics - 1000) / 10f;
+            }
             return md;
         }
 

@@ -495,11 +495,26 @@ namespace DordeLio
                 SetStatusLabels();
                 SetTitle();
                 Enabling();
+                ConfigConf.ExternalCommunicationSection ec = Conf.ExtComm;
+                if (Initialized && (ExtCommApplied.Mode != ec.Mode || ExtCommApplied.IPCFramemode != ec.IPCFramemode))
+                    RecreateExtComm();
             }
             finally
             {
                 IsConfigChanging = false;
             }
+        }
+
+        /// <summary>The external communication settings the running link was made with.</summary>
+        private ConfigConf.ExternalCommunicationSection ExtCommApplied;
+
+        /// <summary>
+        /// A setting made by a client of the link is a change of the configuration data: it goes to
+        /// the device, the tools and the status bar.
+        /// </summary>
+        private void OnExternalCommunication_ConfigChanged(object sender, bool selfNotification, bool checkRebuiltFG)
+        {
+            ConfigChanged(sender, true, checkRebuiltFG);
         }
 
         /// <summary>
@@ -859,6 +874,13 @@ namespace DordeLio
             }
             IsClosing = true;
             AppExit();
+            // The web server's threads end after their last callbacks, which run on this thread.
+            ImagerFG.currentWebserver.Command(10002, new uint[1], "");
+            while (WebServerProcessON)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         private void OnClicked_HelpAbout(object sender, EventArgs e)
@@ -1394,6 +1416,7 @@ namespace DordeLio
             currentSnapshotLoader.InstallCallback(CommandReceiver_AsyncSnapshotLoaderProcess);
             currentScreenCapture = new DordeLio.FastScreenCapture.ScreenCapture();
             currentScreenCapture.InstallCallback(CommandReceiver_ScreenCapture);
+            ImagerFG.currentWebserver.InstallCallback(CommandReceiver_WebserverProcess);
 
             ImagerFG.OnFlagState += OnFlagState;
             ImagerFG.OnError += OnError;

@@ -486,7 +486,7 @@ namespace DordeLio
         formExtComm.SetFlagHandler = SetFlag;
         formExtComm.RenewFlagHandler = RenewFlagByIPC;
         formExtComm.ResetFlagHandler = ResetFlag;
-        formExtComm.ConfigChangedHandler = ConfigChanged;
+        formExtComm.ConfigChangedHandler = OnExternalCommunication_ConfigChanged;
         formExtComm.SetupVideoCanvasHandler = SetupVideoCanvas;
         formExtComm.ToolCommandSettingChangedHandler = ToolCommandSettingChanged;
         formExtComm.MeasureAreaLocationChangedHandler = MeasureAreaLocationChanged;
@@ -525,6 +525,21 @@ namespace DordeLio
 
         if (Conf.ExtComm.Mode != ConfigConf.ExternalCommunicationMode.Off)
             CreateExtComm();
+
+        // The engine announces the IPC frames when its graph starts, so a running graph is built
+        // anew for the new link to get them.
+        ImagerFG.IPCFramemode = Conf.ExtComm.Mode == ConfigConf.ExternalCommunicationMode.IPC ? Conf.ExtComm.IPCFramemode : IPCFrameMode.Off;
+        ExtCommApplied = new ConfigConf.ExternalCommunicationSection(Conf.ExtComm);
+        if (ImagerFG.IPCFramemode != IPCFrameMode.Off && ImagerFG.IsAnyGraphBuilt)
+            RebuiltFiltergraph();
+        if (Conf.ExtComm.Mode == ConfigConf.ExternalCommunicationMode.FastWebserver)
+        {
+            ImagerFG.currentWebserver.Command(10000, new uint[1], "");
+            WebServerProcessON = true;
+            ImagerFG.currentWebserver.ServerStart();
+        }
+        else
+            ImagerFG.currentWebserver.ServerStop();
     }
 
     //Add to MRU list
