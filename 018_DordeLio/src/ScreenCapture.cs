@@ -314,9 +314,13 @@ namespace DordeLio
         /// </summary>
         private static float getDisplayScalingFactor2()
         {
-            IntPtr hdc = System.Drawing.Graphics.FromHwnd(IntPtr.Zero).GetHdc();
+            System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(IntPtr.Zero);
+            IntPtr hdc = graphics.GetHdc();
             int logicalScreenHeight = GetDeviceCaps(hdc, 10);
             int physicalScreenHeight = GetDeviceCaps(hdc, 117);
+            // Mono's Graphics keeps a DC it handed out when it is finalized (ObjectBusy): given back here.
+            graphics.ReleaseHdc(hdc);
+            graphics.Dispose();
 
             float screenScalingFactor = (float)physicalScreenHeight / (float)logicalScreenHeight;
             return screenScalingFactor; // 1.25 = 125%
