@@ -838,10 +838,6 @@ namespace DordeLio.FastWebserver
                             addr[1] = 0;
                             addr[2] = 0;
                             addr[3] = 0;
-                            if (System.Configuration.ConfigurationManager.AppSettings["FastWebserverAddress"] != null)
-                            {
-                                addr = IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["FastWebserverAddress"]).GetAddressBytes();
-                            }
 
                             i1 = PixConnectPortNumber;
 
