@@ -1464,7 +1464,8 @@ namespace IPCSample
                 ipc.SetMainWindowRect(0, OldApplRect.Value);
                 OldApplRect = null;
             }
-            groupBoxHostAppl.Left = groupBoxVideo.Right + 6;
+            // Right of the widest box of the middle column (the video box follows the frame size).
+            groupBoxHostAppl.Left = Math.Max(groupBoxVideo.Right, groupBoxFlag.Right) + 6;
             groupBoxHostAppl.Visible = dock;
             int bottom = Math.Max(checkBoxDock.Bottom, groupBoxMeasureAreas.Bottom);
             if (dock)

@@ -163,7 +163,7 @@ namespace IPCSample {
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(18, 13);
             this.label2.TabIndex = 82;
-            this.label2.Text = "str";
+            this.label2.Text = "";
             this.labelMode.AutoSize = true;
             this.labelMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelMode.Location = new System.Drawing.Point(12, 50);
