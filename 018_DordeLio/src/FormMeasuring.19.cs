@@ -18,6 +18,13 @@ namespace DordeLio
 				StartPosition = FormStartPosition.Manual;
 				Location = measDlgLoc;
 			}
+			// Rows of the tables filled at run time hold one numeric field with its margins; the last row of a
+			// block is higher by the offset, and its separator is drawn in the middle of the extra space.
+			StandardRowHeight_Offset = 8;
+			StandardRowHeight_tlpAlarms = StandardRowHeight_tlpTTDiagram = StandardRowHeight_tlpPifs = numericUpDownTempRangeMin.PreferredHeight + 6;
+			StandardRowHeight_tlpAlarms1 = StandardRowHeight_tlpTTDiagram1 = StandardRowHeight_tlpAlarms + StandardRowHeight_Offset;
+			StandardRowHeight_tlpAlarms2 = StandardRowHeight_tlpTTDiagram2 = StandardRowHeight_tlpAlarms + StandardRowHeight_Offset / 2;
+			PenSeparator = new Pen(SystemColors.ControlDark);
 		}
 
 		#region PIF texts
@@ -446,6 +453,10 @@ namespace DordeLio
 			textBoxTempRecFile.Text = rec.TempFilename;
 			CreateRecordingTemplateSample();
 			checkBoxAlarmWhilePlaying.Checked = Conf.Settings.Alarm.AlarmWhilePlaying;
+			// Filling the resolution mode asks for a restart of the display: only a change by the user does.
+			bool restart = Conf.ForceRestartDisplay;
+			FillSettings();
+			Conf.ForceRestartDisplay = restart;
 			DontEnable = false;
 		}
 
@@ -476,6 +487,7 @@ namespace DordeLio
 				rec.currentTSnapshotSubfolderSelectionMode = (TSnapshotSubfolderSelectionMode)comboBoxSubdirectory.SelectedIndex;
 			rec.TempFilename = textBoxTempRecFile.Text;
 			Conf.Settings.Alarm.AlarmWhilePlaying = checkBoxAlarmWhilePlaying.Checked;
+			EarnSettings();
 
 			raise_ConfigChanged(this, EventArgs.Empty);
 		}

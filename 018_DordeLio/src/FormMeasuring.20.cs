@@ -1,0 +1,390 @@
+using System;
+using System.Windows.Forms;
+using DordeLio.ConfigConf;
+using DordeLio.FilterGraph;
+
+namespace DordeLio
+{
+	public partial class FormMeasuring : FormImagerOptions
+	{
+		/// <summary>
+		/// A temperature of the configuration (Celsius) in the display unit of the dialog.
+		/// </summary>
+		private decimal TempToDialog(double celsius)
+		{
+			return (decimal)(TemperatureUnit == DordeLio.Temperature.TUnit.Fahrenheit ? celsius * 1.8 + 32.0 : celsius);
+		}
+
+		private double TempFromDialog(NumericUpDown numericUpDown)
+		{
+			double t = decimal.ToDouble(numericUpDown.Value);
+			return TemperatureUnit == DordeLio.Temperature.TUnit.Fahrenheit ? (t - 32.0) / 1.8 : t;
+		}
+
+		private void FillReducing(Reducing r, ComboBox mode, NumericUpDown framerate, NumericUpDown ext, bool extIsTime)
+		{
+			mode.SelectedIndex = (int)r.Mode;
+			SetNumericUpDown(framerate, (decimal)r.Framerate);
+			SetNumericUpDown(ext, extIsTime ? r.ExtAvgTime : (decimal)r.ExtAvgPercentage);
+		}
+
+		private void EarnReducing(Reducing r, ComboBox mode, NumericUpDown framerate, NumericUpDown ext, bool extIsTime)
+		{
+			if (mode.SelectedIndex >= 0)
+				r.Mode = (ReduceMode)mode.SelectedIndex;
+			r.Framerate = decimal.ToDouble(framerate.Value);
+			if (extIsTime)
+				r.ExtAvgTime = decimal.ToUInt32(ext.Value);
+			else
+				r.ExtAvgPercentage = decimal.ToDouble(ext.Value);
+		}
+
+		/// <summary>
+		/// The settings of the general, device, recording, playing, snapshot, histogram, extended and
+		/// external communication pages, from Conf; EarnSettings writes them back.
+		/// </summary>
+		protected void FillSettings()
+		{
+			SettingsSection s = Conf.Settings;
+			// General
+			radioButtonTempRangeManual.Checked = s.AutoRangeMode == (byte)DordeLio.AutoRangeMode._Manual;
+			radioButtonTempRangeMinMax.Checked = s.AutoRangeMode == (byte)DordeLio.AutoRangeMode._MinMax;
+			radioButtonTempRange1Sigma.Checked = s.AutoRangeMode == (byte)DordeLio.AutoRangeMode._1Sigma;
+			radioButtonTempRange3Sigma.Checked = s.AutoRangeMode == (byte)DordeLio.AutoRangeMode._3Sigma;
+			if (s.TempRangeScale != null)
+			{
+				SetNumericUpDown(numericUpDownTempRangeMax, TempToDialog(s.TempRangeScale.Max));
+				SetNumericUpDown(numericUpDownTempRangeMin, TempToDialog(s.TempRangeScale.Min));
+			}
+			labelTempRangeMinUnit.Text = labelTempRangeMaxUnit.Text = labelFixedTAmbUnit.Text;
+			FillReducing(s.DisplayReducing, comboBoxDisplayReduceMode, numericUpDownDisplayFramerate, numericUpDownDisplayExtAvgPercentage, false);
+			checkBoxUseVisible.Checked = s.UseVisible;
+			checkBoxFusion.Checked = s.Fusion != null && s.Fusion.Enable;
+			checkBoxAntiFlicker.Checked = s.AntiFlicker;
+			checkBoxWidenNarrowFormats.Checked = s.WidenNarrowFormats;
+			checkBoxKeepAspectRatio.Checked = s.KeepAspectRatio;
+			checkBoxPreventScreensaver.Checked = s.PreventScreensaver;
+			radioButtonApplicationTitleUserdef.Checked = s.TitleMode;
+			radioButtonApplicationTitleDefault.Checked = !s.TitleMode;
+			textBoxApplicationTitle.Text = s.ApplicationTitle;
+			checkBoxApplicationTitleInstanceName.Checked = s.TitleInstName;
+			checkBoxApplicationTitleRevisionName.Checked = s.TitleRevision;
+
+			// Device
+			FlagAutomatic flag = s.AutoFlag;
+			checkBoxFlagAutomatic.Checked = flag.Enable;
+			checkBoxFlagMinInterval.Checked = flag.UseMinInterval;
+			SetNumericUpDown(numericUpDownMinInterval, flag.MinInterval);
+			checkBoxFlagMaxInterval.Checked = flag.UseMaxInterval;
+			SetNumericUpDown(numericUpDownMaxInterval, flag.MaxInterval);
+			checkBoxFlagForceAfterInit.Checked = flag.ForceAfterInit;
+			SetNumericUpDown(numericUpDownFlagAfterInitInterval, flag.IntervalAfterInit);
+			radioButtonFlagUseWhileRecordingUse.Checked = flag.WhileRecording == FlagAutomatic.Operation.Use;
+			radioButtonFlagUseWhileRecordingAvoid.Checked = flag.WhileRecording == FlagAutomatic.Operation.Avoid;
+			radioButtonFlagUseWhileRecordingSmart.Checked = flag.WhileRecording == FlagAutomatic.Operation.Smart;
+			checkBoxFlagForceAfterBiasChange.Checked = flag.ForceAfterBiasChange;
+			checkBoxHoldFramesAfterBiasChange.Checked = flag.HoldFramesAfterBiasChange;
+			SetNumericUpDown(numericUpDownEmissivity, (decimal)s.Emissivity);
+			SetNumericUpDown(numericUpDownTransmissivity, (decimal)s.Transmissivity);
+			checkBoxFixedTAmb.Checked = s.UseFixedTAmb;
+			SetNumericUpDown(numericUpDownFixedTAmb, TempToDialog(s.FixedTAmb));
+			checkBoxConnectToSerNo.Checked = s.ConnectSerNo;
+			textBoxConnectToSerNo.Text = s.ConnectToSerNo == 0 ? "" : s.ConnectToSerNo.ToString();
+			// The types in the order of comboBoxPIFType, as SetPifType reads them.
+			comboBoxPIFType.SelectedIndex = Array.IndexOf(new PifType[] { PifType.None, PifType.Intern, PifType.Stackable, PifType.Digital }, s.PIF.PifType);
+			SetNumericUpDown(numericUpDownPIFCount, s.PIF.PifDeviceCount);
+			if (s.Focusmotor != null)
+			{
+				radioButtonFocusmotorPrioLayout.Checked = s.Focusmotor.Prio == FocusmotorCfg.Priority.Layout;
+				radioButtonFocusmotorPrioDevice.Checked = s.Focusmotor.Prio == FocusmotorCfg.Priority.Device;
+			}
+
+			// Reference temperature (the reference area is filled with the measure areas)
+			TReference tref = s.TRef;
+			comboBoxTempRefSource.SelectedIndex = (int)tref.Source;
+			comboBoxTempRefFitMode.SelectedIndex = (int)tref.FitMode;
+			SetNumericUpDown(numericUpDownFixedTempRef, TempToDialog(tref.FixedValue));
+			checkBoxTRefKeepIfBelow.Checked = tref.KeepIfTRefBelow;
+			SetNumericUpDown(numericUpDownTRefKeepIfBelow, TempToDialog(tref.KeepIfTRefBelowValue));
+			checkBoxTCompKeepIfBelow.Checked = tref.KeepIfTCompBelow;
+			SetNumericUpDown(numericUpDownTCompKeepIfBelow, TempToDialog(tref.KeepIfTCompBelowValue));
+			SetNumericUpDown(numericUpDownTRefEmissivityMin, (decimal)tref.MinEmiss);
+			SetNumericUpDown(numericUpDownTRefEmissivityMax, (decimal)tref.MaxEmiss);
+			IgnoreRefPixels ignore = tref.IgnorePixels;
+			checkBoxTRefIgnoreHigherPixels.Checked = ignore.Ignore;
+			SetNumericUpDown(numericUpDownTRefIgnoreHigherPixelsTemp, TempToDialog(ignore.AboveValue));
+			SetNumericUpDown(numericUpDownTRefIgnoreHigherPixels, ignore.Neighbors);
+			checkBoxTRefIgnoreLowerPixels.Checked = ignore.IgnoreLow;
+			SetNumericUpDown(numericUpDownTRefIgnoreLowerPixelsTemp, TempToDialog(ignore.BelowValue));
+			SetNumericUpDown(numericUpDownTRefIgnoreLowerPixels, ignore.NeighborsLow);
+			checkBoxTRefIgnorePixelsVisualize.Checked = ignore.Visualize;
+
+			// Recording
+			RecordingSection rec = Conf.Recording;
+			radioButtonRecordingModeVideo.Checked = rec.RecMode == RecordingMode.Video;
+			radioButtonRecordingModeSnapshot.Checked = rec.RecMode == RecordingMode.Snapshot;
+			radioButtonRecordingModeRaw.Checked = rec.RecMode == RecordingMode.Raw;
+			checkBoxTimelimit.Checked = rec.UseTimeLimit;
+			SetNumericUpDown(numericUpDownTimelimit, rec.TimeLimit);
+			checkBoxSaveAfterStop.Checked = rec.SaveAfterStop;
+			checkBoxPlayAfterStop.Checked = rec.PlayAfterStop;
+			checkBoxRadiometric.Checked = rec.Radiometric;
+			FillReducing(rec.RecordingReducing, comboBoxRecordingReduceMode, numericUpDownRecordingFramerate, numericUpDownRecordingExtAvgTime, true);
+			SetNumericUpDown(numericUpDownSnapshotTimerInterval, rec.SnapshotRecInterval);
+			SetNumericUpDown(numericUpDownSnapshotCountLimit, rec.SnapshotRecCount);
+			checkBoxTimerControlledSnapshotsDisableNotifier.Checked = rec.DisableNotifier;
+			checkBoxRawdataRecordFlag.Checked = rec.RawfileFlagRecord;
+			checkBoxRawdataReplayFlag.Checked = rec.RawfileFlagReplay;
+			checkBox_FastCapture.Checked = rec.UseFastCaptureII;
+			radioButtonRecordingFilenameTemplate.Checked = rec.UseTemplateForManTrigRecs;
+			radioButtonRecordingFilenameDialog.Checked = !rec.UseTemplateForManTrigRecs;
+			CalculateTotalTime();
+
+			// Snapshots and triggered recording
+			radioButtonStillImgResModeGenuine.Checked = rec.StillImgResMode == SnapshotResolutionMode.Genuine;
+			radioButtonStillImgResModeMagnified.Checked = rec.StillImgResMode == SnapshotResolutionMode.Magnified;
+			radioButtonStillImgResModeUserdef.Checked = rec.StillImgResMode == SnapshotResolutionMode.Userdef;
+			checkBoxStillImgDrawOvl.Checked = rec.StillImgDrawOvl;
+			checkBoxStillImgSecondView.Checked = rec.StillImgSecondView;
+			radioButtonSnapshotFilenameTemplate.Checked = rec.UseTemplateForManTrigSnaps;
+			radioButtonSnapshotFilenameDialog.Checked = !rec.UseTemplateForManTrigSnaps;
+			SetNumericUpDown(numericUpDownHistoryCount, rec.HistoryCount);
+			checkBoxHistoryIgnoreLastSnapshot.Checked = rec.HistoryIgnoreLastSnapshot;
+			checkBoxHistoryShowVisible.Checked = rec.HistoryShowVisible;
+			checkBoxHistoryReverseOrder.Checked = rec.HistoryReverseOrder;
+			comboBoxHistoryViewerInstanceLayoutMode.SelectedIndex = (int)rec.HistoryViewerInstanceLayoutMode;
+			if ((int)rec.SnapshotFileType < comboBoxSnapshotFiletype.Items.Count)
+				comboBoxSnapshotFiletype.SelectedIndex = (int)rec.SnapshotFileType;
+			checkBoxTrigSnapshotsToMRUList.Checked = rec.TrigSnapshotsToMRUList;
+			checkBoxSaveTrigRecordingsToFile.Checked = rec.TrigRecSaveFile;
+
+			// Playing
+			PlayingSection play = Conf.Playing;
+			checkBoxPlayRate.Checked = play.UsePlayRate;
+			SetNumericUpDown(numericUpDownPlayRate, (decimal)play.PlayRate);
+			checkBoxPlayInfinite.Checked = play.Infinite;
+			checkBoxPlaySelectionOnly.Checked = play.SelectionOnly;
+			checkBoxPlayingEmissivity.Checked = play.UseEmissivity;
+			SetNumericUpDown(numericUpDownPlayingEmissivity, (decimal)play.Emissivity);
+			checkBoxPlayingTAmb.Checked = play.UseTAmb;
+			SetNumericUpDown(numericUpDownPlayingTAmb, TempToDialog(play.TAmb));
+			checkBoxPlayingTransmissivity.Checked = play.UseTransmissivity;
+			SetNumericUpDown(numericUpDownPlayingTransmissivity, (decimal)play.Transmissivity);
+			checkBoxPlayingDisableTRef.Checked = play.DisableTRef;
+
+			// Histogram
+			HistogramSection h = Conf.Histogram;
+			radioButtonHistogramRangeX_Auto.Checked = h.RangeModeX;
+			radioButtonHistogramRangeX_Manual.Checked = !h.RangeModeX;
+			radioButtonHistogramRangeY_Auto.Checked = h.RangeModeY;
+			radioButtonHistogramRangeY_Manual.Checked = !h.RangeModeY;
+			SetNumericUpDown(numericUpDownHistogramMinRangeX, TempToDialog(h.MinRangeX));
+			SetNumericUpDown(numericUpDownHistogramMaxRangeX, TempToDialog(h.MaxRangeX));
+			SetNumericUpDown(numericUpDownHistogramMinRangeY, (decimal)h.MinRangeY);
+			SetNumericUpDown(numericUpDownHistogramMaxRangeY, (decimal)h.MaxRangeY);
+			SetNumericUpDown(numericUpDownHistogramStepSize, TemperatureUnit == DordeLio.Temperature.TUnit.Fahrenheit ? (decimal)(h.StepSize * 1.8) : (decimal)h.StepSize);
+			radioButtonHistogramSourceMObj.Checked = h.UseMObj;
+			radioButtonHistogramSourceWholeImage.Checked = !h.UseMObj;
+			checkBoxHistogramDisplayCurrent.Checked = h.DisplayCurrentTemp;
+			checkBoxHistogramDisplayMeanSigma.Checked = h.DisplayMeanSigma;
+			checkBoxHistogramDisplaySource.Checked = h.DisplaySource;
+			checkBoxHistogramDisplayValues.Checked = h.DisplayValues;
+			checkBoxHistogramUsePaletteColors.Checked = h.UsePaletteColors;
+
+			// Extended measuring, arranging, event grabber
+			comboBoxDenoising.SelectedIndex = (int)s.Denoising;
+			checkBoxEnableSharpening.Checked = s.Sharpening != SharpMode.Off;
+			checkBoxMirrorHorz.Checked = s.MirrorHorizontal;
+			checkBoxMirrorVert.Checked = s.MirrorVertical;
+			EventGrabber eg = s.EventGrabber;
+			checkBoxEventGrabberHold3DChart.Checked = eg.Chart3D;
+			checkBoxEventGrabberHoldTTDiag.Checked = eg.TTDiag;
+			checkBoxEventGrabberHoldHist.Checked = eg.Hist;
+			checkBoxEventGrabberHoldTempProf.Checked = eg.TempProf;
+			SetNumericUpDown(numericUpDownEventGrabberHoldOffTime, (decimal)eg.HoldOffTime);
+			checkBoxEventGrabbingSnapshot.Checked = eg.TriggerSnapshot;
+
+			// External communication
+			ExternalCommunicationSection ec = Conf.ExtComm;
+			radioButtonExtCommOff.Checked = ec.Mode == ExternalCommunicationMode.Off;
+			radioButtonExtCommIPC.Checked = ec.Mode == ExternalCommunicationMode.IPC;
+			radioButtonExtCommCOM.Checked = ec.Mode == ExternalCommunicationMode.COM;
+			radioButtonWebServer.Checked = ec.Mode == ExternalCommunicationMode.WebServer || ec.Mode == ExternalCommunicationMode.FastWebserver;
+			// The first frame mode (off) was removed from the list in the constructor.
+			comboBoxIPCFrameMode.SelectedIndex = Math.Min((int)ec.IPCFramemode, comboBoxIPCFrameMode.Items.Count) - 1;
+			SetNumericUpDown(numericUpDownIPCFrameBuffers, ec.IPCFrameBuffers);
+			checkBoxIPCUseTimeout.Checked = ec.IPCUseTimeout;
+			SetNumericUpDown(numericUpDownIPCTimeout, ec.IPCTimeout);
+			comboBoxComport.Items.Clear();
+			comboBoxComport.Items.AddRange(Ports);
+			comboBoxComport.Text = ec.Comport;
+			comboBoxBaudrate.Text = ec.Baudrate.ToString();
+			checkBoxUseBusAddress.Checked = ec.UseBusAddress;
+			SetNumericUpDown(numericUpDownBusAddress, ec.BusAddress);
+		}
+
+		protected void EarnSettings()
+		{
+			SettingsSection s = Conf.Settings;
+			if (radioButtonTempRangeManual.Checked) s.AutoRangeMode = (byte)DordeLio.AutoRangeMode._Manual;
+			if (radioButtonTempRangeMinMax.Checked) s.AutoRangeMode = (byte)DordeLio.AutoRangeMode._MinMax;
+			if (radioButtonTempRange1Sigma.Checked) s.AutoRangeMode = (byte)DordeLio.AutoRangeMode._1Sigma;
+			if (radioButtonTempRange3Sigma.Checked) s.AutoRangeMode = (byte)DordeLio.AutoRangeMode._3Sigma;
+			s.TempRangeScale = new Range((float)TempFromDialog(numericUpDownTempRangeMin), (float)TempFromDialog(numericUpDownTempRangeMax));
+			EarnReducing(s.DisplayReducing, comboBoxDisplayReduceMode, numericUpDownDisplayFramerate, numericUpDownDisplayExtAvgPercentage, false);
+			s.UseVisible = checkBoxUseVisible.Checked;
+			if (s.Fusion != null)
+				s.Fusion.Enable = checkBoxFusion.Checked;
+			s.AntiFlicker = checkBoxAntiFlicker.Checked;
+			s.WidenNarrowFormats = checkBoxWidenNarrowFormats.Checked;
+			s.KeepAspectRatio = checkBoxKeepAspectRatio.Checked;
+			s.PreventScreensaver = checkBoxPreventScreensaver.Checked;
+			s.TitleMode = radioButtonApplicationTitleUserdef.Checked;
+			s.ApplicationTitle = textBoxApplicationTitle.Text;
+			s.TitleInstName = checkBoxApplicationTitleInstanceName.Checked;
+			s.TitleRevision = checkBoxApplicationTitleRevisionName.Checked;
+
+			FlagAutomatic flag = s.AutoFlag;
+			flag.Enable = checkBoxFlagAutomatic.Checked;
+			flag.UseMinInterval = checkBoxFlagMinInterval.Checked;
+			flag.MinInterval = decimal.ToInt32(numericUpDownMinInterval.Value);
+			flag.UseMaxInterval = checkBoxFlagMaxInterval.Checked;
+			flag.MaxInterval = decimal.ToInt32(numericUpDownMaxInterval.Value);
+			flag.ForceAfterInit = checkBoxFlagForceAfterInit.Checked;
+			flag.IntervalAfterInit = decimal.ToInt32(numericUpDownFlagAfterInitInterval.Value);
+			if (radioButtonFlagUseWhileRecordingUse.Checked) flag.WhileRecording = FlagAutomatic.Operation.Use;
+			if (radioButtonFlagUseWhileRecordingAvoid.Checked) flag.WhileRecording = FlagAutomatic.Operation.Avoid;
+			if (radioButtonFlagUseWhileRecordingSmart.Checked) flag.WhileRecording = FlagAutomatic.Operation.Smart;
+			flag.ForceAfterBiasChange = checkBoxFlagForceAfterBiasChange.Checked;
+			flag.HoldFramesAfterBiasChange = checkBoxHoldFramesAfterBiasChange.Checked;
+			s.Emissivity = decimal.ToDouble(numericUpDownEmissivity.Value);
+			s.Transmissivity = decimal.ToDouble(numericUpDownTransmissivity.Value);
+			s.UseFixedTAmb = checkBoxFixedTAmb.Checked;
+			s.FixedTAmb = TempFromDialog(numericUpDownFixedTAmb);
+			s.ConnectSerNo = checkBoxConnectToSerNo.Checked;
+			ulong serNo;
+			// An empty or unreadable serial number connects to none.
+			s.ConnectToSerNo = ulong.TryParse(textBoxConnectToSerNo.Text.Trim(), out serNo) ? serNo : 0;
+			if (s.Focusmotor != null)
+				s.Focusmotor.Prio = radioButtonFocusmotorPrioLayout.Checked ? FocusmotorCfg.Priority.Layout : FocusmotorCfg.Priority.Device;
+
+			TReference tref = s.TRef;
+			if (comboBoxTempRefSource.SelectedIndex >= 0)
+				tref.Source = (TReferenceSource)comboBoxTempRefSource.SelectedIndex;
+			if (comboBoxTempRefFitMode.SelectedIndex >= 0)
+				tref.FitMode = (TReferenceFitMode)comboBoxTempRefFitMode.SelectedIndex;
+			if (comboBoxTempRefMObj.SelectedIndex >= 0)
+				tref.MeasuringObject = comboBoxTempRefMObj.SelectedIndex;
+			tref.FixedValue = TempFromDialog(numericUpDownFixedTempRef);
+			tref.KeepIfTRefBelow = checkBoxTRefKeepIfBelow.Checked;
+			tref.KeepIfTRefBelowValue = TempFromDialog(numericUpDownTRefKeepIfBelow);
+			tref.KeepIfTCompBelow = checkBoxTCompKeepIfBelow.Checked;
+			tref.KeepIfTCompBelowValue = TempFromDialog(numericUpDownTCompKeepIfBelow);
+			tref.MinEmiss = decimal.ToDouble(numericUpDownTRefEmissivityMin.Value);
+			tref.MaxEmiss = decimal.ToDouble(numericUpDownTRefEmissivityMax.Value);
+			IgnoreRefPixels ignore = tref.IgnorePixels;
+			ignore.Ignore = checkBoxTRefIgnoreHigherPixels.Checked;
+			ignore.AboveValue = TempFromDialog(numericUpDownTRefIgnoreHigherPixelsTemp);
+			ignore.Neighbors = decimal.ToInt32(numericUpDownTRefIgnoreHigherPixels.Value);
+			ignore.IgnoreLow = checkBoxTRefIgnoreLowerPixels.Checked;
+			ignore.BelowValue = TempFromDialog(numericUpDownTRefIgnoreLowerPixelsTemp);
+			ignore.NeighborsLow = decimal.ToInt32(numericUpDownTRefIgnoreLowerPixels.Value);
+			ignore.Visualize = checkBoxTRefIgnorePixelsVisualize.Checked;
+
+			RecordingSection rec = Conf.Recording;
+			if (radioButtonRecordingModeVideo.Checked) rec.RecMode = RecordingMode.Video;
+			if (radioButtonRecordingModeSnapshot.Checked) rec.RecMode = RecordingMode.Snapshot;
+			if (radioButtonRecordingModeRaw.Checked) rec.RecMode = RecordingMode.Raw;
+			rec.UseTimeLimit = checkBoxTimelimit.Checked;
+			rec.TimeLimit = decimal.ToUInt32(numericUpDownTimelimit.Value);
+			rec.SaveAfterStop = checkBoxSaveAfterStop.Checked;
+			rec.PlayAfterStop = checkBoxPlayAfterStop.Checked;
+			rec.Radiometric = checkBoxRadiometric.Checked;
+			EarnReducing(rec.RecordingReducing, comboBoxRecordingReduceMode, numericUpDownRecordingFramerate, numericUpDownRecordingExtAvgTime, true);
+			rec.SnapshotRecInterval = decimal.ToInt32(numericUpDownSnapshotTimerInterval.Value);
+			rec.SnapshotRecCount = decimal.ToInt32(numericUpDownSnapshotCountLimit.Value);
+			rec.DisableNotifier = checkBoxTimerControlledSnapshotsDisableNotifier.Checked;
+			rec.RawfileFlagRecord = checkBoxRawdataRecordFlag.Checked;
+			rec.RawfileFlagReplay = checkBoxRawdataReplayFlag.Checked;
+			rec.UseFastCaptureII = checkBox_FastCapture.Checked;
+			rec.UseTemplateForManTrigRecs = radioButtonRecordingFilenameTemplate.Checked;
+			if (radioButtonStillImgResModeGenuine.Checked) rec.StillImgResMode = SnapshotResolutionMode.Genuine;
+			if (radioButtonStillImgResModeMagnified.Checked) rec.StillImgResMode = SnapshotResolutionMode.Magnified;
+			if (radioButtonStillImgResModeUserdef.Checked) rec.StillImgResMode = SnapshotResolutionMode.Userdef;
+			rec.StillImgDrawOvl = checkBoxStillImgDrawOvl.Checked;
+			rec.StillImgSecondView = checkBoxStillImgSecondView.Checked;
+			rec.UseTemplateForManTrigSnaps = radioButtonSnapshotFilenameTemplate.Checked;
+			rec.HistoryCount = decimal.ToInt32(numericUpDownHistoryCount.Value);
+			rec.HistoryIgnoreLastSnapshot = checkBoxHistoryIgnoreLastSnapshot.Checked;
+			rec.HistoryShowVisible = checkBoxHistoryShowVisible.Checked;
+			rec.HistoryReverseOrder = checkBoxHistoryReverseOrder.Checked;
+			if (comboBoxHistoryViewerInstanceLayoutMode.SelectedIndex >= 0)
+				rec.HistoryViewerInstanceLayoutMode = (ViewerInstanceLayoutMode)comboBoxHistoryViewerInstanceLayoutMode.SelectedIndex;
+			if (comboBoxSnapshotFiletype.SelectedIndex >= 0)
+				rec.SnapshotFileType = (TSnapshotFiletype)comboBoxSnapshotFiletype.SelectedIndex;
+			rec.TrigSnapshotsToMRUList = checkBoxTrigSnapshotsToMRUList.Checked;
+			rec.TrigRecSaveFile = checkBoxSaveTrigRecordingsToFile.Checked;
+
+			PlayingSection play = Conf.Playing;
+			play.UsePlayRate = checkBoxPlayRate.Checked;
+			play.PlayRate = decimal.ToDouble(numericUpDownPlayRate.Value);
+			play.Infinite = checkBoxPlayInfinite.Checked;
+			play.SelectionOnly = checkBoxPlaySelectionOnly.Checked;
+			play.UseEmissivity = checkBoxPlayingEmissivity.Checked;
+			play.Emissivity = decimal.ToDouble(numericUpDownPlayingEmissivity.Value);
+			play.UseTAmb = checkBoxPlayingTAmb.Checked;
+			play.TAmb = TempFromDialog(numericUpDownPlayingTAmb);
+			play.UseTransmissivity = checkBoxPlayingTransmissivity.Checked;
+			play.Transmissivity = decimal.ToDouble(numericUpDownPlayingTransmissivity.Value);
+			play.DisableTRef = checkBoxPlayingDisableTRef.Checked;
+
+			HistogramSection h = Conf.Histogram;
+			h.RangeModeX = radioButtonHistogramRangeX_Auto.Checked;
+			h.RangeModeY = radioButtonHistogramRangeY_Auto.Checked;
+			h.MinRangeX = (float)TempFromDialog(numericUpDownHistogramMinRangeX);
+			h.MaxRangeX = (float)TempFromDialog(numericUpDownHistogramMaxRangeX);
+			h.MinRangeY = (float)numericUpDownHistogramMinRangeY.Value;
+			h.MaxRangeY = (float)numericUpDownHistogramMaxRangeY.Value;
+			h.StepSize = (float)(TemperatureUnit == DordeLio.Temperature.TUnit.Fahrenheit ? decimal.ToDouble(numericUpDownHistogramStepSize.Value) / 1.8 : decimal.ToDouble(numericUpDownHistogramStepSize.Value));
+			h.UseMObj = radioButtonHistogramSourceMObj.Checked;
+			if (comboBoxHistogramSourceMObj.SelectedIndex >= 0)
+				h.MObj = (short)comboBoxHistogramSourceMObj.SelectedIndex;
+			h.DisplayCurrentTemp = checkBoxHistogramDisplayCurrent.Checked;
+			h.DisplayMeanSigma = checkBoxHistogramDisplayMeanSigma.Checked;
+			h.DisplaySource = checkBoxHistogramDisplaySource.Checked;
+			h.DisplayValues = checkBoxHistogramDisplayValues.Checked;
+			h.UsePaletteColors = checkBoxHistogramUsePaletteColors.Checked;
+
+			if (comboBoxDenoising.SelectedIndex >= 0)
+				s.Denoising = (DenoiseMode)comboBoxDenoising.SelectedIndex;
+			s.Sharpening = checkBoxEnableSharpening.Checked ? SharpMode.Simple3x3 : SharpMode.Off;
+			s.MirrorHorizontal = checkBoxMirrorHorz.Checked;
+			s.MirrorVertical = checkBoxMirrorVert.Checked;
+			EventGrabber eg = s.EventGrabber;
+			eg.Chart3D = checkBoxEventGrabberHold3DChart.Checked;
+			eg.TTDiag = checkBoxEventGrabberHoldTTDiag.Checked;
+			eg.Hist = checkBoxEventGrabberHoldHist.Checked;
+			eg.TempProf = checkBoxEventGrabberHoldTempProf.Checked;
+			eg.HoldOffTime = (float)numericUpDownEventGrabberHoldOffTime.Value;
+			eg.TriggerSnapshot = checkBoxEventGrabbingSnapshot.Checked;
+
+			ExternalCommunicationSection ec = Conf.ExtComm;
+			if (radioButtonExtCommOff.Checked) ec.Mode = ExternalCommunicationMode.Off;
+			if (radioButtonExtCommIPC.Checked) ec.Mode = ExternalCommunicationMode.IPC;
+			if (radioButtonExtCommCOM.Checked) ec.Mode = ExternalCommunicationMode.COM;
+			if (radioButtonWebServer.Checked && ec.Mode != ExternalCommunicationMode.FastWebserver) ec.Mode = ExternalCommunicationMode.WebServer;
+			if (comboBoxIPCFrameMode.SelectedIndex >= 0)
+				ec.IPCFramemode = (IPCFrameMode)(comboBoxIPCFrameMode.SelectedIndex + 1);
+			ec.IPCFrameBuffers = decimal.ToInt32(numericUpDownIPCFrameBuffers.Value);
+			ec.IPCUseTimeout = checkBoxIPCUseTimeout.Checked;
+			ec.IPCTimeout = decimal.ToInt32(numericUpDownIPCTimeout.Value);
+			ec.Comport = comboBoxComport.Text;
+			int baudrate;
+			// A baud rate that is not a number keeps the one before.
+			if (int.TryParse(comboBoxBaudrate.Text, out baudrate) && baudrate > 0)
+				ec.Baudrate = baudrate;
+			ec.UseBusAddress = checkBoxUseBusAddress.Checked;
+			ec.BusAddress = decimal.ToUInt16(numericUpDownBusAddress.Value);
+		}
+	}
+}
