@@ -303,7 +303,7 @@ namespace DordeLio
                     {
                         CalculatedObject calcObj = Objects.Calc[num4];
                         bool calcFahr = bFahr && calcObj.Mode2 != CalcMode2.Distr && calcObj.Mode2 != CalcMode2.Area;
-                        // DIFF, DIV and difference mode give signed values, so their rows use the
+                        // Diff, AbsDiff and difference mode give differences, so their rows use the
                         // widened range and delta conversion. One such row is enough to make the
                         // "all" row for calculated values use delta handling too.
                         if (calcObj.Operation == CalcOperation.Diff || calcObj.Operation == CalcOperation.AbsDiff || delta)
@@ -483,7 +483,7 @@ namespace DordeLio
                         isDelta = false;
                     // The third argument is named isDelta but is passed to EarnAlarmTableLine as
                     // its Fahrenheit flag. The fourth argument decides delta handling: it is true
-                    // for DIFF, DIV or difference mode, matching the ranges FillAlarmTable chose.
+                    // for Diff, AbsDiff or difference mode, matching the ranges FillAlarmTable chose.
                     this.EarnAlarmTableLine(idx, this.Objects.Calc[num5].Alarms, isDelta, TIS ||
                       this.Objects.Calc[num5].Operation == CalcOperation.Diff ||
                       this.Objects.Calc[num5].Operation == CalcOperation.AbsDiff);
