@@ -641,6 +641,9 @@ namespace DordeLio
             EventHandler eventHandler)
         {
             var invisibleMenuEntry = new ToolStripMenuItem(name);
+            invisibleMenuEntry.Name = name;
+            invisibleMenuEntry.ShortcutKeys = shortcutKeys;
+            invisibleMenuEntry.Visible = false;
             invisibleMenuEntry.Click += eventHandler;
             parentMenuItem.DropDownItems.Add(invisibleMenuEntry);
         }
