@@ -75,7 +75,8 @@ namespace DordeLio
 			if(this.toolVisVideo           != null) this.toolVisVideo.CloseButton            = enable;
 			if(this.toolKeys               != null) this.toolKeys.CloseButton                = enable;
 			if(this.toolEventProtocol      != null) this.toolEventProtocol.CloseButton       = enable;
-			if(this.dockPanel              != null) this.dockPanel.AllowEndUserDocking       = enable;
+			// DockPanelSuite keeps end-user docking off under Mono and refuses to switch it on.
+			if(this.dockPanel              != null && !(enable && WeifenLuo.WinFormsUI.Docking.Win32Helper.IsRunningOnMono)) this.dockPanel.AllowEndUserDocking = enable;
 		}
 	
 			private void formFullscreen_KeyDown(object sender, KeyEventArgs e)
