@@ -864,7 +864,17 @@ namespace DordeLio
         private void OnClicked_HelpAbout(object sender, EventArgs e)
         {
             using (FormAboutBox about = new FormAboutBox(rm))
+            {
+                about.FilterVersionList = FilterVersionList;
+                about.HW = ImagerFG.HardwareRev.ToString();
+                about.FW = ImagerFG.FirmwareRev.ToString();
+                about.Formats = ImagerFG.GetCurrentVideoFormatText();
+                about.ResetPif();
+                if (ImagerFG.PifType != TPifType.NEUTRAL)
+                    about.SetPif((ushort)ImagerFG.PifType, null);
+                about.NetBoxAppVersion = ImagerFG.IsRemoteDevice ? ImagerFG.RemoteDeviceServerVersion : null;
                 about.ShowDialog(this);
+            }
         }
 
         private void OnClick_Language(object sender, EventArgs e)
@@ -880,7 +890,7 @@ namespace DordeLio
             string target = link.Path;
             if (link.Type == Corporate.LinkType.local && !Directory.Exists(target))
                 target = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), target);
-            System.Diagnostics.Process.Start(target);
+            Program.ShellOpen(target);
         }
 
         private void OnClick_MenuItem_ESC(object sender, EventArgs e)

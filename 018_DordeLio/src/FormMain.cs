@@ -642,7 +642,7 @@ namespace DordeLio
 
         private System.Windows.Forms.FormWindowState WindowStateOnCall;
 
-        private FilterVersion[] FilterVersionList;
+        private FilterVersion[] FilterVersionList = new FilterVersion[0];
 
         private bool DialogVisible;
 
