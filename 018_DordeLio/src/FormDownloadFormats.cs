@@ -10,9 +10,9 @@ using DordeLio.FilterGraph;
 namespace DordeLio
 {
 	/// <summary>
-	/// Downloads the video format list (Formats.def) from the maker's download address into the
-	/// program folder. Success is true when the file arrived; the caller restores its backup
-	/// otherwise.
+	/// Downloads the video format list (Formats.def), which lies beside the download list that the
+	/// download address names, into the program folder. Success is true when the file arrived; the
+	/// caller restores its backup otherwise.
 	/// </summary>
 	public class FormDownloadFormats : Form
 	{
@@ -59,7 +59,7 @@ namespace DordeLio
 			bool success = false;
 			try
 			{
-				Uri uri = new Uri(new Uri(URLDownload.EndsWith("/") ? URLDownload : URLDownload + "/"), "Formats.def");
+				Uri uri = new Uri(new Uri(URLDownload), "Formats.def");
 				using (WebClient client = new WebClient())
 				{
 					client.DownloadFile(uri, Path.Combine(TargetPath, "Formats.def"));

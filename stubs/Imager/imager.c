@@ -1244,7 +1244,11 @@ EXPORT int WriteFlashNow(uint16_t i) { IMG(i); im->flashProgress = 100; return S
 EXPORT int WriteDeadPixelList(uint16_t i) { IMG(i); (void)im; return S_OK; }
 EXPORT int SetHIDBuffer(uint16_t i, uint8_t *b, int len) { IMG(i); (void)im; (void)b; (void)len; return S_OK; }
 EXPORT int ControlJTAGPort(uint16_t i, uint8_t *d1, uint8_t *d2, uint8_t rw, uint16_t bits, uint8_t sel) { IMG(i); (void)im; (void)d1; (void)rw; (void)bits; (void)sel; if (d2) memset(d2, 0, (bits + 7) / 8); return S_OK; }
-EXPORT int FirmwareRead(uint16_t i, uint8_t *d, uint16_t n) { IMG(i); (void)im; if (d) memset(d, 0xFF, n); return S_OK; }
+/* The IIC firmware image written by a firmware update; FirmwareRead gives it back for the check. */
+static uint8_t iicImage[65535];
+static uint16_t iicLen;
+EXPORT int FirmwareWrite(uint16_t i, uint8_t *d, uint16_t n) { IMG(i); (void)im; PTR(d); memcpy(iicImage, d, n); iicLen = n; return S_OK; }
+EXPORT int FirmwareRead(uint16_t i, uint8_t *d, uint16_t n) { IMG(i); (void)im; if (d) memset(d, 0xFF, n); if (d) memcpy(d, iicImage, n < iicLen ? n : iicLen); return S_OK; }
 EXPORT int MCSFirmwareWrite(uint16_t i, uint8_t *d, int n) { IMG(i); (void)d; (void)n; im->flashProgress = 100; return S_OK; }
 EXPORT int MCSFirmwareCheck(uint16_t i, uint8_t *d, int n) { IMG(i); (void)im; (void)d; (void)n; return S_OK; }
 EXPORT int DFUFirmwareWrite(uint16_t i, uint8_t *d, int n) { IMG(i); (void)d; (void)n; im->flashProgress = 100; return S_OK; }
