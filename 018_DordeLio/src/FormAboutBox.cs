@@ -469,7 +469,7 @@ namespace DordeLio
 
 		private void linkLabelURL_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process.Start(e.Link.LinkData as string);
+			Program.ShellOpen(e.Link.LinkData as string);
 		}
 
 		/// <summary>

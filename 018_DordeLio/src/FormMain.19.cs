@@ -714,11 +714,11 @@ namespace DordeLio {
 
     private void MenuItem_Help_URL_Click(object sender, System.EventArgs e) {
       // The menu text itself is used as the link opened by the shell.
-      System.Diagnostics.Process.Start(MenuItem_Help_URL.Text);
+      Program.ShellOpen(MenuItem_Help_URL.Text);
     }
 
     private void MenuItem_Help_Docu_Click(object sender, System.EventArgs e) {
-      System.Diagnostics.Process.Start("explorer.exe", Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "Documentation"));
+      Program.ShellOpen(Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "Documentation"));
     }
 
     private void MenuItem_Help_Samples_Click(object sender, System.EventArgs e) {
@@ -726,7 +726,7 @@ namespace DordeLio {
     }
 
     private void MenuItem_Help_Config_Click(object sender, System.EventArgs e) {
-      System.Diagnostics.Process.Start("explorer.exe", ConfigPath);
+      Program.ShellOpen(ConfigPath);
     }
 
     /// <summary>

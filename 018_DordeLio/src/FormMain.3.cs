@@ -333,6 +333,7 @@ namespace DordeLio
 		private void LoadHelpLink()
 		{
 			Corporate.CorporateInfo corporate = new Corporate.CorporateInfo();
+			SetHelpURL(corporate);
 			// Corporate help links are inserted directly after the configuration entry in the help
 			// menu, in the order given, until GetHelperLink returns null. j tracks the index of
 			// the item just inserted.
