@@ -137,6 +137,8 @@ public class StartupTests : IDisposable
                 ToolStripMenuItem reopen = (ToolStripMenuItem)Field(main, "MenuItem_File_ReopenFile");
                 Assert.Equal(new string[] { "/data/last.ravi", "/data/before.jpg" }, reopen.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name));
             }
+            // Mono disposes the menu's drop-down on a later message: let it pass here.
+            Application.DoEvents();
         }
         finally
         {
