@@ -111,6 +111,8 @@ namespace DordeLio.FilterGraph
         {
             SetDisplayReducing(0, 0, DisplayReducing);
             ConfigFrameReduce(2, 0, RecordingReducing);
+            fRecordingFramerate = RecordingReducing.Mode == ReduceMode.Off ? 0 : RecordingReducing.Framerate;
+            fCaptureLayout = ConfigStream != null ? new MemoryStream(ConfigStream.ToArray()) : null;
             FastCapture_PIFAICount = PifAICount;
             FastCapture_PIFDICount = PifDICount;
             return BuildGraph(FGMode.Capture);
@@ -133,25 +135,61 @@ namespace DordeLio.FilterGraph
             return StartGraph(FGMode.Play);
         }
 
+        /// <summary>Pauses on the frame shown last; at the end the position stays there.</summary>
         public bool PausePlay()
         {
             if (fMode != FGMode.Play)
                 return false;
-            fPaused = true;
+            lock (fFileLock)
+            {
+                if (!fPaused && fCurrentPosition > 0 && fCurrentPosition < fStopPosition)
+                    fCurrentPosition--;
+                fPaused = true;
+            }
             return true;
         }
 
-        /// <summary>Frame position in the played file, kept within 0 .. StopPosition.</summary>
+        /// <summary>
+        /// Frame position in the played file (or the replayed raw file), kept within 0 ..
+        /// StopPosition: while playing the next frame, while paused the one shown.
+        /// </summary>
         public int CurrentPosition
         {
-            get { return fCurrentPosition; }
-            set { fCurrentPosition = Math.Max(0, Math.Min(value, StopPosition)); }
+            get
+            {
+                long pos = 0;
+                if (IsRawFileReplaying && Device.RawFileGetCurrentPosition(0, &pos) >= 0)
+                    return (int)(pos / RawFrameTime);
+                return fCurrentPosition;
+            }
+            set
+            {
+                if (IsRawFileReplaying)
+                {
+                    Device.RawFileSetCurrentPosition(0, (long)Math.Max(0, value) * RawFrameTime);
+                    return;
+                }
+                lock (fFileLock)
+                {
+                    fCurrentPosition = Math.Max(0, Math.Min(value, StopPosition));
+                    fPlaySeek = true;
+                }
+            }
         }
 
-        public int StopPosition { get { return (int)fStopPosition; } }
+        public int StopPosition { get { return (int)(IsRawFileReplaying ? Duration / RawFrameTime : fStopPosition); } }
 
-        /// <summary>Length of the played file in 100 ns units.</summary>
-        public long Duration { get { return fDuration; } }
+        /// <summary>Length of the played (or replayed raw) file in 100 ns units.</summary>
+        public long Duration
+        {
+            get
+            {
+                long duration = 0;
+                if (IsRawFileReplaying && Device.RawFileGetDuration(0, &duration) >= 0)
+                    return duration;
+                return fDuration;
+            }
+        }
         #endregion
 
         #region video window

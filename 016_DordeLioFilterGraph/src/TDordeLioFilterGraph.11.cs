@@ -138,7 +138,8 @@ namespace DordeLio.FilterGraph
         {
             if (frameThread != null || !ImgProc)
                 return;
-            VideoFormat format = Img.GetCurrentVideoFormat();
+            // A played or shown file has brought its own format.
+            VideoFormat format = (fMode == FGMode.Play || fMode == FGMode.Show) ? null : Img.GetCurrentVideoFormat();
             if (format != null)
             {
                 VideoConfig vc = new VideoConfig { W = format.W, H = format.H, FR = format.FR };
@@ -195,12 +196,19 @@ namespace DordeLio.FilterGraph
                 }
                 fixed (short* pRaw = raw)
                 {
-                    int hr = Device.GetCurrentBuffer(0, IPDataType.ipdtData, count * 2, pRaw);
+                    FrameMetadata2 played;
+                    bool file = fMode == FGMode.Play || fMode == FGMode.Show;
+                    int hr = file ? ReadFileFrame(pRaw, count, &played) : Device.GetCurrentBuffer(0, IPDataType.ipdtData, count * 2, pRaw);
                     if (hr < 0)
                         Thread.Sleep(1);
                     if (hr != 0)
                         continue;
-                    Device.NewFrame(0, (NewFrameBuffer*)pRaw);
+                    if (file)
+                        Device.NewFrameEx(0, (NewFrameBuffer*)pRaw, &played);
+                    else
+                        Device.NewFrame(0, (NewFrameBuffer*)pRaw);
+                    if (fMode == FGMode.Capture)
+                        WriteCapturedFrame(pRaw, count);
                     NewFrameCounter++;
                     NewProcessedFrameCounter[0]++;
                     Device.GetMetadata(0, md);
@@ -212,6 +220,12 @@ namespace DordeLio.FilterGraph
                     if (IPCframemode == IPCFrameMode.Colors)
                         raise_OnIPCFrame(0, 0, (FrameBuffer*)bd.Scan0);
                     bmp.UnlockBits(bd);
+                    // A shown snapshot keeps its own image.
+                    if (fMode == FGMode.Show && fShowImage != null)
+                    {
+                        bmp.Dispose();
+                        bmp = new Bitmap(fShowImage);
+                    }
                     Bitmap old;
                     lock (GrabberColor)
                     {
@@ -252,10 +266,19 @@ namespace DordeLio.FilterGraph
             if (image == null || currentSnapshot.Timestamp != buffer->header.timestamp)
                 return;
             SnapshotData data = new SnapshotData();
-            data.ColorBmp = new Bitmap(image);
+            data.ColorBmp = new Bitmap(fMode == FGMode.Show && fShowImage != null ? fShowImage : image);
             data.Timestamp = buffer->header.timestamp;
             data.ObtainSnapshot = ObtainSnapshotDataOfPendingSnapshot ?? new ObtainSnapshotData();
-            data.FileSnapshot = data.ObtainSnapshot.Mode == ObtainSnapshotData.SnapshotMode.SaveToFile;
+            ObtainSnapshotDataOfPendingSnapshot = null;
+            data.FileSnapshot = data.ObtainSnapshot.Mode == ObtainSnapshotData.SnapshotMode.SaveToFile
+                || data.ObtainSnapshot.Mode == ObtainSnapshotData.SnapshotMode.SaveToFilefromMeasureArea;
+            // The temperatures of the frame, in 1/10 degree plus 1000.
+            data.TempBuf = new TempBuffer(buffer->header.width, buffer->header.height);
+            float[] temps = new float[data.TempBuf.Size];
+            fixed (float* pTemps = temps)
+                Device.GetCurrentBuffer(0, IPDataType.ipdtTemperature, temps.Length * 4, pTemps);
+            for (int i = 0; i < temps.Length; i++)
+                data.TempBuf.Temps[i] = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(temps[i] * 10 + 1000)));
             data.VideoIndex = buffer->header.colortable;
             SnapshotMetadata md = metadata ?? new SnapshotMetadata();
             data.FlagState = (TFlagState)md.FlagState;

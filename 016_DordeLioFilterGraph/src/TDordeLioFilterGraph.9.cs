@@ -29,9 +29,15 @@ namespace DordeLio.FilterGraph
         {
             if (fBuiltMode != mode)
                 return false;
+            if (mode == FGMode.Capture && !OpenCaptureFile())
+                return false;
+            if (mode == FGMode.Play && fPlayReader == null && !OpenPlayFile(PlayFile))
+                return false;
             fMode = mode;
             fPaused = false;
-            if (mode == FGMode.Preview || mode == FGMode.Capture)
+            if (mode == FGMode.Show)
+                ShowFileImage();
+            if (mode != FGMode.Show || fShowRaw != null)
                 StartFrameLoop();
             return true;
         }
@@ -41,6 +47,7 @@ namespace DordeLio.FilterGraph
             if (fMode != mode)
                 return false;
             StopFrameLoop();
+            CloseFiles();
             fMode = FGMode.None;
             fPaused = false;
             return true;
@@ -62,22 +69,25 @@ namespace DordeLio.FilterGraph
         public bool StopPlay() { return StopGraph(FGMode.Play); }
         public bool StopShow() { return StopGraph(FGMode.Show); }
 
-        /// <summary>Builds the play graph for a recorded file; false when the file is not there.</summary>
+        /// <summary>Builds the play graph for a recorded file; false when the file is not there or no recording.</summary>
         public bool BuildPlayGraph(string Filename, bool Radiometric)
         {
             if (!System.IO.File.Exists(Filename))
                 return false;
             SetFileName(520, Filename);
-            return BuildGraph(FGMode.Play);
+            return BuildGraph(FGMode.Play) && OpenPlayFile(Filename);
         }
 
-        /// <summary>Builds and starts the show graph for a snapshot file; false when the file is not there.</summary>
-        public bool BuildShowGraph(string Filename)
+        /// <summary>
+        /// Builds and starts the show graph for a snapshot file, whose image replaces the live one
+        /// until it is stopped; Temps, the temperatures of a radiometric one, go to the engine.
+        /// </summary>
+        public bool BuildShowGraph(string Filename, TempBuffer Temps)
         {
             if (!System.IO.File.Exists(Filename))
                 return false;
             SetFileName(1040, Filename);
-            return BuildGraph(FGMode.Show) && StartGraph(FGMode.Show);
+            return BuildGraph(FGMode.Show) && LoadShowFile(Filename, Temps) && StartGraph(FGMode.Show);
         }
 
         /// <summary>The display part of the graph follows the built graph; it is running while a mode is current.</summary>
@@ -103,6 +113,7 @@ namespace DordeLio.FilterGraph
         {
             if (fMode != FGMode.None)
                 StopAny();
+            CloseFiles();
             fBuiltMode = FGMode.None;
             fModeDisplay = FGMode.None;
             if (fCloseHID_OnTearDown && ImgProc)
