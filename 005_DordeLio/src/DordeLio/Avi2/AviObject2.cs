@@ -95,28 +95,31 @@ namespace DordeLio.Avi2
         }
 
         /// <summary>
-        /// Reads the info of the input file; null when it is no readable RIFF/AVI file. The info
-        /// frames are decoded by a DirectShow graph, which this machine does not have, so no
-        /// configuration is reported and the video plays without one.
+        /// Reads the info of the input recording: its layout, held in one block ahead of the
+        /// frames; null when the file is no recording.
         /// </summary>
         public AviInfo GetInfo()
         {
+            AviInfo info = new AviInfo();
             try
             {
-                using (BinaryReader r = new BinaryReader(File.OpenRead(fFilenameIn)))
+                using (BinaryReader r = new BinaryReader(new FileStream(fFilenameIn, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
-                    if (new string(r.ReadChars(4)) != "RIFF")
+                    byte[] header, metadata, layout;
+                    if (TCopyFG.ReadHeader(r, out header, out metadata, out layout) <= 0)
                         return null;
-                    r.ReadInt32();
-                    if (new string(r.ReadChars(4)) != "AVI ")
-                        return null;
+                    if (layout.Length > 0)
+                    {
+                        info.ConfigStream = new MemoryStream(layout);
+                        info.InfoFrameCount = 1;
+                    }
                 }
             }
             catch (IOException)
             {
                 return null;
             }
-            return new AviInfo();
+            return info;
         }
 
         public void onReady(string Filename, [MarshalAs(UnmanagedType.U1)] bool Success)
