@@ -69,7 +69,7 @@ namespace DordeLio
                 mainDockContent.ShowZoom = s.ShowZoomBars;
                 mainDockContent.ShowVerticalRuler = s.ShowRulers;
                 mainDockContent.ShowHorizontalRuler = s.ShowRulers;
-                mainDockContent.ShowMediaControl = ImagerFG.IsPlaying;
+                mainDockContent.ShowMediaControl = ImagerFG.IsPlaying || ImagerFG.IsRawFileReplaying;
                 mainDockContent.Enabling();
             }
             SetChecked(s.AlwaysOnTop, MenuItem_View_AlwaysOnTop, ContextMenuItem_View_AlwaysOnTop);
@@ -161,7 +161,9 @@ namespace DordeLio
                              || currentFastCaptureMode == FastCaptureMode.FastCaptureIIisrecording;
             bool image = live || playing || ImagerFG.IsShowing;
             SetEnabled(!PWLocked && !recording, MenuItem_File_Open, toolStripButton_File_Open);
-            SetEnabled(playing && ImagerFG.IsPaused, MenuItem_File_Play, toolStripButton_File_Play);
+            bool raw = live && Conf.Recording.RecMode == ConfigConf.RecordingMode.Raw && !recording;
+            SetEnabled((playing && ImagerFG.IsPaused) || (raw && (ImagerFG.IsRawFileStopped || ImagerFG.IsRawFilePlayPaused)),
+                MenuItem_File_Play, toolStripButton_File_Play);
             SetEnabled((playing && !ImagerFG.IsPaused) || (live && Conf.Recording.RecMode == ConfigConf.RecordingMode.Raw && ImagerFG.IsRawFileReplaying),
                 MenuItem_File_Pause, toolStripButton_File_Pause);
             SetEnabled(recording || playing || ImagerFG.IsShowing || ImagerFG.IsRawFileReplaying, MenuItem_File_Stop, toolStripButton_File_Stop);
@@ -382,7 +384,7 @@ namespace DordeLio
             SetCaptureFile(Conf.Recording.TempFilename);
             if (!AllocCaptureFile())
                 return;
-            DoCapture(null);
+            DoCapture(Appl.Main.SaveLayoutsToVideo ? SaveConfigToStream(false) : null);
             doGetCaptureStatus = true;
             StatusLabel_Text.BackColor = Color.Red;
             StatusLabel_Text.ForeColor = Color.White;
@@ -452,8 +454,9 @@ namespace DordeLio
             string title = new Corporate.CorporateInfo().ApplicationName;
             if (!string.IsNullOrEmpty(InstanceName))
                 title += " [" + InstanceName + "]";
-            if (ImagerFG != null && (ImagerFG.IsPlaying || ImagerFG.IsShowing) && !string.IsNullOrEmpty(ImagerFG.CaptureFile))
-                title += " - " + Path.GetFileName(ImagerFG.CaptureFile);
+            string file = ImagerFG == null ? null : ImagerFG.IsPlaying ? ImagerFG.PlayFile : ImagerFG.IsShowing ? ImagerFG.ShowFile : null;
+            if (!string.IsNullOrEmpty(file))
+                title += " - " + Path.GetFileName(file);
             Text = title;
         }
             /// <summary>
@@ -476,6 +479,7 @@ namespace DordeLio
                     return;
                 }
                 ConfigStartupValues();
+                CalcNextTimeControlledRecordingOrSnapshot();
                 if (ConfigDirty)
                 {
                     SetEffectiveEmissivity(GetEmissivityFixedValue());
@@ -841,12 +845,22 @@ namespace DordeLio
                 SetAlarmFlag(Conf.Measuring.CalcObjects[Index - objects.Length - 1].Alarms, State);
         }
 
+        /// <summary>
+        /// A snapshot the filter graph delivered: with the measuring overlay as set, to a file
+        /// (through the file dialog when asked for; the measure-area CSV always) or to the clipboard.
+        /// </summary>
         private void InvokeOnSnapshot(ushort ImgIndex, DordeLio.FilterGraph.SnapshotData SSData)
         {
+            ObtainSnapshotData request = SSData.ObtainSnapshot;
+            Snapshot snap = new Snapshot(SSData, rm, request.Mode == ObtainSnapshotData.SnapshotMode.SaveToFilefromMeasureArea);
+            if (Conf.Recording.StillImgDrawOvl && snap.Image != null)
+                SnapshotOverlay(snap.Image, false);
             Dont_DequeueTPQueues = false;
-            Snapshot snap = new Snapshot(SSData, rm, false);
-            if (SSData.FileSnapshot)
-                SaveSnapshot(snap, null, false, 0, Conf.Recording.SnapshotFileType);
+            // The clipboard keeps a copy of its own: the snapshot's image is disposed here.
+            if (request.Mode == ObtainSnapshotData.SnapshotMode.CopyToClipboard)
+                Clipboard.SetImage(new Bitmap(snap.Image));
+            else if (SSData.FileSnapshot)
+                SaveSnapshot(snap, null, request.FileDialog, Appl.Main.SaveSnapshotRFI, Conf.Recording.SnapshotFileType);
             snap.Dispose();
         }
 
@@ -1123,13 +1137,35 @@ namespace DordeLio
             StatusLabel_Position.Text = string.Format("{0}, {1}", p.X, p.Y);
         }
 
+        /// <summary>
+        /// The played file reached its end (or the end of the selection): without looping it is
+        /// paused there; a loop starts the time diagram of a time-source playback again.
+        /// </summary>
+        private void MainDockContent_EndOfFile(object sender, bool Replay)
+        {
+            if (!Replay)
+                Pause(true);
+            else if (Conf.Diagram.PlayMode == Diagram.PlayingMode.TimeSource)
+                UpdateTempTimeDiagram(true);
+        }
+
+        /// <summary>
+        /// A copy is done: the saved recording is played when asked for; an edited one (trimmed,
+        /// cut, with or without layout) is in the temporary file, which plays until it is saved.
+        /// </summary>
         private void AviCopy_InvokeOnReady(string Filename, bool Success)
         {
+            bool edited = Dirty != DirtyMode.recording && Filename == Conf.Recording.TempFilename;
             IsCopying = false;
             IsSaving = false;
-            Dirty = DirtyMode.none;
+            Dirty = Success && edited ? DirtyMode.editing : DirtyMode.none;
             StatusLabel_Text.Text = DeviceStatusString;
-            if (Success && PlayAfterRecordingFilename != null && PlayAfterRecordingFilename == Filename)
+            if (Success && edited)
+            {
+                SetCaptureFile(Filename);
+                OpenFile(Filename, false);
+            }
+            else if (Success && PlayAfterRecordingFilename != null && PlayAfterRecordingFilename == Filename)
             {
                 PlayAfterRecordingFilename = null;
                 OpenFile(Filename, false);
@@ -1267,6 +1303,7 @@ namespace DordeLio
                 return false;
             RecentFGAction.Mode = FGMode.Play;
             mainDockContent.InitMediaControl();
+            mainDockContent.CheckButtons();
             InitCali(false, false, false);
             Enabling();
             return true;
@@ -1282,7 +1319,7 @@ namespace DordeLio
                 if (LoadConfigFromFile)
                     LoadConfigFromSnapshotFile(SrcFile, snap);
                 ImagerFG.TearDownGraph();
-                if (!ImagerFG.BuildShowGraph(SrcFile))
+                if (!ImagerFG.BuildShowGraph(SrcFile, snap.TempBuf))
                     return false;
             }
             InitCali(false, false, false);
@@ -1342,6 +1379,7 @@ namespace DordeLio
             VideoPanel.MouseWheel += MouseWheelFunc;
 
             ImagerFG = new TDordeLioFilterGraph(VideoPanel);
+            ImagerFG.ConfigDirectory = ConfigPath;
             ImagerMerger = new DordeLio.Merger.TDordeLioMerger(ImagerPath, IsDebug, IsViewerInstance);
             videoCanvasIR = new VideoCanvasIR[2];
 
@@ -1350,6 +1388,9 @@ namespace DordeLio
             mainDockContent.ConfigChanged += ConfigChanged;
             mainDockContent.OnZoomRectChanged += MainDockContent_OnZoomRectChanged;
             mainDockContent.OnZoomRectLimitsChanged += MainDockContent_OnZoomRectLimitsChanged;
+            mainDockContent.EndOfFile += MainDockContent_EndOfFile;
+            mainDockContent.dockPanel_Play_Click += (sender, e) => Play();
+            mainDockContent.dockPanel_Pause_Click += (sender, e) => Pause(true);
             // The designer fonts are the desktop sizes UpdateUserMode returns to.
             DefaultMenuFontSize = MenuStrip_Main.Font.Size;
             DefaultToolStripFontSize = toolStrip.Font.Size;
@@ -1364,6 +1405,9 @@ namespace DordeLio
             toolReferenceBar = new ToolRefBar(Conf, units, unit, IsDebug);
             toolHistogram = new ToolHistogram(units, unit);
             toolHistory = new ToolHistory(Conf);
+            toolHistory.Open_Clicked += ToolHistory_OpenClicked;
+            toolHistory.OpenNew_Clicked += ToolHistory_OpenNewClicked;
+            toolHistory.Delete_Clicked += ToolHistory_DeleteClicked;
             toolEventGrabber = new ToolEventGrabber();
             toolEventProtocol = new ToolEventLister(Appl.Main);
             toolControl = new ToolControl(units, unit);

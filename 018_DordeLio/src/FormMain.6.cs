@@ -495,7 +495,7 @@ namespace DordeLio
 					_SaveFileDialog.InitialDirectory = Appl.Main.DataDirectory;
 					_SaveFileDialog.FileName = (Filename != null && Filename.Length > 0) ? Filename : "";
 					_SaveFileDialog.FilterIndex = FilterIndex_ForFileDialog;
-					_SaveFileDialog.Filter = rm.GetString("Str_Filetype_Tiff") + "|*.tiff|" + rm.GetString("Str_Filetype_Text_Img") + "|*.csv|" + rm.GetString("Str_Filetype_Text_TP") + "|*.csv";
+					_SaveFileDialog.Filter = rm.GetString("Str_Filetype_Tiff") + "|*.tiff|" + rm.GetString("Str_Filetype_Text_Img") + "|*.csv|" + rm.GetString("Str_Filetype_Text_TP") + "|*.csv|" + rm.GetString("Str_Filetype_Jpeg") + "|*.jpg";
 				} else {
 					ConfigConf.MeasuringObject mo;
 					int Count = Conf.get_CondMeasObjLen(2);
@@ -547,6 +547,8 @@ namespace DordeLio
 				// case-sensitively; any other extension saves nothing.
 				if (string.Compare(extension, ".tiff", false) == 0)
 					Imgformat = ImageFormat.Tiff;
+				else if (string.Compare(extension, ".jpg", false) == 0)
+					Imgformat = ImageFormat.Jpeg;
 				else if (string.Compare(extension, ".csv", false) == 0)
 					IsText = true;
 				if (Imgformat != null || IsText) {

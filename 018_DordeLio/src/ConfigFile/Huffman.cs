@@ -52,10 +52,16 @@ namespace ConfigFile
             return output;
         }
 
+        /// <summary>
+        /// A stream that cannot hold a code table and its count of codes (such as a layout a
+        /// recording keeps uncompressed) comes back as it is.
+        /// </summary>
         public Stream Decode(Stream stream)
         {
             byte[] input = ReadAll(stream);
-            int count = BitConverter.ToInt32(input, 0);
+            int count = input.Length < 260 ? -1 : BitConverter.ToInt32(input, 0);
+            if (count < 0 || count > (input.Length - 260) * 8L)
+                return new MemoryStream(input);
             byte[] lengths = new byte[256];
             Array.Copy(input, 4, lengths, 0, 256);
             uint[] codes = CanonicalCodes(lengths);
