@@ -735,7 +735,9 @@ namespace DordeLio
 
             if (ImagerFG.IsCapturingAlt)
             {
+                // StopRecording starts the preview again and may open the recording for playing.
                 StopRecording(false);
+                return true;
             }
             else
             {

@@ -626,7 +626,7 @@ namespace DordeLio
                 short[,] image = new short[buf.Height, buf.Width];
                 for (int y = 0; y < buf.Height; y++)
                     for (int x = 0; x < buf.Width; x++)
-                        image[y, x] = buf.Temps[y * buf.Width + x];
+                        image[y, x] = ImagerFG.MergedDev_OnTempToEnergy((buf.Temps[y * buf.Width + x] - 1000) / 10f);
                 ImagerFG.set_DifferenceImage(0, image);
             }
             ImagerFG.set_DifferenceMode(0, true);

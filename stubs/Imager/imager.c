@@ -601,11 +601,10 @@ static int process(Imager *im, uint16_t idx, const uint16_t *raw, const FrameMet
     im->md = *md;
     im->processed++;
     for (i = 0; i < n; i++) {
-        double a = im->raw[i];
-        float t;
+        float t = to_temp(im, im->raw[i], im->tc.Emissivity, im->tc.Transmissivity);
+        /* The difference mode gives the temperature difference to the stored image. */
         if (vd->diffMode && vd->diffImage && vd->diffSize.cx * vd->diffSize.cy == n)
-            a = a - vd->diffImage[i] + vd->diffOffset;
-        t = to_temp(im, a, im->tc.Emissivity, im->tc.Transmissivity);
+            t -= to_temp(im, vd->diffImage[i], im->tc.Emissivity, im->tc.Transmissivity) - vd->diffOffset;
         im->temp[i] = t;
         sum += t;
         sq += (double)t * t;
