@@ -216,6 +216,21 @@ public class RecordingTests : IClassFixture<MainWindowFixture>
     }
 
     [Fact]
+    public void TriggeredRecordingIsSavedUnderTheTemplateAndLiveGoesOn()
+    {
+        w.Conf.Recording.RecMode = RecordingMode.Video;
+        int before = Directory.GetFiles(w.Dir, "*.ravi").Length;
+        w.Call("SetRecording", "triggered");
+        Assert.True(w.FG.IsCapturing);
+        w.Wait(500);
+        w.Call("SetRecording", new object[] { null });
+        Assert.True(w.FG.IsPreviewing);
+        Assert.Equal(before + 1, Directory.GetFiles(w.Dir, "*.ravi").Length);
+        // The triggered mode stays until it is ended.
+        w.Call("ReenableTriggeredRecording");
+    }
+
+    [Fact]
     public void RawRecordingReplaysAfterItEnds()
     {
         w.Conf.Recording.RecMode = RecordingMode.Raw;
