@@ -602,9 +602,11 @@ static int process(Imager *im, uint16_t idx, const uint16_t *raw, const FrameMet
     im->processed++;
     for (i = 0; i < n; i++) {
         float t = to_temp(im, im->raw[i], im->tc.Emissivity, im->tc.Transmissivity);
-        /* The difference mode gives the temperature difference to the stored image. */
+        /* The difference mode gives the difference to the stored image: of the temperatures,
+         * with the offset in tenths over 1000, or of the raw values plus the offset. */
         if (vd->diffMode && vd->diffImage && vd->diffSize.cx * vd->diffSize.cy == n)
-            t -= to_temp(im, vd->diffImage[i], im->tc.Emissivity, im->tc.Transmissivity) - vd->diffOffset;
+            t = im->tc.ADUValues ? (float)(im->raw[i] - vd->diffImage[i] + vd->diffOffset)
+                : t - to_temp(im, vd->diffImage[i], im->tc.Emissivity, im->tc.Transmissivity) + (vd->diffOffset - 1000) / 10.0f;
         im->temp[i] = t;
         sum += t;
         sq += (double)t * t;
