@@ -435,7 +435,8 @@ namespace DordeLio
             }
             if (dir.Length > 0 && !Directory.Exists(dir))
                 Directory.CreateDirectory(dir);
-            return Path.Combine(dir, (rec.TemplatePrefix ?? "") + now.ToString("yyyyMMdd_HHmmss_fff") + "." + Extension);
+            // The History tool finds the template's files as prefix_*.
+            return Path.Combine(dir, (rec.TemplatePrefix ?? "") + "_" + now.ToString("yyyyMMdd_HHmmss_fff") + "." + Extension);
         }
 
         /// <summary>
@@ -480,6 +481,8 @@ namespace DordeLio
                 }
                 ConfigStartupValues();
                 CalcNextTimeControlledRecordingOrSnapshot();
+                // The History tool reloads when its settings (template, count, order) changed.
+                toolHistory.LoadImages(false);
                 if (ConfigDirty)
                 {
                     SetEffectiveEmissivity(GetEmissivityFixedValue());
