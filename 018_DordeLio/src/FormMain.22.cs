@@ -495,7 +495,6 @@ namespace DordeLio
                     return;
                 }
                 ConfigStartupValues();
-                CalcNextTimeControlledRecordingOrSnapshot();
                 // The History tool reloads when its settings (template, count, order) changed.
                 toolHistory.LoadImages(false);
                 if (ConfigDirty)

@@ -58,8 +58,6 @@ public class ExtCommMainTests
         try
         {
             FormMain main = new FormMain(null, "/nosplash /Name=" + name + " /Path=" + path);
-            // No time-controlled recording runs (it would hold the graph as it is).
-            Invoke(main, "CalcNextTimeControlledRecordingOrSnapshot");
             main.Show();
             TDordeLioFilterGraph fg = Field<TDordeLioFilterGraph>(main, "ImagerFG");
             Assert.True(Pump(() => main.Opacity == 1));

@@ -21,6 +21,9 @@ public class StartupTests : IDisposable
 
     public void Dispose()
     {
+        // A disposed main window leaves messages (Mono disposes its menus' drop-downs on a later
+        // one): they pass here, before the next test's window.
+        Application.DoEvents();
         Thread.CurrentThread.CurrentUICulture = culture;
     }
 
@@ -138,7 +141,6 @@ public class StartupTests : IDisposable
                 Assert.Equal(new string[] { "/data/last.ravi", "/data/before.jpg" }, reopen.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name));
             }
             // Mono disposes the menu's drop-down on a later message: let it pass here.
-            Application.DoEvents();
         }
         finally
         {
@@ -167,6 +169,7 @@ public class StartupTests : IDisposable
                 Assert.Equal(at, Field(main, "NextTimeControlledSnapshot"));
                 Assert.Equal(DateTime.MaxValue, Field(main, "NextTimeControlledRecording"));
             }
+            Application.DoEvents();
         }
         finally
         {
