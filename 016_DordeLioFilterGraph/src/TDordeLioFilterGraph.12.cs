@@ -3,34 +3,28 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Text;
 using System.Threading;
+using DirectShow;
 using Device = DordeLio.ImagerDevice.Device;
 
 namespace DordeLio.FilterGraph
 {
     /// <summary>
-    /// Recording, playing and showing files in place of the DirectShow writer and readers. A
-    /// recording (.ravi) is written in a format of this stand-in, which 005 copies: "IMGRAVI1",
-    /// width and height (uint16), frame rate (double), the size of a frame's metadata, of the
-    /// recording metadata and of the layout (int32 each), the recording metadata (the RecMD_*
-    /// values), the layout as the program hands it; then per frame a timestamp (int64, 100 ns from
-    /// the start), its FrameMetadata2 and the raw values (uint16). A played or shown frame goes
-    /// to the engine with its metadata, so that temperatures and measuring work as live.
+    /// Recording, playing and showing files. A recording (.ravi) is written and read through the
+    /// DirectShow stand-in (stubs/DirectShow): the recording metadata (the RecMD_* values), the
+    /// layout as the program hands it, and per frame its FrameMetadata2 and raw values. A played
+    /// or shown frame goes to the engine with its metadata, so that temperatures and measuring
+    /// work as live.
     /// </summary>
     public unsafe partial class TDordeLioFilterGraph
     {
-        private const string RaviMagic = "IMGRAVI1";
         private readonly object fFileLock = new object();
         private MemoryStream fCaptureLayout;
         private double fRecordingFramerate;
-        private BinaryWriter fCaptureWriter;
+        private RaviWriter fCaptureWriter;
         private Stopwatch fCaptureClock;
         private long fCaptureLast;
-        private BinaryReader fPlayReader;
-        private long fPlayData;
-        private int fPlayFrameBytes;
-        private int fPlayMetadataBytes;
+        private RaviReader fPlayReader;
         private double fPlayFramerate;
         private bool fPlaySeek;
         private Stopwatch fPlayClock;
@@ -64,23 +58,14 @@ namespace DordeLio.FilterGraph
             byte[] layout = fCaptureLayout != null ? fCaptureLayout.ToArray() : new byte[0];
             try
             {
-                fCaptureWriter = new BinaryWriter(new FileStream(CaptureFile, FileMode.Create, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete));
+                fCaptureWriter = new RaviWriter(CaptureFile, size.Width, size.Height, fps, sizeof(FrameMetadata2), md, layout);
             }
             catch (Exception)
             {
                 return false;
             }
-            fCaptureWriter.Write(Encoding.ASCII.GetBytes(RaviMagic));
-            fCaptureWriter.Write((ushort)size.Width);
-            fCaptureWriter.Write((ushort)size.Height);
-            fCaptureWriter.Write(fps);
-            fCaptureWriter.Write(sizeof(FrameMetadata2));
-            fCaptureWriter.Write(md.Length);
-            fCaptureWriter.Write(layout.Length);
-            fCaptureWriter.Write(md);
-            fCaptureWriter.Write(layout);
-            fRecFrameSize = 8 + sizeof(FrameMetadata2) + size.Width * size.Height * 2;
-            fRecFileSize = fCaptureWriter.BaseStream.Position;
+            fRecFrameSize = fCaptureWriter.FrameBytes;
+            fRecFileSize = fCaptureWriter.Length;
             fCaptureClock = Stopwatch.StartNew();
             fCaptureLast = -(long)1e12;
             return true;
@@ -89,7 +74,7 @@ namespace DordeLio.FilterGraph
         /// <summary>Appends the frame the engine just processed, at the recording frame rate.</summary>
         private void WriteCapturedFrame(short* raw, int count)
         {
-            BinaryWriter w = fCaptureWriter;
+            RaviWriter w = fCaptureWriter;
             if (w == null)
                 return;
             long now = fCaptureClock.Elapsed.Ticks;
@@ -106,43 +91,35 @@ namespace DordeLio.FilterGraph
             {
                 if (fCaptureWriter == null)
                     return;
-                w.Write(now);
-                w.Write(buffer);
-                fRecFileSize = w.BaseStream.Position;
+                w.WriteFrame(now, buffer);
+                fRecFileSize = w.Length;
             }
         }
 
         /// <summary>Opens a recording for playing: its size, length and recording metadata.</summary>
         private bool OpenPlayFile(string Filename)
         {
-            BinaryReader r;
+            RaviReader r;
             try
             {
-                r = new BinaryReader(new FileStream(Filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete));
+                r = RaviReader.Open(Filename);
             }
             catch (Exception)
             {
                 return false;
             }
-            if (Encoding.ASCII.GetString(r.ReadBytes(8)) != RaviMagic)
-            {
-                r.Close();
+            if (r == null)
                 return false;
-            }
             VideoConfig vc = new VideoConfig();
-            vc.W = r.ReadUInt16();
-            vc.H = r.ReadUInt16();
-            vc.FR = r.ReadDouble();
-            fPlayMetadataBytes = r.ReadInt32();
-            int mdLength = r.ReadInt32(), layoutLength = r.ReadInt32();
-            RecordingMetadataFromBytes(r.ReadBytes(mdLength));
-            fPlayData = r.BaseStream.Position + layoutLength;
-            fPlayFrameBytes = 8 + fPlayMetadataBytes + vc.W * vc.H * 2;
+            vc.W = r.Width;
+            vc.H = r.Height;
+            vc.FR = r.Framerate;
+            RecordingMetadataFromBytes(r.Metadata);
             fPlayFramerate = vc.FR;
             lock (fFileLock)
             {
                 fPlayReader = r;
-                fStopPosition = Math.Max(0, (r.BaseStream.Length - fPlayData) / fPlayFrameBytes);
+                fStopPosition = r.FrameCount;
                 fDuration = (long)(fStopPosition * 1e7 / vc.FR);
                 fCurrentPosition = 0;
                 fPlaySeek = false;
@@ -186,16 +163,16 @@ namespace DordeLio.FilterGraph
             fPlayDue = Math.Max(fPlayDue, now - 200) + 1000 / (fPlayFramerate * (fPlayRate > 0 ? fPlayRate : 1));
             lock (fFileLock)
             {
-                BinaryReader r = fPlayReader;
+                RaviReader r = fPlayReader;
                 int pos = (int)Math.Min(fCurrentPosition, fStopPosition - (fPaused ? 1 : 0));
-                if (r == null || pos < 0 || pos >= fStopPosition || fPlayFrameBytes != 8 + fPlayMetadataBytes + count * 2)
+                if (r == null || pos < 0 || pos >= fStopPosition || r.Width * r.Height != count)
                     return 1;
-                r.BaseStream.Position = fPlayData + pos * (long)fPlayFrameBytes + 8;
-                byte[] frame = r.ReadBytes(fPlayFrameBytes - 8);
-                if (frame.Length != fPlayFrameBytes - 8)
+                long time;
+                byte[] frame = r.ReadFrame(pos, out time);
+                if (frame == null)
                     return 1;
-                Marshal.Copy(frame, 0, (IntPtr)md, Math.Min(fPlayMetadataBytes, sizeof(FrameMetadata2)));
-                Marshal.Copy(frame, fPlayMetadataBytes, (IntPtr)raw, count * 2);
+                Marshal.Copy(frame, 0, (IntPtr)md, Math.Min(r.MetadataBytes, sizeof(FrameMetadata2)));
+                Marshal.Copy(frame, r.MetadataBytes, (IntPtr)raw, count * 2);
                 if (!fPaused)
                     fCurrentPosition++;
                 fPlaySeek = false;

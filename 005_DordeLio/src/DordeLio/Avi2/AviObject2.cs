@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.IO;
 using System.Resources;
+using DirectShow;
 
 using std;
 
@@ -103,14 +104,13 @@ namespace DordeLio.Avi2
             AviInfo info = new AviInfo();
             try
             {
-                using (BinaryReader r = new BinaryReader(new FileStream(fFilenameIn, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                using (RaviReader r = RaviReader.Open(fFilenameIn))
                 {
-                    byte[] header, metadata, layout;
-                    if (TCopyFG.ReadHeader(r, out header, out metadata, out layout) <= 0)
+                    if (r == null)
                         return null;
-                    if (layout.Length > 0)
+                    if (r.Layout.Length > 0)
                     {
-                        info.ConfigStream = new MemoryStream(layout);
+                        info.ConfigStream = new MemoryStream(r.Layout);
                         info.InfoFrameCount = 1;
                     }
                 }

@@ -1,8 +1,8 @@
 using System;
 using System.IO;
-using System.Text;
 using System.Resources;
 using System.Runtime.InteropServices;
+using DirectShow;
 
 namespace DordeLio.Avi2
 {
@@ -18,8 +18,8 @@ namespace DordeLio.Avi2
 		}
 
 		/// <summary>
-		/// Copies the recording FilenameIn to FilenameOut in the recording format of the imager's
-		/// graph (016): its header, the recording metadata, the layout, then fixed-size frames.
+		/// Copies the recording FilenameIn to FilenameOut through the DirectShow stand-in: its
+		/// format, the recording metadata, the layout, then the frames.
 		/// Off copies all frames, Cut all but the Length frames from Start, Trim only those.
 		/// ConfigStream null keeps the layout, an empty one removes it, another replaces it.
 		/// Progress goes out in percent (false cancels), the end through OnReady. The copy is
@@ -31,31 +31,19 @@ namespace DordeLio.Avi2
 			bool success = false;
 			try
 			{
-				using (BinaryReader r = new BinaryReader(new FileStream(FilenameIn, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-				using (BinaryWriter w = new BinaryWriter(File.Create(tmp)))
+				using (RaviReader r = RaviReader.Open(FilenameIn) ?? throw new InvalidDataException(FilenameIn))
+				using (RaviWriter w = new RaviWriter(tmp, r.Width, r.Height, r.Framerate, r.MetadataBytes, r.Metadata, ConfigStream != null ? ConfigStream.ToArray() : r.Layout))
 				{
-					byte[] header;
-					byte[] metadata;
-					byte[] layout;
-					int frameBytes = ReadHeader(r, out header, out metadata, out layout);
-					if (frameBytes <= 0)
-						throw new InvalidDataException(FilenameIn);
-					if (ConfigStream != null)
-						layout = ConfigStream.ToArray();
-					w.Write(header);
-					w.Write(metadata.Length);
-					w.Write(layout.Length);
-					w.Write(metadata);
-					w.Write(layout);
-					long frames = (r.BaseStream.Length - r.BaseStream.Position) / frameBytes;
+					long frames = r.FrameCount;
 					int percent = -1;
 					for (long i = 0; i < frames; i++)
 					{
-						byte[] frame = r.ReadBytes(frameBytes);
 						bool inside = i >= Start && i < (long)Start + Length;
 						if ((removeMode == RemoveMode.Cut && inside) || (removeMode == RemoveMode.Trim && !inside))
 							continue;
-						w.Write(frame);
+						long time;
+						byte[] frame = r.ReadFrame(i, out time);
+						w.WriteFrame(time, frame);
 						if ((int)(i * 100 / frames) != percent)
 						{
 							percent = (int)(i * 100 / frames);
@@ -76,24 +64,6 @@ namespace DordeLio.Avi2
 			if (File.Exists(tmp))
 				File.Delete(tmp);
 			raise_OnReady(FilenameOut, success);
-		}
-
-		/// <summary>
-		/// Reads the header of a recording: "IMGRAVI1", width and height (uint16), frame rate
-		/// (double), the size of a frame's metadata (int32), kept as Header; then the lengths of
-		/// the recording metadata and of the layout (int32 each) and both. Returns the size of a
-		/// frame (timestamp, metadata, 16-bit values), or 0 for another kind of file.
-		/// </summary>
-		internal static int ReadHeader(BinaryReader r, out byte[] Header, out byte[] Metadata, out byte[] Layout)
-		{
-			Header = r.ReadBytes(24);
-			Metadata = Layout = null;
-			if (Header.Length < 24 || Encoding.ASCII.GetString(Header, 0, 8) != "IMGRAVI1")
-				return 0;
-			int metadataLength = r.ReadInt32(), layoutLength = r.ReadInt32();
-			Metadata = r.ReadBytes(metadataLength);
-			Layout = r.ReadBytes(layoutLength);
-			return 8 + BitConverter.ToInt32(Header, 20) + BitConverter.ToUInt16(Header, 8) * BitConverter.ToUInt16(Header, 10) * 2;
 		}
 
 		/// <summary>
