@@ -127,7 +127,7 @@ typedef struct {
 typedef struct { int w, h; double fps; const char *text; } Format;
 static const Format formats[] = { { 160, 120, 120.0, "160 x 120 @ 120 Hz" }, { 382, 288, 80.0, "382 x 288 @ 80 Hz" } };
 #define NFORMAT 2
-static const int optics[] = { 23, 6, 48 };
+static const int optics[] = { 30, 6, 48 };
 static const float ranges[][2] = { { -20, 100 }, { 0, 250 }, { 150, 900 } };
 #define NOPTICS 3
 #define NRANGE 3
@@ -422,9 +422,11 @@ static void camera_frame(Imager *im)
     int x, y, k;
     flag_step(im);
     im->hwCounter++;
+    /* The camera reads its rows and columns out in mirrored order when told to. */
     for (y = 0; y < f->h; y++)
         for (x = 0; x < f->w; x++)
-            im->camera[y * f->w + x] = (uint16_t)to_adu(im, im->flagState == 1 ? im->tFlag + 0.01 * ((x ^ y) & 3) : scene(im, x, y, t));
+            im->camera[y * f->w + x] = (uint16_t)to_adu(im, im->flagState == 1 ? im->tFlag + 0.01 * ((x ^ y) & 3)
+                : scene(im, im->mirrorH ? f->w - 1 - x : x, im->mirrorV ? f->h - 1 - y : y, t));
     memset(&im->cameraMd, 0, sizeof im->cameraMd);
     im->cameraMd.Size = sizeof im->cameraMd;
     im->cameraMd.Counter = ++im->swCounter;
@@ -469,6 +471,12 @@ static void wait_due(Imager *im, double fps)
 }
 
 /* ---------------------------------------------------------------- processing */
+
+/* The time of the last processed frame in 100 ns. */
+static int64_t frame_time100ns(Imager *im)
+{
+    return (int64_t)(im->processed * 1e7 / fmt(im)->fps);
+}
 
 static float picker_value(Imager *im, Picker *p, int *px, int *py)
 {
@@ -586,8 +594,8 @@ static int process(Imager *im, uint16_t idx, const uint16_t *raw, const FrameMet
 {
     Video *vd = &im->video[0];
     const Format *f = fmt(im);
-    int n = npix(im), i, rangeChanged, flagChanged, oldFlag, hotMoved, coldMoved, nalarm = 0, anyAlarm = 0, nex = 0;
-    float lo = 1e30f, hi = -1e30f, *ex = NULL, *areas = NULL;
+    int n = npix(im), i, rangeChanged, flagChanged, oldFlag, hotMoved, coldMoved, nalarm = 0, anyAlarm = 0, nareas = 0;
+    float lo = 1e30f, hi = -1e30f, *areas = NULL;
     double sum = 0, sq = 0, lastFlag = 0;
     AlarmEvent alarms[NPICKER];
     SnapshotBuffer *snap = NULL;
@@ -627,7 +635,7 @@ static int process(Imager *im, uint16_t idx, const uint16_t *raw, const FrameMet
         if (!p->used) continue;
         p->value = picker_value(im, p, NULL, NULL);
         p->hold = p->cfg.mode == 0 ? fminf(p->hold, p->value) : fmaxf(p->hold, p->value);
-        p->time = im->processed;
+        p->time = frame_time100ns(im);
         state = (p->cfg.HiAlarm > p->cfg.LoAlarm) ? (p->value > p->cfg.HiAlarm ? 2 : p->value < p->cfg.LoAlarm ? 1 : 0) : 0;
         if (state && p->cfg.EnableAlarmToPIF) anyAlarm = 1;
         if (state != p->alarm && p->cfg.EnableAlarmEvent) {
@@ -637,20 +645,13 @@ static int process(Imager *im, uint16_t idx, const uint16_t *raw, const FrameMet
         p->alarm = state;
     }
     set_pif_outputs(im, anyAlarm);
+    /* The areas in picker order; a picker outside the area list (list index < 0, such as the
+     * one at the cursor) is left out. */
     if (vd->pickerCount > 0) {
         areas = malloc(sizeof(float) * vd->pickerCount);
         for (i = 0; i < vd->pickerCount && i < NPICKER; i++)
-            areas[i] = vd->pickers[i].used ? vd->pickers[i].value : 0;
-    }
-    if (vd->exCount > 0) {
-        nex = vd->exCount;
-        ex = malloc(sizeof(float) * nex);
-        for (i = 0; i < nex; i++) {
-            int x = (int)vd->exPoints[i].X, y = (int)vd->exPoints[i].Y;
-            x = x < 0 ? 0 : x >= f->w ? f->w - 1 : x;
-            y = y < 0 ? 0 : y >= f->h ? f->h - 1 : y;
-            ex[i] = im->temp[y * f->w + x];
-        }
+            if (!vd->pickers[i].used || vd->pickers[i].cfg.TempPickerListIndex >= 0)
+                areas[nareas++] = vd->pickers[i].used ? vd->pickers[i].value : 0;
     }
     if (im->rawState == 1 && im->rawFile) {
         int64_t ts = (int64_t)(im->processed * 1e7 / f->fps);
@@ -680,15 +681,14 @@ static int process(Imager *im, uint16_t idx, const uint16_t *raw, const FrameMet
     if (rangeChanged && cb.OnTempRangeChanged) cb.OnTempRangeChanged(idx, 0, vd->min, vd->max);
     if (hotMoved && cb.OnHotspot) cb.OnHotspot(idx, hot.x, hot.y);
     if (coldMoved && cb.OnColdspot) cb.OnColdspot(idx, cold.x, cold.y);
-    if (ex && cb.OnTempPickerEx) cb.OnTempPickerEx(idx, nex, ex);
     if (areas && cb.OnAreas) {
         AreaBuffer ab = { areas };
-        cb.OnAreas(idx, &ab, vd->pickerCount);
+        cb.OnAreas(idx, &ab, nareas);
     }
     for (i = 0; i < nalarm; i++)
         if (cb.OnAlarm) cb.OnAlarm(idx, 0, alarms[i].idx, alarms[i].state, alarms[i].t);
     if (snap && cb.OnSnapshot) cb.OnSnapshot(idx, snap);
-    free(ex); free(areas); free(snap);
+    free(areas); free(snap);
     return S_OK;
 }
 
@@ -1506,7 +1506,7 @@ EXPORT int QueryTempPicker(uint16_t i, int v, int index)
     if (index < 0 || index >= NPICKER || !vd->pickers[index].used || !im->temp) return E_INVALIDARG;
     pthread_mutex_lock(&im->lock);
     vd->pickers[index].value = picker_value(im, &vd->pickers[index], NULL, NULL);
-    vd->pickers[index].time = im->processed;
+    vd->pickers[index].time = frame_time100ns(im);
     pthread_mutex_unlock(&im->lock);
     return S_OK;
 }
@@ -1533,17 +1533,24 @@ EXPORT int ClearTempPicker(uint16_t i, int v, int index)
     return S_OK;
 }
 
+/* Clears the pickers' values and hold values; their set-up stays. */
 EXPORT int ClearTempPickers(uint16_t i, int v)
 {
+    int k;
     IMG(i); VID(v);
     pthread_mutex_lock(&im->lock);
-    memset(vd->pickers, 0, sizeof vd->pickers);
-    vd->pickerCount = 0;
+    for (k = 0; k < NPICKER; k++) {
+        Picker *p = &vd->pickers[k];
+        p->value = 0;
+        p->time = 0;
+        p->alarm = 0;
+        p->hold = p->cfg.mode == 0 ? 1e30f : -1e30f;
+    }
     pthread_mutex_unlock(&im->lock);
     return S_OK;
 }
 
-/* Points (pixel coordinates of the IR image) whose temperatures OnTempPickerEx reports. */
+/* Points (pixel coordinates of the IR image) whose temperatures QueryTempPickerEx reports. */
 EXPORT int ConfigTempPickerEx(uint16_t i, int v, int n, tagFCOORD *pts, uint8_t dontCare)
 {
     IMG(i); VID(v);
