@@ -18,6 +18,11 @@ namespace DordeLio.FilterGraph
         private bool[] fDrawing = new bool[4];
         private bool[] fCurrentDC = new bool[4];
         private Color[] fTransparentColor = new Color[4];
+        // The two overlay device contexts per video (memory DCs), made on the first request.
+        private IntPtr[,] fOverlayDC = new IntPtr[4, 2];
+        private int[] fDisplayCount = new int[4];
+        private DateTime[] fDisplayCountTime = new DateTime[4];
+        private double[] fFramerateDisplay = new double[4];
         private RectangleF[] fVideoZoom = { new RectangleF(0, 0, 1, 1), new RectangleF(0, 0, 1, 1), new RectangleF(0, 0, 1, 1), new RectangleF(0, 0, 1, 1) };
         private bool[] fFilterSharedTime = new bool[30];
         private TemperatureCalcParams fTemperatureCalcParams;
@@ -160,9 +165,19 @@ namespace DordeLio.FilterGraph
             return (VWHandles == null || Index >= VWHandles.Length) ? IntPtr.Zero : (IntPtr)VWHandles[Index];
         }
 
-        /// <summary>The overlay device contexts of the renderer; there is no renderer DC here.</summary>
-        public IntPtr GetHDC0(int VideoIndex) { return IntPtr.Zero; }
-        public IntPtr GetHDC1(int VideoIndex) { return IntPtr.Zero; }
+        /// <summary>
+        /// The two overlay device contexts of a video: the canvas copies its drawing into one and
+        /// names it with SetCurrentDC; the paint of the video panel lays that one over the image.
+        /// </summary>
+        public IntPtr GetHDC0(int VideoIndex) { return GetOverlayDC(VideoIndex, 0); }
+        public IntPtr GetHDC1(int VideoIndex) { return GetOverlayDC(VideoIndex, 1); }
+
+        private IntPtr GetOverlayDC(int VideoIndex, int Index)
+        {
+            if (fOverlayDC[VideoIndex, Index] == IntPtr.Zero)
+                fOverlayDC[VideoIndex, Index] = global::Module1.CreateCompatibleDC(IntPtr.Zero);
+            return fOverlayDC[VideoIndex, Index];
+        }
         public void SetCurrentDC(int VideoIndex, bool second) { fCurrentDC[VideoIndex] = second; }
         public void SetDrawing(int VideoIndex, bool drawing) { fDrawing[VideoIndex] = drawing; }
         public void SetTransparentColor(int VideoIndex, Color color) { fTransparentColor[VideoIndex] = color; }
@@ -229,10 +244,20 @@ namespace DordeLio.FilterGraph
             return (r.Mode == ReduceMode.Off) ? DeviceFramerate : Math.Min(r.Framerate, DeviceFramerate);
         }
 
+        /// <summary>The frame rates of a video; the display rate counts the frames shown since the last call.</summary>
         public FrameInfo GetCurrentFramerate(int VideoIndex)
         {
             FrameInfo info = (LastFrame != null && VideoIndex < LastFrame.Length) ? LastFrame[VideoIndex] : new FrameInfo();
             info.FramerateDevice = DeviceFramerate;
+            DateTime now = DateTime.Now;
+            double seconds = (now - fDisplayCountTime[VideoIndex]).TotalSeconds;
+            if (seconds > 0.1)
+            {
+                fFramerateDisplay[VideoIndex] = Math.Max(0, info.CountDisp - fDisplayCount[VideoIndex]) / seconds;
+                fDisplayCount[VideoIndex] = info.CountDisp;
+                fDisplayCountTime[VideoIndex] = now;
+            }
+            info.FramerateDisplay = fFramerateDisplay[VideoIndex];
             return info;
         }
 

@@ -268,14 +268,29 @@ namespace DordeLio.FilterGraph
             raise_OnSnapshot(ImgIndex, data);
         }
 
-        /// <summary>Paints the last colour image into the video rectangle of the panel.</summary>
+        /// <summary>
+        /// Paints the last colour image into the video rectangle of the panel, and over it the
+        /// overlay the canvas handed over last (its transparent colour left out).
+        /// </summary>
         private void VideoPanel_Paint(object sender, PaintEventArgs e)
         {
+            Rectangle rect = GetVideoRect(0);
             lock (GrabberColor)
             {
                 Bitmap bmp = GrabberColor[0].SingleBuffer;
-                if (bmp != null)
-                    e.Graphics.DrawImage(bmp, GetVideoRect(0));
+                if (bmp == null)
+                    return;
+                e.Graphics.DrawImage(bmp, rect);
+            }
+            Bitmap overlay = fDrawing[0] ? global::Module1.GetDCBitmap(fOverlayDC[0, fCurrentDC[0] ? 1 : 0]) : null;
+            if (overlay == null)
+                return;
+            Size size = get_ResolutionForRenderingIR(0);
+            Color key = fTransparentColor[0];
+            using (ImageAttributes attributes = new ImageAttributes())
+            {
+                attributes.SetColorKey(Color.FromArgb(0, key), Color.FromArgb(255, key));
+                e.Graphics.DrawImage(overlay, rect, 0, 0, size.Width, size.Height, GraphicsUnit.Pixel, attributes);
             }
         }
     }

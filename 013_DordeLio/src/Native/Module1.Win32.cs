@@ -263,6 +263,16 @@ public static partial class Module1
     return 1;
   }
 
+  /// <summary>The bitmap a memory DC draws on, its drawing flushed; null when hdc is none.</summary>
+  public static Bitmap GetDCBitmap(IntPtr hdc)
+  {
+    MemDC dc = GetHandle<MemDC>(hdc);
+    if (dc == null)
+      return null;
+    dc.G.Flush();
+    return dc.Bmp;
+  }
+
   public static int DeleteDC(IntPtr hdc)
   {
     MemDC dc = GetHandle<MemDC>(hdc);
