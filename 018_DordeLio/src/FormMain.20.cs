@@ -440,6 +440,7 @@ namespace DordeLio
             {
                 formIpc.OnIPCAreas(Buffer, AreaCount);
             }
+            EnqueueTempPickerEntries(Buffer, AreaCount);
         }
 
         /// <summary>

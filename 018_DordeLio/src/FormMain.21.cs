@@ -554,9 +554,9 @@ namespace DordeLio
             Point p = Cursor.Position;
             Size s = TextRenderer.MeasureText(statusLabel.ToolTipText, Font);
 
-            // Raises the tip by one text height so it sits above the cursor and does not cover the
-            // label.
-            p.Y -= s.Height;
+            // Raises the tip by two text heights so that it, margins included, sits above the
+            // cursor and does not cover the label (a tip under the cursor takes the mouse from it).
+            p.Y -= 2 * s.Height;
             toolTip_StatusBar.Show(statusLabel.ToolTipText, this, PointToClient(p));
         }
 

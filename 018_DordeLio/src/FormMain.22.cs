@@ -478,8 +478,14 @@ namespace DordeLio
                 ConfigStartupValues();
                 if (ConfigDirty)
                 {
+                    OpticsOrTempRangeChanged(true);
                     SetEffectiveEmissivity(GetEmissivityFixedValue());
                     SetEffectiveTemps();
+                    OnAutoRangeModeChanged(this, EventArgs.Empty);
+                    ImagerFG.MirrorHorizontal = Conf.Settings.MirrorHorizontal;
+                    ImagerFG.MirrorVertical = Conf.Settings.MirrorVertical;
+                    CalcNextTimeControlledRecordingOrSnapshot();
+                    UpdateTempTimeDiagram(false);
                 }
                 if (UpdateDisplay)
                 {
@@ -492,6 +498,9 @@ namespace DordeLio
                 }
                 UpdateMeasureAreas(true, UpdateDisplay, false, ConfigDirty, false);
                 UpdateToolDigitalFlow(UpdateDisplay);
+                ConfigTempProfiles();
+                ConfigHistogram();
+                SetTemperatureUnit(Appl.Settings.TemperatureUnit);
                 SetStatusLabels();
                 SetTitle();
                 Enabling();
@@ -953,6 +962,168 @@ namespace DordeLio
                     SetTempsOfMeasureAreas(k, j, j, temp, hold, false);
                 j = k;
             }
+            // The picker in the slot after the measuring areas follows the cursor.
+            VideoCanvasIR canvas = videoCanvasIR[0];
+            if (canvas != null)
+            {
+                if (ImagerFG.GetTempPicker(0, IndexTempCursorG[0], &time, &temp, &hold) >= 0)
+                {
+                    canvas.TempAtCursor = temp;
+                    toolDigitalCursor.Temp = temp;
+                    if (IndexTempCursor_Digital >= 0)
+                        toolDigitalFlow.SetValue(IndexTempCursor_Digital, temp);
+                    SetAlarmFlag(Conf.Settings.AlarmsTempAtCursor, temp);
+                }
+                else
+                    ConfigCursorPicker(LastMousePosition);
+                canvas.Paint();
+            }
+        }
+
+        /// <summary>
+        /// Places the cursor's picker (one pixel, outside the list of areas) on an IR pixel.
+        /// </summary>
+        private void ConfigCursorPicker(Point Pixel)
+        {
+            FilterGraph.TempPickerConfig cfg = new FilterGraph.TempPickerConfig();
+            cfg.TempPickerIndex = IndexTempCursorG[0];
+            cfg.TempPickerListIndex = -1;
+            cfg.rect = new Rectangle(Pixel, new Size(1, 1));
+            cfg.mode = TTempPickerMode.Max;
+            cfg.LoAlarm = 0f;
+            cfg.HiAlarm = 65535f;
+            if (ImagerFG.ConfigTempPicker(0, cfg) >= 0)
+                ImagerFG.QueryTempPicker(0, cfg.TempPickerIndex);
+        }
+
+        private void VideoPanel_MouseMove(object sender, MouseEventArgs e)
+        {
+            MouseToCanvas(e.Location, e.Button);
+        }
+
+        private void VideoPanel_MouseDown(object sender, MouseEventArgs e)
+        {
+            MouseToCanvas(e.Location, e.Button);
+        }
+
+        private void VideoPanel_MouseUp(object sender, MouseEventArgs e)
+        {
+            MouseToCanvas(e.Location, MouseButtons.None);
+        }
+
+        private void VideoPanel_MouseLeave(object sender, EventArgs e)
+        {
+            MouseToCanvas(new Point(-1000, -1000), MouseButtons.None);
+        }
+
+        /// <summary>
+        /// Hands the mouse over the video panel to the IR canvas, which moves, resizes and adds
+        /// measuring objects and profile lines with it; the cursor's picker and the status bar
+        /// follow the cursor, and a finished change of the objects is applied.
+        /// </summary>
+        private void MouseToCanvas(Point Location, MouseButtons Buttons)
+        {
+            VideoCanvasIR canvas = videoCanvasIR[0];
+            if (canvas == null)
+                return;
+            canvas.ModifierKeys = Control.ModifierKeys;
+            canvas.MouseWheelPosition = MouseWheelPosition;
+            canvas.CursorPos = Location;
+            canvas.MouseButtons = Buttons;
+            Point pixel = canvas.CursorPos;
+            if (pixel != LastMousePosition && new Rectangle(Point.Empty, ImagerFG.get_ResolutionIR(0)).Contains(pixel))
+            {
+                LastMousePosition = pixel;
+                ConfigCursorPicker(pixel);
+                SetStatusLabelPosition();
+            }
+            if (canvas.MeasureAreasChanged)
+            {
+                canvas.MeasureAreasChanged = false;
+                UpdateMeasureAreas(false, true, false, true, false);
+                ConfigTempProfiles();
+                Dirty = DirtyMode.editing;
+            }
+        }
+
+        /// <summary>
+        /// The temperature profiles as the layout sets them: the profile tools draw them, and the
+        /// engine reports the temperatures along their lines (OnTempPickerEx).
+        /// </summary>
+        private void ConfigTempProfiles()
+        {
+            ConfigConf.TTempProfile[] conf = Conf.Measuring.DisplayOverVideo.TempProfile;
+            var points = new System.Collections.Generic.List<PointF>();
+            tempProfiles = new TempProfile[conf.Length];
+            for (int i = 0; i < conf.Length; i++)
+            {
+                tempProfiles[i] = new TempProfile();
+                tempProfiles[i].P1 = conf[i].P1;
+                tempProfiles[i].P2 = conf[i].P2;
+                tempProfiles[i].ShowInDiagramHorz = conf[i].ShowInDiagramH;
+                tempProfiles[i].ShowInDiagramVert = conf[i].ShowInDiagramV;
+                points.AddRange(tempProfiles[i].Points);
+            }
+            toolTempProfileH.Profiles = tempProfiles;
+            toolTempProfileV.Profiles = tempProfiles;
+            toolTempProfileH.RangeMode = toolTempProfileV.RangeMode = Conf.Measuring.DisplayOverVideo.TempProfileScaleMode;
+            ImagerFG.ConfigTempPickerEx(points.ToArray(), false);
+        }
+
+        /// <summary>
+        /// The unit of the application settings for the tools that show temperatures and the
+        /// ambient temperature in the status bar.
+        /// </summary>
+        private void SetTemperatureUnit(DordeLio.Temperature.TUnit Unit)
+        {
+            toolReferenceBar.Unit = Unit;
+            toolHistogram.Unit = Unit;
+            toolTempProfileH.Unit = Unit;
+            toolTempProfileV.Unit = Unit;
+            toolDigitalArea.Unit = Unit;
+            toolDigitalCursor.Unit = Unit;
+            tool3DChart.Unit = Unit;
+            toolControl.Unit = Unit;
+            SetEffectiveTAmbient(Effective.TDAmb);
+        }
+
+        /// <summary>
+        /// The histogram's classes: StepSize wide over the temperature range, of the whole image
+        /// or of one measuring area.
+        /// </summary>
+        private unsafe void ConfigHistogram()
+        {
+            var h = Conf.Histogram;
+            Range range = Effective.TempRange;
+            ushort count = 0;
+            ushort size = (ushort)Math.Max(1, Math.Round(h.StepSize * 10));
+            short area = (short)(h.UseMObj ? h.MObj : -1);
+            if (ImagerFG.ConfigHistogramClasses(0, range.Min, range.Max, size, &count, area) < 0)
+                count = 0;
+            toolHistogram.ClassSize = size;
+            toolHistogram.ClassCount = count;
+            toolHistogram.RangeModeX = h.RangeModeX;
+            toolHistogram.RangeModeY = h.RangeModeY;
+            toolHistogram.UsePaletteColors = h.UsePaletteColors;
+            toolHistogram.DisplayCurrentTemp = h.DisplayCurrentTemp;
+            toolHistogram.DisplayMeanSigma = h.DisplayMeanSigma;
+            toolHistogram.DisplaySource = h.DisplaySource;
+            toolHistogram.DisplayValues = h.DisplayValues;
+        }
+
+        /// <summary>
+        /// The engine's area temperatures of one frame, queued for the temperature-time diagram
+        /// (called on the engine's thread).
+        /// </summary>
+        private unsafe void EnqueueTempPickerEntries(AreaBuffer* Buffer, int AreaCount)
+        {
+            float* area = (float*)Buffer->LinesData.Value;
+            FilterGraph.TempPickerEntries entries = new FilterGraph.TempPickerEntries();
+            entries.Time = ImagerFG.IsPlaying ? ImagerFG.CurrentPosition : DateTime.Now.Ticks;
+            entries.Temps = new ushort[AreaCount];
+            for (int i = 0; i < AreaCount; i++)
+                entries.Temps[i] = (ushort)Math.Max(0, Math.Min(ushort.MaxValue, area[i] * 10 + 1000.5));
+            TempPickerQueue.Enqueue(entries);
         }
 
         /// <summary>
@@ -973,13 +1144,23 @@ namespace DordeLio
             if (Dont_DequeueTPQueues && !Force)
                 return;
             Dont_DequeueTPQueues = false;
+            // The areas come without the slot between measuring and calculated ones, in the
+            // order of the diagram's curves.
+            int count = Conf.get_CondMeasObjLen(2) + Conf[2];
+            bool any = false;
             while (TempPickerQueue.Count > 0)
             {
-                float[] values = TempPickerQueue.Dequeue() as float[];
-                if (values == null)
-                    continue;
-                for (int i = 0; i < values.Length; i++)
-                    SetTempsOfMeasureAreas(i, i, i, values[i], values[i], false);
+                FilterGraph.TempPickerEntries entries = (FilterGraph.TempPickerEntries)TempPickerQueue.Dequeue();
+                for (int i = 0; i < entries.Temps.Length && i < count; i++)
+                    any |= toolTempTimeDiagram.SetTemperature(i, (entries.Temps[i] - 1000) / 10f, entries.Time, true, false);
+            }
+            if (any)
+            {
+                toolTempTimeDiagram.SetTempChip(Effective.Temps.Chip);
+                toolTempTimeDiagram.SetTempInternal(Effective.Temps.Box);
+                if (Effective.Ref.Use)
+                    toolTempTimeDiagram.SetTempRef((float)Effective.Ref.TRef);
+                toolTempTimeDiagram.UpdateDiagram();
             }
         }
 
@@ -992,6 +1173,7 @@ namespace DordeLio
             if (tempProfiles == null || Data == null)
                 return;
             int offset = 0;
+            float min = float.MaxValue, max = float.MinValue;
             foreach (TempProfile profile in tempProfiles)
             {
                 if (profile == null || profile.Points == null)
@@ -1003,9 +1185,47 @@ namespace DordeLio
                 Array.Copy(Data, offset, profile.Data, 0, len);
                 profile.Valid = true;
                 offset += len;
+                for (int i = 0; i < len; i++)
+                {
+                    min = Math.Min(min, profile.Data[i]);
+                    max = Math.Max(max, profile.Data[i]);
+                }
+            }
+            if (min <= max)
+            {
+                ScaleTempProfile(toolTempProfileH, min, max, ref ResetTempProfileHGlobalScaling_Pending);
+                ScaleTempProfile(toolTempProfileV, min, max, ref ResetTempProfileVGlobalScaling_Pending);
             }
             toolTempProfileH.Invalidate();
             toolTempProfileV.Invalidate();
+        }
+
+        /// <summary>
+        /// The temperature scale of a profile tool: the layout's range (Manual), the profiles' range
+        /// since the last reset (Global) or the current profiles' range (Local).
+        /// </summary>
+        private void ScaleTempProfile(ToolTempProfile tool, float min, float max, ref bool ResetPending)
+        {
+            var dov = Conf.Measuring.DisplayOverVideo;
+            switch (dov.TempProfileScaleMode)
+            {
+                case Diagram.ScaleMode.Manual:
+                    min = dov.TempProfileMinRange;
+                    max = dov.TempProfileMaxRange;
+                    break;
+                case Diagram.ScaleMode.Global:
+                    if (!ResetPending && tool.MaxY > tool.MinY)
+                    {
+                        min = Math.Min(min, tool.MinY);
+                        max = Math.Max(max, tool.MaxY);
+                    }
+                    ResetPending = false;
+                    break;
+            }
+            if (max - min < 1)
+                max = min + 1;
+            tool.MinY = min;
+            tool.MaxY = max;
         }
 
         private unsafe void DoHistogram()
@@ -1324,6 +1544,9 @@ namespace DordeLio
 
             Appl = new ConfigAppl.Config(ConfigPath);
             Appl.Load();
+            string palettes = Appl.Directories.PalettePath;
+            Appl.PaletteFilenames = new System.Collections.ArrayList(Directory.Exists(palettes) ? Directory.GetFiles(palettes, "*.dat") : new string[0]);
+            Appl.PaletteFilenames.Sort(new ConfigAppl.PaletteCompare());
             Conf = new ConfigConf.Config(false);
             units = new Units();
             units.ReadStrings(rm);
@@ -1340,6 +1563,12 @@ namespace DordeLio
             VideoPanel.Paint += VideoPanel_Paint;
             VideoPanel.LeftDoubleClick += VideoPanel_DoubleClick;
             VideoPanel.MouseWheel += MouseWheelFunc;
+            VideoPanel.MouseMove += VideoPanel_MouseMove;
+            VideoPanel.MouseDown += VideoPanel_MouseDown;
+            VideoPanel.MouseUp += VideoPanel_MouseUp;
+            VideoPanel.MouseLeave += VideoPanel_MouseLeave;
+            VideoPanel.MouseWheel += VideoPanel_MouseMove;
+            VideoPanel.Resize += dockPanel_Resize;
 
             ImagerFG = new TDordeLioFilterGraph(VideoPanel);
             ImagerMerger = new DordeLio.Merger.TDordeLioMerger(ImagerPath, IsDebug, IsViewerInstance);
@@ -1348,6 +1577,7 @@ namespace DordeLio
             mainDockContent = new MainDockContent(ImagerFG, Appl, Conf);
             mainDockContent.AddVideoPanel(VideoPanel);
             mainDockContent.ConfigChanged += ConfigChanged;
+            mainDockContent.AutoRangeModeChanged += OnAutoRangeModeChanged;
             mainDockContent.OnZoomRectChanged += MainDockContent_OnZoomRectChanged;
             mainDockContent.OnZoomRectLimitsChanged += MainDockContent_OnZoomRectLimitsChanged;
             // The designer fonts are the desktop sizes UpdateUserMode returns to.

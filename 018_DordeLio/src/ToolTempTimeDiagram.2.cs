@@ -65,6 +65,15 @@ namespace DordeLio
 				if (IndexPIFinUncommitted[i] >= 0)
 					CopyGraphProps(IndexPIFinUncommitted[i], Conf.Settings.GraphPropsUncommitted, Conf.Settings.PIF.In.UncommittedName);
 
+			// The curves are in the display unit; so are the scale and its limits.
+			if (unit == TUnit.Fahrenheit && !showADUs)
+			{
+				uMin = uMin * 1.8 + 32;
+				uMax = uMax * 1.8 + 32;
+			}
+			diagramControl.PrimaryAxisUnit = showADUs ? "" : unit == TUnit.Fahrenheit ? "°F" : "°C";
+			diagramControl.YRangeMin = uMin;
+			diagramControl.YRangeMax = uMax;
 			diagramControl.YScaleMode = Conf.Diagram.YScaleMode;
 			if (Conf.Diagram.YScaleMode == Diagram.ScaleMode.Manual)
 			{
@@ -84,11 +93,13 @@ namespace DordeLio
 		}
 
 		/// <summary>
-		/// Redraws the curves, for example after the event grabber froze the data.
+		/// Moves the time axis on to the newest sample and redraws the curves.
 		/// </summary>
 		public void UpdateDiagram()
 		{
-			diagramControl.Invalidate(true);
+			diagramControl.CurrentTime = CurrentTime;
+			diagramControl.InitialTime = InitialTime;
+			diagramControl.UpdateDiagram();
 		}
 
 		private void XScaleMode_Changed(Diagram.ScaleMode scaleMode, bool xaxis)
