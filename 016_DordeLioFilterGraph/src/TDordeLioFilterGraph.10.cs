@@ -20,6 +20,7 @@ namespace DordeLio.FilterGraph
         private Color[] fTransparentColor = new Color[4];
         // The two overlay device contexts per video (memory DCs), made on the first request.
         private IntPtr[,] fOverlayDC = new IntPtr[4, 2];
+        private Bitmap[] fOverlay = new Bitmap[4];
         private int[] fDisplayCount = new int[4];
         private DateTime[] fDisplayCountTime = new DateTime[4];
         private double[] fFramerateDisplay = new double[4];
@@ -178,7 +179,26 @@ namespace DordeLio.FilterGraph
                 fOverlayDC[VideoIndex, Index] = global::Module1.CreateCompatibleDC(IntPtr.Zero);
             return fOverlayDC[VideoIndex, Index];
         }
-        public void SetCurrentDC(int VideoIndex, bool second) { fCurrentDC[VideoIndex] = second; }
+        /// <summary>
+        /// The canvas names the overlay DC it has just filled: the overlay is taken over with its
+        /// transparent colour made transparent, for the paint of the video panel.
+        /// </summary>
+        public void SetCurrentDC(int VideoIndex, bool second)
+        {
+            fCurrentDC[VideoIndex] = second;
+            Bitmap dc = global::Module1.GetDCBitmap(fOverlayDC[VideoIndex, second ? 1 : 0]);
+            Size size = get_ResolutionForRenderingIR(VideoIndex);
+            Bitmap overlay = null;
+            if (dc != null && size.Width > 0 && size.Height > 0)
+            {
+                overlay = dc.Clone(new Rectangle(Point.Empty, size), System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                overlay.MakeTransparent(Color.FromArgb(255, fTransparentColor[VideoIndex]));
+            }
+            Bitmap old = fOverlay[VideoIndex];
+            fOverlay[VideoIndex] = overlay;
+            if (old != null)
+                old.Dispose();
+        }
         public void SetDrawing(int VideoIndex, bool drawing) { fDrawing[VideoIndex] = drawing; }
         public void SetTransparentColor(int VideoIndex, Color color) { fTransparentColor[VideoIndex] = color; }
 

@@ -270,7 +270,7 @@ namespace DordeLio.FilterGraph
 
         /// <summary>
         /// Paints the last colour image into the video rectangle of the panel, and over it the
-        /// overlay the canvas handed over last (its transparent colour left out).
+        /// overlay the canvas handed over last (SetCurrentDC).
         /// </summary>
         private void VideoPanel_Paint(object sender, PaintEventArgs e)
         {
@@ -282,16 +282,9 @@ namespace DordeLio.FilterGraph
                     return;
                 e.Graphics.DrawImage(bmp, rect);
             }
-            Bitmap overlay = fDrawing[0] ? global::Module1.GetDCBitmap(fOverlayDC[0, fCurrentDC[0] ? 1 : 0]) : null;
-            if (overlay == null)
-                return;
-            Size size = get_ResolutionForRenderingIR(0);
-            Color key = fTransparentColor[0];
-            using (ImageAttributes attributes = new ImageAttributes())
-            {
-                attributes.SetColorKey(Color.FromArgb(0, key), Color.FromArgb(255, key));
-                e.Graphics.DrawImage(overlay, rect, 0, 0, size.Width, size.Height, GraphicsUnit.Pixel, attributes);
-            }
+            Bitmap overlay = fOverlay[0];
+            if (fDrawing[0] && overlay != null)
+                e.Graphics.DrawImage(overlay, rect);
         }
     }
 }

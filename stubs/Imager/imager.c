@@ -594,8 +594,8 @@ static int process(Imager *im, uint16_t idx, const uint16_t *raw, const FrameMet
 {
     Video *vd = &im->video[0];
     const Format *f = fmt(im);
-    int n = npix(im), i, rangeChanged, flagChanged, oldFlag, hotMoved, coldMoved, nalarm = 0, anyAlarm = 0, nareas = 0;
-    float lo = 1e30f, hi = -1e30f, *areas = NULL;
+    int n = npix(im), i, rangeChanged, flagChanged, oldFlag, hotMoved, coldMoved, nalarm = 0, anyAlarm = 0, nex = 0, nareas = 0;
+    float lo = 1e30f, hi = -1e30f, *ex = NULL, *areas = NULL;
     double sum = 0, sq = 0, lastFlag = 0;
     AlarmEvent alarms[NPICKER];
     SnapshotBuffer *snap = NULL;
@@ -653,6 +653,16 @@ static int process(Imager *im, uint16_t idx, const uint16_t *raw, const FrameMet
             if (!vd->pickers[i].used || vd->pickers[i].cfg.TempPickerListIndex >= 0)
                 areas[nareas++] = vd->pickers[i].used ? vd->pickers[i].value : 0;
     }
+    if (vd->exCount > 0) {
+        nex = vd->exCount;
+        ex = malloc(sizeof(float) * nex);
+        for (i = 0; i < nex; i++) {
+            int x = (int)vd->exPoints[i].X, y = (int)vd->exPoints[i].Y;
+            x = x < 0 ? 0 : x >= f->w ? f->w - 1 : x;
+            y = y < 0 ? 0 : y >= f->h ? f->h - 1 : y;
+            ex[i] = im->temp[y * f->w + x];
+        }
+    }
     if (im->rawState == 1 && im->rawFile) {
         int64_t ts = (int64_t)(im->processed * 1e7 / f->fps);
         fwrite(&ts, 8, 1, im->rawFile);
@@ -681,6 +691,7 @@ static int process(Imager *im, uint16_t idx, const uint16_t *raw, const FrameMet
     if (rangeChanged && cb.OnTempRangeChanged) cb.OnTempRangeChanged(idx, 0, vd->min, vd->max);
     if (hotMoved && cb.OnHotspot) cb.OnHotspot(idx, hot.x, hot.y);
     if (coldMoved && cb.OnColdspot) cb.OnColdspot(idx, cold.x, cold.y);
+    if (ex && cb.OnTempPickerEx) cb.OnTempPickerEx(idx, nex, ex);
     if (areas && cb.OnAreas) {
         AreaBuffer ab = { areas };
         cb.OnAreas(idx, &ab, nareas);
@@ -688,7 +699,7 @@ static int process(Imager *im, uint16_t idx, const uint16_t *raw, const FrameMet
     for (i = 0; i < nalarm; i++)
         if (cb.OnAlarm) cb.OnAlarm(idx, 0, alarms[i].idx, alarms[i].state, alarms[i].t);
     if (snap && cb.OnSnapshot) cb.OnSnapshot(idx, snap);
-    free(areas); free(snap);
+    free(ex); free(areas); free(snap);
     return S_OK;
 }
 
@@ -1550,7 +1561,7 @@ EXPORT int ClearTempPickers(uint16_t i, int v)
     return S_OK;
 }
 
-/* Points (pixel coordinates of the IR image) whose temperatures QueryTempPickerEx reports. */
+/* Points (pixel coordinates of the IR image) whose temperatures OnTempPickerEx reports. */
 EXPORT int ConfigTempPickerEx(uint16_t i, int v, int n, tagFCOORD *pts, uint8_t dontCare)
 {
     IMG(i); VID(v);
