@@ -1,0 +1,385 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DordeLio;
+using DordeLio.ConfigConf;
+using DordeLio.FilterGraph;
+using Xunit;
+
+/// <summary>
+/// The main window on the simulated camera with two areas switched on (left above, right below
+/// the middle) as the measuring dialog's OK does, shared by the measuring tests.
+/// </summary>
+public class MeasuringWindowFixture : IDisposable
+{
+    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+    readonly string dir = Path.Combine(Path.GetTempPath(), "meastest" + Guid.NewGuid().ToString("N"));
+    readonly Timer answer = new Timer { Interval = 100 };
+    readonly System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+    public readonly FormMain Main;
+    public readonly TDordeLioFilterGraph FG;
+    public readonly Config Conf;
+
+    public unsafe MeasuringWindowFixture()
+    {
+        // The question for the missing calibration files is answered No.
+        answer.Tick += (s, e) =>
+        {
+            foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                if (f is FormMessage) f.DialogResult = DialogResult.No;
+        };
+        answer.Start();
+        System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+        UnregisterInstanceLink();
+        // The palettes are those beside the tests (the program's own folder is the test host's).
+        Directory.CreateDirectory(dir);
+        string palettes = Path.Combine(Path.GetDirectoryName(typeof(MeasuringWindowFixture).Assembly.Location), "Palette");
+        File.WriteAllText(Path.Combine(dir, "config.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<ConfigData>\n<Directories><PalettePath>" + palettes + "</PalettePath></Directories>\n</ConfigData>\n");
+        Main = new FormMain(null, "/nosplash /Name=meastest /Path=" + dir);
+        Main.Show();
+        FG = Get<TDordeLioFilterGraph>("ImagerFG");
+        Conf = Get<Config>("Conf");
+        // Until the initial blackout has passed, range and alarm events are not taken.
+        Assert.True(Wait(() => Main.Opacity == 1 && FG.IsPreviewing && Get<bool>("IsCaliDataLoaded") && Get<uint>("InitialBlackoutTimer") == 0, 40000));
+        MeasuringObject left = new MeasuringObject { Name = "Area 1", Mode = MeasureMode.UserRect, MRect = new ConfigFile.Rect(40, 40, 30, 30) };
+        MeasuringObject right = new MeasuringObject { Name = "Area 2", Mode = MeasureMode.UserRect, MRect = new ConfigFile.Rect(120, 85, 30, 30) };
+        Conf.Measuring.Objects = new[] { left, right };
+        Call("ConfigChanged", Main, true, true);
+    }
+
+    /// <summary>
+    /// A closed main window leaves its link to other instances (channel and service) registered
+    /// in the process; another main window registers it again.
+    /// </summary>
+    static void UnregisterInstanceLink()
+    {
+        foreach (System.Runtime.Remoting.Channels.IChannel c in System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels)
+            if (c.ChannelName == "ipc")
+                System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(c);
+        System.Collections.Hashtable uris = (System.Collections.Hashtable)typeof(System.Runtime.Remoting.RemotingServices)
+            .GetField("uri_hash", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        lock (uris)
+            foreach (object key in new System.Collections.ArrayList(uris.Keys))
+                if (key.ToString().EndsWith("InstCommObject"))
+                    uris.Remove(key);
+    }
+
+    public T Get<T>(string field)
+    {
+        return (T)typeof(FormMain).GetField(field, Any).GetValue(Main);
+    }
+
+    public object Call(string method, params object[] args)
+    {
+        foreach (MethodInfo m in typeof(FormMain).GetMethods(Any))
+            if (m.Name == method && m.GetParameters().Length == args.Length && (args.Length != 3 || m.GetParameters()[1].ParameterType == typeof(bool)))
+                return m.Invoke(Main, args);
+        throw new MissingMethodException(method);
+    }
+
+    /// <summary>Runs the window's messages until done or ms passed; whether done.</summary>
+    public bool Wait(Func<bool> done, int ms)
+    {
+        Stopwatch sw = Stopwatch.StartNew();
+        while (!done() && sw.ElapsedMilliseconds < ms)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(10);
+        }
+        return done();
+    }
+
+    public void Pump(int ms)
+    {
+        Wait(() => false, ms);
+    }
+
+    /// <summary>A mouse move over the video panel to an IR pixel.</summary>
+    public void MoveMouseTo(Point pixel)
+    {
+        Control panel = Get<Control>("VideoPanel");
+        Size ir = FG.get_ResolutionIR(0);
+        Point p = new Point((2 * pixel.X + 1) * panel.ClientSize.Width / (2 * ir.Width), (2 * pixel.Y + 1) * panel.ClientSize.Height / (2 * ir.Height));
+        typeof(Control).GetMethod("OnMouseMove", Any).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0) });
+    }
+
+    public void Dispose()
+    {
+        Main.Close();
+        Main.Dispose();
+        UnregisterInstanceLink();
+        answer.Dispose();
+        System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+        if (Directory.Exists(dir))
+        Directory.Delete(dir, true);
+    }
+}
+
+/// <summary>
+/// The live measuring path: each test drives one job the way the program joins FormMain, the tools
+/// and 016, and leaves the settings it changes as it found them.
+/// </summary>
+public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
+{
+    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+    readonly MeasuringWindowFixture w;
+    readonly Config conf;
+    readonly TDordeLioFilterGraph fg;
+
+    public MeasuringTests(MeasuringWindowFixture fixture)
+    {
+        w = fixture;
+        conf = w.Conf;
+        fg = w.FG;
+    }
+
+    T Get<T>(string field)
+    {
+        return w.Get<T>(field);
+    }
+
+    object Call(string method, params object[] args)
+    {
+        return w.Call(method, args);
+    }
+
+    bool Wait(Func<bool> done, int ms)
+    {
+        return w.Wait(done, ms);
+    }
+
+    void Pump(int ms)
+    {
+        w.Pump(ms);
+    }
+
+    void MoveMouseTo(Point pixel)
+    {
+        w.MoveMouseTo(pixel);
+    }
+
+    [Fact]
+    public void CursorTemperatureFollowsTheMouseOverTheVideo()
+    {
+        ToolDigital cursor = Get<ToolDigital>("toolDigitalCursor");
+        MoveMouseTo(new Point(0, 0));
+        Pump(400);
+        float cold = cursor.Temp;
+        Assert.Equal(new Point(0, 0), Get<Point>("LastMousePosition"));
+        // The warm spot moves on; the cursor is put on it again and again.
+        float hot = float.MinValue;
+        Stopwatch sw = Stopwatch.StartNew();
+        while (sw.ElapsedMilliseconds < 3000)
+        {
+            MoveMouseTo(conf.HotSpotLoc);
+            Pump(150);
+            hot = Math.Max(hot, cursor.Temp);
+        }
+        Assert.True(hot > cold + 20, "hot " + hot + ", cold " + cold);
+    }
+
+    [Fact]
+    public void AreaValuesFollowTheSpotInDigitalAreaAndFlowAfterTheDiagramReset()
+    {
+        // A new temperature-time diagram clears the pickers' values; their set-up must stay.
+        Call("UpdateTempTimeDiagram", true);
+        ToolDigitalFlow flow = Get<ToolDigitalFlow>("toolDigitalFlow");
+        ToolDigital area = Get<ToolDigital>("toolDigitalArea");
+        float min = float.MaxValue, max = float.MinValue;
+        Stopwatch sw = Stopwatch.StartNew();
+        while (sw.ElapsedMilliseconds < 8000 && max - min < 20)
+        {
+            Pump(200);
+            float t = conf.Measuring.Objects[0].Temp;
+            min = Math.Min(min, t);
+            max = Math.Max(max, t);
+        }
+        Assert.True(max - min >= 20, "area 1 from " + min + " to " + max);
+        Assert.True(conf.Measuring.Objects[1].Temp > -20);
+        Assert.Equal(conf.Measuring.Objects[0].Temp, area.Temp);
+        object item = typeof(ToolDigitalFlow).GetMethod("GetItem", Any).Invoke(flow, new object[] { 1 });
+        Assert.Equal(conf.Measuring.Objects[1].Temp, ((ToolDigitalFlowItem)item).Value);
+    }
+
+    [Fact]
+    public void OverlayOfTheCanvasIsPaintedOverTheVideo()
+    {
+        Pump(500);
+        Control panel = Get<Control>("VideoPanel");
+        Bitmap shown = new Bitmap(panel.Width, panel.Height);
+        Bitmap frame;
+        // The frame stays while the panel is drawn.
+        lock (fg.GrabberColor)
+        {
+            panel.DrawToBitmap(shown, new Rectangle(Point.Empty, panel.Size));
+            frame = new Bitmap(fg.GrabberColor[0].SingleBuffer);
+        }
+        Rectangle video = fg.GetVideoRect(0);
+        Size ir = fg.get_ResolutionIR(0);
+        // Area 1 is centred on (40, 40) and 30 wide: its frame runs along the top at y = 25.
+        int differ = 0;
+        for (int x = 30; x < 50; x++)
+        {
+            Color s = shown.GetPixel(video.X + (2 * x + 1) * video.Width / (2 * ir.Width), video.Y + (2 * 25 + 1) * video.Height / (2 * ir.Height));
+            Color f = frame.GetPixel(x, 25);
+            if (Math.Abs(s.R - f.R) + Math.Abs(s.G - f.G) + Math.Abs(s.B - f.B) > 60)
+                differ++;
+        }
+        Assert.True(differ > 15, differ + " of 20 pixels of the frame line differ from the video");
+    }
+
+    [Fact]
+    public void ProfilesCarryTheTemperaturesAlongTheirLines()
+    {
+        TempProfile[] profiles = null;
+        Assert.True(Wait(() => (profiles = Get<TempProfile[]>("tempProfiles")) != null && profiles[0].Valid && profiles[1].Valid, 3000));
+        Assert.Equal(profiles[0].Points.Length, profiles[0].Data.Length);
+        ToolTempProfile tool = Get<ToolTempProfile>("toolTempProfileH");
+        Assert.True(tool.MaxY > tool.MinY);
+        float span = 0;
+        for (int i = 0; i < profiles[0].Data.Length; i++)
+            span = Math.Max(span, Math.Abs(profiles[0].Data[i] - profiles[0].Data[0]));
+        Assert.True(span > 1, "the horizontal profile crosses the gradient: " + span);
+    }
+
+    [Fact]
+    public void HistogramShowsTheDistributionOverTheRange()
+    {
+        ToolHistogram tool = Get<ToolHistogram>("toolHistogram");
+        Assert.True(tool.ClassCount > 0);
+        Assert.True(Wait(() => tool.ClassData != null && tool.MaxY > 0, 3000));
+        long sum = 0;
+        int used = 0;
+        foreach (int c in tool.ClassData)
+        {
+            sum += c;
+            if (c > 0)
+                used++;
+        }
+        Assert.Equal(fg.get_ResolutionIR(0).Width * fg.get_ResolutionIR(0).Height, sum);
+        Assert.True(used > 5, used + " classes used");
+    }
+
+    [Fact]
+    public void TemperatureTimeDiagramGrowsAndItsDataFileHoldsValues()
+    {
+        Pump(3000);
+        ToolTempTimeDiagram tool = Get<ToolTempTimeDiagram>("toolTempTimeDiagram");
+        string file = Path.GetTempFileName();
+        try
+        {
+            tool.SaveData(file, 1, ".", ";");
+            string[] lines = File.ReadAllLines(file);
+            Assert.Contains("Time;Area 1;Area 2;", lines);
+            int rows = 0;
+            foreach (string line in lines)
+            {
+                string[] v = line.Split(';');
+                double t;
+                if (v.Length == 4 && double.TryParse(v[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out t))
+                    rows++;
+            }
+            Assert.True(rows > 10, rows + " rows with values");
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
+    [Fact]
+    public void PaletteNextAndPreviousChangeTheReferenceBar()
+    {
+        DordeLio.ConfigAppl.Config appl = Get<DordeLio.ConfigAppl.Config>("Appl");
+        Assert.True(appl.PaletteFilenames.Count >= 3);
+        ToolRefBar bar = Get<ToolRefBar>("toolReferenceBar");
+        string start = conf.Settings.PaletteFilename;
+        Color[] before = bar.PaletteData;
+        Get<ToolStripMenuItem>("MenuItem_View_PaletteNext").PerformClick();
+        Assert.NotEqual(start, conf.Settings.PaletteFilename);
+        Assert.NotEqual(before[128], bar.PaletteData[128]);
+        Get<ToolStripMenuItem>("MenuItem_View_PalettePrev").PerformClick();
+        Assert.Equal(start, conf.Settings.PaletteFilename);
+        Assert.Equal(before[128], bar.PaletteData[128]);
+    }
+
+    static void ClickArm(MainDockContent dock, string button)
+    {
+        Button b = (Button)typeof(MainDockContent).GetField(button, Any).GetValue(dock);
+        typeof(Control).GetMethod("OnClick", Any).Invoke(b, new object[] { EventArgs.Empty });
+    }
+
+    [Fact]
+    public void EachAutoRangeModeChangesTheReferenceBarRange()
+    {
+        ToolRefBar bar = Get<ToolRefBar>("toolReferenceBar");
+        MainDockContent dock = Get<MainDockContent>("mainDockContent");
+        // The layout starts with mean +- 3 sigma.
+        Assert.Equal(4, conf.Settings.AutoRangeMode);
+        Pump(500);
+        float threeSigma = bar.Max - bar.Min;
+        ClickArm(dock, "buttonARM_1Sigma");
+        Assert.True(Wait(() => bar.Max - bar.Min < threeSigma / 2, 3000), "1 sigma: " + bar.Min + " .. " + bar.Max + ", 3 sigma span " + threeSigma);
+        float oneSigma = bar.Max - bar.Min;
+        ClickArm(dock, "buttonARM_MinMax");
+        Assert.True(Wait(() => bar.Max - bar.Min > oneSigma * 1.5f, 3000), "min/max: " + bar.Min + " .. " + bar.Max + ", 1 sigma span " + oneSigma);
+        ClickArm(dock, "buttonARM_Manual");
+        Assert.Equal(1, conf.Settings.AutoRangeMode);
+        Assert.Equal(conf.Settings.TempRangeScale.Max, bar.Max, 1);
+        ClickArm(dock, "buttonARM_3Sigma");
+        Assert.True(Wait(() => Math.Abs(bar.Max - bar.Min - threeSigma) < 2, 3000));
+    }
+
+    [Fact]
+    public void AltHMirrorsTheImage()
+    {
+        // The scene gets warmer to the right: its coldest pixel is at the left edge.
+        Assert.True(Wait(() => conf.ColdSpotLoc.X < 40, 2000), "cold spot at " + conf.ColdSpotLoc);
+        Message msg = new Message();
+        Assert.True((bool)Call("ProcessCmdKey", msg, Keys.H | Keys.Alt));
+        Assert.True(conf.Settings.MirrorHorizontal);
+        Assert.True(Wait(() => conf.ColdSpotLoc.X > 120, 2000), "cold spot at " + conf.ColdSpotLoc);
+        Call("ProcessCmdKey", msg, Keys.H | Keys.Alt);
+        Assert.False(conf.Settings.MirrorHorizontal);
+    }
+
+    [Fact]
+    public void TemperatureRangeFromTheStatusBarMenuReachesTheCamera()
+    {
+        ContextMenuStrip menu = Get<ContextMenuStrip>("contextMenuStrip_StatusBar");
+        menu.Tag = Get<ToolStripStatusLabel>("StatusLabel_TempRange");
+        Call("contextMenuStrip_StatusBar_Opening", menu, new System.ComponentModel.CancelEventArgs());
+        Assert.Equal(3, menu.Items.Count);
+        float before = conf.Measuring.Objects[1].Temp;
+        menu.Items[1].PerformClick();
+        Assert.Equal(250, conf.Settings.TempRange.Max);
+        // The simulated scene spans the range's lower half: the right area warms by far.
+        Assert.True(Wait(() => conf.Measuring.Objects[1].Temp > before + 40, 3000), before + " -> " + conf.Measuring.Objects[1].Temp);
+        Call("contextMenuStrip_StatusBar_Opening", menu, new System.ComponentModel.CancelEventArgs());
+        menu.Items[0].PerformClick();
+        Assert.Equal(100, conf.Settings.TempRange.Max);
+    }
+
+    [Fact]
+    public void CelsiusFromTheVideoMenuReachesTheToolsAndTheStatusBar()
+    {
+        Get<ToolStripMenuItem>("ContextMenuItem_TempUnit_Celsius").PerformClick();
+        Assert.Equal(DordeLio.Temperature.TUnit.Celsius, Get<ToolRefBar>("toolReferenceBar").Unit);
+        Assert.Equal(DordeLio.Temperature.TUnit.Celsius, Get<ToolHistogram>("toolHistogram").Unit);
+        Assert.Equal(DordeLio.Temperature.TUnit.Celsius, Get<ToolTempProfile>("toolTempProfileH").Unit);
+        Assert.Equal(DordeLio.Temperature.TUnit.Celsius, Get<ToolTempTimeDiagram>("toolTempTimeDiagram").TemperatureUnit);
+        Assert.EndsWith(Get<Units>("units").Celsius, Get<ToolStripStatusLabel>("StatusLabel_TAmb").Text);
+        Get<ToolStripMenuItem>("ContextMenuItem_TempUnit_Fahrenheit").PerformClick();
+        Assert.Equal(DordeLio.Temperature.TUnit.Fahrenheit, Get<ToolRefBar>("toolReferenceBar").Unit);
+    }
+
+    [Fact]
+    public void StatusBarShowsTheDisplayFrameRate()
+    {
+        ToolStripStatusLabel label = Get<ToolStripStatusLabel>("StatusLabel_Framerate");
+        Assert.True(Wait(() => label.Text.Contains("/") && !label.Text.Contains("/0"), 4000), label.Text);
+    }
+}
