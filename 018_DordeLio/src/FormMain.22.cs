@@ -1017,15 +1017,19 @@ namespace DordeLio
         }
 
         /// <summary>
-        /// Hands the mouse over the video panel to the IR canvas, which moves, resizes and adds
-        /// measuring objects and profile lines with it; the cursor's picker and the status bar
-        /// follow the cursor, and a finished change of the objects is applied.
+        /// Hands the mouse over the video panel to the IR canvas (in the canvas' resolution over
+        /// the video rectangle), which moves, resizes and adds measuring objects and profile lines
+        /// with it; the cursor's picker and the status bar follow the cursor, and a finished change
+        /// of the objects is applied.
         /// </summary>
         private void MouseToCanvas(Point Location, MouseButtons Buttons)
         {
             VideoCanvasIR canvas = videoCanvasIR[0];
-            if (canvas == null)
+            Rectangle video = ImagerFG.GetVideoRect(0);
+            if (canvas == null || video.Width <= 0 || video.Height <= 0)
                 return;
+            if (Location.X != -1000 || Location.Y != -1000)
+                Location = new Point((Location.X - video.X) * canvas.Resolution.Width / video.Width, (Location.Y - video.Y) * canvas.Resolution.Height / video.Height);
             canvas.ModifierKeys = Control.ModifierKeys;
             canvas.MouseWheelPosition = MouseWheelPosition;
             canvas.CursorPos = Location;

@@ -68,17 +68,12 @@ namespace DordeLio
         }
 
         /// <summary>
-        /// Maps a video panel position to IR source pixels (the inverse of PointS_UL).
+        /// Maps a canvas position to IR source pixels (the inverse of PointS_UL).
         /// </summary>
         protected Point PointIR(Point p)
         {
             float x = p.X;
             float y = p.Y;
-            if (CanvasResolution.Width > 0 && CanvasResolution.Height > 0)
-            {
-                x = x * Width / CanvasResolution.Width;
-                y = y * Height / CanvasResolution.Height;
-            }
             if (gX == 0f || gY == 0f)
             {
                 return new Point((int)x, (int)y);

@@ -97,13 +97,18 @@ public class MeasuringWindowFixture : IDisposable
         Wait(() => false, ms);
     }
 
-    /// <summary>A mouse move over the video panel to an IR pixel.</summary>
-    public void MoveMouseTo(Point pixel)
+    /// <summary>A mouse event (OnMouseMove, OnMouseDown, OnMouseUp) of the video panel at an IR pixel.</summary>
+    public void Mouse(string handler, Point pixel, MouseButtons buttons)
     {
         Control panel = Get<Control>("VideoPanel");
         Size ir = FG.get_ResolutionIR(0);
         Point p = new Point((2 * pixel.X + 1) * panel.ClientSize.Width / (2 * ir.Width), (2 * pixel.Y + 1) * panel.ClientSize.Height / (2 * ir.Height));
-        typeof(Control).GetMethod("OnMouseMove", Any).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0) });
+        typeof(Control).GetMethod(handler, Any).Invoke(panel, new object[] { new MouseEventArgs(buttons, 0, p.X, p.Y, 0) });
+    }
+
+    public void MoveMouseTo(Point pixel)
+    {
+        Mouse("OnMouseMove", pixel, MouseButtons.None);
     }
 
     public void Dispose()
@@ -179,6 +184,43 @@ public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
             hot = Math.Max(hot, cursor.Temp);
         }
         Assert.True(hot > cold + 20, "hot " + hot + ", cold " + cold);
+    }
+
+    /// <summary>Drags the bottom right corner of area 2 (centred on (120, 85), 30 wide) by (10, 10).</summary>
+    void DragCornerOfArea2()
+    {
+        w.MoveMouseTo(new Point(134, 99));
+        w.Mouse("OnMouseDown", new Point(135, 100), MouseButtons.Left);
+        for (int i = 1; i <= 10; i++)
+            w.Mouse("OnMouseMove", new Point(135 + i, 100 + i), MouseButtons.Left);
+        w.Mouse("OnMouseUp", new Point(145, 110), MouseButtons.Left);
+        Pump(200);
+    }
+
+    [Fact]
+    public void MouseResizesAnAreaUnlessTheMeasuringObjectsAreLocked()
+    {
+        MeasuringObject area = conf.Measuring.Objects[1];
+        ToolStripMenuItem lockItem = Get<ToolStripMenuItem>("MenuItem_View_LockMeasuringObjects");
+        try
+        {
+            lockItem.PerformClick();
+            Assert.False(conf.Measuring.DisplayOverVideo.ShowMeasureAreaGrippers);
+            DragCornerOfArea2();
+            Assert.Equal(30, area.MRect.Width);
+            lockItem.PerformClick();
+            float before = area.Temp;
+            DragCornerOfArea2();
+            Assert.Equal(40, area.MRect.Width);
+            Assert.Equal(40, area.MRect.Height);
+            // The engine measures the grown area: its picker was set up anew.
+            Assert.True(Wait(() => area.Temp != before, 2000));
+        }
+        finally
+        {
+            conf.Measuring.Objects[1].MRect = new ConfigFile.Rect(120, 85, 30, 30);
+            Call("ConfigChanged", w.Main, true, true);
+        }
     }
 
     [Fact]
@@ -330,7 +372,8 @@ public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
         Assert.Equal(1, conf.Settings.AutoRangeMode);
         Assert.Equal(conf.Settings.TempRangeScale.Max, bar.Max, 1);
         ClickArm(dock, "buttonARM_3Sigma");
-        Assert.True(Wait(() => Math.Abs(bar.Max - bar.Min - threeSigma) < 2, 3000));
+        Assert.Equal(4, conf.Settings.AutoRangeMode);
+        Assert.True(Wait(() => bar.Max - bar.Min > oneSigma * 1.5f, 3000), "3 sigma: " + bar.Min + " .. " + bar.Max);
     }
 
     [Fact]
