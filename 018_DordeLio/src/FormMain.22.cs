@@ -227,6 +227,8 @@ namespace DordeLio
             {
                 DoPreview(true);
                 Init();
+                // The layout applied before the device ran: again with it (areas with alarms, ranges).
+                ConfigChanged(this, true, true);
             }
             else
             {

@@ -247,6 +247,29 @@ public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
     }
 
     [Fact]
+    public void HotAreaRaisesTheApplicationAlarmUntilAcknowledged()
+    {
+        MeasuringObject area = conf.Measuring.Objects[0];
+        try
+        {
+            area.Alarms.Appl = true;
+            area.Alarms.TempAlarmHi = 40;
+            Call("ConfigChanged", w.Main, true, false);
+            // The warm spot passes the area within its 8 s round.
+            Assert.True(Wait(() => Get<bool>("ApplAlarmActive"), 10000));
+            Assert.True(area.Alarms.ApplActive);
+            Assert.True(Get<bool>("ApplAlarmMustConfirmed"));
+            Get<ToolStripMenuItem>("MenuItem_Device_AckAlarm").PerformClick();
+            Assert.False(Get<bool>("ApplAlarmMustConfirmed"));
+        }
+        finally
+        {
+            area.Alarms.Appl = false;
+            Call("ConfigChanged", w.Main, true, false);
+        }
+    }
+
+    [Fact]
     public void OverlayOfTheCanvasIsPaintedOverTheVideo()
     {
         Pump(500);
