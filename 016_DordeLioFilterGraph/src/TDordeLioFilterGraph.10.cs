@@ -602,6 +602,20 @@ namespace DordeLio.FilterGraph
             return Device.SetIsothermClasses(0, VideoIndex, (short)(Threshold1 * count / 100), (short)(Threshold2 * count / 100));
         }
 
+        /// <summary>The temperatures of the last processed frame, row by row; null without one.</summary>
+        public float[] GetTemperatures(int VideoIndex)
+        {
+            Size size = GetResolutionIR(VideoIndex, false);
+            int count = size.Width * size.Height;
+            if (!ImgProc || count <= 0)
+                return null;
+            float[] temps = new float[count];
+            fixed (float* p = temps)
+                if (Device.GetCurrentBuffer(0, IPDataType.ipdtTemperature, count * 4, p) < 0)
+                    return null;
+            return temps;
+        }
+
         public int GetNonLinearColorTableIndices(int VideoIndex, ref short[] levels, bool recalc)
         {
             if (!ImgProc)

@@ -1260,7 +1260,7 @@ namespace DordeLio
         }
 
         /// <summary>
-        /// Keeps the 3D chart at the current resolution and palette; Hold 1 keeps the picture of the
+        /// Hands the 3D chart the current temperatures, resolution and palette; Hold 1 keeps the picture of the
         /// last event.
         /// </summary>
         private void Do3DChart(int Hold)
@@ -1269,6 +1269,16 @@ namespace DordeLio
                 return;
             tool3DChart.Resolution = ImagerFG.get_ResolutionIR(0);
             tool3DChart.PaletteData = ImagerFG.GetRGBPalette(0, -1);
+            // The temperatures in the scale of the chart's Min and Max (see OnTempRangeChanged).
+            float[] temps = ImagerFG.GetTemperatures(0);
+            if (temps != null)
+            {
+                short[] data = new short[temps.Length];
+                int dec = ImagerFG.TemprangeDecimal_EffValue;
+                for (int i = 0; i < temps.Length; i++)
+                    data[i] = (short)(dec == 1 ? temps[i] * 10.0 + 1000.5 : dec == 2 ? Math.Round(temps[i] * 100.0) : temps[i]);
+                tool3DChart.TempsData = data;
+            }
             tool3DChart.Invalidate();
         }
 

@@ -356,6 +356,18 @@ public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
     }
 
     [Fact]
+    public void ThreeDChartGetsTheTemperaturesInTheScaleOfItsRange()
+    {
+        Tool3DChart chart = Get<Tool3DChart>("tool3DChart");
+        Call("Do3DChart", 0);
+        short[] temps = chart.TempsData;
+        Assert.Equal(160 * 120, temps.Length);
+        // Tenths of a degree above -100: the left top corner is cooler than the right bottom one.
+        Assert.InRange(temps[0], 1000, 1600);
+        Assert.True(temps[temps.Length - 1] > temps[0] + 50, temps[0] + " .. " + temps[temps.Length - 1]);
+    }
+
+    [Fact]
     public void PaletteNextAndPreviousChangeTheReferenceBar()
     {
         DordeLio.ConfigAppl.Config appl = Get<DordeLio.ConfigAppl.Config>("Appl");
