@@ -18,6 +18,12 @@ namespace DordeLio.FilterGraph
         private bool[] fDrawing = new bool[4];
         private bool[] fCurrentDC = new bool[4];
         private Color[] fTransparentColor = new Color[4];
+        // The two overlay device contexts per video (memory DCs), made on the first request.
+        private IntPtr[,] fOverlayDC = new IntPtr[4, 2];
+        private Bitmap[] fOverlay = new Bitmap[4];
+        private int[] fDisplayCount = new int[4];
+        private DateTime[] fDisplayCountTime = new DateTime[4];
+        private double[] fFramerateDisplay = new double[4];
         private RectangleF[] fVideoZoom = { new RectangleF(0, 0, 1, 1), new RectangleF(0, 0, 1, 1), new RectangleF(0, 0, 1, 1), new RectangleF(0, 0, 1, 1) };
         private bool[] fFilterSharedTime = new bool[30];
         private TemperatureCalcParams fTemperatureCalcParams;
@@ -198,10 +204,39 @@ namespace DordeLio.FilterGraph
             return (VWHandles == null || Index >= VWHandles.Length) ? IntPtr.Zero : (IntPtr)VWHandles[Index];
         }
 
-        /// <summary>The overlay device contexts of the renderer; there is no renderer DC here.</summary>
-        public IntPtr GetHDC0(int VideoIndex) { return IntPtr.Zero; }
-        public IntPtr GetHDC1(int VideoIndex) { return IntPtr.Zero; }
-        public void SetCurrentDC(int VideoIndex, bool second) { fCurrentDC[VideoIndex] = second; }
+        /// <summary>
+        /// The two overlay device contexts of a video: the canvas copies its drawing into one and
+        /// names it with SetCurrentDC; the paint of the video panel lays that one over the image.
+        /// </summary>
+        public IntPtr GetHDC0(int VideoIndex) { return GetOverlayDC(VideoIndex, 0); }
+        public IntPtr GetHDC1(int VideoIndex) { return GetOverlayDC(VideoIndex, 1); }
+
+        private IntPtr GetOverlayDC(int VideoIndex, int Index)
+        {
+            if (fOverlayDC[VideoIndex, Index] == IntPtr.Zero)
+                fOverlayDC[VideoIndex, Index] = global::Module1.CreateCompatibleDC(IntPtr.Zero);
+            return fOverlayDC[VideoIndex, Index];
+        }
+        /// <summary>
+        /// The canvas names the overlay DC it has just filled: the overlay is taken over with its
+        /// transparent colour made transparent, for the paint of the video panel.
+        /// </summary>
+        public void SetCurrentDC(int VideoIndex, bool second)
+        {
+            fCurrentDC[VideoIndex] = second;
+            Bitmap dc = global::Module1.GetDCBitmap(fOverlayDC[VideoIndex, second ? 1 : 0]);
+            Size size = get_ResolutionForRenderingIR(VideoIndex);
+            Bitmap overlay = null;
+            if (dc != null && size.Width > 0 && size.Height > 0)
+            {
+                overlay = dc.Clone(new Rectangle(Point.Empty, size), System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                overlay.MakeTransparent(Color.FromArgb(255, fTransparentColor[VideoIndex]));
+            }
+            Bitmap old = fOverlay[VideoIndex];
+            fOverlay[VideoIndex] = overlay;
+            if (old != null)
+                old.Dispose();
+        }
         public void SetDrawing(int VideoIndex, bool drawing) { fDrawing[VideoIndex] = drawing; }
         public void SetTransparentColor(int VideoIndex, Color color) { fTransparentColor[VideoIndex] = color; }
 
@@ -267,10 +302,20 @@ namespace DordeLio.FilterGraph
             return (r.Mode == ReduceMode.Off) ? DeviceFramerate : Math.Min(r.Framerate, DeviceFramerate);
         }
 
+        /// <summary>The frame rates of a video; the display rate counts the frames shown since the last call.</summary>
         public FrameInfo GetCurrentFramerate(int VideoIndex)
         {
             FrameInfo info = (LastFrame != null && VideoIndex < LastFrame.Length) ? LastFrame[VideoIndex] : new FrameInfo();
             info.FramerateDevice = DeviceFramerate;
+            DateTime now = DateTime.Now;
+            double seconds = (now - fDisplayCountTime[VideoIndex]).TotalSeconds;
+            if (seconds > 0.1)
+            {
+                fFramerateDisplay[VideoIndex] = Math.Max(0, info.CountDisp - fDisplayCount[VideoIndex]) / seconds;
+                fDisplayCount[VideoIndex] = info.CountDisp;
+                fDisplayCountTime[VideoIndex] = now;
+            }
+            info.FramerateDisplay = fFramerateDisplay[VideoIndex];
             return info;
         }
 
@@ -593,6 +638,20 @@ namespace DordeLio.FilterGraph
             if (!ImgProc || Device.GetPaletteCount(0, VideoIndex, 0, &count) < 0)
                 return FilterGraphHResult.E_POINTER;
             return Device.SetIsothermClasses(0, VideoIndex, (short)(Threshold1 * count / 100), (short)(Threshold2 * count / 100));
+        }
+
+        /// <summary>The temperatures of the last processed frame, row by row; null without one.</summary>
+        public float[] GetTemperatures(int VideoIndex)
+        {
+            Size size = GetResolutionIR(VideoIndex, false);
+            int count = size.Width * size.Height;
+            if (!ImgProc || count <= 0)
+                return null;
+            float[] temps = new float[count];
+            fixed (float* p = temps)
+                if (Device.GetCurrentBuffer(0, IPDataType.ipdtTemperature, count * 4, p) < 0)
+                    return null;
+            return temps;
         }
 
         public int GetNonLinearColorTableIndices(int VideoIndex, ref short[] levels, bool recalc)

@@ -327,15 +327,23 @@ namespace DordeLio.FilterGraph
             raise_OnSnapshot(ImgIndex, data);
         }
 
-        /// <summary>Paints the last colour image into the video rectangle of the panel.</summary>
+        /// <summary>
+        /// Paints the last colour image into the video rectangle of the panel, and over it the
+        /// overlay the canvas handed over last (SetCurrentDC).
+        /// </summary>
         private void VideoPanel_Paint(object sender, PaintEventArgs e)
         {
+            Rectangle rect = GetVideoRect(0);
             lock (GrabberColor)
             {
                 Bitmap bmp = GrabberColor[0].SingleBuffer;
-                if (bmp != null)
-                    e.Graphics.DrawImage(bmp, GetVideoRect(0));
+                if (bmp == null)
+                    return;
+                e.Graphics.DrawImage(bmp, rect);
             }
+            Bitmap overlay = fOverlay[0];
+            if (fDrawing[0] && overlay != null)
+                e.Graphics.DrawImage(overlay, rect);
         }
     }
 }
