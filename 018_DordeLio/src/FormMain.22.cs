@@ -1394,6 +1394,7 @@ namespace DordeLio
                 ShowSplash();
 
             InitializeComponent();
+            SetToolStripItemIndices();
             ShowInTaskbar = !cmd.Contains("/invisible");
             if (Appl.Main.MRUList != null)
                 for (int i = Appl.Main.MRUList.Length - 1; i >= 0; i--)
@@ -1514,7 +1515,7 @@ namespace DordeLio
             if (LayoutOnCall.Length > 0 && File.Exists(Path.Combine(LayoutPath, LayoutOnCall + ".xml")))
                 LoadConfig(LayoutPath, LayoutOnCall, true, true, true, true, false);
             else
-                LoadConfig(false, true, true);
+                LoadConfig(true, true, true);
             if (IsEmbedded)
                 Check_HidingToolsOfLayout();
             CalcNextTimeControlledRecordingOrSnapshot();
