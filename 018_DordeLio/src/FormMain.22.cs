@@ -1671,6 +1671,7 @@ namespace DordeLio
                 ShowSplash();
 
             InitializeComponent();
+            SetToolStripItemIndices();
             ShowInTaskbar = !cmd.Contains("/invisible");
             if (Appl.Main.MRUList != null)
                 for (int i = Appl.Main.MRUList.Length - 1; i >= 0; i--)
@@ -1805,7 +1806,7 @@ namespace DordeLio
             if (LayoutOnCall.Length > 0 && File.Exists(Path.Combine(LayoutPath, LayoutOnCall + ".xml")))
                 LoadConfig(LayoutPath, LayoutOnCall, true, true, true, true, false);
             else
-                LoadConfig(false, true, true);
+                LoadConfig(true, true, true);
             if (IsEmbedded)
                 Check_HidingToolsOfLayout();
             CalcNextTimeControlledRecordingOrSnapshot();
