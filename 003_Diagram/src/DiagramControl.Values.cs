@@ -249,9 +249,10 @@ namespace Diagram
         }
 
         /// <summary>
-        /// Grows every track in whole dataStep blocks so that index newVal is usable. With curData
-        /// 200 and dataStep 100, newVal 250 gives 300 and newVal 300 gives 400. New slots start
-        /// Invalid.
+        /// Grows every track in whole dataStep blocks so that index newVal is usable, and at least
+        /// by its present size, so that a long recording is copied only a few times. With curData
+        /// 50 and dataStep 100, newVal 120 gives 150; with curData 200, newVal 250 gives 400. New
+        /// slots start Invalid.
         /// </summary>
         public void AllocMem(long newVal)
         {
@@ -263,7 +264,7 @@ namespace Diagram
                 return;
             long dataStep = this.dataStep;
             long num1 = (newVal - curData) / dataStep + 1L;
-            long num2 = num1 * dataStep + curData;
+            long num2 = Math.Max(num1 * dataStep, curData) + curData;
             try
             {
                 for (long index1 = 0; index1 < (long)this.graphCount; ++index1)
