@@ -6,6 +6,8 @@ namespace CompactPlusConnect.Properties {
     //  Das PropertyChanged-Ereignis wird ausgelöst, nachdem sich ein Einstellungswert geändert hat.
     //  Das SettingsLoaded-Ereignis wird ausgelöst, nachdem die Einstellungswerte geladen wurden.
     //  Das SettingsSaving-Ereignis wird ausgelöst, bevor die Einstellungswerte gespeichert werden.
+    // Under Mono the framework's provider reads back none of the saved settings (see stubs/).
+    [global::System.Configuration.SettingsProvider(typeof(UserSettingsProvider))]
     public sealed partial class Settings {
         
         /// <summary>
