@@ -271,7 +271,10 @@ namespace PyrometerStandIn
             while (running)
             {
                 if (Bursting)
+                {
+                    pty.DropUnread(1024);
                     pty.Write(Frame());
+                }
                 Thread.Sleep(5);
             }
         }

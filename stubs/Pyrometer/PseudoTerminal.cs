@@ -13,6 +13,8 @@ namespace PyrometerStandIn
         private const int O_NOCTTY = 0x100;
         private const short POLLIN = 1;
         private const int EINTR = 4;
+        private const ulong FIONREAD = 0x541B;
+        private const int TCIFLUSH = 0;
 
         [DllImport("libc", SetLastError = true)] private static extern int posix_openpt(int flags);
         [DllImport("libc", SetLastError = true)] private static extern int grantpt(int fd);
@@ -28,6 +30,8 @@ namespace PyrometerStandIn
         [DllImport("libc")] private static extern void cfmakeraw(byte[] termios);
         [DllImport("libc", SetLastError = true)] private static extern int symlink(string target, string linkpath);
         [DllImport("libc", SetLastError = true)] private static extern int unlink(string path);
+        [DllImport("libc", SetLastError = true)] private static extern int ioctl(int fd, ulong request, ref int count);
+        [DllImport("libc", SetLastError = true)] private static extern int tcflush(int fd, int queue);
 
         [StructLayout(LayoutKind.Sequential)]
         private struct PollFd
@@ -98,6 +102,21 @@ namespace PyrometerStandIn
             {
                 if (master >= 0)
                     write(master, bytes, (IntPtr)bytes.Length);
+            }
+        }
+
+        /// <summary>
+        /// Like a serial line, drops what the program has left unread once more than limit bytes
+        /// wait (all that piles up while no program has the port open), so that the next reader
+        /// starts on fresh bytes and a write never blocks.
+        /// </summary>
+        public void DropUnread(int limit)
+        {
+            int pending = 0;
+            lock (writeLock)
+            {
+                if (slave >= 0 && ioctl(slave, FIONREAD, ref pending) == 0 && pending > limit)
+                    tcflush(slave, TCIFLUSH);
             }
         }
 
