@@ -24,7 +24,7 @@ namespace CompactPlusConnect
 
     public enum Unit
     {
-        None, Celsius, Fahrenheit, Kelvin, mA, mV, Percent, V, CelsiusDifference, CelsiusHysteresis
+        None, Celsius, Fahrenheit, Kelvin, mA, mV, Percent, V, CelsiusDifference = Kelvin, CelsiusHysteresis = Kelvin
     }
 
     public enum ShowDisplay
