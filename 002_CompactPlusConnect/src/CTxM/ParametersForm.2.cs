@@ -151,7 +151,7 @@ namespace CompactPlusConnect.CTxM
 			// The entry is looked up after the correction above, so it always matches the source
 			// the combo box shows.
 			Relay.Entry relayEntry1 = ctxMConfiguration.Relay1.GetEntry(ctxMConfiguration.Relay1.Source);
-			Relay1ThresholdNumericUpDown.SetValue(relayEntry1.Threshold);
+			Relay1ThresholdNumericUpDown.SetValue(ConvertUtil.CelsiusToFahrenheit(relayEntry1.Threshold, fahrenheit));
 			Relay1HysteresisNumericUpDown.SetValue(relayEntry1.Hysteresis);
 			Relay1NormallyComboBox.Set(relayEntry1.Normally);
 			Relay1DifferenceModeComboBox.Set(relayEntry1.DifferenceMode);
@@ -163,7 +163,7 @@ namespace CompactPlusConnect.CTxM
 				ctxMConfiguration.Relay2.Source = source;
 			}
 			Relay.Entry relayEntry2 = ctxMConfiguration.Relay2.GetEntry(ctxMConfiguration.Relay2.Source);
-			Relay2ThresholdNumericUpDown.SetValue(relayEntry2.Threshold);
+			Relay2ThresholdNumericUpDown.SetValue(ConvertUtil.CelsiusToFahrenheit(relayEntry2.Threshold, fahrenheit));
 			Relay2HysteresisNumericUpDown.SetValue(relayEntry2.Hysteresis);
 			Relay2NormallyComboBox.Set(relayEntry2.Normally);
 			Relay2DifferenceModeComboBox.Set(relayEntry2.DifferenceMode);
@@ -292,7 +292,7 @@ namespace CompactPlusConnect.CTxM
 			outputControl1.Apply(ctxMDevice, 0, fahrenheit, force);
 			outputControl2.Apply(ctxMDevice, 1, fahrenheit, force);
 			ctxMDevice.SetAL2Source((Source)DigitalOutputModeComboBox.SelectedIndex, force);
-			ctxMDevice.SetAL2Threshold((double)DigitalOutputThresholdNumericUpDown.Value, force);
+			ctxMDevice.SetAL2Threshold(CTxMFormUtil.ConvertFromFahrenheit(DigitalOutputThresholdNumericUpDown.Value, fahrenheit, (Source)DigitalOutputModeComboBox.SelectedIndex), force);
 			ctxMDevice.SetAL2Hysteresis((double)DigitalOutputHysteresisNumericUpDown.Value, force);
 			ctxMDevice.SetAL2Normally((Normally)DigitalOutputNormallyComboBox.SelectedIndex, force);
 			ctxMDevice.SetAL2DifferenceMode((DifferenceMode)DigitalOutputDifferenceModeComboBox.SelectedIndex, force);
@@ -302,7 +302,7 @@ namespace CompactPlusConnect.CTxM
 			var relay1 = ctxMDevice.ctxMConfiguration.Relay1;
 			relay1.Source = (Source)Relay1SourceComboBox.SelectedIndex;
 			var entry = relay1.GetCurrentEntry();
-			entry.Threshold = (double)Relay1ThresholdNumericUpDown.Value;
+			entry.Threshold = CTxMFormUtil.ConvertFromFahrenheit(Relay1ThresholdNumericUpDown.Value, fahrenheit, relay1.Source);
 			entry.Normally = (Normally)Relay1NormallyComboBox.SelectedIndex;
 			entry.Hysteresis = Relay1HysteresisNumericUpDown.GetValue();
 			ctxMDevice.SetRelay1Source(relay1.Source, force);
@@ -311,7 +311,7 @@ namespace CompactPlusConnect.CTxM
 			var relay2 = ctxMDevice.ctxMConfiguration.Relay2;
 			relay2.Source = (Source)Relay2SourceComboBox.SelectedIndex;
 			entry = relay2.GetCurrentEntry();
-			entry.Threshold = (double)Relay2ThresholdNumericUpDown.Value;
+			entry.Threshold = CTxMFormUtil.ConvertFromFahrenheit(Relay2ThresholdNumericUpDown.Value, fahrenheit, relay2.Source);
 			entry.Hysteresis = Relay2HysteresisNumericUpDown.GetValue();
 			entry.Normally = (Normally)Relay2NormallyComboBox.SelectedIndex;
 			entry.DifferenceMode = Relay2DifferenceModeComboBox.Get<DifferenceMode>();
