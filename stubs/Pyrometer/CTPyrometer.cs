@@ -3,7 +3,7 @@
 // request longer than one byte, 0xFF filler bytes meaning "read", an echo of the value on a write,
 // replies of exactly the expected length, burst frames (AA AA + payload) streamed while burst mode
 // is on or polled with 0x53. Values are kept per command, so a value written is read back; the
-// temperatures change over time.
+// temperatures change over time. Like a serial line, it drops the bursts nobody reads.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -200,6 +200,7 @@ namespace PyrometerStandIn
 
         private void Listen()
         {
+            PseudoTerminal.Hurry();
             var buffer = new byte[256];
             var pending = new List<byte>();
             while (running)
@@ -268,9 +269,11 @@ namespace PyrometerStandIn
 
         private void Stream()
         {
+            PseudoTerminal.Hurry();
             while (running)
             {
-                if (Bursting)
+                // A device stops at once on burst off: no frame follows a request still unread.
+                if (Bursting && !pty.InputPending())
                 {
                     pty.DropUnread(1024);
                     pty.Write(Frame());

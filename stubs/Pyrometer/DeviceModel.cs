@@ -34,6 +34,21 @@ namespace PyrometerStandIn
             }
         }
 
+        /// <summary>
+        /// The visual alarm ranges of each source start as the object range, with no LED.
+        /// </summary>
+        protected void DefineVisualAlarmDefaults(CTPyrometer device, int sources)
+        {
+            var entry = new byte[5];
+            CTPyrometer.Temperature(Temperatures[0]).CopyTo(entry, 0);
+            CTPyrometer.Temperature(Temperatures[1]).CopyTo(entry, 2);
+            for (byte source = 0; source < sources; source++)
+            {
+                for (byte index = 0; index < 8; index++)
+                    device.SetDefault(new byte[] { 0x6E, source, index }, entry);
+            }
+        }
+
         public byte[] ModelInfoBlock()
         {
             var block = new byte[30];
@@ -82,6 +97,7 @@ namespace PyrometerStandIn
             device.Define(0x8F, 2, 2, 2);
             device.SetDefault(new byte[] { 0x19 }, CTPyrometer.Word(0x8000));
             device.SetDefault(new byte[] { 0x3C, 0x04, 0x10, 0x00, 0x00 }, new byte[] { 0, 0, 0x80, 0 });
+            DefineVisualAlarmDefaults(device, 3);
         }
 
         /// <summary>
@@ -185,6 +201,7 @@ namespace PyrometerStandIn
             device.SetDefault(new byte[] { 0x08 }, CTPyrometer.Word(1000));
             device.SetDefault(new byte[] { 0x1A, 0x00 }, CTPyrometer.Word(950));
             device.SetDefault(new byte[] { 0x1C, 0x00 }, CTPyrometer.Temperature(1000));
+            DefineVisualAlarmDefaults(device, 7);
             for (byte channel = 0; channel < 3; channel++)
             {
                 device.SetDefault(new byte[] { 0x18, channel }, CTPyrometer.Temperature(0));

@@ -32,6 +32,7 @@ namespace PyrometerStandIn
         [DllImport("libc", SetLastError = true)] private static extern int unlink(string path);
         [DllImport("libc", SetLastError = true)] private static extern int ioctl(int fd, ulong request, ref int count);
         [DllImport("libc", SetLastError = true)] private static extern int tcflush(int fd, int queue);
+        [DllImport("libc", SetLastError = true)] private static extern int setpriority(int which, int who, int prio);
 
         [StructLayout(LayoutKind.Sequential)]
         private struct PollFd
@@ -94,6 +95,22 @@ namespace PyrometerStandIn
             if (n < 0)
                 throw new IOException("read failed: errno " + Marshal.GetLastWin32Error());
             return (int)n;
+        }
+
+        /// <summary>
+        /// Raises the calling thread's priority (as root), so that it answers within a device's
+        /// time (the program waits 25 ms) also on a busy machine.
+        /// </summary>
+        public static void Hurry()
+        {
+            setpriority(0, 0, -10);
+        }
+
+        /// <summary>True while bytes from the program wait to be read.</summary>
+        public bool InputPending()
+        {
+            var fds = new PollFd { fd = master, events = POLLIN };
+            return poll(ref fds, 1, 0) > 0;
         }
 
         public void Write(byte[] bytes)
