@@ -24,6 +24,8 @@ namespace CompactPlusConnect
             CopyrightLabel = new Label { Name = "CopyrightLabel", AutoSize = true, Location = new Point(12, 62), Tag = "-1" };
             OKButton = new Button { Name = "OKButton", Text = "OK", DialogResult = DialogResult.OK, Location = new Point(205, 92) };
             Controls.AddRange(new Control[] { ApplicationNameLabel, VersionLabel, CopyrightLabel, OKButton });
+            // The program shows this window without ShowDialog, where a DialogResult alone does not close it.
+            OKButton.Click += (sender, e) => Close();
             AcceptButton = OKButton;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
