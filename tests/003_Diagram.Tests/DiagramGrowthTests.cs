@@ -2,6 +2,9 @@ using System.Drawing;
 using Diagram;
 using Xunit;
 
+// WinForms text measuring (libgdiplus and pango) is not safe from two test threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class DiagramGrowthTests
 {
     [Fact]
