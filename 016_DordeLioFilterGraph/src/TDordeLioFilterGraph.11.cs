@@ -328,22 +328,23 @@ namespace DordeLio.FilterGraph
         }
 
         /// <summary>
-        /// Paints the last colour image into the video rectangle of the panel, and over it the
-        /// overlay the canvas handed over last (SetCurrentDC).
+        /// Paints the zoomed part of the last colour image into the video rectangle of the panel,
+        /// and over it the same part of the overlay the canvas handed over last (SetCurrentDC).
         /// </summary>
         private void VideoPanel_Paint(object sender, PaintEventArgs e)
         {
             Rectangle rect = GetVideoRect(0);
+            RectangleF z = fVideoZoom[0];
             lock (GrabberColor)
             {
                 Bitmap bmp = GrabberColor[0].SingleBuffer;
                 if (bmp == null)
                     return;
-                e.Graphics.DrawImage(bmp, rect);
+                e.Graphics.DrawImage(bmp, rect, new RectangleF(z.X * bmp.Width, z.Y * bmp.Height, z.Width * bmp.Width, z.Height * bmp.Height), GraphicsUnit.Pixel);
             }
             Bitmap overlay = fOverlay[0];
             if (fDrawing[0] && overlay != null)
-                e.Graphics.DrawImage(overlay, rect);
+                e.Graphics.DrawImage(overlay, rect, new RectangleF(z.X * overlay.Width, z.Y * overlay.Height, z.Width * overlay.Width, z.Height * overlay.Height), GraphicsUnit.Pixel);
         }
     }
 }

@@ -39,6 +39,13 @@ namespace DordeLio.FilterGraph
                 ShowFileImage();
             if (mode != FGMode.Show || fShowRaw != null)
                 StartFrameLoop();
+            // The zoom bars range over the image, down to an eighth of it.
+            Size res = GetResolutionIR(0, false);
+            if (res.Width > 0 && res.Height > 0)
+            {
+                raise_OnZoomWidthRangeChanged(0, res.Width, res.Width / 8);
+                raise_OnZoomHeightRangeChanged(0, res.Height, res.Height / 8);
+            }
             return true;
         }
 

@@ -413,6 +413,7 @@ namespace DordeLio
 
         void MainDockContent_OnZoomRectLimitsChanged(object sender, EventArgs e)
         {
+            ImagerFG.SetVideoZoom(0, mainDockContent.ImagerZoomRect);
             if (videoCanvasIR[0] != null)
             {
                 videoCanvasIR[0].VideoZoomRect = mainDockContent.ImagerZoomRect;

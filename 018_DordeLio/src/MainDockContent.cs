@@ -640,6 +640,7 @@ namespace DordeLio
                 return;
             Decimal num1 = doubleTrackbar.Value1;
             Decimal num2 = doubleTrackbar.Value2;
+            Decimal max2 = doubleTrackbar.Maximum2;
             // Both values are zeroed before the limits change, so the control never holds a value
             // outside the old or new range while its limits move.
             doubleTrackbar.Value1 = (Decimal) 0;
@@ -662,6 +663,9 @@ namespace DordeLio
                                       doubleTrackbar.Minimum2)
                 ? doubleTrackbar.Minimum2
                 : (!(num2 >= doubleTrackbar.Maximum2) ? (num2 > doubleTrackbar.Maximum2 ? doubleTrackbar.Maximum2 : num2) : doubleTrackbar.Maximum2);
+            // A slider at its old maximum (the whole image) stays at the new one.
+            if (num2 >= max2)
+                doubleTrackbar.Value2 = doubleTrackbar.Maximum2;
         }
 
         public byte AutoRangeMode

@@ -4809,6 +4809,10 @@ namespace DordeLio
                             cursorPosIR.X = RectVideoZoom.Left + cursorPosIR.X;
                             cursorPosIR.Y = RectVideoZoom.Height * cursorPosIR.Y / ResIR.Height;
                             cursorPosIR.Y = RectVideoZoom.Top + cursorPosIR.Y;
+                            // The canvas position goes the same way into the overlay, which is
+                            // zoomed with the video.
+                            cursorPos = new Point((RectVideoZoom.Left * Width + value.X * RectVideoZoom.Width) / ResIR.Width,
+                                (RectVideoZoom.Top * Height + value.Y * RectVideoZoom.Height) / ResIR.Height);
                         }
                         // cursorPosIRPreM is the zoomed IR position turned back into overlay
                         // screen space. Hit tests against grippers and the fusion rectangle use
