@@ -1687,6 +1687,8 @@ namespace DordeLio
             VideoPanel.MouseDown += VideoPanel_MouseDown;
             VideoPanel.MouseUp += VideoPanel_MouseUp;
             VideoPanel.MouseLeave += VideoPanel_MouseLeave;
+            // Mono hands the wheel to the focused control.
+            VideoPanel.MouseEnter += (sender, e) => VideoPanel.Focus();
             VideoPanel.MouseWheel += VideoPanel_MouseMove;
             VideoPanel.Resize += dockPanel_Resize;
 

@@ -4789,8 +4789,8 @@ namespace DordeLio
             set
             {
                 // Nothing happens, including no MouseMove, when the IR cursor value is unchanged
-                // or no IR video rectangle has been set yet.
-                if (cursorPosIR != value && videoRectIR != null)
+                // and the wheel has not turned, or no IR video rectangle has been set yet.
+                if ((cursorPosIR != value || MouseWheelDependentZoomMode != 0) && videoRectIR != null)
                 {
                     cursorPos = value;
 
