@@ -38,9 +38,9 @@ namespace DordeLio.Merger {
 				// One byte per pixel, so this buffer always has exactly valueslength entries.
 				this.RelevantForOffset = (bool*)(Module1.@new((uint)this.valueslength));
 			}
-			// 78 equals the ResizeMetadata formula for PIFnAI 1, which keeps the defaults
-			// consistent.
-			this.metadatasize = 78;
+			// As ResizeMetadata gives for PIFnAI 1: a whole FrameMetadata2, which the merged
+			// frame hands on.
+			this.metadatasize = sizeof(FrameMetadata2);
 			this.metadata = Module1.@new((uint)this.metadatasize);
 			this.PIFnAI = 1;
 		}
@@ -83,16 +83,16 @@ namespace DordeLio.Merger {
 			if (this.PIFnAI != newPIFnAI) {
 				int num;
 				void* mwdata;
-				// Values below 1 are clamped to 1, so metadata is never smaller than 78 bytes.
+				// Values below 1 are clamped to 1; metadata is never smaller than FrameMetadata2.
 				if (newPIFnAI <= 1) {
 					num = 1;
 				} else {
 					num = newPIFnAI;
 				}
 				this.PIFnAI = num;
-				// For example, PIFnAI 4 gives 4*2+76 = 84 bytes. Previous metadata contents are
-				// lost.
-				this.metadatasize = num * 2 + 76;
+				// For example, PIFnAI 4 gives 4*2+76 = 84 bytes, raised to the size of
+				// FrameMetadata2. Previous metadata contents are lost.
+				this.metadatasize = Math.Max(num * 2 + 76, sizeof(FrameMetadata2));
 				mwdata = this.metadata;
 				if (mwdata != null) {
 					Module1.delete(mwdata);

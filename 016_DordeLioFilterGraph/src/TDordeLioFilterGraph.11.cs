@@ -19,6 +19,12 @@ namespace DordeLio.FilterGraph
     public unsafe partial class TDordeLioFilterGraph : IDisposable
     {
         private volatile Thread frameThread;
+        private readonly object deviceFrameLock = new object();
+        private readonly AutoResetEvent deviceFrameReady = new AutoResetEvent(false);
+        private byte[] deviceFrame;
+        private int deviceFrameBytes;
+        private FrameMetadata2 deviceFrameMetadata;
+        private bool deviceFrameHasMetadata;
 
         public TDordeLioFilterGraph()
             : this(null)
@@ -51,6 +57,10 @@ namespace DordeLio.FilterGraph
             }
             InitGraph();
             ImgProc = RegisterCallbacks() >= 0;
+            Img.OnNewFrame += new DordeLio.Ethernet.Imager.OnNewFrameEventHandler(EthernetDev_OnNewFrame);
+            Img.OnConnected += new EventHandler(raise_OnEthernetDeviceConnected);
+            Img.OnBroken += new EventHandler(raise_OnEthernetDeviceBroken);
+            Img.OnReconnectState += new DordeLio.Ethernet.ReconnectThread.OnReconnectStateEventHandler(EthernetDev_OnReconnectState);
         }
 
         /// <summary>Hands the Callback_* methods to the engine; the delegate fields keep them alive.</summary>
@@ -138,7 +148,7 @@ namespace DordeLio.FilterGraph
         {
             if (frameThread != null || !ImgProc)
                 return;
-            VideoFormat format = Img.GetCurrentVideoFormat();
+            VideoFormat format = DeviceFrameFormat();
             if (format != null)
             {
                 VideoConfig vc = new VideoConfig { W = format.W, H = format.H, FR = format.FR };
@@ -153,6 +163,7 @@ namespace DordeLio.FilterGraph
             thread.Name = "ImagerFrames";
             frameThread = thread;
             thread.Start();
+            ConnectDevice(true);
         }
 
         /// <summary>
@@ -165,8 +176,100 @@ namespace DordeLio.FilterGraph
             if (thread == null)
                 return;
             frameThread = null;
+            ConnectDevice(false);
             if (thread != Thread.CurrentThread)
                 thread.Join(1000);
+        }
+
+        /// <summary>The size of the frames of the chosen device: its video format, or what the remote or merged device sends.</summary>
+        private VideoFormat DeviceFrameFormat()
+        {
+            if (fDevType == DevType.Remote && RemoteDev != null)
+                return new VideoFormat(RemoteDev.ThreadData.FrameWidth, RemoteDev.ThreadData.FrameHeight, RemoteDev.Framerate);
+            if (fDevType == DevType.Merged && Merger != null)
+                return new VideoFormat(Merger.FrameWidth, Merger.FrameHeight, Merger.Framerate);
+            return Img.GetCurrentVideoFormat();
+        }
+
+        /// <summary>Starts or stops the frames of an Ethernet, remote or merged device; a local one needs nothing.</summary>
+        private void ConnectDevice(bool connect)
+        {
+            switch (fDevType)
+            {
+                case DevType.Ethernet:
+                    if (connect)
+                        Img.ConnectEthernetImager();
+                    else
+                        Img.DisconnectEthernetImager();
+                    break;
+                case DevType.Remote:
+                    if (connect)
+                        StartRemoteConnections();
+                    else
+                        StopRemoteConnections();
+                    break;
+                case DevType.Merged:
+                    if (connect)
+                        StartMerger();
+                    else
+                        StopMerger();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Keeps the newest frame an Ethernet, remote or merged device delivered (pixels first, then
+        /// anything else), with its metadata when there is any, for the frame thread.
+        /// </summary>
+        private void PutDeviceFrame(void* data, int bytes, FrameMetadata2* md)
+        {
+            if (frameThread == null || data == null || bytes <= 0)
+                return;
+            lock (deviceFrameLock)
+            {
+                if (deviceFrame == null || deviceFrame.Length < bytes)
+                    deviceFrame = new byte[bytes];
+                fixed (byte* p = deviceFrame)
+                    Buffer.MemoryCopy(data, p, deviceFrame.Length, bytes);
+                deviceFrameBytes = bytes;
+                deviceFrameHasMetadata = md != null;
+                if (md != null)
+                    deviceFrameMetadata = *md;
+            }
+            deviceFrameReady.Set();
+        }
+
+        /// <summary>
+        /// Waits for the next frame of the device and hands it to the engine when it holds the
+        /// frame size; 1 when none came in time.
+        /// </summary>
+        private int TakeDeviceFrame(short* raw, int count)
+        {
+            if (!deviceFrameReady.WaitOne(200))
+                return 1;
+            lock (deviceFrameLock)
+            {
+                if (deviceFrameBytes < count * 2)
+                    return 1;
+                fixed (byte* p = deviceFrame)
+                    Buffer.MemoryCopy(p, raw, count * 2, count * 2);
+                FrameMetadata2 md = deviceFrameMetadata;
+                return Device.NewFrameEx(0, (NewFrameBuffer*)raw, deviceFrameHasMetadata ? &md : null) >= 0 ? 0 : 1;
+            }
+        }
+
+        private int EthernetDev_OnNewFrame(object Sender, short[] Data)
+        {
+            fixed (short* p = Data)
+                PutDeviceFrame(p, Data.Length * 2, null);
+            return 0;
+        }
+
+        /// <summary>The reconnection goes on searching while the main program waits for it.</summary>
+        private bool EthernetDev_OnReconnectState(DordeLio.Ethernet.ReconnectState state)
+        {
+            raise_OnEthernetDeviceReconnectState(state);
+            return fWaitForEthernetReconnection;
         }
 
         /// <summary>
@@ -195,12 +298,15 @@ namespace DordeLio.FilterGraph
                 }
                 fixed (short* pRaw = raw)
                 {
-                    int hr = Device.GetCurrentBuffer(0, IPDataType.ipdtData, count * 2, pRaw);
+                    // A local imager's frames come from the engine; other devices deliver theirs.
+                    bool local = fDevType == DevType.Local;
+                    int hr = local ? Device.GetCurrentBuffer(0, IPDataType.ipdtData, count * 2, pRaw) : TakeDeviceFrame(pRaw, count);
                     if (hr < 0)
                         Thread.Sleep(1);
                     if (hr != 0)
                         continue;
-                    Device.NewFrame(0, (NewFrameBuffer*)pRaw);
+                    if (local)
+                        Device.NewFrame(0, (NewFrameBuffer*)pRaw);
                     NewFrameCounter++;
                     NewProcessedFrameCounter[0]++;
                     Device.GetMetadata(0, md);

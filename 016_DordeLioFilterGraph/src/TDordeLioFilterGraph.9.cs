@@ -14,6 +14,7 @@ namespace DordeLio.FilterGraph
     public partial class TDordeLioFilterGraph : IDisposable
     {
         private bool fMergedDeviceChanging;
+        private int remoteFrameNumber;
         private double fPlayRate = 1.0;
 
         #region graph
@@ -167,8 +168,11 @@ namespace DordeLio.FilterGraph
             return chosen;
         }
 
+        /// <summary>The chosen device's serial number; a remote device tells its own.</summary>
         public ulong GetSerialnumber()
         {
+            if (fDevType == DevType.Remote && RemoteDev != null)
+                return (ulong)RemoteDev.SerialNumber;
             return (Img == null) ? 0 : Img.GetSerialnumber();
         }
         #endregion
@@ -398,10 +402,11 @@ namespace DordeLio.FilterGraph
         /// <summary>A merged frame goes to the engine with its metadata; frames are dropped while the merged device changes.</summary>
         public unsafe bool MergedDev_OnNewFrame(IntPtr Data, IntPtr pMetadata)
         {
-            if (!ImgProc || fMergedDeviceChanging)
+            if (!ImgProc || fMergedDeviceChanging || Merger == null)
                 return false;
             pMergerMetadata = (FrameMetadata2*)pMetadata;
-            return Device.NewFrameEx(0, (NewFrameBuffer*)Data, pMergerMetadata) >= 0;
+            PutDeviceFrame((void*)Data, Merger.FrameWidth * Merger.FrameHeight * 2, pMergerMetadata);
+            return true;
         }
 
         public void MergedDev_OnMergedDeviceChanging()
@@ -464,13 +469,14 @@ namespace DordeLio.FilterGraph
             return 0;
         }
 
-        /// <summary>A frame from the remote device (ADU shorts) goes to the engine.</summary>
+        /// <summary>A frame from the remote device (ADU shorts) goes to the engine; the next frame number is asked for.</summary>
         public unsafe int RemoteDev_OnNewFrame(object Sender, int Bytes, byte[] Data, double responsetime, int fragments)
         {
             if (!ImgProc || Data == null || Bytes > Data.Length)
                 return FilterGraphHResult.E_POINTER;
             fixed (byte* p = Data)
-                return Device.NewFrame(0, (NewFrameBuffer*)p);
+                PutDeviceFrame(p, Bytes, null);
+            return ++remoteFrameNumber;
         }
         #endregion
 

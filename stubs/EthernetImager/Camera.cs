@@ -77,10 +77,11 @@ namespace EthernetImager
             sender.Start();
         }
 
-        // The scene: a diagonal pattern that moves on by one step each frame.
+        // The scene: diagonal stripes that move on by one step each frame, at raw values of a
+        // scene at room temperature and above.
         public static short Pixel(int x, int y, int n)
         {
-            return (short)(2000 + (7 * x + 3 * y + 5 * n) % 1000);
+            return (short)(12000 + (70 * x + 30 * y + 50 * n) % 6000);
         }
 
         public short[] Frame(int n)

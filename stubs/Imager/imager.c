@@ -2,7 +2,8 @@
  * DordeLio.ImagerDevice.Device (016) reaches through [DllImport("Imager.dll")]; a <dllmap> in
  * DordeLioFilterGraph.dll.config points Mono here. It simulates one camera: a synthetic scene (a
  * gradient and a warm spot that circles) sampled at the video format's frame rate into raw 16-bit
- * values through a Planck-type calibration, with per-frame metadata and a flag (shutter) cycle. The
+ * values through a Planck-type calibration, with per-frame metadata and a flag (shutter) cycle.
+ * Frames that another device delivers (NewFrame) are processed at the size given for them. The
  * processing half turns raw frames back into temperatures (emissivity, transmissivity, ambient),
  * statistics, display range, palette colours, measuring areas, spots, alarms, a histogram,
  * snapshots, and records and replays raw files. Every other entry point stores a value and reads it
@@ -125,7 +126,9 @@ typedef struct {
 } ImgProcConfig;
 
 typedef struct { int w, h; double fps; const char *text; } Format;
-static const Format formats[] = { { 160, 120, 120.0, "160 x 120 @ 120 Hz" }, { 382, 288, 80.0, "382 x 288 @ 80 Hz" } };
+/* The slot after the camera's formats holds the size of the frames another device hands in
+ * (Ethernet, remote or merged imager), set through GetVideoConfig. */
+static Format formats[] = { { 160, 120, 120.0, "160 x 120 @ 120 Hz" }, { 382, 288, 80.0, "382 x 288 @ 80 Hz" }, { 0, 0, 1.0, "" } };
 #define NFORMAT 2
 static const int optics[] = { 23, 6, 48 };
 static const float ranges[][2] = { { -20, 100 }, { 0, 250 }, { 150, 900 } };
@@ -317,7 +320,8 @@ static Imager *img(uint16_t i)
         im->playrate = 1.0;
         im->pifType = 2; im->pifDevices = 1;
         im->pifSerial.Baudrate = 9600;
-        im->tcpip[0] = 0x7F000001u; im->tcpip[1] = 0x7F000001u; im->tcpip[2] = 0xFF000000u; im->tcpPort = 50101;
+        /* 127.0.0.1 and 255.0.0.0, with the address bytes in network order as 016 passes them */
+        im->tcpip[0] = 0x0100007Fu; im->tcpip[1] = 0x0100007Fu; im->tcpip[2] = 0x000000FFu; im->tcpPort = 50101;
         im->focus = 500;
         for (v = 0; v < NVIDEO; v++) {
             Video *vd = &im->video[v];
@@ -902,7 +906,7 @@ EXPORT int IsDeviceUsed(uint16_t i, uint16_t vid, uint16_t pid, uint32_t serial,
 
 GETTER(DeviceType, int, 4)
 GETTER(DLLVersion, int64_t, 0x0004000200000001LL)
-GETTER(MACAddress, int64_t, 0x000A95001F2ELL)
+GETTER(MACAddress, int64_t, 0x12A95001F2E0LL)
 EXPORT int GetDeviceTypeByHWFW(uint16_t hw, uint16_t fw) { return hw == HWREV && fw == FWREV ? 4 : 255; }
 
 /* The device's formats into pVC_out (up to Channels); *pRead their number. */
@@ -914,15 +918,22 @@ EXPORT int GetVideoConfig(uint16_t i, VideoConfig *in, VideoConfig *out, int cha
     for (k = 0; k < NFORMAT && k < channels; k++, n++)
         if (out) { out[k].W = formats[k].w; out[k].H = formats[k].h; out[k].FR = formats[k].fps; }
     if (read) *read = n;
-    /* A given format selects it. */
-    if (in && in->W > 0)
-        for (k = 0; k < NFORMAT; k++)
-            if (formats[k].w == in->W && formats[k].h == in->H && k != im->format) {
-                pthread_mutex_lock(&im->lock);
-                im->format = k;
-                alloc_buffers(im);
-                pthread_mutex_unlock(&im->lock);
+    /* A given format selects it; another size is taken as that of frames handed in. */
+    if (in && in->W > 0 && in->H > 0) {
+        for (k = 0; k < NFORMAT && !(formats[k].w == in->W && formats[k].h == in->H); k++)
+            ;
+        if (k != im->format || k == NFORMAT) {
+            pthread_mutex_lock(&im->lock);
+            if (k == NFORMAT) {
+                formats[k].w = in->W;
+                formats[k].h = in->H;
+                formats[k].fps = in->FR > 0 ? in->FR : 1.0;
             }
+            im->format = k;
+            alloc_buffers(im);
+            pthread_mutex_unlock(&im->lock);
+        }
+    }
     return S_OK;
 }
 

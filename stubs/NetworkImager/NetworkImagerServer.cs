@@ -294,9 +294,9 @@ namespace NetworkImager
         }
 
         /// <summary>
-        /// Frame number Frame: 16-bit pixels of T*10+1000 (T in °C), a 25 °C background with a 60 °C
-        /// spot moving one pixel per frame, then the metadata: frame number, fail-safe flag, flag
-        /// count and chip temperature as 32-bit integers.
+        /// Frame number Frame: 16-bit raw pixels of 8000+200*T (T in °C), a 25 °C background with a
+        /// 60 °C spot moving one pixel per frame, then the metadata: frame number, fail-safe flag,
+        /// flag count and chip temperature as 32-bit integers.
         /// </summary>
         public byte[] MakeFrame(int Frame, bool FailSafe)
         {
@@ -309,7 +309,7 @@ namespace NetworkImager
                 {
                     double d2 = (x - sx) * (x - sx) + (y - sy) * (y - sy);
                     double t = 25.0 + 35.0 * Math.Exp(-d2 / 50.0);
-                    ushort v = (ushort)(t * 10 + 1000);
+                    ushort v = (ushort)(8000 + t * 200);
                     int o = (y * vf.Width + x) * FrameDepht;
                     data[o] = (byte)v;
                     data[o + 1] = (byte)(v >> 8);

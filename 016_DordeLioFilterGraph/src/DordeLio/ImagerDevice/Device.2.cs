@@ -13,6 +13,8 @@ namespace DordeLio.ImagerDevice
 	/// </summary>
 	public partial class Device
 	{
+		private DeviceData chosenEthernetDevice;
+
 		private DeviceData CurrentDevice
 		{
 			get { return ((VideoDevices == null) || (videoDeviceIndex < 0) || (videoDeviceIndex >= VideoDevices.Count)) ? null : VideoDevices[videoDeviceIndex]; }
@@ -79,8 +81,9 @@ namespace DordeLio.ImagerDevice
 		}
 
 		/// <summary>
-		/// Listens for an Ethernet imager on the configured port and reads its configuration. A
-		/// device that reports no formats gets the formats of the connected imager.
+		/// Listens for an Ethernet imager on the configured port and reads its configuration. While
+		/// the chosen imager streams to the port, it is listed as chosen. A device that reports no
+		/// formats gets the formats of the connected imager.
 		/// </summary>
 		private ArrayList EnumEthernetVideoDevices(VideoFormat[] formats)
 		{
@@ -88,8 +91,9 @@ namespace DordeLio.ImagerDevice
 			Imager aux = CreateAuxEthernetImager();
 			try
 			{
-				aux.Connect();
-				DeviceData dev = aux.IsConnected ? aux.GetConfig() : null;
+				DeviceData dev = aux.GetConfig();
+				if ((dev != null) && dev.IsDeviceUsed && (EthernetImager != null) && (chosenEthernetDevice != null))
+					dev = chosenEthernetDevice;
 				if (dev != null)
 				{
 					dev.DeviceType = DevType.Ethernet;
@@ -141,11 +145,37 @@ namespace DordeLio.ImagerDevice
 			fFakeSerial = dev.Serial;
 			if (dev.DeviceType == DevType.Ethernet)
 			{
-				FreeEthernetImager();
-				CreateEthernetImager();
+				chosenEthernetDevice = dev;
+				SetEthernetVideoFormat();
 				return EthernetImager != null;
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// The streaming imager only listens, so it is made anew for the chosen format's frame size
+		/// once the stream has stopped, and the camera is told the format over a command link of
+		/// its own.
+		/// </summary>
+		private void SetEthernetVideoFormat()
+		{
+			Imager old = EthernetImager;
+			FreeEthernetImager();
+			for (int i = 0; (i < 100) && (old != null) && old.IsConnected; i++)
+				System.Threading.Thread.Sleep(20);
+			CreateEthernetImager();
+			if (EthernetImager == null)
+				return;
+			Imager aux = CreateAuxEthernetImager();
+			try
+			{
+				aux.SetVideoFormat(videoFormatIndex);
+			}
+			finally
+			{
+				aux.Disconnect();
+				((IDisposable)aux).Dispose();
+			}
 		}
 
 		public int GetVideoFormatCount()
@@ -170,15 +200,15 @@ namespace DordeLio.ImagerDevice
 			return -1;
 		}
 
-		/// <summary>With test set only checks the index; otherwise selects the format, on a connected Ethernet imager too.</summary>
+		/// <summary>With test set only checks the index; otherwise selects the format, on an Ethernet imager too.</summary>
 		public VideoFormat SetVideoFormat(int FormatIndex, bool test)
 		{
 			VideoFormat fmt = GetVideoFormat(FormatIndex);
 			if (fmt == null || test)
 				return fmt;
 			videoFormatIndex = FormatIndex;
-			if (IsEthernetConnected)
-				EthernetImager.SetVideoFormat(FormatIndex);
+			if (DeviceType == DevType.Ethernet)
+				SetEthernetVideoFormat();
 			return fmt;
 		}
 
