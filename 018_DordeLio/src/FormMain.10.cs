@@ -140,6 +140,11 @@ namespace DordeLio
             ImagerFG.RemoteDeviceIPAddress = address;
             ImagerFG.RemoteDevicePortControl = portControl;
             ImagerFG.RemoteDevicePortFrames = portFrames;
+            int width, height;
+            unsafe
+            {
+                InitRemoteConnection(false, &width, &height);
+            }
             ImagerFG.ChooseRemoteDevices();
             AfterChooseDevices(true);
             RemoteConnectionConfig(true, true);

@@ -662,10 +662,7 @@ namespace DordeLio
 
         private void OnClick_RemoteDevices_Remove(object sender, EventArgs e)
         {
-            string address = ((ToolStripItem)sender).Tag.ToString();
-            if (Appl.RemoteDev.MRUList != null)
-                Appl.RemoteDev.MRUList = Array.FindAll(Appl.RemoteDev.MRUList, a => a != address);
-            DeviceMenuPopulated = false;
+            RemoveRemoteDevice((ToolStripItem)sender);
         }
 
         /// <summary>
@@ -1342,7 +1339,10 @@ namespace DordeLio
             VideoPanel.MouseWheel += MouseWheelFunc;
 
             ImagerFG = new TDordeLioFilterGraph(VideoPanel);
-            ImagerMerger = new DordeLio.Merger.TDordeLioMerger(ImagerPath, IsDebug, IsViewerInstance);
+            ImagerFG.rm = rm;
+            // The merger starts its source instances with this program.
+            ImagerMerger = new DordeLio.Merger.TDordeLioMerger(Application.ExecutablePath, IsDebug, IsViewerInstance);
+            ImagerMerger.SetCulture(System.Threading.Thread.CurrentThread.CurrentUICulture);
             videoCanvasIR = new VideoCanvasIR[2];
 
             mainDockContent = new MainDockContent(ImagerFG, Appl, Conf);
@@ -1433,6 +1433,11 @@ namespace DordeLio
             ImagerFG.OnMergerNewFileCommand += OnMergerNewFileCommand;
             ImagerFG.OnWriteDiffImageReady += OnWriteDiffImageReady;
             ImagerFG.OnEthernetDeviceReconnectState += EthernetDevice_OnReconnectState;
+            ImagerFG.OnEthernetDeviceConnected += EthernetDevice_OnConnected;
+            ImagerFG.OnEthernetDeviceBroken += EthernetDevice_OnBroken;
+            ImagerFG.OnRemoteDeviceConnected += RemoteDevice_OnConnected;
+            ImagerFG.OnRemoteDeviceBroken += RemoteDevice_OnBroken;
+            ImagerFG.OnMergedDeviceChanged += MergedDevice_OnChanged;
         }
 
         /// <summary>

@@ -825,6 +825,13 @@ namespace DordeLio
 		}
 		private void DoRemoteDeviceDialog()
 		{
+			FormRemoteDevice dlg = new FormRemoteDevice(Appl, Conf, ImagerFG, IsDebug);
+			dlg.rm = rm;
+			this.DialogVisible = true;
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+				AddDevicesToMenu(true);
+			this.DialogVisible = false;
+			dlg.Dispose();
 		}
 		private void DoMergedDeviceDialog()
 		{

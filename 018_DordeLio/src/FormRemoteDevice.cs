@@ -186,6 +186,27 @@ namespace DordeLio
         }
 
         /// <summary>
+        /// Shows the application config in the dialog. A reduce mode the list does not offer shows
+        /// as its last entry.
+        /// </summary>
+        protected override void FillDialog(System.Boolean First)
+        {
+            DordeLio.ConfigAppl.RemoteDeviceSection rd = this.Appl.RemoteDev;
+
+            this.checkBoxEnableRemoteDevice.Checked = rd.Enable;
+            this.textBoxAddr.Text = rd.IPAddr;
+            this.textBoxPingFromAddr.Text = rd.PingFrom;
+            this.textBoxPingToAddr.Text = rd.PingTo;
+            this.checkBoxPingFilter.Checked = rd.UseFilter;
+            this.textBoxPingFilter.Text = rd.Filter;
+            SetNumericUpDown(numericUpDownPortControl, rd.PortControl);
+            SetNumericUpDown(numericUpDownPortFrames, rd.PortFrames);
+            this.comboBoxReduceMode.SelectedIndex = System.Math.Min((Int32)rd.RemoteReducing.Mode, this.comboBoxReduceMode.Items.Count - 1);
+            SetNumericUpDown_RoundDouble(numericUpDownFramerate, rd.RemoteReducing.Framerate);
+            this.Enabling();
+        }
+
+        /// <summary>
         /// Writes the dialog back into the application config when OK is pressed.
         /// </summary>
         protected void EarnDialog()
