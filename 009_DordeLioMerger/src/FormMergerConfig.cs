@@ -110,7 +110,8 @@ namespace DordeLio.Merger
             // more than 50 pixels past it; either way the width becomes image width + 50.
             if ((this.groupBoxConf.Right < this.Data.Device.Size.Width) || ((this.groupBoxConf.Right - this.Data.Device.Size.Width) > 50))
             {
-                base.Width = this.Data.Device.Size.Width + 50;
+                // Mono does not hold a form to its MinimumSize when the width is set.
+                base.Width = Math.Max(this.Data.Device.Size.Width + 50, this.MinimumSize.Width);
             }
         }
 

@@ -87,23 +87,13 @@ namespace DordeLio.FilterGraph
             RepeatFrame();
         }
 
+        /// <summary>
+        /// Stops merging; the merger stays hooked (PreInitMerger), so that its merged frames still
+        /// drain while its dialog previews them.
+        /// </summary>
         public void FreeMerger()
         {
-            TDordeLioMerger merger = Merger;
-            if (merger == null)
-                return;
-            merger.OnNewMergedFrame -= new TDordeLioMerger.OnNewMergedFrameEventHandler(MergedDev_OnNewFrame);
-            merger.OnMergedDeviceChanging -= new TDordeLioMerger.OnMergedDeviceChangedEventHandler(MergedDev_OnMergedDeviceChanging);
-            merger.OnMergedDeviceChanged -= new TDordeLioMerger.OnMergedDeviceChangedEventHandler(MergedDev_OnMergedDeviceChanged);
-            merger.OnAdjustConfigChanged -= new TDordeLioMerger.OnMergedDeviceChangedEventHandler(MergedDev_OnAdjustConfigChanged);
-            merger.OnTempToEnergy -= new TDordeLioMerger.OnTempToEnergyEventHandler(MergedDev_OnTempToEnergy);
-            merger.OnEnergyToTemp -= new TDordeLioMerger.OnEnergyToTempEventHandler(MergedDev_OnEnergyToTemp);
-            merger.OnNewFileCommand -= new EventHandler(MergedDev_OnNewFileCommand);
-            merger.OnNewRawFileState -= new MergedImager.OnNewRawFileStateEventHandler(MergedDev_OnNewRawFileState);
-            merger.OnPlayMetadata -= new MergedImager.OnBufferEventHandler(MergedDev_OnPlayMetadata);
-            merger.OnDebugText -= new TDordeLioMerger.OnDebugTextEventHandler2(Callback_OnDebugText2);
-            merger.OnMergerAlarm -= new TDordeLioMerger.OnMergerAlarmEventHandler(Callback_OnMergerAlarm);
-            Merger = null;
+            StopMerger();
         }
 
         /// <summary>Sets display and recording reduction and the PIF channels to record, then builds the capture graph.</summary>

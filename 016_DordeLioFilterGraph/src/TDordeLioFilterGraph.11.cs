@@ -223,7 +223,7 @@ namespace DordeLio.FilterGraph
         /// </summary>
         private void PutDeviceFrame(void* data, int bytes, FrameMetadata2* md)
         {
-            if (frameThread == null || data == null || bytes <= 0)
+            if (frameThread == null || fDevType == DevType.Local || data == null || bytes <= 0)
                 return;
             lock (deviceFrameLock)
             {

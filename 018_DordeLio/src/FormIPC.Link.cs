@@ -187,7 +187,11 @@ namespace DordeLio
             short[] frame = new short[FrameBufSize / 2];
             System.Runtime.InteropServices.Marshal.Copy((IntPtr)Buffer, frame, 0, frame.Length);
             server.FrameInit(FrameWidth, FrameHeight, FrameDepht);
-            server.NewFrame(frame, NewMetadata(++FrameCounter));
+            FrameMetadata2 md = NewMetadata(++FrameCounter);
+            // The flag state goes with the frame, so that a merger sees the flag cycle.
+            if (ImagerFG.Metadata != null)
+                md.FlagState = ImagerFG.Metadata.FlagState;
+            server.NewFrame(frame, md);
             Active = true;
         }
 

@@ -152,6 +152,7 @@ namespace DordeLio
         void SelectVideoDevice_Merged()
         {
             Appl.Settings.UsedDevType = DevType.Merged;
+            InitMerger();
             ImagerFG.ChooseMergedDevices();
             AfterChooseDevices(true);
             MergerConfig();

@@ -1343,6 +1343,7 @@ namespace DordeLio
             // The merger starts its source instances with this program.
             ImagerMerger = new DordeLio.Merger.TDordeLioMerger(Application.ExecutablePath, IsDebug, IsViewerInstance);
             ImagerMerger.SetCulture(System.Threading.Thread.CurrentThread.CurrentUICulture);
+            ImagerFG.PreInitMerger(ImagerMerger);
             videoCanvasIR = new VideoCanvasIR[2];
 
             mainDockContent = new MainDockContent(ImagerFG, Appl, Conf);
