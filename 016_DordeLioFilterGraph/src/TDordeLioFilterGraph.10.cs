@@ -684,6 +684,15 @@ namespace DordeLio.FilterGraph
             cfg.GetValues((tagAutonomousSettings*)buf);
             return Device.SetAutonomousSettings(0, (tagAutonomousSettings*)buf);
         }
+
+        /// <summary>The autonomous settings the device holds; null when they cannot be read.</summary>
+        public AutonomousConfig GetAutonomousSettings()
+        {
+            if (!ImgProc)
+                return null;
+            byte* buf = stackalloc byte[sizeof(tagAutonomousSettings)];
+            return Device.GetAutonomousSettings(0, (tagAutonomousSettings*)buf) >= 0 ? new AutonomousConfig((tagAutonomousSettings*)buf) : null;
+        }
         #endregion
 
         #region diagnostics

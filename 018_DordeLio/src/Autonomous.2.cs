@@ -8,10 +8,14 @@ namespace DordeLio
     {
         /// <summary>
         /// Reads what the camera holds for autonomous operation: the PIF type, its device count
-        /// and serial parameters.
+        /// and serial parameters, and its settings. The engine hands its area configurations in a
+        /// layout nothing here reads (tagAutonomousAreaConfig), so the camera's areas read as none.
         /// </summary>
         public unsafe void ReadConfigFromDevice()
         {
+            acfg = ImagerFG.GetAutonomousSettings();
+            Meas = new ConfigConf.MeasuringObject[0];
+            Calc = new ConfigConf.CalculatedObject[0];
             TPifType type = (TPifType)0;
             if (ImagerFG.GetPifType(ref type, true) >= 0)
                 pifType = (PifType)type;

@@ -168,7 +168,9 @@ namespace DordeLio
             SetEnabled(ImagerFG.IsPreviewingAlt && !recording && !PWLocked, MenuItem_File_Record, toolStripButton_File_Record);
             SetChecked(recording, MenuItem_File_Record, toolStripButton_File_Record);
             SetEnabled(image, MenuItem_File_Snapshot_Save, MenuItem_File_Snapshot_Copy, toolStripButton_File_Snapshot_Save, toolStripButton_File_Snapshot_Copy);
-            SetEnabled(live && !recording, MenuItem_Device_Flag, toolStripButton_Device_Flag, MenuItem_Device_GetConfig, MenuItem_Device_SetConfig,
+            SetEnabled(live && !recording, MenuItem_Device_Flag, toolStripButton_Device_Flag);
+            // Only an Ethernet imager holds an autonomous configuration.
+            SetEnabled(live && !recording && ImagerFG.IsEthernetDevice, MenuItem_Device_GetConfig, MenuItem_Device_SetConfig,
                 toolStripButton_Device_GetConfig, toolStripButton_Device_SetConfig);
             SetEnabled(live, MenuItem_Tools_Extended_DifferenceImage, toolStripButton_Tools_Extended_DifferenceImage,
                 MenuItem_Tools_Extended_DifferenceImageFromFile, toolStripButton_Tools_Extended_DifferenceImageFromFile);

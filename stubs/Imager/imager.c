@@ -191,6 +191,7 @@ typedef struct {
     TempCalcStruct tc;
     double gain;
     uint8_t tempMode, tableLoaded, tempTableParamsMode;
+    uint8_t autoSettings[160];      /* the autonomous settings, in 016's AutonomousConfig layout */
     /* recording and replay */
     FILE *rawFile;
     int rawState, snapshotPending, snapshotVideo;
@@ -323,6 +324,13 @@ static Imager *img(uint16_t i)
         /* 127.0.0.1 and 255.0.0.0, with the address bytes in network order as 016 passes them */
         im->tcpip[0] = 0x0100007Fu; im->tcpip[1] = 0x0100007Fu; im->tcpip[2] = 0x000000FFu; im->tcpPort = 50101;
         im->focus = 500;
+        /* emissivity and transmissivity 1, ambient 20 °C fixed, slopes 1 */
+        for (v = 0; v < 4; v++) {
+            double fixed = v == 2 ? 20.0 : v < 2 ? 1.0 : 0.0;
+            float one = 1.0f;
+            memcpy(im->autoSettings + 32 * v + 8, &fixed, sizeof fixed);
+            memcpy(im->autoSettings + 32 * v + 16, &one, sizeof one);
+        }
         for (v = 0; v < NVIDEO; v++) {
             Video *vd = &im->video[v];
             vd->autoRange = 2; vd->processFrames = 1;
@@ -1295,7 +1303,8 @@ GETTER(PifFSCount, uint16_t, 1)
 EXPORT int GetPifMaxAutonomousAreaCount(uint16_t i, uint16_t *m, uint16_t *c) { IMG(i); PTR(m); PTR(c); (void)im; *m = 4; *c = 2; return S_OK; }
 EXPORT int SetAutonomousAreaCount(uint16_t i, uint8_t m, uint8_t c) { IMG(i); im->measAreas = m; im->calcAreas = c; return S_OK; }
 EXPORT int GetAutonomousAreaCount(uint16_t i, uint8_t *m, uint8_t *c) { IMG(i); PTR(m); PTR(c); *m = im->measAreas; *c = im->calcAreas; return S_OK; }
-EXPORT int SetAutonomousSettings(uint16_t i, void *p) { IMG(i); (void)im; (void)p; return S_OK; }
+EXPORT int SetAutonomousSettings(uint16_t i, void *p) { IMG(i); PTR(p); memcpy(im->autoSettings, p, sizeof im->autoSettings); return S_OK; }
+EXPORT int GetAutonomousSettings(uint16_t i, void *p) { IMG(i); PTR(p); memcpy(p, im->autoSettings, sizeof im->autoSettings); return S_OK; }
 EXPORT int GetPifDeviceCount(uint16_t i, uint8_t *p, uint8_t actual, uint8_t autonomous) { IMG(i); PTR(p); (void)actual; (void)autonomous; *p = im->pifDevices; return S_OK; }
 EXPORT int GetPifSerialnumber(uint16_t i, uint8_t pif, uint32_t *p) { IMG(i); PTR(p); (void)im; *p = pif < 1 ? SERIAL + 1 : 0; return S_OK; }
 EXPORT int GetPifFWRev(uint16_t i, uint8_t pif, uint16_t *p) { IMG(i); PTR(p); (void)im; *p = pif < 1 ? 112 : 0; return S_OK; }
