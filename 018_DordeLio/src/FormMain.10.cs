@@ -140,6 +140,11 @@ namespace DordeLio
             ImagerFG.RemoteDeviceIPAddress = address;
             ImagerFG.RemoteDevicePortControl = portControl;
             ImagerFG.RemoteDevicePortFrames = portFrames;
+            int width, height;
+            unsafe
+            {
+                InitRemoteConnection(false, &width, &height);
+            }
             ImagerFG.ChooseRemoteDevices();
             AfterChooseDevices(true);
             RemoteConnectionConfig(true, true);
@@ -147,6 +152,7 @@ namespace DordeLio
         void SelectVideoDevice_Merged()
         {
             Appl.Settings.UsedDevType = DevType.Merged;
+            InitMerger();
             ImagerFG.ChooseMergedDevices();
             AfterChooseDevices(true);
             MergerConfig();

@@ -178,7 +178,9 @@ namespace DordeLio
             SetEnabled(ImagerFG.IsPreviewingAlt && !recording && !PWLocked, MenuItem_File_Record, toolStripButton_File_Record);
             SetChecked(recording, MenuItem_File_Record, toolStripButton_File_Record);
             SetEnabled(image, MenuItem_File_Snapshot_Save, MenuItem_File_Snapshot_Copy, toolStripButton_File_Snapshot_Save, toolStripButton_File_Snapshot_Copy);
-            SetEnabled(live && !recording, MenuItem_Device_Flag, toolStripButton_Device_Flag, MenuItem_Device_GetConfig, MenuItem_Device_SetConfig,
+            SetEnabled(live && !recording, MenuItem_Device_Flag, toolStripButton_Device_Flag);
+            // Only an Ethernet imager holds an autonomous configuration.
+            SetEnabled(live && !recording && ImagerFG.IsEthernetDevice, MenuItem_Device_GetConfig, MenuItem_Device_SetConfig,
                 toolStripButton_Device_GetConfig, toolStripButton_Device_SetConfig);
             SetEnabled(live, MenuItem_Tools_Extended_DifferenceImage, toolStripButton_Tools_Extended_DifferenceImage,
                 MenuItem_Tools_Extended_DifferenceImageFromFile, toolStripButton_Tools_Extended_DifferenceImageFromFile);
@@ -709,10 +711,7 @@ namespace DordeLio
 
         private void OnClick_RemoteDevices_Remove(object sender, EventArgs e)
         {
-            string address = ((ToolStripItem)sender).Tag.ToString();
-            if (Appl.RemoteDev.MRUList != null)
-                Appl.RemoteDev.MRUList = Array.FindAll(Appl.RemoteDev.MRUList, a => a != address);
-            DeviceMenuPopulated = false;
+            RemoveRemoteDevice((ToolStripItem)sender);
         }
 
         /// <summary>
@@ -1694,7 +1693,11 @@ namespace DordeLio
 
             ImagerFG = new TDordeLioFilterGraph(VideoPanel);
             ImagerFG.ConfigDirectory = ConfigPath;
-            ImagerMerger = new DordeLio.Merger.TDordeLioMerger(ImagerPath, IsDebug, IsViewerInstance);
+            ImagerFG.rm = rm;
+            // The merger starts its source instances with this program.
+            ImagerMerger = new DordeLio.Merger.TDordeLioMerger(Application.ExecutablePath, IsDebug, IsViewerInstance);
+            ImagerMerger.SetCulture(System.Threading.Thread.CurrentThread.CurrentUICulture);
+            ImagerFG.PreInitMerger(ImagerMerger);
             videoCanvasIR = new VideoCanvasIR[2];
 
             mainDockContent = new MainDockContent(ImagerFG, Appl, Conf);
@@ -1793,6 +1796,11 @@ namespace DordeLio
             ImagerFG.OnMergerNewFileCommand += OnMergerNewFileCommand;
             ImagerFG.OnWriteDiffImageReady += OnWriteDiffImageReady;
             ImagerFG.OnEthernetDeviceReconnectState += EthernetDevice_OnReconnectState;
+            ImagerFG.OnEthernetDeviceConnected += EthernetDevice_OnConnected;
+            ImagerFG.OnEthernetDeviceBroken += EthernetDevice_OnBroken;
+            ImagerFG.OnRemoteDeviceConnected += RemoteDevice_OnConnected;
+            ImagerFG.OnRemoteDeviceBroken += RemoteDevice_OnBroken;
+            ImagerFG.OnMergedDeviceChanged += MergedDevice_OnChanged;
         }
 
         /// <summary>
