@@ -61,8 +61,10 @@ namespace DordeLio.FilterGraph
             return true;
         }
 
+        /// <summary>The preview graph holds the device's capture filters until FreeCapFilters: a stopped play or show returns to it.</summary>
         public bool BuildPreviewGraph(bool ForceInitHID)
         {
+            fCapFilters = true;
             return BuildGraph(FGMode.Preview);
         }
 

@@ -216,6 +216,37 @@ public class RecordingTests : IClassFixture<MainWindowFixture>
     }
 
     [Fact]
+    public void StopOfAShownSnapshotReturnsToTheLiveImageWithoutANewStart()
+    {
+        w.Conf.Recording.SnapshotFileType = TSnapshotFiletype.Tiff;
+        w.Pump(Settled);
+        w.Call("Snapshot", false, false, false);
+        w.Pump(() => Directory.GetFiles(w.Dir, "*.tiff").Length > 0);
+        w.Call("OpenFile", Directory.GetFiles(w.Dir, "*.tiff")[0], false);
+        w.Call("StopFile", false);
+        Assert.True(w.FG.IsPreviewing);
+        Assert.True(Settled());
+    }
+
+    /// <summary>The live image runs past the blackout of its start, in which snapshots are dropped.</summary>
+    private bool Settled()
+    {
+        return !w.Get<bool>("AfterInit") && w.Get<uint>("InitialBlackoutTimer") == 0;
+    }
+
+    [Fact]
+    public void SnapshotRightAfterAStoppedPlayIsSaved()
+    {
+        w.Conf.Recording.SnapshotFileType = TSnapshotFiletype.Tiff;
+        w.Pump(Settled);
+        w.Record(500);
+        w.Call("StopFile", false);
+        int saved = Directory.GetFiles(w.Dir, "*.tiff").Length;
+        w.Call("Snapshot", false, false, false);
+        w.Pump(() => Directory.GetFiles(w.Dir, "*.tiff").Length > saved);
+    }
+
+    [Fact]
     public void TriggeredRecordingIsSavedUnderTheTemplateAndLiveGoesOn()
     {
         w.Conf.Recording.RecMode = RecordingMode.Video;
