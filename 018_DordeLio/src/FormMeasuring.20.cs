@@ -84,6 +84,13 @@ namespace DordeLio
 			radioButtonFlagUseWhileRecordingSmart.Checked = flag.WhileRecording == FlagAutomatic.Operation.Smart;
 			checkBoxFlagForceAfterBiasChange.Checked = flag.ForceAfterBiasChange;
 			checkBoxHoldFramesAfterBiasChange.Checked = flag.HoldFramesAfterBiasChange;
+			radioButtonChipTempStd.Checked = s.TChipOp.Mode == TChipOperation.OpMode.Standard;
+			radioButtonChipTempAuto.Checked = s.TChipOp.Mode == TChipOperation.OpMode.Auto;
+			radioButtonChipTempFixed.Checked = s.TChipOp.Mode == TChipOperation.OpMode.Fixed;
+			// The chip temperature's range (10 .. 55 °C) in the display unit, as its unit label.
+			numericUpDownChipTempFixedValue.Minimum = TempToDialog(10);
+			numericUpDownChipTempFixedValue.Maximum = TempToDialog(55);
+			SetNumericUpDown(numericUpDownChipTempFixedValue, TempToDialog(s.TChipOp.FixedValue));
 			SetNumericUpDown(numericUpDownEmissivity, (decimal)s.Emissivity);
 			SetNumericUpDown(numericUpDownTransmissivity, (decimal)s.Transmissivity);
 			checkBoxFixedTAmb.Checked = s.UseFixedTAmb;
@@ -197,6 +204,10 @@ namespace DordeLio
 			checkBoxMirrorHorz.Checked = s.MirrorHorizontal;
 			checkBoxMirrorVert.Checked = s.MirrorVertical;
 			EventGrabber eg = s.EventGrabber;
+			radioButtonEventGrabberModeDisabled.Checked = eg.Mode == EventGrabber.TriggerMode.Off;
+			radioButtonEventGrabberModeSelfTriggered.Checked = eg.Mode == EventGrabber.TriggerMode.UntilNextAlarm || eg.Mode == EventGrabber.TriggerMode.WhileAlarm;
+			radioButtonEventGrabberModeExternalTriggered.Checked = eg.Mode >= EventGrabber.TriggerMode.ExternalFallingEdge;
+			checkBoxEventGrabberExtTriggerFallingEdge.Checked = eg.Mode == EventGrabber.TriggerMode.ExternalFallingEdge;
 			checkBoxEventGrabberHold3DChart.Checked = eg.Chart3D;
 			checkBoxEventGrabberHoldTTDiag.Checked = eg.TTDiag;
 			checkBoxEventGrabberHoldHist.Checked = eg.Hist;
@@ -257,6 +268,10 @@ namespace DordeLio
 			if (radioButtonFlagUseWhileRecordingSmart.Checked) flag.WhileRecording = FlagAutomatic.Operation.Smart;
 			flag.ForceAfterBiasChange = checkBoxFlagForceAfterBiasChange.Checked;
 			flag.HoldFramesAfterBiasChange = checkBoxHoldFramesAfterBiasChange.Checked;
+			if (radioButtonChipTempStd.Checked) s.TChipOp.Mode = TChipOperation.OpMode.Standard;
+			if (radioButtonChipTempAuto.Checked) s.TChipOp.Mode = TChipOperation.OpMode.Auto;
+			if (radioButtonChipTempFixed.Checked) s.TChipOp.Mode = TChipOperation.OpMode.Fixed;
+			s.TChipOp.FixedValue = TempFromDialog(numericUpDownChipTempFixedValue);
 			s.Emissivity = decimal.ToDouble(numericUpDownEmissivity.Value);
 			s.Transmissivity = decimal.ToDouble(numericUpDownTransmissivity.Value);
 			s.UseFixedTAmb = checkBoxFixedTAmb.Checked;
@@ -361,6 +376,10 @@ namespace DordeLio
 			s.MirrorHorizontal = checkBoxMirrorHorz.Checked;
 			s.MirrorVertical = checkBoxMirrorVert.Checked;
 			EventGrabber eg = s.EventGrabber;
+			// Self triggered keeps a while-alarm mode; the other self-triggered mode is until the next alarm.
+			if (radioButtonEventGrabberModeDisabled.Checked) eg.Mode = EventGrabber.TriggerMode.Off;
+			if (radioButtonEventGrabberModeSelfTriggered.Checked && eg.Mode != EventGrabber.TriggerMode.WhileAlarm) eg.Mode = EventGrabber.TriggerMode.UntilNextAlarm;
+			if (radioButtonEventGrabberModeExternalTriggered.Checked) eg.Mode = checkBoxEventGrabberExtTriggerFallingEdge.Checked ? EventGrabber.TriggerMode.ExternalFallingEdge : EventGrabber.TriggerMode.ExternalRisingEdge;
 			eg.Chart3D = checkBoxEventGrabberHold3DChart.Checked;
 			eg.TTDiag = checkBoxEventGrabberHoldTTDiag.Checked;
 			eg.Hist = checkBoxEventGrabberHoldHist.Checked;

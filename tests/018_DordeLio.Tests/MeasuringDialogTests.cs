@@ -56,6 +56,7 @@ public class MeasuringDialogTests
         FormMeasuring shown = null;
         DialogResult close = DialogResult.None;
         uint filledTimeLimit = 0;
+        bool filledModes = false;
         // Message boxes (the missing calibration files) are answered No. The dialog, once shown, gets an
         // added measure area, another recording time limit and mode, and is closed with the given button.
         Timer answer = new Timer { Interval = 100 };
@@ -69,6 +70,9 @@ public class MeasuringDialogTests
                     try
                     {
                         filledTimeLimit = (uint)Field<NumericUpDown>(f, "numericUpDownTimelimit").Value;
+                        filledModes = Field<RadioButton>(f, "radioButtonChipTempAuto").Checked && Field<CheckBox>(f, "checkBoxEventGrabberExtTriggerFallingEdge").Checked;
+                        Field<RadioButton>(f, "radioButtonChipTempFixed").Checked = true;
+                        Field<RadioButton>(f, "radioButtonEventGrabberModeDisabled").Checked = true;
                         Field<CheckBox>(f, "checkBoxTimelimit").Checked = true;
                         Field<NumericUpDown>(f, "numericUpDownTimelimit").Value = 17;
                         Field<RadioButton>(f, "radioButtonRecordingModeSnapshot").Checked = true;
@@ -99,6 +103,8 @@ public class MeasuringDialogTests
                 appl.PaletteFilenames = new ArrayList();
             int areas = conf.Measuring.Objects.Length;
             uint timeLimit = conf.Recording.TimeLimit;
+            conf.Settings.TChipOp.Mode = DordeLio.ConfigConf.TChipOperation.OpMode.Auto;
+            conf.Settings.EventGrabber.Mode = EventGrabber.TriggerMode.ExternalFallingEdge;
             MethodInfo dialog = typeof(FormMain).GetMethod("DoMeasuringDialog", BindingFlags.NonPublic | BindingFlags.Instance);
 
             close = DialogResult.Cancel;
@@ -110,6 +116,8 @@ public class MeasuringDialogTests
             Assert.Equal(areas, conf.Measuring.Objects.Length);
             Assert.Equal(timeLimit, conf.Recording.TimeLimit);
             Assert.Equal(DordeLio.ConfigConf.RecordingMode.Video, conf.Recording.RecMode);
+            Assert.True(filledModes);
+            Assert.Equal(EventGrabber.TriggerMode.ExternalFallingEdge, conf.Settings.EventGrabber.Mode);
 
             close = DialogResult.OK;
             dialog.Invoke(main, null);
@@ -119,6 +127,8 @@ public class MeasuringDialogTests
             Assert.True(conf.Recording.UseTimeLimit);
             Assert.Equal(17u, conf.Recording.TimeLimit);
             Assert.Equal(DordeLio.ConfigConf.RecordingMode.Snapshot, conf.Recording.RecMode);
+            Assert.Equal(DordeLio.ConfigConf.TChipOperation.OpMode.Fixed, conf.Settings.TChipOp.Mode);
+            Assert.Equal(EventGrabber.TriggerMode.Off, conf.Settings.EventGrabber.Mode);
             main.Close();
             main.Dispose();
         }
