@@ -816,7 +816,7 @@ namespace DordeLio
 
         private bool IsServerRunning()
         {
-            return formExtComm != null && formExtComm.IsServerRunning;
+            return formExtComm != null && formExtComm.IsServerRunning || ImagerFG.currentWebserver.IsServerRunning();
         }
 
         private void RecreateServer()

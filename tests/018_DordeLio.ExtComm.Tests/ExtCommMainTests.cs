@@ -143,6 +143,8 @@ public class ExtCommMainTests
                     high = Math.Max(high, b);
                 }
             Assert.True(high - low > 0.3f, "no IR image in the stream");
+            // The configuration dialog's web server state reads it as running.
+            Assert.True((bool)typeof(FormMain).GetMethod("IsServerRunning", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
             main.Close();
             main.Dispose();
         }
