@@ -1817,6 +1817,9 @@ namespace DordeLio
         {
             if (this.components != null)
                 this.components.Dispose();
+            // Not from the finalizer: at exit the channel's listener may be finalized first.
+            if (this.ipcServer != null)
+                this.ipcServer.Stop();
             this.ReleaseResources();
             GC.SuppressFinalize((object)this);
         }
@@ -1827,8 +1830,6 @@ namespace DordeLio
             if (this.serialPort.IsOpen)
                 this.serialPort.Close();
             this.CloseFileMapping(true);
-            if (this.ipcServer != null)
-                this.ipcServer.Stop();
             if (this.screenCapture != null && this.screenCapture.IsRunning)
             {
                 screenCapture.StopServer();
