@@ -414,6 +414,7 @@ namespace DordeLio
         void MainDockContent_OnZoomRectLimitsChanged(object sender, EventArgs e)
         {
             ImagerFG.SetVideoZoom(0, mainDockContent.ImagerZoomRect);
+            InitRulers(sender, e);
             if (videoCanvasIR[0] != null)
             {
                 videoCanvasIR[0].VideoZoomRect = mainDockContent.ImagerZoomRect;

@@ -962,9 +962,25 @@ namespace DordeLio
                 ToggleFullscreen();
         }
 
+        /// <summary>
+        /// The rulers show the pixels of the IR image's zoomed part; a line scan shows its time or
+        /// feed instead (sighting view off, as UpdateRulers).
+        /// </summary>
         private void InitRulers(object sender, EventArgs e)
         {
-            ConfigChanged(this, false, true);
+            Ruler.RulerConfig vCfg = new Ruler.RulerConfig(), hCfg = new Ruler.RulerConfig();
+            Rectangle zoom = mainDockContent.ImagerZoomRect;
+            hCfg.SetStartAndRange(zoom.X, zoom.Width, "", true);
+            vCfg.SetStartAndRange(zoom.Y, zoom.Height, "", true);
+            if (Conf.Linescanner.Enable && !ImagerFG.IsShowGraphBuilt && !Conf.Linescanner.SightingView)
+            {
+                if (Conf.Linescanner.Mode == ConfigConf.LSMode.Continuous)
+                    ConfigRulersForContinousLinescanning(vCfg, hCfg);
+                else
+                    ConfigRulersForTriggeredLinescanning(vCfg, hCfg);
+            }
+            mainDockContent.HorizontalRulerConfig = hCfg;
+            mainDockContent.VerticalRulerConfig = vCfg;
         }
 
         private double getDisplayScalingFactor()

@@ -48,6 +48,8 @@ public class ZoomTests : IClassFixture<MeasuringWindowFixture>
             Rectangle zoom = new Rectangle(40, 30, 80, 60);
             Assert.Equal(zoom, dock.ImagerZoomRect);
             Assert.Equal(zoom, fg.GetVideoZoom(0, false));
+            // The rulers show the zoomed part's pixels.
+            Assert.Equal(new double[] { 40, 80, 30, 60 }, new[] { dock.HorizontalRulerStart, dock.HorizontalRulerRange, dock.VerticalRulerStart, dock.VerticalRulerRange });
             w.Pump(500);
             Control panel = w.Get<Control>("VideoPanel");
             Bitmap shown = new Bitmap(panel.Width, panel.Height);
