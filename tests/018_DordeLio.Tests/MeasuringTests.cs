@@ -250,8 +250,11 @@ public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
     public void HotAreaRaisesTheApplicationAlarmUntilAcknowledged()
     {
         MeasuringObject area = conf.Measuring.Objects[0];
+        ToolStripButton ack = Get<ToolStripButton>("toolStripButton_Device_AckAlarm");
         try
         {
+            // Acknowledge alarm is offered only while an alarm is to be acknowledged.
+            Assert.False(ack.Available);
             area.Alarms.Appl = true;
             area.Alarms.TempAlarmHi = 40;
             Call("ConfigChanged", w.Main, true, false);
@@ -259,8 +262,10 @@ public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
             Assert.True(Wait(() => Get<bool>("ApplAlarmActive"), 10000));
             Assert.True(area.Alarms.ApplActive);
             Assert.True(Get<bool>("ApplAlarmMustConfirmed"));
+            Assert.True(ack.Available);
             Get<ToolStripMenuItem>("MenuItem_Device_AckAlarm").PerformClick();
             Assert.False(Get<bool>("ApplAlarmMustConfirmed"));
+            Assert.False(ack.Available);
         }
         finally
         {
