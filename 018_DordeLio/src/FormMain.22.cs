@@ -505,6 +505,8 @@ namespace DordeLio
                 {
                     OpticsOrTempRangeChanged(true);
                     SetEffectiveEmissivity(GetEmissivityFixedValue());
+                    if (ImagerFG.IsPreviewingOrCapturing && Conf.Settings.PIF.IsExternalTAmbient == 0)
+                        SetEffectiveTAmbient(Conf.Settings.UseFixedTAmb ? Conf.Settings.FixedTAmb : InternalTAmbient());
                     SetEffectiveTemps();
                     OnAutoRangeModeChanged(this, EventArgs.Empty);
                     ImagerFG.MirrorHorizontal = Conf.Settings.MirrorHorizontal;

@@ -275,6 +275,27 @@ public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
     }
 
     [Fact]
+    public void AmbientTemperatureSetInTheStatusBarIsTakenAtOnce()
+    {
+        var s = conf.Settings;
+        bool useFixed = s.UseFixedTAmb;
+        double fixedTAmb = s.FixedTAmb;
+        try
+        {
+            s.UseFixedTAmb = true;
+            Call("Fill_contextMenuStrip_StatusBar", Get<ToolStripStatusLabel>("StatusLabel_TAmb"));
+            ((ToolStripNumericUpDown)Get<ContextMenuStrip>("contextMenuStrip_StatusBar").Items[0]).NumericUpDownControl.Value = 31.5m;
+            Assert.Equal(31.5, Get<EffectiveValues>("Effective").TDAmb, 3);
+        }
+        finally
+        {
+            s.UseFixedTAmb = useFixed;
+            s.FixedTAmb = fixedTAmb;
+            Call("ConfigChanged", w.Main, true, false);
+        }
+    }
+
+    [Fact]
     public void OverlayOfTheCanvasIsPaintedOverTheVideo()
     {
         Pump(500);
