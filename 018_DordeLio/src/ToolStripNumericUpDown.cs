@@ -13,8 +13,20 @@ namespace DordeLio
 	{
 		// Methods
 		public ToolStripNumericUpDown()
-			: base(new System.Windows.Forms.NumericUpDown())
+			: base(new MenuNumericUpDown())
 		{
+		}
+
+		/// <summary>
+		/// A key typed into the field is no menu command: under Mono the menu items' shortcut
+		/// check takes the field's top-level control for a form, and in a context menu it is none.
+		/// </summary>
+		private class MenuNumericUpDown : System.Windows.Forms.NumericUpDown
+		{
+			protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+			{
+				return false;
+			}
 		}
 
 		// Properties

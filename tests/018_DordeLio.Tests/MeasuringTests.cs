@@ -283,9 +283,18 @@ public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
         try
         {
             s.UseFixedTAmb = true;
-            Call("Fill_contextMenuStrip_StatusBar", Get<ToolStripStatusLabel>("StatusLabel_TAmb"));
-            ((ToolStripNumericUpDown)Get<ContextMenuStrip>("contextMenuStrip_StatusBar").Items[0]).NumericUpDownControl.Value = 31.5m;
+            // The status bar's menu on the TAmb label (its Opening fills it).
+            ContextMenuStrip menu = Get<ContextMenuStrip>("contextMenuStrip_StatusBar");
+            menu.Tag = Get<ToolStripStatusLabel>("StatusLabel_TAmb");
+            menu.Show(w.Main, Point.Empty);
+            NumericUpDown field = ((ToolStripNumericUpDown)menu.Items[0]).NumericUpDownControl;
+            field.Value = 31.5m;
             Assert.Equal(31.5, Get<EffectiveValues>("Effective").TDAmb, 3);
+            // A digit typed into the field is no menu command (under Mono it ended the program).
+            TextBox edit = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<TextBox>(field.Controls));
+            object[] key = { Message.Create(edit.Handle, 0x100, (IntPtr)Keys.D5, IntPtr.Zero), Keys.D5 };
+            Assert.False((bool)typeof(Control).GetMethod("ProcessCmdKey", Any).Invoke(edit, key));
+            menu.Close();
         }
         finally
         {
