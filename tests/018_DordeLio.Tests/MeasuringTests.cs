@@ -250,8 +250,11 @@ public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
     public void HotAreaRaisesTheApplicationAlarmUntilAcknowledged()
     {
         MeasuringObject area = conf.Measuring.Objects[0];
+        ToolStripButton ack = Get<ToolStripButton>("toolStripButton_Device_AckAlarm");
         try
         {
+            // Acknowledge alarm is offered only while an alarm is to be acknowledged.
+            Assert.False(ack.Available);
             area.Alarms.Appl = true;
             area.Alarms.TempAlarmHi = 40;
             Call("ConfigChanged", w.Main, true, false);
@@ -259,12 +262,44 @@ public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
             Assert.True(Wait(() => Get<bool>("ApplAlarmActive"), 10000));
             Assert.True(area.Alarms.ApplActive);
             Assert.True(Get<bool>("ApplAlarmMustConfirmed"));
+            Assert.True(ack.Available);
             Get<ToolStripMenuItem>("MenuItem_Device_AckAlarm").PerformClick();
             Assert.False(Get<bool>("ApplAlarmMustConfirmed"));
+            Assert.False(ack.Available);
         }
         finally
         {
             area.Alarms.Appl = false;
+            Call("ConfigChanged", w.Main, true, false);
+        }
+    }
+
+    [Fact]
+    public void AmbientTemperatureSetInTheStatusBarIsTakenAtOnce()
+    {
+        var s = conf.Settings;
+        bool useFixed = s.UseFixedTAmb;
+        double fixedTAmb = s.FixedTAmb;
+        try
+        {
+            s.UseFixedTAmb = true;
+            // The status bar's menu on the TAmb label (its Opening fills it).
+            ContextMenuStrip menu = Get<ContextMenuStrip>("contextMenuStrip_StatusBar");
+            menu.Tag = Get<ToolStripStatusLabel>("StatusLabel_TAmb");
+            menu.Show(w.Main, Point.Empty);
+            NumericUpDown field = ((ToolStripNumericUpDown)menu.Items[0]).NumericUpDownControl;
+            field.Value = 31.5m;
+            Assert.Equal(31.5, Get<EffectiveValues>("Effective").TDAmb, 3);
+            // A digit typed into the field is no menu command (under Mono it ended the program).
+            TextBox edit = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<TextBox>(field.Controls));
+            object[] key = { Message.Create(edit.Handle, 0x100, (IntPtr)Keys.D5, IntPtr.Zero), Keys.D5 };
+            Assert.False((bool)typeof(Control).GetMethod("ProcessCmdKey", Any).Invoke(edit, key));
+            menu.Close();
+        }
+        finally
+        {
+            s.UseFixedTAmb = useFixed;
+            s.FixedTAmb = fixedTAmb;
             Call("ConfigChanged", w.Main, true, false);
         }
     }
