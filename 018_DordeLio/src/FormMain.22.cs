@@ -565,6 +565,8 @@ namespace DordeLio
             SetVideoWindowSize(0, true, false);
             SetVideoWindowSize(2, true, false);
             mainDockContent.CheckButtons();
+            toolDist.ImagerType = ImagerFG.ImagerType;
+            toolDist.Init();
             SetStatusLabels();
             SetTitle();
             Enabling();
@@ -1751,6 +1753,10 @@ namespace DordeLio
             toolTempTable = new ToolTempTable();
             toolFlagCheck = new ToolFlagCheck(rm);
             toolDist = new ToolDist(ImagerFG, Conf, Appl, units, IsAdjustSkew);
+            toolDist.OnDistance_ValueChanged += OnDistance_ValueChanged;
+            toolDist.OnAdjustSkew += OnAdjustSkew;
+            toolDist.OnWriteSkew += OnWriteSkew;
+            toolDist.OnCancelSkew += OnCancelSkew;
             toolDigitalArea = new ToolDigital(units, unit);
             toolDigitalCursor = new ToolDigitalCursor(units, unit);
             toolDigitalFlow = new ToolDigitalFlow(Conf, units, unit);
@@ -1767,7 +1773,7 @@ namespace DordeLio
             toolGraph = new ToolGraph(ImagerFG);
             // The tool windows read their texts through the main window's resource manager.
             toolKeys.rm = toolHistogram.rm = toolHistory.rm = toolEventGrabber.rm = toolControl.rm = rm;
-            toolDigitalArea.rm = toolDigitalCursor.rm = toolDigitalFlow.rm = toolGPS.rm = toolMerger.rm = toolPIF.rm = rm;
+            toolDigitalArea.rm = toolDigitalCursor.rm = toolDigitalFlow.rm = toolGPS.rm = toolMerger.rm = toolPIF.rm = toolDist.rm = rm;
             deserializeDockContent = new DeserializeDockContent(GetContentFromPersistString);
 
             currentSnapshotLoader = new DordeLio.FastSnapshotLoader.SnapshotLoader();

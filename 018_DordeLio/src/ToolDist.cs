@@ -918,6 +918,8 @@ namespace DordeLio
       {
         double v = (double)trackbar.ValueMaster/100000;
         v = Math.Pow(10, v);
+        // Step1 takes its decimals from the new distance, not from the one before.
+        distance = v;
         distance = Math.Round(v, Step1());
         timerPaint.Enabled = true;
         if(OnDistance_ValueChanged != null)

@@ -495,4 +495,22 @@ public class MeasuringTests : IClassFixture<MeasuringWindowFixture>
         ToolStripStatusLabel label = Get<ToolStripStatusLabel>("StatusLabel_Framerate");
         Assert.True(Wait(() => label.Text.Contains("/") && !label.Text.Contains("/0"), 4000), label.Text);
     }
+
+    [Fact]
+    public void DistanceToolButtonsSetTheFusionDistanceWithinItsRange()
+    {
+        ToolDist tool = Get<ToolDist>("toolDist");
+        FusionSettings before = conf.Settings.Fusion;
+        conf.Settings.Fusion = new FusionSettings();
+        Action<string> click = name => typeof(Control).GetMethod("OnClick", Any).Invoke(typeof(ToolDist).GetField(name, Any).GetValue(tool), new object[] { EventArgs.Empty });
+        click("buttonUpEnd");
+        click("buttonUp");
+        Assert.Equal(100f, conf.Settings.Fusion.Dist);
+        click("buttonDownEnd");
+        Assert.Equal(0.01f, conf.Settings.Fusion.Dist);
+        click("buttonUp");
+        Assert.Equal(0.011f, conf.Settings.Fusion.Dist, 4);
+        tool.Distance = 1;
+        conf.Settings.Fusion = before;
+    }
 }
