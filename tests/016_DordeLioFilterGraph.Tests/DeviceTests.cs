@@ -12,13 +12,6 @@ namespace DordeLio.FilterGraph.Tests
     /// <summary>The devices that deliver their own frames: the Ethernet imager and the network imager.</summary>
     public unsafe class DeviceTests
     {
-        private static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 1000 && !done(); i++)
-                Thread.Sleep(10);
-            Assert.True(done());
-        }
-
         /// <summary>The program's string table, which names the chosen device.</summary>
         private class Strings : System.Resources.ResourceManager
         {
@@ -64,14 +57,14 @@ namespace DordeLio.FilterGraph.Tests
                 Frames frames = new Frames(fg);
                 fg.BuildPreviewGraph(false);
                 fg.StartPreview();
-                WaitFor(() => frames.Count > 3);
+                Live.WaitFor(() => frames.Count > 3);
                 Assert.Equal(132, frames.Cfg.Width);
                 Assert.Equal(100, frames.Cfg.Height);
                 Assert.True(SentByCamera(camera, frames.Last));
                 // Another format is told to the camera and its frames follow.
                 fg.SetVideoFormat(1);
                 frames.Count = 0;
-                WaitFor(() => frames.Count > 3 && frames.Cfg.Width == 160);
+                Live.WaitFor(() => frames.Count > 3 && frames.Cfg.Width == 160);
                 Assert.Equal(1, camera.FormatIndex);
                 Assert.True(SentByCamera(camera, frames.Last));
                 fg.StopPreview();
@@ -118,11 +111,11 @@ namespace DordeLio.FilterGraph.Tests
                     Frames frames = new Frames(fg);
                     fg.BuildPreviewGraph(false);
                     fg.StartPreview();
-                    WaitFor(() => frames.Count > 3);
+                    Live.WaitFor(() => frames.Count > 3);
                     Assert.Equal(160, frames.Cfg.Width);
                     short[] first = frames.Last;
                     Assert.True(SentByServer(server, first));
-                    WaitFor(() => !System.Linq.Enumerable.SequenceEqual(first, frames.Last));
+                    Live.WaitFor(() => !System.Linq.Enumerable.SequenceEqual(first, frames.Last));
                     Assert.True(fg.RemoteDeviceIsConnected);
                     // The imager closes its program and the frames stop.
                     fg.RestartRemoteDevice();

@@ -11,25 +11,6 @@ namespace DordeLio.FilterGraph.Tests
     /// <summary>The jobs of the filter graph on the simulated imager (stubs/Imager), live.</summary>
     public unsafe class LiveImagerTests
     {
-        private static TDordeLioFilterGraph Open(int format)
-        {
-            TDordeLioFilterGraph fg = new TDordeLioFilterGraph();
-            fg.EnumVideoDevices(false);
-            fg.ChooseLocalDevices(true);
-            fg.SetVideoFormat(format);
-            fg.SetTemperatureTable(new TemperatureCalcParams { Emissivity = 1, Transmissivity = 1, TempAmb = 20 });
-            fg.BuildPreviewGraph(false);
-            fg.StartPreview();
-            return fg;
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-                Thread.Sleep(10);
-            Assert.True(done());
-        }
-
         [Fact]
         public void EnumeratesAndOpensTheImager()
         {
@@ -59,7 +40,7 @@ namespace DordeLio.FilterGraph.Tests
                 fg.SetVideoFormat(1);
                 fg.BuildPreviewGraph(false);
                 Assert.True(fg.StartPreview());
-                WaitFor(() => frames >= 5);
+                Live.WaitFor(() => frames >= 5);
                 Assert.Equal(fg.GetVideoFormat(1).FR, fg.GetCurrentFramerate(0).FramerateDevice, 1);
                 Assert.True(fg.StopPreview());
                 int stopped = frames;
@@ -82,21 +63,21 @@ namespace DordeLio.FilterGraph.Tests
             Point hot = Point.Empty;
             float[] points = null;
             float area = float.NaN;
-            using (TDordeLioFilterGraph fg = Open(0))
+            using (TDordeLioFilterGraph fg = Live.Open(0))
             {
                 fg.OnHotspot += (dev, x, y) => hot = new Point(x, y);
                 fg.OnTempPickerEx += (dev, data) => points = data;
                 fg.OnAreas += (dev, buffer, count) => area = ((float*)buffer->LinesData.Value)[0];
-                WaitFor(() => hot != Point.Empty);
+                Live.WaitFor(() => hot != Point.Empty);
                 Point spot = hot;
                 fg.ConfigTempPickerEx(new PointF[] { spot, new PointF(0, 0) }, false);
                 fg.ConfigTempPicker(0, new TempPickerConfig { TempPickerIndex = 0, rect = new Rectangle(spot.X - 2, spot.Y - 2, 5, 5), mode = TTempPickerMode.Area });
-                WaitFor(() => points != null && !float.IsNaN(area));
+                Live.WaitFor(() => points != null && !float.IsNaN(area));
                 float first = points[0];
                 Assert.True(first > points[1] + 30, first + " at the warm spot, " + points[1] + " in the corner");
                 Assert.InRange(area, points[1] + 20, first);
-                Thread.Sleep(1000);
-                Assert.True(points[0] < first - 10, "the spot has moved on: " + points[0]);
+                // The spot moves on.
+                Live.WaitFor(() => points[0] < first - 10);
                 fg.ClearTempPickers(0);
                 fg.ConfigTempPickerEx(new PointF[0], false);
             }
@@ -108,18 +89,18 @@ namespace DordeLio.FilterGraph.Tests
             Point hot = Point.Empty;
             float[] points = null;
             int updates = 0;
-            using (TDordeLioFilterGraph fg = Open(0))
+            using (TDordeLioFilterGraph fg = Live.Open(0))
             {
                 fg.OnHotspot += (dev, x, y) => hot = new Point(x, y);
                 fg.OnTempPickerEx += (dev, data) => { points = data; updates++; };
-                WaitFor(() => hot != Point.Empty);
+                Live.WaitFor(() => hot != Point.Empty);
                 fg.SetFreezeImage(0, true);
                 fg.ConfigTempPickerEx(new PointF[] { hot }, false);
-                WaitFor(() => updates > 2);
+                Live.WaitFor(() => updates > 2);
                 float black = points[0];
                 fg.SetTemperatureTable(new TemperatureCalcParams { Emissivity = 0.8, Transmissivity = 1, TempAmb = 20 });
                 int before = updates;
-                WaitFor(() => updates > before + 2);
+                Live.WaitFor(() => updates > before + 2);
                 // The detector sees eps * S(T) + (1 - eps) * S(Tamb); S is linear in the raw value.
                 float expected = fg.MergedDev_OnEnergyToTemp((short)Math.Round((fg.MergedDev_OnTempToEnergy(black) - 0.2 * fg.MergedDev_OnTempToEnergy(20)) / 0.8));
                 Assert.Equal(expected, points[0], 1);
@@ -133,11 +114,11 @@ namespace DordeLio.FilterGraph.Tests
         public void FlagCycleReportsClosingClosedOpeningOpen()
         {
             List<int> states = new List<int>();
-            using (TDordeLioFilterGraph fg = Open(0))
+            using (TDordeLioFilterGraph fg = Live.Open(0))
             {
                 fg.OnFlagState += (dev, state, time, count) => { lock (states) states.Add((int)state); };
                 Assert.Equal(0, fg.StartImagerFlag(false));
-                WaitFor(() => states.Count >= 4);
+                Live.WaitFor(() => states.Count >= 4);
                 Assert.Equal(new[] { 3, 1, 2, 0 }, states.ToArray());
             }
         }
@@ -147,13 +128,13 @@ namespace DordeLio.FilterGraph.Tests
         {
             // 018 freezes the image while the flag is not open and starts capture right after a flag.
             List<int> states = new List<int>();
-            using (TDordeLioFilterGraph fg = Open(0))
+            using (TDordeLioFilterGraph fg = Live.Open(0))
             {
                 fg.OnFlagState += (dev, state, time, count) => { lock (states) states.Add((int)state); };
                 Assert.Equal(0, fg.StartImagerFlag(false));
-                WaitFor(() => states.Count >= 1);
+                Live.WaitFor(() => states.Count >= 1);
                 Assert.True(fg.StopPreview() && fg.StartPreview());
-                WaitFor(() => { lock (states) return states[states.Count - 1] == 0; });
+                Live.WaitFor(() => { lock (states) return states[states.Count - 1] == 0; });
             }
         }
 
@@ -161,7 +142,7 @@ namespace DordeLio.FilterGraph.Tests
         {
             float min = 0, max = 0;
             fg.set_AutoRangeMode(0, mode);
-            Thread.Sleep(100);
+            Live.NextFrames(fg);
             fg.GetImagerRange(0, &min, &max);
             return new float[] { min, max };
         }
@@ -169,7 +150,7 @@ namespace DordeLio.FilterGraph.Tests
         [Fact]
         public void AutoRangeModesSetTheDisplayRange()
         {
-            using (TDordeLioFilterGraph fg = Open(0))
+            using (TDordeLioFilterGraph fg = Live.Open(0))
             {
                 float[] minMax = Range(fg, 2), sigma1 = Range(fg, 3), sigma3 = Range(fg, 4);
                 Assert.True(minMax[0] < 20 && minMax[1] > 60, minMax[0] + ".." + minMax[1]);
@@ -184,12 +165,12 @@ namespace DordeLio.FilterGraph.Tests
         [Fact]
         public void HistogramCountsEveryPixelIntoItsClass()
         {
-            using (TDordeLioFilterGraph fg = Open(0))
+            using (TDordeLioFilterGraph fg = Live.Open(0))
             {
                 ushort classes;
                 Assert.Equal(0, fg.ConfigHistogramClasses(0, -40f, 160f, (ushort)100, &classes, (short)-1));
                 Assert.Equal(20, classes);
-                Thread.Sleep(100);
+                Live.NextFrames(fg);
                 float minX, maxX;
                 int minY, maxY;
                 int* data = stackalloc int[classes];
@@ -207,12 +188,12 @@ namespace DordeLio.FilterGraph.Tests
         public void SnapshotOfTheColourImageGoesToAFile()
         {
             SnapshotData snapshot = null;
-            string file = Path.Combine(Path.GetTempPath(), "snapshot016.png");
-            using (TDordeLioFilterGraph fg = Open(0))
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+            using (TDordeLioFilterGraph fg = Live.Open(0))
             {
                 fg.OnSnapshot += (dev, data) => snapshot = data;
                 Assert.Equal(0, fg.ObtainSnapshot(new ObtainSnapshotData()));
-                WaitFor(() => snapshot != null);
+                Live.WaitFor(() => snapshot != null);
             }
             Assert.True(snapshot.FileSnapshot);
             snapshot.ColorBmp.Save(file);
@@ -224,17 +205,17 @@ namespace DordeLio.FilterGraph.Tests
         [Fact]
         public void RecordingReplaysTheRecordedFrames()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "raw016");
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
             List<uint> replayed = new List<uint>();
-            using (TDordeLioFilterGraph fg = Open(0))
+            using (TDordeLioFilterGraph fg = Live.Open(0))
             {
                 fg.SetMasterConfigDirectory(dir);
-                WaitFor(() => fg.Metadata != null);
+                Live.WaitFor(() => fg.Metadata != null);
                 uint first = fg.Metadata.CounterHW;
                 Assert.Equal(0, fg.RawFileRecord());
                 Assert.True(fg.IsRawFileRecording);
-                WaitFor(() => fg.Metadata.CounterHW > first + 20);
+                Live.WaitFor(() => fg.Metadata.CounterHW > first + 20);
                 fg.RawFileStop();
                 uint last = fg.Metadata.CounterHW;
                 Assert.True(File.Exists(Path.Combine(dir, "Imager.raw")));
@@ -242,7 +223,7 @@ namespace DordeLio.FilterGraph.Tests
                 fg.IPCFramemode = IPCFrameMode.ADUs;
                 Assert.Equal(0, fg.RawFileReplay());
                 Assert.True(fg.IsRawFileReplaying);
-                WaitFor(() => fg.IsRawFileStopped);
+                Live.WaitFor(() => fg.IsRawFileStopped);
                 Assert.True(replayed.Count > 10);
                 // The first callback may still carry the last live frame's metadata, and the frame the
                 // engine was recording as it stopped may reach Metadata only after the stop.

@@ -9,32 +9,13 @@ namespace DordeLio.FilterGraph.Tests
     /// <summary>Recording, playing and showing files and snapshots on the simulated imager (stubs/Imager).</summary>
     public unsafe class RecordingTests
     {
-        private static TDordeLioFilterGraph Open()
-        {
-            TDordeLioFilterGraph fg = new TDordeLioFilterGraph();
-            fg.EnumVideoDevices(false);
-            fg.ChooseLocalDevices(true);
-            fg.SetVideoFormat(0);
-            fg.SetTemperatureTable(new TemperatureCalcParams { Emissivity = 1, Transmissivity = 1, TempAmb = 20 });
-            fg.BuildPreviewGraph(false);
-            fg.StartPreview();
-            return fg;
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-                Thread.Sleep(10);
-            Assert.True(done());
-        }
-
         [Fact]
         public void RecordedFilmPlaysBackWithItsTemperaturesAndStepsWhilePaused()
         {
-            string file = Path.Combine(Path.GetTempPath(), "film016.ravi");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ravi");
             Point hot = Point.Empty;
             float[] points = null;
-            using (TDordeLioFilterGraph fg = Open())
+            using (TDordeLioFilterGraph fg = Live.Open(0))
             {
                 fg.CaptureFile = file;
                 Assert.True(fg.AllocCaptureFile());
@@ -43,7 +24,7 @@ namespace DordeLio.FilterGraph.Tests
                 fg.RecMD_TempMaxRange = 2000;
                 fg.BuildCaptureGraph(true, false, new Reducing(), new Reducing(), new MemoryStream(new byte[] { 1, 2, 3 }), 0, 0);
                 Assert.True(fg.StartCapture());
-                WaitFor(() => fg.RecFileSize > 100 * 160 * 120 * 2);
+                Live.WaitFor(() => fg.RecFileSize > 100 * 160 * 120 * 2);
                 fg.StopCapture();
                 fg.RecMD_Emissivity = 0;
 
@@ -54,24 +35,24 @@ namespace DordeLio.FilterGraph.Tests
                 Assert.True(fg.StartPlay());
                 Assert.InRange(fg.StopPosition, 100, 200);
                 Assert.InRange(fg.Duration, (long)((fg.StopPosition - 1) * 1e7 / 120), (long)(fg.StopPosition * 1e7 / 120));
-                WaitFor(() => hot != Point.Empty);
+                Live.WaitFor(() => hot != Point.Empty);
                 fg.ConfigTempPickerEx(new PointF[] { hot }, false);
-                WaitFor(() => points != null);
+                Live.WaitFor(() => points != null);
                 float first = points[0];
-                WaitFor(() => fg.CurrentPosition > 90);
-                Thread.Sleep(50);
-                Assert.True(points[0] < first - 5, "the spot has moved on: " + first + " -> " + points[0]);
+                // The spot has moved on.
+                Live.WaitFor(() => fg.CurrentPosition > 90 && points[0] < first - 5);
 
                 // Paused, the position stays; a new one shows that recorded frame.
                 Assert.True(fg.PausePlay());
                 int paused = fg.CurrentPosition;
                 Thread.Sleep(200);
                 Assert.Equal(paused, fg.CurrentPosition);
-                fg.CurrentPosition = 0;
-                Thread.Sleep(300);
                 uint counter = fg.Metadata.CounterHW;
+                fg.CurrentPosition = 0;
+                Live.WaitFor(() => fg.Metadata.CounterHW != counter);
+                counter = fg.Metadata.CounterHW;
                 fg.CurrentPosition = 10;
-                WaitFor(() => fg.Metadata.CounterHW != counter);
+                Live.WaitFor(() => fg.Metadata.CounterHW != counter);
                 Assert.Equal(counter + 10, fg.Metadata.CounterHW);
                 Assert.True(fg.StopPlay());
             }
@@ -81,7 +62,7 @@ namespace DordeLio.FilterGraph.Tests
         [Fact]
         public void ShownSnapshotReplacesTheLiveImageAndItsTemperaturesAreMeasured()
         {
-            string file = Path.Combine(Path.GetTempPath(), "show016.png");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
             using (Bitmap bmp = new Bitmap(160, 120))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
@@ -94,7 +75,7 @@ namespace DordeLio.FilterGraph.Tests
             temps.Temps[60 * 160 + 80] = 90 * 10 + 1000;
             Point hot = Point.Empty;
             float[] points = null;
-            using (TDordeLioFilterGraph fg = Open())
+            using (TDordeLioFilterGraph fg = Live.Open(0))
             {
                 fg.OnHotspot += (dev, x, y) => hot = new Point(x, y);
                 fg.OnTempPickerEx += (dev, data) => points = data;
@@ -104,7 +85,7 @@ namespace DordeLio.FilterGraph.Tests
                 lock (fg.GrabberColor)
                     Assert.Equal(Color.Red.ToArgb(), fg.GrabberColor[0].SingleBuffer.GetPixel(10, 10).ToArgb());
                 fg.ConfigTempPickerEx(new PointF[] { new PointF(80, 60), new PointF(10, 10) }, false);
-                WaitFor(() => hot == new Point(80, 60) && points != null && points.Length == 2);
+                Live.WaitFor(() => hot == new Point(80, 60) && points != null && points.Length == 2);
                 Assert.Equal(90, points[0], 0);
                 Assert.Equal(50, points[1], 0);
                 Thread.Sleep(300);
@@ -119,11 +100,11 @@ namespace DordeLio.FilterGraph.Tests
         public void SnapshotCarriesTheTemperaturesAndOneForTheMeasureAreaGoesToAFile()
         {
             SnapshotData snapshot = null;
-            using (TDordeLioFilterGraph fg = Open())
+            using (TDordeLioFilterGraph fg = Live.Open(0))
             {
                 fg.OnSnapshot += (dev, data) => snapshot = data;
                 Assert.Equal(0, fg.ObtainSnapshot(new ObtainSnapshotData(ObtainSnapshotData.SnapshotMode.SaveToFilefromMeasureArea, true, false, false)));
-                WaitFor(() => snapshot != null);
+                Live.WaitFor(() => snapshot != null);
                 Assert.Null(fg.ObtainSnapshotDataOfPendingSnapshot);
             }
             Assert.True(snapshot.FileSnapshot);

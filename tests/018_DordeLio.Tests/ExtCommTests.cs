@@ -1,9 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading.Tasks;
@@ -16,69 +12,10 @@ using Xunit;
 // The COM and WebServer modes of the external communication, as FormIPC serves them.
 public class ExtCommTests
 {
-    private static bool Pump(Func<bool> done, int ms = 10000)
-    {
-        Stopwatch sw = Stopwatch.StartNew();
-        while (!done() && sw.ElapsedMilliseconds < ms)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(10);
-        }
-        return done();
-    }
-
-    private static int FreePort()
-    {
-        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
-
-    // Connects (retrying while the server starts) and reads the first JPEG of the multipart stream.
-    private static Bitmap FirstJpeg(int port, string boundary)
-    {
-        Stopwatch sw = Stopwatch.StartNew();
-        while (true)
-        {
-            try
-            {
-                using (TcpClient tcp = new TcpClient())
-                {
-                    tcp.Connect(IPAddress.Loopback, port);
-                    tcp.ReceiveTimeout = 5000;
-                    NetworkStream s = tcp.GetStream();
-                    byte[] get = Encoding.ASCII.GetBytes("GET / HTTP/1.1\r\nHost: localhost\r\n\r\n");
-                    s.Write(get, 0, get.Length);
-                    MemoryStream head = new MemoryStream();
-                    string text = "";
-                    while (!(text.Contains(boundary) && text.EndsWith("\r\n\r\n") && text.Contains("Content-Length")))
-                    {
-                        int c = s.ReadByte();
-                        if (c < 0)
-                            throw new IOException("stream ended");
-                        head.WriteByte((byte)c);
-                        text = Encoding.ASCII.GetString(head.ToArray());
-                    }
-                    int at = text.LastIndexOf("Content-Length:") + 15;
-                    byte[] jpeg = new byte[int.Parse(text.Substring(at, text.IndexOf('\r', at) - at).Trim())];
-                    for (int n = 0; n < jpeg.Length; )
-                        n += s.Read(jpeg, n, jpeg.Length - n);
-                    return new Bitmap(new MemoryStream(jpeg));
-                }
-            }
-            catch (Exception) when (sw.ElapsedMilliseconds < 15000)
-            {
-                System.Threading.Thread.Sleep(200);
-            }
-        }
-    }
-
     [Fact]
     public void WebServerStreamsTheVideoPanel()
     {
-        int port = FreePort();
+        int port = MainWindow.FreePort();
         Config conf = new Config(false);
         conf.ExtComm.Mode = ExternalCommunicationMode.WebServer;
         conf.ExtComm.streamingConfig.serverConfig.port = port;
@@ -89,13 +26,14 @@ public class ExtCommTests
             Panel video = new Panel { Bounds = new Rectangle(20, 20, 200, 160), BackColor = Color.Red };
             main.Controls.Add(video);
             main.Show();
-            Pump(() => false, 300);
-            using (FormIPC ipc = new FormIPC(new TDordeLioFilterGraph(), null, null, conf, new EffectiveValues(),
+            MainWindow.Until(() => false, 300);
+            using (TDordeLioFilterGraph fg = new TDordeLioFilterGraph())
+            using (FormIPC ipc = new FormIPC(fg, null, null, conf, new EffectiveValues(),
                 new Version(1, 0), new Units(), "", main, video, false))
             {
                 ipc.WebserverStateHandler = (s, state) => { };
-                Task<Bitmap> part = Task.Run(() => FirstJpeg(port, "--boundary"));
-                Assert.True(Pump(() => part.IsCompleted, 20000));
+                Task<Bitmap> part = Task.Run(() => MainWindow.FirstJpeg(port, "--boundary"));
+                Assert.True(MainWindow.Until(() => part.IsCompleted));
                 Assert.Equal(new Size(200, 160), part.Result.Size);
                 Color c = part.Result.GetPixel(100, 80);
                 Assert.True(c.R > 200 && c.G < 60, "the panel's red");
@@ -122,7 +60,8 @@ public class ExtCommTests
         conf.ExtComm.Mode = ExternalCommunicationMode.COM;
         conf.ExtComm.Comport = Marshal.PtrToStringAnsi(ptsname(master));
         using (Form main = new Form())
-        using (FormIPC ipc = new FormIPC(new TDordeLioFilterGraph(), null, null, conf, new EffectiveValues(),
+        using (TDordeLioFilterGraph fg = new TDordeLioFilterGraph())
+        using (FormIPC ipc = new FormIPC(fg, null, null, conf, new EffectiveValues(),
             new Version(1, 0), new Units(), "", main, new Panel(), false))
         {
             bool changed = false;
@@ -130,7 +69,7 @@ public class ExtCommTests
             ipc.ConfigChangedHandler = (s, self, rebuild) => changed = true;
             ipc.COMStateHandler = (s, port, state) => com = state;
             // Commands are written once the port is open (raw), as a client does.
-            Assert.True(Pump(() => com == Miralor.Utils.ConnectionState.Opened));
+            Assert.True(MainWindow.Until(() => com == Miralor.Utils.ConnectionState.Opened));
             Func<string, string> ask = cmd =>
             {
                 byte[] b = Encoding.ASCII.GetBytes(cmd + "\r");
@@ -143,7 +82,7 @@ public class ExtCommTests
                         sb.Append((char)one[0]);
                     return sb.ToString();
                 });
-                Assert.True(Pump(() => answer.IsCompleted));
+                Assert.True(MainWindow.Until(() => answer.IsCompleted));
                 return answer.Result;
             };
             Assert.Equal("0.9\r", ask("FixedEmissivity=0.9"));

@@ -1,62 +1,85 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using DordeLio;
-using DordeLio.FilterGraph;
+using DordeLio.ConfigConf;
 using Xunit;
 
+[Collection("Main window")]
 public class FormMainTests
 {
-    [Fact]
-    public unsafe void MainWindowStartsAndShowsTheLiveImageOfTheImager()
+    readonly MainWindowFixture w;
+
+    public FormMainTests(MainWindowFixture fixture)
     {
-        string path = Path.Combine(Path.GetTempPath(), "imager" + Guid.NewGuid().ToString("N"));
-        // The missing calibration files of the simulated imager are reported in a message box: answered No.
-        // The measuring dialog, once shown, is closed with Cancel.
-        bool measuringShown = false;
-        Timer answer = new Timer { Interval = 100 };
-        answer.Tick += (s, e) =>
+        w = fixture;
+    }
+
+    static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+    }
+
+    [Fact]
+    public void MainWindowShowsTheLiveImageOfTheImager()
+    {
+        Bitmap first = w.FG.GrabberColor[0].SingleBuffer;
+        Assert.NotNull(first);
+        Assert.True(w.Wait(() => w.FG.GrabberColor[0].SingleBuffer != first));
+    }
+
+    [Fact]
+    public void ConfigurationDialogShowsTheConfigurationAndHandsChangesOnOKOnly()
+    {
+        Config conf = w.Conf;
+        MeasuringObject[] areas = conf.Measuring.Objects;
+        uint timeLimit = conf.Recording.TimeLimit, filledTimeLimit = 0;
+        bool useTimeLimit = conf.Recording.UseTimeLimit;
+        FormMeasuring shown = null;
+        DialogResult close = DialogResult.Cancel;
+        // The dialog, once shown, gets an added measure area, another recording time limit and
+        // mode, and is closed with the given button.
+        w.OnForm = f =>
         {
-            foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-                if (f is FormMessage) f.DialogResult = DialogResult.No;
-                else if (f is FormMeasuring && f.Visible) { measuringShown = true; f.DialogResult = DialogResult.Cancel; }
+            if (!(f is FormMeasuring) || f == shown)
+                return;
+            shown = (FormMeasuring)f;
+            filledTimeLimit = (uint)Field<NumericUpDown>(f, "numericUpDownTimelimit").Value;
+            Field<CheckBox>(f, "checkBoxTimelimit").Checked = true;
+            Field<NumericUpDown>(f, "numericUpDownTimelimit").Value = 17;
+            Field<RadioButton>(f, "radioButtonRecordingModeSnapshot").Checked = true;
+            Field<TabControl>(f, "tabControlMeasuring").SelectedTab = Field<TabPage>(f, "tabPageMeasureAreas");
+            Field<Button>(f, "buttonMeasureAreaAdd").PerformClick();
+            Field<Button>(f, close == DialogResult.OK ? "buttonOK" : "buttonCancel").PerformClick();
         };
-        answer.Start();
-        // The settings read the region of the UI culture, which LANG gives the program (invariant here).
-        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
-        System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
         try
         {
-            FormMain main = new FormMain(null, "/nosplash /Name=formtest /Path=" + path);
-            main.Show();
-            TDordeLioFilterGraph fg = (TDordeLioFilterGraph)typeof(FormMain).GetField("ImagerFG", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-            Bitmap first = null;
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < 20000 && (main.Opacity < 1 || first == null || fg.GrabberColor[0].SingleBuffer == first))
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-                if (first == null && main.Opacity == 1)
-                    first = fg.GrabberColor[0].SingleBuffer;
-            }
-            Assert.Equal(1, main.Opacity);
-            Assert.NotNull(first);
-            Assert.NotSame(first, fg.GrabberColor[0].SingleBuffer);
-            // Tools/Measuring opens the measuring dialog over the running main window.
-            typeof(FormMain).GetMethod("MenuItem_Tools_Measuring_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
-            Assert.True(measuringShown);
-            main.Close();
-            main.Dispose();
+            // Tools > Measuring opens the dialog over the running main window.
+            w.Click("MenuItem_Tools_Measuring_Click");
+            Assert.NotNull(shown);
+            Assert.Null(w.Failure);
+            Assert.Equal(timeLimit, filledTimeLimit);
+            Assert.Equal(areas.Length, conf.Measuring.Objects.Length);
+            Assert.Equal(timeLimit, conf.Recording.TimeLimit);
+            Assert.Equal(RecordingMode.Video, conf.Recording.RecMode);
+
+            close = DialogResult.OK;
+            w.Click("MenuItem_Tools_Measuring_Click");
+            Assert.Null(w.Failure);
+            Assert.Equal(areas.Length + 1, conf.Measuring.Objects.Length);
+            Assert.True(conf.Recording.UseTimeLimit);
+            Assert.Equal(17u, conf.Recording.TimeLimit);
+            Assert.Equal(RecordingMode.Snapshot, conf.Recording.RecMode);
         }
         finally
         {
-            answer.Dispose();
-            if (Directory.Exists(path))
-                Directory.Delete(path, true);
-            System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+            w.OnForm = null;
+            conf.Measuring.Objects = MainWindowFixture.Areas();
+            conf.Recording.UseTimeLimit = useTimeLimit;
+            conf.Recording.TimeLimit = timeLimit;
+            conf.Recording.RecMode = RecordingMode.Video;
+            w.Call("ConfigChanged", w.Main, true, true);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DordeLio;
@@ -8,18 +7,6 @@ using Xunit;
 
 public class IPCLinkTests
 {
-    // Runs the UI message loop (FormIPC's timer, its Invoke of client requests) until done.
-    private static bool Pump(Func<bool> done)
-    {
-        Stopwatch sw = Stopwatch.StartNew();
-        while (!done() && sw.ElapsedMilliseconds < 5000)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(10);
-        }
-        return done();
-    }
-
     [Fact]
     public unsafe void ClientReadsAreaTemperaturesAndSetsEmissivity()
     {
@@ -27,13 +14,15 @@ public class IPCLinkTests
         DordeLio.ConfigConf.Config conf = new DordeLio.ConfigConf.Config(false);
         conf.ExtComm.Mode = DordeLio.ConfigConf.ExternalCommunicationMode.IPC;
         using (Form main = new Form())
-        using (FormIPC ipc = new FormIPC(new TDordeLioFilterGraph(), null, null, conf, new EffectiveValues(),
+        using (TDordeLioFilterGraph fg = new TDordeLioFilterGraph())
+        using (FormIPC ipc = new FormIPC(fg, null, null, conf, new EffectiveValues(),
             new Version(1, 2, 3, 4), new Units(), name, main, new Panel(), false))
         {
             bool configChanged = false;
             ipc.ConfigChangedHandler = (s, self, rebuild) => configChanged = true;
             ipc.IPCStateHandler = (s, state) => { };
-            Assert.True(Pump(() => IPC.Init(0, name) == IPC.S_OK));
+            // The UI message loop runs FormIPC's timer and its Invoke of client requests.
+            Assert.True(MainWindow.Until(() => IPC.Init(0, name) == IPC.S_OK));
 
             float[] temps = { 21.5f, 37.25f };
             fixed (float* p = temps)
@@ -46,7 +35,7 @@ public class IPCLinkTests
             Assert.Equal(37.25f, IPC.GetTempMeasureArea(0, 1));
 
             Task<float> set = Task.Run(() => IPC.SetFixedEmissivity(0, 0.9f));
-            Assert.True(Pump(() => set.IsCompleted));
+            Assert.True(MainWindow.Until(() => set.IsCompleted));
             Assert.Equal(0.9f, set.Result, 3);
             Assert.Equal(0.9, conf.Settings.Emissivity, 3);
             Assert.True(configChanged);

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using DordeLio;
 using DordeLio.ConfigConf;
@@ -11,22 +10,16 @@ using Xunit;
 /// Zooming the live view: the zoom bars of the main video area and the wheel over a measure area,
 /// through FormMain, the canvas and 016 as the program joins them.
 /// </summary>
-public class ZoomTests : IClassFixture<MeasuringWindowFixture>
+[Collection("Main window")]
+public class ZoomTests
 {
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-    readonly MeasuringWindowFixture w;
+    readonly MainWindowFixture w;
     readonly TDordeLioFilterGraph fg;
 
-    public ZoomTests(MeasuringWindowFixture fixture)
+    public ZoomTests(MainWindowFixture fixture)
     {
         w = fixture;
         fg = w.FG;
-    }
-
-    void Click(MainDockContent dock, string button)
-    {
-        Button b = (Button)typeof(MainDockContent).GetField(button, Any).GetValue(dock);
-        typeof(Control).GetMethod("OnClick", Any).Invoke(b, new object[] { EventArgs.Empty });
     }
 
     static bool Near(Color a, Color b, int tolerance)
@@ -43,22 +36,15 @@ public class ZoomTests : IClassFixture<MeasuringWindowFixture>
         Assert.Equal(new Rectangle(0, 0, 160, 120), dock.ImagerZoomRect);
         try
         {
-            Click(dock, "buttonZoomInWidth");
-            Click(dock, "buttonZoomInHeight");
+            w.ClickDock("buttonZoomInWidth");
+            w.ClickDock("buttonZoomInHeight");
             Rectangle zoom = new Rectangle(40, 30, 80, 60);
             Assert.Equal(zoom, dock.ImagerZoomRect);
             Assert.Equal(zoom, fg.GetVideoZoom(0, false));
             w.Pump(500);
-            Control panel = w.Get<Control>("VideoPanel");
-            Bitmap shown = new Bitmap(panel.Width, panel.Height);
-            Bitmap frame;
-            lock (fg.GrabberColor)
-            {
-                panel.DrawToBitmap(shown, new Rectangle(Point.Empty, panel.Size));
-                frame = new Bitmap(fg.GrabberColor[0].SingleBuffer);
-            }
+            Bitmap frame, shown = w.DrawPanel(out frame);
             Rectangle video = fg.GetVideoRect(0);
-            Func<int, int, Color> at = (x, y) => shown.GetPixel(video.X + (2 * (x - zoom.X) + 1) * video.Width / (2 * zoom.Width), video.Y + (2 * (y - zoom.Y) + 1) * video.Height / (2 * zoom.Height));
+            Func<int, int, Color> at = (x, y) => shown.GetPixel(MainWindow.At(video, zoom, x, y).X, MainWindow.At(video, zoom, x, y).Y);
             // The image between the areas is the frame's zoomed part; the right edge of area 1
             // (centred on (40, 40), 30 wide) is drawn over it at x = 55.
             int same = 0, line = 0;
@@ -79,7 +65,7 @@ public class ZoomTests : IClassFixture<MeasuringWindowFixture>
         }
         finally
         {
-            Click(dock, "buttonZoomOutMax");
+            w.ClickDock("buttonZoomOutMax");
         }
         Assert.Equal(new Rectangle(0, 0, 160, 120), fg.GetVideoZoom(0, false));
     }
@@ -88,20 +74,17 @@ public class ZoomTests : IClassFixture<MeasuringWindowFixture>
     public void WheelOverTheCornerOfAnAreaScalesTheArea()
     {
         MeasuringObject area = w.Conf.Measuring.Objects[1];
-        Control panel = w.Get<Control>("VideoPanel");
-        Size ir = fg.get_ResolutionIR(0);
         try
         {
             // Area 2 is centred on (120, 85), 30 wide: the wheel turns over its top left corner.
             w.MoveMouseTo(new Point(100, 60));
             w.MoveMouseTo(new Point(105, 70));
-            Point p = new Point((2 * 105 + 1) * panel.ClientSize.Width / (2 * ir.Width), (2 * 70 + 1) * panel.ClientSize.Height / (2 * ir.Height));
-            typeof(Control).GetMethod("OnMouseWheel", Any).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 120) });
+            w.Mouse("OnMouseWheel", new Point(105, 70), MouseButtons.None, 120);
             Assert.True(area.MRect.Width > 30, "width " + area.MRect.Width);
             int grown = area.MRect.Width;
             // The first turn the other way ends the growing, the second shrinks.
             for (int i = 0; i < 2; i++)
-                typeof(Control).GetMethod("OnMouseWheel", Any).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, -120) });
+                w.Mouse("OnMouseWheel", new Point(105, 70), MouseButtons.None, -120);
             Assert.True(area.MRect.Width < grown, "width " + area.MRect.Width);
         }
         finally
