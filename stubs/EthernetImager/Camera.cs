@@ -70,7 +70,8 @@ namespace EthernetImager
             listener = new TcpListener(IPAddress.Parse(settings.Address), settings.TcpPort);
             listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
-            udp = new UdpClient();
+            // Frames come from the camera's address, to which the client sends its commands.
+            udp = new UdpClient(new IPEndPoint(IPAddress.Parse(settings.Address), 0));
             acceptor = new Thread(Accept) { IsBackground = true, Name = "EthernetImager TCP" };
             acceptor.Start();
             sender = new Thread(Send) { IsBackground = true, Name = "EthernetImager UDP" };

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using DordeLio;
 using DordeLio.FilterGraph;
@@ -44,11 +45,16 @@ namespace DordeLio.FilterGraph.Tests
         [Fact]
         public void EthernetImagerIsListedAndShowsTheFramesOfTheChosenFormat()
         {
-            using (Camera camera = new Camera(new Settings()))
+            // An address and frame port of its own, apart from other Ethernet imagers on this machine
+            // (tests/008 runs one on 127.0.0.1 at the same time).
+            Settings settings = new Settings { Address = "127.0.0." + new Random().Next(2, 255) };
+            using (UdpClient free = new UdpClient(0))
+                settings.UdpPort = ((IPEndPoint)free.Client.LocalEndPoint).Port;
+            using (Camera camera = new Camera(settings))
             using (TDordeLioFilterGraph fg = new TDordeLioFilterGraph())
             {
                 camera.Start();
-                fg.EthernetPort = new Settings().UdpPort;
+                fg.EthernetPort = settings.UdpPort;
                 fg.EthernetDropIncompleteFrames = 1;
                 Assert.Equal(2, fg.EnumVideoDevices(true).Count);
                 Assert.True(fg.IsEthernetDeviceBySerialNumber(camera.Serial));
