@@ -1210,6 +1210,12 @@ namespace DordeLio
         /// </summary>
         private void DequeueTempPickerQueues(bool Force)
         {
+            // A snapshot calls this on the engine's thread: the diagram is drawn on the window's.
+            if (InvokeRequired)
+            {
+                Invoke(new Action<bool>(DequeueTempPickerQueues), Force);
+                return;
+            }
             if (Dont_DequeueTPQueues && !Force)
                 return;
             Dont_DequeueTPQueues = false;
