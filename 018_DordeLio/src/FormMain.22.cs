@@ -1226,10 +1226,10 @@ namespace DordeLio
             while (TempPickerQueue.Count > 0)
             {
                 FilterGraph.TempPickerEntries entries = (FilterGraph.TempPickerEntries)TempPickerQueue.Dequeue();
-                // Values of the live image (clock ticks) still queued when a file starts playing are
-                // dropped: the diagram then counts frames, and a tick as a frame index made it grow
-                // by gigabytes.
-                if (ImagerFG.IsPlaying && entries.Time > int.MaxValue)
+                // Values queued before a switch between the live image (clock ticks) and a played
+                // file (frame positions) are dropped: a tick taken as a frame position made the
+                // diagram grow by gigabytes.
+                if ((entries.Time > int.MaxValue) != ImagerFG.IsPreviewingOrCapturing || (entries.Time <= int.MaxValue) != ImagerFG.IsPlaying)
                     continue;
                 for (int i = 0; i < entries.Temps.Length && i < count; i++)
                     any |= toolTempTimeDiagram.SetTemperature(i, (entries.Temps[i] - 1000) / 10f, entries.Time, true, false);
