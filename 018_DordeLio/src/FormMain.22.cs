@@ -1230,6 +1230,12 @@ namespace DordeLio
         /// </summary>
         private void DequeueTempPickerQueues(bool Force)
         {
+            // A snapshot calls this on the engine's thread: the diagram is drawn on the window's.
+            if (InvokeRequired)
+            {
+                Invoke(new Action<bool>(DequeueTempPickerQueues), Force);
+                return;
+            }
             if (Dont_DequeueTPQueues && !Force)
                 return;
             Dont_DequeueTPQueues = false;
@@ -1240,6 +1246,11 @@ namespace DordeLio
             while (TempPickerQueue.Count > 0)
             {
                 FilterGraph.TempPickerEntries entries = (FilterGraph.TempPickerEntries)TempPickerQueue.Dequeue();
+                // Values queued before a switch between the live image (clock ticks) and a played
+                // file (frame positions) are dropped: a tick taken as a frame position made the
+                // diagram grow by gigabytes.
+                if ((entries.Time > int.MaxValue) != ImagerFG.IsPreviewingOrCapturing || (entries.Time <= int.MaxValue) != ImagerFG.IsPlaying)
+                    continue;
                 for (int i = 0; i < entries.Temps.Length && i < count; i++)
                     any |= toolTempTimeDiagram.SetTemperature(i, (entries.Temps[i] - 1000) / 10f, entries.Time, true, false);
             }
