@@ -264,6 +264,8 @@ namespace CompactPlusConnect.CTRatio
                 return ConvertUtil.ConvertTemperatureToFahrenheit(value, fahrenheit);
             if (kind == Kind.Difference)
                 return ConvertUtil.ConvertDifferenceToFahrenheit(value, fahrenheit);
+            if (kind == Kind.mV)
+                return value * 1000;
             return value;
         }
 
@@ -275,6 +277,8 @@ namespace CompactPlusConnect.CTRatio
                 return (double)ConvertUtil.FahrenheitToCelsius(value);
             if (fahrenheit && kind == Kind.Difference)
                 return (double)ConvertUtil.FahrenheitToCelsiusDifference(value);
+            if (kind == Kind.mV)
+                return (double)value / 1000;
             return (double)value;
         }
     }

@@ -41,23 +41,23 @@ namespace CompactPlusConnect.CTxM
                 new PinValue("Threshold", Kind.Temperature, p => p.Alarm.Threshold, (d, i, v, f) => d.SetIOAlarmThreshold(i, v, f)),
                 new PinValue("Hysteresis", Kind.Difference, p => p.Alarm.Hysteresis, (d, i, v, f) => d.SetIOAlarmHysteresis(i, v, f)) } },
             { IOPinFunction.ValidLow, new[] {
-                new PinValue("Threshold", Kind.Temperature, p => p.ValidLowThreshold, (d, i, v, f) => d.SetIOPinValidLowThreshold(i, v, f)),
-                new PinValue("Hysteresis", Kind.Difference, p => p.ValidLowHysteresis, (d, i, v, f) => d.SetIOPinValidLowHysteresis(i, v, f)) } },
+                new PinValue("Threshold", Kind.mV, p => p.ValidLowThreshold, (d, i, v, f) => d.SetIOPinValidLowThreshold(i, v, f)),
+                new PinValue("Hysteresis", Kind.mV, p => p.ValidLowHysteresis, (d, i, v, f) => d.SetIOPinValidLowHysteresis(i, v, f)) } },
             { IOPinFunction.ValidHigh, new[] {
-                new PinValue("Threshold", Kind.Temperature, p => p.ValidHighThreshold, (d, i, v, f) => d.SetIOPinValidHighThreshold(i, v, f)),
-                new PinValue("Hysteresis", Kind.Difference, p => p.ValidHighHysteresis, (d, i, v, f) => d.SetIOPinValidHighHysteresis(i, v, f)) } },
+                new PinValue("Threshold", Kind.mV, p => p.ValidHighThreshold, (d, i, v, f) => d.SetIOPinValidHighThreshold(i, v, f)),
+                new PinValue("Hysteresis", Kind.mV, p => p.ValidHighHysteresis, (d, i, v, f) => d.SetIOPinValidHighHysteresis(i, v, f)) } },
             { IOPinFunction.HoldLoHi, new[] {
-                new PinValue("Threshold", Kind.Temperature, p => p.HoldLoHiThreshold, (d, i, v, f) => d.SetIOPinHoldLoHiThreshold(i, v, f)),
-                new PinValue("Hysteresis", Kind.Difference, p => p.HoldLoHiHysteresis, (d, i, v, f) => d.SetIOPinHoldLoHiHysteresis(i, v, f)) } },
+                new PinValue("Threshold", Kind.mV, p => p.HoldLoHiThreshold, (d, i, v, f) => d.SetIOPinHoldLoHiThreshold(i, v, f)),
+                new PinValue("Hysteresis", Kind.mV, p => p.HoldLoHiHysteresis, (d, i, v, f) => d.SetIOPinHoldLoHiHysteresis(i, v, f)) } },
             { IOPinFunction.HoldHiLo, new[] {
-                new PinValue("Threshold", Kind.Temperature, p => p.HoldHiLoThreshold, (d, i, v, f) => d.SetIOPinHoldHiLoThreshold(i, v, f)),
-                new PinValue("Hysteresis", Kind.Difference, p => p.HoldHiLoHysteresis, (d, i, v, f) => d.SetIOPinHoldHiLoHysteresis(i, v, f)) } },
+                new PinValue("Threshold", Kind.mV, p => p.HoldHiLoThreshold, (d, i, v, f) => d.SetIOPinHoldHiLoThreshold(i, v, f)),
+                new PinValue("Hysteresis", Kind.mV, p => p.HoldHiLoHysteresis, (d, i, v, f) => d.SetIOPinHoldHiLoHysteresis(i, v, f)) } },
             { IOPinFunction.HoldResetLow, new[] {
-                new PinValue("Threshold", Kind.Temperature, p => p.HoldResetLowThreshold, (d, i, v, f) => d.SetIOPinHoldResetLowThreshold(i, v, f)),
-                new PinValue("Hysteresis", Kind.Difference, p => p.HoldResetLowHysteresis, (d, i, v, f) => d.SetIOPinHoldResetLowHysteresis(i, v, f)) } },
+                new PinValue("Threshold", Kind.mV, p => p.HoldResetLowThreshold, (d, i, v, f) => d.SetIOPinHoldResetLowThreshold(i, v, f)),
+                new PinValue("Hysteresis", Kind.mV, p => p.HoldResetLowHysteresis, (d, i, v, f) => d.SetIOPinHoldResetLowHysteresis(i, v, f)) } },
             { IOPinFunction.HoldResetHigh, new[] {
-                new PinValue("Threshold", Kind.Temperature, p => p.HoldResetHighThreshold, (d, i, v, f) => d.SetIOPinHoldResetHighThreshold(i, v, f)),
-                new PinValue("Hysteresis", Kind.Difference, p => p.HoldResetHighHysteresis, (d, i, v, f) => d.SetIOPinHoldResetHighHysteresis(i, v, f)) } },
+                new PinValue("Threshold", Kind.mV, p => p.HoldResetHighThreshold, (d, i, v, f) => d.SetIOPinHoldResetHighThreshold(i, v, f)),
+                new PinValue("Hysteresis", Kind.mV, p => p.HoldResetHighHysteresis, (d, i, v, f) => d.SetIOPinHoldResetHighHysteresis(i, v, f)) } },
             { IOPinFunction.AnalogEmissivity, new[] {
                 new PinValue("Low", Kind.Plain, p => p.AnalogEmissivityLow, (d, i, v, f) => d.SetIOPinAnalogEmissivityLow(i, v, f)),
                 new PinValue("High", Kind.Plain, p => p.AnalogEmissivityHigh, (d, i, v, f) => d.SetIOPinAnalogEmissivityHigh(i, v, f)),
@@ -69,11 +69,11 @@ namespace CompactPlusConnect.CTxM
                 new PinValue("mVLow", Kind.mV, p => p.UncommittedValuemVLow, (d, i, v, f) => d.SetIOPinUncommittedValuemVLow(i, v, f)),
                 new PinValue("mVHigh", Kind.mV, p => p.UncommittedValuemVHigh, (d, i, v, f) => d.SetIOPinUncommittedValuemVHigh(i, v, f)) } },
             { IOPinFunction.LaserOnLow, new[] {
-                new PinValue("Threshold", Kind.Temperature, p => p.LaserOnLowThreshold, (d, i, v, f) => d.SetIOPinLaserOnLowThreshold(i, v, f)),
-                new PinValue("Hysteresis", Kind.Difference, p => p.LaserOnLowHysteresis, (d, i, v, f) => d.SetIOPinLaserOnLowHysteresis(i, v, f)) } },
+                new PinValue("Threshold", Kind.mV, p => p.LaserOnLowThreshold, (d, i, v, f) => d.SetIOPinLaserOnLowThreshold(i, v, f)),
+                new PinValue("Hysteresis", Kind.mV, p => p.LaserOnLowHysteresis, (d, i, v, f) => d.SetIOPinLaserOnLowHysteresis(i, v, f)) } },
             { IOPinFunction.LaserOnHigh, new[] {
-                new PinValue("Threshold", Kind.Temperature, p => p.LaserOnHighThreshold, (d, i, v, f) => d.SetIOPinLaserOnHighThreshold(i, v, f)),
-                new PinValue("Hysteresis", Kind.Difference, p => p.LaserOnHighHysteresis, (d, i, v, f) => d.SetIOPinLaserOnHighHysteresis(i, v, f)) } },
+                new PinValue("Threshold", Kind.mV, p => p.LaserOnHighThreshold, (d, i, v, f) => d.SetIOPinLaserOnHighThreshold(i, v, f)),
+                new PinValue("Hysteresis", Kind.mV, p => p.LaserOnHighHysteresis, (d, i, v, f) => d.SetIOPinLaserOnHighHysteresis(i, v, f)) } },
             { IOPinFunction.AmbientTemperature, new[] {
                 new PinValue("Low", Kind.Temperature, p => p.AmbientTemperatureLow, (d, i, v, f) => d.SetIOPinAmbientTemperatureLow(i, v, f)),
                 new PinValue("High", Kind.Temperature, p => p.AmbientTemperatureHigh, (d, i, v, f) => d.SetIOPinAmbientTemperatureHigh(i, v, f)),
@@ -263,6 +263,8 @@ namespace CompactPlusConnect.CTxM
                 return ConvertUtil.ConvertTemperatureToFahrenheit(value, fahrenheit);
             if (kind == Kind.Difference)
                 return ConvertUtil.ConvertDifferenceToFahrenheit(value, fahrenheit);
+            if (kind == Kind.mV)
+                return value * 1000;
             return value;
         }
 
@@ -272,6 +274,8 @@ namespace CompactPlusConnect.CTxM
                 return (double)ConvertUtil.FahrenheitToCelsius(value);
             if (fahrenheit && kind == Kind.Difference)
                 return (double)ConvertUtil.FahrenheitToCelsiusDifference(value);
+            if (kind == Kind.mV)
+                return (double)value / 1000;
             return (double)value;
         }
     }
