@@ -91,7 +91,7 @@ namespace CompactPlusConnect.CTxM
 			// Digital
 			DigitalOutputModeComboBox.SelectedIndex = (int)config.AL2.Source;
 			CTxMFormUtil.SetNumericUpDown(DigitalOutputThresholdNumericUpDown, ConvertUtil.CelsiusToFahrenheit(config.AL2.Threshold, fahrenheit));
-			CTxMFormUtil.SetNumericUpDown(DigitalOutputHysteresisNumericUpDown, ConvertUtil.CelsiusToFahrenheit(config.AL2.Hysteresis, fahrenheit));
+			CTxMFormUtil.SetNumericUpDown(DigitalOutputHysteresisNumericUpDown, config.AL2.Hysteresis);
 			DigitalOutputNormallyComboBox.SelectedIndex = (int)config.AL2.Normally;
 			DigitalOutputDifferenceModeComboBox.SelectedIndex = (int)config.AL2.DifferenceMode;
 
