@@ -196,6 +196,42 @@ public class ProgramTests
     }
 
     [Fact]
+    public void AnIOPinThresholdIsSentInMillivolts()
+    {
+        using (var session = new Session())
+        {
+            Session.WhenShown<ParametersForm>(form =>
+            {
+                var pin = Session.Find<IOPinControl>(form, "ioPinControl1");
+                Session.Find<ComboBox>(pin, "FunctionComboBox").SelectedIndex = (int)PyrometerCommunication.CTxM.IOPinFunction.ValidLow;
+                Session.Find<NumericUpDown>(pin, "ValueNumericUpDown1").Value = 2500;
+                Session.Find<Button>(form, "OKButton").PerformClick();
+            });
+            Session.Call(session.MainForm, "deviceConfigurationToolStripMenuItem_Click");
+            Assert.Equal(2.5, session.Device.GetIOPinValidLowThreshold(0), 3);
+        }
+    }
+
+    [Fact]
+    public void TheAL2HysteresisKeepsItsValueInFahrenheit()
+    {
+        using (var session = new Session())
+        {
+            session.State.Preferences.Fahrenheit = true;
+            session.Device.SetAL2Hysteresis(2);
+            decimal shown = 0;
+            Session.WhenShown<ParametersForm>(form =>
+            {
+                shown = Session.Find<NumericUpDown>(form, "DigitalOutputHysteresisNumericUpDown").Value;
+                Session.Find<Button>(form, "OKButton").PerformClick();
+            });
+            Session.Call(session.MainForm, "deviceConfigurationToolStripMenuItem_Click");
+            Assert.Equal(2m, shown);
+            Assert.Equal(2, session.Device.GetAL2Hysteresis(), 1);
+        }
+    }
+
+    [Fact]
     public void LoopMaintenanceSetsTheOutputs()
     {
         using (var session = new Session())

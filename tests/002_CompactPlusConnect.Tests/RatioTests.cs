@@ -48,6 +48,24 @@ public class RatioTests
     }
 
     [Fact]
+    public void AnIOPinInputRangeIsSentInMillivolts()
+    {
+        using (var session = new Session(model: "CTRatio"))
+        {
+            Session.WhenShown<ParametersForm>(form =>
+            {
+                var pin = Session.Find<IOPinControl>(form, "ioPinControl1");
+                Session.Find<ComboBox>(pin, "FunctionComboBox").SelectedIndex = (int)PyrometerCommunication.CTRatio.IOPinFunction.AnalogEmissivity;
+                Session.Find<NumericUpDown>(pin, "ValueNumericUpDown4").Value = 10000;
+                Session.Find<Button>(form, "OKButton").PerformClick();
+            });
+            Session.Call(session.MainForm, "deviceConfigurationToolStripMenuItem_Click");
+            Assert.True(session.Ratio.load(true));
+            Assert.Equal(10, session.Ratio.ratioConfiguration.IOPins[0].AnalogEmissivitymVHigh, 3);
+        }
+    }
+
+    [Fact]
     public void MeasuresRatioTemperaturesAndAttenuationIntoTheDiagram()
     {
         using (var session = new Session(model: "CTRatio"))
