@@ -48,18 +48,22 @@ public class RatioTests
     }
 
     [Fact]
-    public void AnIOPinInputRangeIsSentInMillivolts()
+    public void AnIOPinInputRangeIsShownAndSentInMillivolts()
     {
         using (var session = new Session(model: "CTRatio"))
         {
+            session.Ratio.SetIOPinFunction(0, PyrometerCommunication.CTRatio.IOPinFunction.AnalogEmissivity);
+            session.Ratio.SetIOPinAnalogEmissivitymVHigh(0, 5);
+            decimal shown = 0;
             Session.WhenShown<ParametersForm>(form =>
             {
-                var pin = Session.Find<IOPinControl>(form, "ioPinControl1");
-                Session.Find<ComboBox>(pin, "FunctionComboBox").SelectedIndex = (int)PyrometerCommunication.CTRatio.IOPinFunction.AnalogEmissivity;
-                Session.Find<NumericUpDown>(pin, "ValueNumericUpDown4").Value = 10000;
+                var input = Session.Find<NumericUpDown>(Session.Find<IOPinControl>(form, "ioPinControl1"), "ValueNumericUpDown4");
+                shown = input.Value;
+                input.Value = 10000;
                 Session.Find<Button>(form, "OKButton").PerformClick();
             });
             Session.Call(session.MainForm, "deviceConfigurationToolStripMenuItem_Click");
+            Assert.Equal(5000m, shown);
             Assert.True(session.Ratio.load(true));
             Assert.Equal(10, session.Ratio.ratioConfiguration.IOPins[0].AnalogEmissivitymVHigh, 3);
         }
