@@ -927,7 +927,8 @@ EXPORT int IsDeviceUsed(uint16_t i, uint16_t vid, uint16_t pid, uint32_t serial,
 GETTER(DeviceType, int, 4)
 GETTER(DLLVersion, int64_t, 0x0004000200000001LL)
 GETTER(MACAddress, int64_t, 0x12A95001F2E0LL)
-EXPORT int GetDeviceTypeByHWFW(uint16_t hw, uint16_t fw) { return hw == HWREV && fw == FWREV ? 4 : 255; }
+/* The simulated imager is a PI450 (4); the revisions of stubs/EthernetImager (1000, 2000) are an XI320 (10). */
+EXPORT int GetDeviceTypeByHWFW(uint16_t hw, uint16_t fw) { return hw == HWREV && fw == FWREV ? 4 : (hw == 1000 && fw == 2000 ? 10 : 255); }
 
 /* The device's formats into pVC_out (up to Channels); *pRead their number. */
 EXPORT int GetVideoConfig(uint16_t i, VideoConfig *in, VideoConfig *out, int channels, int *read)

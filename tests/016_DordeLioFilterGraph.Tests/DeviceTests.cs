@@ -59,6 +59,8 @@ namespace DordeLio.FilterGraph.Tests
                 fg.EthernetDropIncompleteFrames = 1;
                 Assert.Equal(2, fg.EnumVideoDevices(true).Count);
                 Assert.True(fg.IsEthernetDeviceBySerialNumber(camera.Serial));
+                // Its type comes from its revisions, which name it in the device menu.
+                Assert.Equal(TImagerType.v10_XI320, fg.GetImagerType(camera.Serial));
                 Assert.True(fg.ChooseLocalDevices(camera.Serial, true));
                 Assert.Equal(DevType.Ethernet, fg.DeviceType);
                 Frames frames = new Frames(fg);

@@ -97,6 +97,7 @@ namespace DordeLio.ImagerDevice
 				if (dev != null)
 				{
 					dev.DeviceType = DevType.Ethernet;
+					dev.ImagerType = GetDeviceTypeByHWFW(dev.HWRev, dev.FWRev);
 					if (dev.VideoFormats == null)
 						dev.VideoFormats = formats;
 					VideoDevices.Add(dev);
