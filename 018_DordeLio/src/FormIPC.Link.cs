@@ -208,6 +208,8 @@ namespace DordeLio
                     return null;
                 case "FileOpen":
                     return (ushort)(FileOpenHandler != null ? FileOpenHandler((string)value) : -1);
+                case "MasterInstanceName":
+                    return MasterInstanceNameHandler != null ? MasterInstanceNameHandler((string)value) : -1;
                 case "FileSnapshot":
                     return RunFileCommand(FileCommandHandler, OptIPC.IPC_FILE_COMMAND + (int)RemoteCommand.snapshot);
                 case "FileRecord":

@@ -199,6 +199,8 @@ namespace DordeLio
         {
             if (ImagerFG == null)
                 return 1;
+            // Only the merger names a master instance: this instance is one of its sources.
+            IsMergedInstance = true;
 
             if (MasterInstanceName != null && MasterInstanceName.Length > 0 &&
                 MasterInstanceName != InstanceName)

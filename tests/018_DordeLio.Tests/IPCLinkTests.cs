@@ -53,4 +53,27 @@ public class IPCLinkTests
             IPC.Release(0);
         }
     }
+
+    [Fact]
+    public unsafe void MergerNamingTheMasterMakesTheImagerAMergedInstance()
+    {
+        string name = "test" + Guid.NewGuid().ToString("N");
+        string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name);
+        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+        System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+        FormMain main = new FormMain(null, "/nosplash /Name=" + name + " /Path=" + path);
+        System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+        ((DordeLio.ConfigConf.Config)typeof(FormMain).GetField("Conf", flags).GetValue(main)).ExtComm.Mode = DordeLio.ConfigConf.ExternalCommunicationMode.IPC;
+        typeof(FormMain).GetMethod("CreateExtComm", flags).Invoke(main, null);
+        Assert.True(Pump(() => IPC.Init(0, name) == IPC.S_OK));
+        // The merger names its master instance on each of its sources.
+        Task set = Task.Run(() => IPC.SetMasterInstanceName(0, "Master"));
+        Assert.True(Pump(() => set.IsCompleted));
+        Assert.True((bool)typeof(FormMain).GetField("IsMergedInstance", flags).GetValue(main));
+        IPC.Release(0);
+        ((Form)typeof(FormMain).GetField("formExtComm", flags).GetValue(main)).Dispose();
+        main.Dispose();
+        System.IO.Directory.Delete(path, true);
+        System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+    }
 }
