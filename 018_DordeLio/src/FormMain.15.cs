@@ -413,6 +413,8 @@ namespace DordeLio
 
         void MainDockContent_OnZoomRectLimitsChanged(object sender, EventArgs e)
         {
+            // The limits follow the device's frame size: areas and profiles go over to the new size.
+            Conf.CheckResolution(ImagerFG.get_EffectiveResolutionIR(0));
             ImagerFG.SetVideoZoom(0, mainDockContent.ImagerZoomRect);
             if (videoCanvasIR[0] != null)
             {

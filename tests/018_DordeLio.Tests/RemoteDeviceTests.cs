@@ -38,6 +38,8 @@ public class RemoteDeviceTests
     public unsafe void RemoteDialogListsTheNetworkImagerWhichIsShownAndRemoved()
     {
         NetworkImagerServer server = new NetworkImagerServer(IPAddress.Loopback, 0, 0, new string[0]);
+        // 80 x 60, a frame size other than the simulated camera's.
+        server.VideoFormatIndex = 2;
         server.Start();
         string path = Path.Combine(Path.GetTempPath(), "imager" + Guid.NewGuid().ToString("N"));
         // Message boxes are answered No; the remote dialog is given the imager's address and ports, then OK.
@@ -66,6 +68,7 @@ public class RemoteDeviceTests
             // a process registers once); its device menu and dialogs work as in the running program.
             FormMain main = new FormMain(null, "/nosplash /Name=remotetest /Path=" + path);
             TDordeLioFilterGraph fg = Field<TDordeLioFilterGraph>(main, "ImagerFG");
+            typeof(FormMain).GetMethod("SetStandardConfig", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
             // Tools > Extended > Remote: the imager at the address is listed with its serial number.
             typeof(FormMain).GetMethod("MenuItem_Tools_Extended_Remote_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
             Assert.True(dialogShown);
@@ -78,7 +81,11 @@ public class RemoteDeviceTests
             Bitmap first = fg.GrabberColor[0].SingleBuffer;
             WaitFor(() => fg.GrabberColor[0].SingleBuffer != first);
             lock (fg.GrabberColor)
-                Assert.Equal(new Size(160, 120), fg.GrabberColor[0].SingleBuffer.Size);
+                Assert.Equal(new Size(80, 60), fg.GrabberColor[0].SingleBuffer.Size);
+            // The layout went over to the frame size: the horizontal profile ends inside the frame.
+            DordeLio.ConfigConf.Config conf = Field<DordeLio.ConfigConf.Config>(main, "Conf");
+            Assert.Equal(new Size(80, 60), conf.Main.Resolution);
+            Assert.InRange(conf.Measuring.DisplayOverVideo.TempProfile[0].P2.X, 40, 79);
             // Remove: the device in use is freed and the address leaves the list.
             Item(remote.DropDown.Items, "MenuItem_Devices_Remote_Remove").PerformClick();
             Assert.False(fg.IsPreviewing);

@@ -371,7 +371,7 @@ namespace DordeLio.ConfigConf
           objectStruct.MRect.Width = pixelRect.Width;
           objectStruct.MRect.Height = pixelRect.Height;
           PolygonF polygon1 = objectStruct.MPolyF;
-          if (polygon1 != null)
+          if ((object)polygon1 != null)
           {
             PointF[] points = polygon1.Points;
             if (points != null && points.Length != 0)
