@@ -185,6 +185,7 @@ typedef struct {
     uint32_t pifDI, pifDO;
     uint16_t *raw, *camera;
     float *temp;
+    int noFrame;                    /* no frame processed since the buffers were made */
     uint32_t *color;
     FrameMetadata2 md, cameraMd;
     /* temperature calculation */
@@ -397,6 +398,7 @@ static void alloc_buffers(Imager *im)
     im->camera = calloc(n, 2);
     im->temp = calloc(n, sizeof(float));
     im->color = calloc(n, 4);
+    im->noFrame = 1;
 }
 
 /* ---------------------------------------------------------------- the camera */
@@ -620,6 +622,7 @@ static int process(Imager *im, uint16_t idx, const uint16_t *raw, const FrameMet
     oldFlag = im->md.FlagState;
     im->md = *md;
     im->processed++;
+    im->noFrame = 0;
     for (i = 0; i < n; i++) {
         float t = to_temp(im, im->raw[i], im->tc.Emissivity, im->tc.Transmissivity);
         /* The difference mode gives the difference to the stored image: of the temperatures,
@@ -1412,14 +1415,15 @@ EXPORT int GetMinMax(uint16_t i, int v, float *mn, float *mx) { IMG(i); VID(v); 
 EXPORT int SetRangeLimits(uint16_t i, int v, float mn, float mx) { IMG(i); VID(v); vd->rangeMin = mn; vd->rangeMax = mx; return S_OK; }
 EXPORT int GetRangeLimits(uint16_t i, int v, float *mn, float *mx) { IMG(i); VID(v); PTR(mn); PTR(mx); *mn = vd->rangeMin; *mx = vd->rangeMax; return S_OK; }
 
-/* Histogram equalisation of the last frame: colour index per linear index. */
+/* Histogram equalisation of the last frame: colour index per linear index; none before a frame of
+ * the current size. */
 EXPORT int RecalcNonLinearColorTable(uint16_t i, int v)
 {
     int32_t h[256] = { 0 };
     int k, n, acc = 0;
     float span;
     IMG(i); VID(v);
-    if (!im->temp) return E_FAIL;
+    if (!im->temp || im->noFrame) return E_FAIL;
     n = npix(im);
     span = vd->max > vd->min ? vd->max - vd->min : 1e-3f;
     for (k = 0; k < n; k++) {

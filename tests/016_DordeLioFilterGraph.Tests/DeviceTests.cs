@@ -100,6 +100,46 @@ namespace DordeLio.FilterGraph.Tests
             return false;
         }
 
+        private static void ChooseNetworkImager(TDordeLioFilterGraph fg, NetworkImagerServer server)
+        {
+            fg.rm = new Strings();
+            fg.RemoteDeviceIPAddress = IPAddress.Loopback;
+            fg.RemoteDevicePortControl = (ushort)server.ControlPort;
+            fg.RemoteDevicePortFrames = (ushort)server.FramePort;
+            int width, height;
+            Assert.True(fg.InitRemoteConnection(&width, &height));
+            Assert.True(fg.ChooseRemoteDevices());
+        }
+
+        /// <summary>
+        /// The main program renews the non-linear colour table when the graph starts, before the
+        /// device's first frame (as a merged imager's): the frames of the new size still show in colours.
+        /// </summary>
+        [Fact]
+        public void ColourTableRenewedBeforeTheFirstFrameOfANewSizeKeepsTheImageInColours()
+        {
+            NetworkImagerServer server = new NetworkImagerServer(IPAddress.Loopback, 0, 0, new string[0]);
+            // 80 x 60, a size no other test hands to the engine.
+            server.VideoFormatIndex = 2;
+            server.Start();
+            using (TDordeLioFilterGraph fg = new TDordeLioFilterGraph())
+            {
+                ChooseNetworkImager(fg, server);
+                Frames frames = new Frames(fg);
+                fg.BuildPreviewGraph(false);
+                fg.StartPreview();
+                fg.SetUseNonLinearColorTable(0, true);
+                fg.RecalcNonLinearColorTable(0);
+                WaitFor(() => frames.Count > 1);
+                lock (fg.GrabberColor)
+                    Assert.NotEqual(fg.GrabberColor[0].SingleBuffer.GetPixel(0, 30), fg.GrabberColor[0].SingleBuffer.GetPixel(79, 30));
+                fg.SetUseNonLinearColorTable(0, false);
+                fg.StopPreview();
+                fg.FreeRemoteConnections();
+            }
+            server.Dispose();
+        }
+
         [Fact]
         public void NetworkImagerShowsFramesThatMoveOnUntilItRestarts()
         {
@@ -109,13 +149,7 @@ namespace DordeLio.FilterGraph.Tests
             {
                 using (TDordeLioFilterGraph fg = new TDordeLioFilterGraph())
                 {
-                    fg.rm = new Strings();
-                    fg.RemoteDeviceIPAddress = IPAddress.Loopback;
-                    fg.RemoteDevicePortControl = (ushort)server.ControlPort;
-                    fg.RemoteDevicePortFrames = (ushort)server.FramePort;
-                    int width, height;
-                    Assert.True(fg.InitRemoteConnection(&width, &height));
-                    Assert.True(fg.ChooseRemoteDevices());
+                    ChooseNetworkImager(fg, server);
                     Assert.Equal((ulong)server.SerialNumber, fg.GetSerialnumber());
                     Frames frames = new Frames(fg);
                     fg.BuildPreviewGraph(false);
