@@ -1388,12 +1388,13 @@ namespace DordeLio
 
         /// <summary>
         /// Writes the layout into the autonomous configuration of the device and flashes it; the
-        /// progress is followed by FlashingConfigurationProgress.
+        /// progress is followed by FlashingConfigurationProgress. The settings it writes are those
+        /// read from the device, so a device not read yet is read first.
         /// </summary>
         private void SetConfigToDevice(bool IsFormClosing)
         {
             if (autonomous == null)
-                autonomous = new Autonomous(ImagerFG, rm);
+                ReadConfigFromDevice();
             autonomous.WriteConfigToDevice(Conf);
             if (InitStatusProgressBar(ProgressBarMode.FlashConfiguration, 100))
             {

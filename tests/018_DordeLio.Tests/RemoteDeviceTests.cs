@@ -86,6 +86,10 @@ public class RemoteDeviceTests
             DordeLio.ConfigConf.Config conf = Field<DordeLio.ConfigConf.Config>(main, "Conf");
             Assert.Equal(new Size(80, 60), conf.Main.Resolution);
             Assert.InRange(conf.Measuring.DisplayOverVideo.TempProfile[0].P2.X, 40, 79);
+            // Devices > Write configuration to device, with nothing read from it yet: the settings
+            // are read from the device first, written back and flashed.
+            typeof(FormMain).GetMethod("MenuItem_Device_SetConfig_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+            Assert.Equal(FlashConfigurationState.Progress, Field<FlashConfigurationState>(main, "FlashingConfigurationState"));
             // Remove: the device in use is freed and the address leaves the list.
             Item(remote.DropDown.Items, "MenuItem_Devices_Remote_Remove").PerformClick();
             Assert.False(fg.IsPreviewing);
