@@ -79,6 +79,10 @@ public class ExtCommMainTests
                 Assert.Contains("0.85", main.Get<ToolStripStatusLabel>("StatusLabel_Emissivity").Text);
                 // A lower emissivity: the same radiation comes from a hotter object.
                 Assert.True(fg.TemperatureWithEmissivity(100f) > 101f);
+                // A merger naming its master instance makes the imager one of its sources.
+                Task setMaster = Task.Run(() => IPC.SetMasterInstanceName(0, "Master"));
+                Assert.True(main.Wait(() => setMaster.IsCompleted));
+                Assert.True(main.Get<bool>("IsMergedInstance"));
                 IPC.Release(0);
 
                 // The configuration changes to the fast web server: it streams the IR image.

@@ -19,6 +19,8 @@ public class RemoteDeviceTests
     public void RemoteDialogListsTheNetworkImagerWhichIsShownAndRemoved()
     {
         NetworkImagerServer server = new NetworkImagerServer(IPAddress.Loopback, 0, 0, new string[0]);
+        // 80 x 60, a frame size other than the simulated camera's.
+        server.VideoFormatIndex = 2;
         server.Start();
         string path = Path.Combine(Path.GetTempPath(), "imager" + Guid.NewGuid().ToString("N"));
         try
@@ -51,7 +53,15 @@ public class RemoteDeviceTests
                 Bitmap first = w.FG.GrabberColor[0].SingleBuffer;
                 Assert.True(w.Wait(() => w.FG.GrabberColor[0].SingleBuffer != first));
                 lock (w.FG.GrabberColor)
-                    Assert.Equal(new Size(160, 120), w.FG.GrabberColor[0].SingleBuffer.Size);
+                    Assert.Equal(new Size(80, 60), w.FG.GrabberColor[0].SingleBuffer.Size);
+                // The layout went over to the frame size: the horizontal profile ends inside the frame.
+                Assert.Equal(new Size(80, 60), w.Conf.Main.Resolution);
+                Assert.InRange(w.Conf.Measuring.DisplayOverVideo.TempProfile[0].P2.X, 40, 79);
+                // Devices > Write configuration to device, with nothing read from it yet: the settings
+                // are read from the device first, written back and flashed.
+                w.Click("MenuItem_Device_SetConfig_Click");
+                Assert.Null(w.Failure);
+                Assert.Equal(FlashConfigurationState.Progress, w.Get<FlashConfigurationState>("FlashingConfigurationState"));
                 // Remove: the device in use is freed and the address leaves the list.
                 Item(remote.DropDown.Items, "MenuItem_Devices_Remote_Remove").PerformClick();
                 Assert.False(w.FG.IsPreviewing);
