@@ -838,6 +838,13 @@ EXPORT int NewFrameEx(uint16_t i, void *buffer, FrameMetadata2 *md)
     IMG(i); PTR(buffer);
     if (!im->raw) alloc_buffers(im);
     if (!im->gain) calibrate(im);
+    /* A frame handed in without metadata (Ethernet) takes the state of the engine's flag cycle, which goes on. */
+    if (!md) {
+        pthread_mutex_lock(&im->lock);
+        flag_step(im);
+        im->cameraMd.FlagState = im->flagState;
+        pthread_mutex_unlock(&im->lock);
+    }
     return process(im, i, buffer, md ? md : &im->cameraMd);
 }
 

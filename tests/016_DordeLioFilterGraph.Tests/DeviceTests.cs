@@ -78,6 +78,27 @@ namespace DordeLio.FilterGraph.Tests
             }
         }
 
+        [Fact]
+        public void EthernetImagerFlagCycleEndsWithTheFlagOpen()
+        {
+            using (Camera camera = new Camera(new Settings()))
+            using (TDordeLioFilterGraph fg = new TDordeLioFilterGraph())
+            {
+                // The program freezes the image for a flag cycle until the flag is reported open again.
+                bool closed = false, opened = false;
+                fg.OnFlagState += (dev, state, time, count) => { opened = closed && state == TFlagState.fsOpen; closed |= state == TFlagState.fsClose; };
+                camera.Start();
+                fg.EthernetPort = new Settings().UdpPort;
+                fg.EnumVideoDevices(true);
+                Assert.True(fg.ChooseLocalDevices(camera.Serial, true));
+                fg.BuildPreviewGraph(false);
+                fg.StartPreview();
+                Assert.Equal(0, fg.StartImagerFlag(true));
+                WaitFor(() => opened);
+                fg.StopPreview();
+            }
+        }
+
         private static bool SentByCamera(Camera camera, short[] frame)
         {
             for (int n = camera.FrameCount - 1; n >= 0 && n >= camera.FrameCount - 200; n--)
