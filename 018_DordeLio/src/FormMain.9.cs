@@ -482,12 +482,14 @@ namespace DordeLio
         var info = new Corporate.CorporateInfo();
         var dropDown = MenuItem_Devices.DropDown.Items;
         ToolStripMenuItem menuItem = null;
+        var at = dropDown.Count;
         if (AppendEthernetOnly)
         {
           var ethernetIdx = RunTimeEthernetDevicesIndex;
           if (ethernetIdx < 0)
             return;
           dropDown.RemoveAt(ethernetIdx);
+          at = ethernetIdx;
           RunTimeEthernetDevicesIndex = -1;
         }
         var imagerIdx = 0;
@@ -525,16 +527,16 @@ namespace DordeLio
           var selected = (ulong)serialNumber == Appl.Main.SerialNo;
           if (deviceName.StartsWith("!") && !selected && !IsCali)
           {
-            dropDown.Add(text);
-            menuItem = (ToolStripMenuItem)dropDown[dropDown.Count - 1];
+            dropDown.Insert(at, new ToolStripMenuItem(text));
+            menuItem = (ToolStripMenuItem)dropDown[at++];
             menuItem.Click += OnClick_VDevices_IsUsed;
             menuItem.Name = string.Format("MenuItem_Devices_Video{0:D}", dropDown.Count);
             menuItem.ForeColor = SystemColors.GrayText;
           }
           else
           {
-            dropDown.Add(text, imageList_Device.Images[ethernet ? 1 : 0]);
-            menuItem = (ToolStripMenuItem)dropDown[dropDown.Count - 1];
+            dropDown.Insert(at, new ToolStripMenuItem(text, imageList_Device.Images[ethernet ? 1 : 0]));
+            menuItem = (ToolStripMenuItem)dropDown[at++];
             menuItem.Click += OnClick_VDevices_Select;
             menuItem.Name = string.Format("MenuItem_Devices_Video{0:D}", dropDown.Count);
             if (selected && ImagerFG.IsAnyGraphBuilt)

@@ -95,4 +95,30 @@ public class RemoteDeviceTests
             System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
         }
     }
+
+    [Fact]
+    public unsafe void EthernetImagerFoundLaterTakesThePlaceOfTheSearchEntryBeforeTheNetworkImagers()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "imager" + Guid.NewGuid().ToString("N"));
+        using (EthernetImager.Camera camera = new EthernetImager.Camera(new EthernetImager.Settings()))
+        {
+            camera.Start();
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+            FormMain main = new FormMain(null, "/nosplash /Name=ethmenutest /Path=" + path);
+            DordeLio.ConfigAppl.Config appl = Field<DordeLio.ConfigAppl.Config>(main, "Appl");
+            appl.EthernetDev.Enable = appl.RemoteDev.Enable = true;
+            appl.RemoteDev.MRUList = new[] { "127.0.0.1" };
+            // The menu is opened (its window has a handle): the Ethernet search runs behind it, the network imager is listed after it.
+            Assert.NotEqual(IntPtr.Zero, main.Handle);
+            typeof(FormMain).GetMethod("AddDevicesToMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { false });
+            ToolStripItemCollection devices = Field<ToolStripMenuItem>(main, "MenuItem_Devices").DropDown.Items;
+            WaitFor(() => devices.OfType<ToolStripItem>().Any(i => i.Text.Contains("#" + camera.Serial)));
+            ToolStripItem ethernet = devices.OfType<ToolStripItem>().First(i => i.Text.Contains("#" + camera.Serial));
+            // The menu position is the device index the choice hands on: the imagers stay together.
+            Assert.True(devices.IndexOf(ethernet) < devices.IndexOf(Item(devices, "MenuItem_Devices_Remote")));
+            main.Dispose();
+        }
+        if (Directory.Exists(path))
+            Directory.Delete(path, true);
+    }
 }
