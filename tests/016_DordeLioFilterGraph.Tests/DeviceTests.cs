@@ -75,27 +75,11 @@ namespace DordeLio.FilterGraph.Tests
                 Live.WaitFor(() => frames.Count > 3 && frames.Cfg.Width == 160);
                 Assert.Equal(1, camera.FormatIndex);
                 Assert.True(SentByCamera(camera, frames.Last));
-                fg.StopPreview();
-            }
-        }
-
-        [Fact]
-        public void EthernetImagerFlagCycleEndsWithTheFlagOpen()
-        {
-            using (Camera camera = new Camera(new Settings()))
-            using (TDordeLioFilterGraph fg = new TDordeLioFilterGraph())
-            {
                 // The program freezes the image for a flag cycle until the flag is reported open again.
                 bool closed = false, opened = false;
                 fg.OnFlagState += (dev, state, time, count) => { opened = closed && state == TFlagState.fsOpen; closed |= state == TFlagState.fsClose; };
-                camera.Start();
-                fg.EthernetPort = new Settings().UdpPort;
-                fg.EnumVideoDevices(true);
-                Assert.True(fg.ChooseLocalDevices(camera.Serial, true));
-                fg.BuildPreviewGraph(false);
-                fg.StartPreview();
                 Assert.Equal(0, fg.StartImagerFlag(true));
-                WaitFor(() => opened);
+                Live.WaitFor(() => opened);
                 fg.StopPreview();
             }
         }

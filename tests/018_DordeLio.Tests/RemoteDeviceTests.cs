@@ -77,28 +77,31 @@ public class RemoteDeviceTests
     }
 
     [Fact]
-    public unsafe void EthernetImagerFoundLaterTakesThePlaceOfTheSearchEntryBeforeTheNetworkImagers()
+    public void EthernetImagerFoundLaterTakesThePlaceOfTheSearchEntryBeforeTheNetworkImagers()
     {
+        // An address and frame port of its own, apart from other Ethernet imagers on this machine.
+        EthernetImager.Settings settings = new EthernetImager.Settings { Address = "127.0.0." + new Random().Next(2, 255) };
+        using (System.Net.Sockets.UdpClient free = new System.Net.Sockets.UdpClient(0))
+            settings.UdpPort = ((IPEndPoint)free.Client.LocalEndPoint).Port;
         string path = Path.Combine(Path.GetTempPath(), "imager" + Guid.NewGuid().ToString("N"));
-        using (EthernetImager.Camera camera = new EthernetImager.Camera(new EthernetImager.Settings()))
+        using (EthernetImager.Camera camera = new EthernetImager.Camera(settings))
         {
             camera.Start();
-            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
-            FormMain main = new FormMain(null, "/nosplash /Name=ethmenutest /Path=" + path);
-            DordeLio.ConfigAppl.Config appl = Field<DordeLio.ConfigAppl.Config>(main, "Appl");
-            appl.EthernetDev.Enable = appl.RemoteDev.Enable = true;
-            appl.RemoteDev.MRUList = new[] { "127.0.0.1" };
-            // The menu is opened (its window has a handle): the Ethernet search runs behind it, the network imager is listed after it.
-            Assert.NotEqual(IntPtr.Zero, main.Handle);
-            typeof(FormMain).GetMethod("AddDevicesToMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { false });
-            ToolStripItemCollection devices = Field<ToolStripMenuItem>(main, "MenuItem_Devices").DropDown.Items;
-            WaitFor(() => devices.OfType<ToolStripItem>().Any(i => i.Text.Contains("#" + camera.Serial)));
-            ToolStripItem ethernet = devices.OfType<ToolStripItem>().First(i => i.Text.Contains("#" + camera.Serial));
-            // The menu position is the device index the choice hands on: the imagers stay together.
-            Assert.True(devices.IndexOf(ethernet) < devices.IndexOf(Item(devices, "MenuItem_Devices_Remote")));
-            main.Dispose();
+            using (MainWindow w = new MainWindow(path))
+            {
+                DordeLio.ConfigAppl.Config appl = w.Get<DordeLio.ConfigAppl.Config>("Appl");
+                appl.EthernetDev.Enable = appl.RemoteDev.Enable = true;
+                appl.EthernetDev.Port = settings.UdpPort;
+                appl.RemoteDev.MRUList = new[] { "127.0.0.1" };
+                // The Ethernet search runs behind the menu, the network imager is listed after it.
+                w.Call("AddDevicesToMenu", false);
+                ToolStripItemCollection devices = w.Get<ToolStripMenuItem>("MenuItem_Devices").DropDown.Items;
+                Assert.True(w.Wait(() => devices.OfType<ToolStripItem>().Any(i => i.Text.Contains("#" + camera.Serial))));
+                ToolStripItem ethernet = devices.OfType<ToolStripItem>().First(i => i.Text.Contains("#" + camera.Serial));
+                // The menu position is the device index the choice hands on: the imagers stay together.
+                Assert.True(devices.IndexOf(ethernet) < devices.IndexOf(Item(devices, "MenuItem_Devices_Remote")));
+            }
         }
-        if (Directory.Exists(path))
-            Directory.Delete(path, true);
+        Directory.Delete(path, true);
     }
 }

@@ -43,20 +43,25 @@ public class ZoomTests
             Assert.Equal(zoom, fg.GetVideoZoom(0, false));
             // The rulers show the zoomed part's pixels.
             Assert.Equal(new double[] { 40, 80, 30, 60 }, new[] { dock.HorizontalRulerStart, dock.HorizontalRulerRange, dock.VerticalRulerStart, dock.VerticalRulerRange });
-            w.Pump(500);
-            Bitmap frame, shown = w.DrawPanel(out frame);
             Rectangle video = fg.GetVideoRect(0);
-            Func<int, int, Color> at = (x, y) => shown.GetPixel(MainWindow.At(video, zoom, x, y).X, MainWindow.At(video, zoom, x, y).Y);
             // The image between the areas is the frame's zoomed part; the right edge of area 1
             // (centred on (40, 40), 30 wide) is drawn over it at x = 55.
             int same = 0, line = 0;
-            for (int i = 0; i < 20; i++)
+            w.Wait(() =>
             {
-                if (Near(at(70 + i, 62), frame.GetPixel(70 + i, 62), 40))
-                    same++;
-                if (!Near(at(55, 33 + i), frame.GetPixel(55, 33 + i), 60))
-                    line++;
-            }
+                Bitmap frame, shown = w.DrawPanel(out frame);
+                Func<int, int, Color> at = (x, y) => shown.GetPixel(MainWindow.At(video, zoom, x, y).X, MainWindow.At(video, zoom, x, y).Y);
+                same = line = 0;
+                for (int i = 0; i < 20; i++)
+                {
+                    if (Near(at(70 + i, 62), frame.GetPixel(70 + i, 62), 40))
+                        same++;
+                    if (!Near(at(55, 33 + i), frame.GetPixel(55, 33 + i), 60))
+                        line++;
+                }
+                w.Pump(100);
+                return same > 17 && line > 15;
+            }, 10000);
             Assert.True(same > 17, same + " of 20 image pixels are the frame's");
             Assert.True(line > 15, line + " of 20 pixels of the frame line differ from the video");
             // The cursor's pixel is taken in the zoomed part.
