@@ -117,6 +117,27 @@ namespace DordeLio
       // Returns the live instance, not a copy. Every handler below writes user edits straight into
       // it, so readers see changes at once.
       get { return this.captureConfig; }
+      set
+      {
+        this.captureConfig = value;
+        skipEvent = true;
+        this.numericUpDown_Framerate.Value = value.Framerate;
+        this.checkBox_CaptureCursor.Checked = value.CaptureCursor;
+        this.numericUpDownMinimumDuration.Value = value.MinimumDuration;
+        this.textBoxTempScreenCaptureFilename.Text = value.TempFilename;
+        this.radioButton_ImagerOnly.Checked = value.CaptureMode == CaptureScreenMode.ImagerOnly;
+        this.radioButton_Fullscreen.Checked = value.CaptureMode == CaptureScreenMode.Fullscreen;
+        this.radioButton_ApplicationForm.Checked = value.CaptureMode == CaptureScreenMode.ApplicationForm;
+        this.textBoxTemplatePath.Text = value.TemplatePath;
+        this.textBoxTemplatePrefix.Text = value.TemplatePrefix;
+        this.textBoxStaticFilename.Text = value.StaticFilename;
+        this.textBoxTemplateSample.Text = value.fileMode == CaptureScreenFilenameMode.Template ? value.TemplateSample() : "";
+        this.radioButtonFilenameModeDialog.Checked = value.fileMode == CaptureScreenFilenameMode.Dialog;
+        this.radioButtonFilenameModeTemplate.Checked = value.fileMode == CaptureScreenFilenameMode.Template;
+        this.radioButtonFilenameModeStatic.Checked = value.fileMode == CaptureScreenFilenameMode.Static;
+        this.Enabling();
+        skipEvent = false;
+      }
     }
 
     #endregion

@@ -453,6 +453,7 @@ namespace DordeLio
 			textBoxTempRecFile.Text = rec.TempFilename;
 			CreateRecordingTemplateSample();
 			checkBoxAlarmWhilePlaying.Checked = Conf.Settings.Alarm.AlarmWhilePlaying;
+			captureScreenControl.CaptureScreenConf = new CaptureScreenConfig(Conf.CaptureScreenConf);
 			// Filling the resolution mode asks for a restart of the display: only a change by the user does.
 			bool restart = Conf.ForceRestartDisplay;
 			FillSettings();
@@ -487,6 +488,7 @@ namespace DordeLio
 				rec.currentTSnapshotSubfolderSelectionMode = (TSnapshotSubfolderSelectionMode)comboBoxSubdirectory.SelectedIndex;
 			rec.TempFilename = textBoxTempRecFile.Text;
 			Conf.Settings.Alarm.AlarmWhilePlaying = checkBoxAlarmWhilePlaying.Checked;
+			Conf.CaptureScreenConf = new CaptureScreenConfig(captureScreenControl.CaptureScreenConf);
 			EarnSettings();
 
 			raise_ConfigChanged(this, EventArgs.Empty);

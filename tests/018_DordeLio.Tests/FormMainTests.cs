@@ -38,18 +38,21 @@ public class FormMainTests
         bool useTimeLimit = conf.Recording.UseTimeLimit;
         TChipOperation.OpMode chipMode = conf.Settings.TChipOp.Mode;
         EventGrabber.TriggerMode grabberMode = conf.Settings.EventGrabber.Mode;
+        CaptureScreenMode captureMode = conf.CaptureScreenConf.CaptureMode;
         bool filledModes = false;
         FormMeasuring shown = null;
         DialogResult close = DialogResult.Cancel;
         // The dialog, once shown, gets an added measure area, another recording time limit and
-        // mode, and is closed with the given button.
+        // mode, another capture mode, and is closed with the given button.
         w.OnForm = f =>
         {
             if (!(f is FormMeasuring) || f == shown)
                 return;
             shown = (FormMeasuring)f;
             filledTimeLimit = (uint)Field<NumericUpDown>(f, "numericUpDownTimelimit").Value;
-            filledModes = Field<RadioButton>(f, "radioButtonChipTempAuto").Checked && Field<CheckBox>(f, "checkBoxEventGrabberExtTriggerFallingEdge").Checked;
+            CaptureScreenControl capture = Field<CaptureScreenControl>(f, "captureScreenControl");
+            filledModes = Field<RadioButton>(f, "radioButtonChipTempAuto").Checked && Field<CheckBox>(f, "checkBoxEventGrabberExtTriggerFallingEdge").Checked && Field<RadioButton>(capture, "radioButton_Fullscreen").Checked;
+            Field<RadioButton>(capture, "radioButton_ApplicationForm").Checked = true;
             Field<RadioButton>(f, "radioButtonChipTempFixed").Checked = true;
             Field<RadioButton>(f, "radioButtonEventGrabberModeDisabled").Checked = true;
             Field<CheckBox>(f, "checkBoxTimelimit").Checked = true;
@@ -63,6 +66,7 @@ public class FormMainTests
         {
             conf.Settings.TChipOp.Mode = TChipOperation.OpMode.Auto;
             conf.Settings.EventGrabber.Mode = EventGrabber.TriggerMode.ExternalFallingEdge;
+            conf.CaptureScreenConf.CaptureMode = CaptureScreenMode.Fullscreen;
             // Tools > Measuring opens the dialog over the running main window.
             w.Click("MenuItem_Tools_Measuring_Click");
             Assert.NotNull(shown);
@@ -73,6 +77,7 @@ public class FormMainTests
             Assert.Equal(RecordingMode.Video, conf.Recording.RecMode);
             Assert.True(filledModes);
             Assert.Equal(EventGrabber.TriggerMode.ExternalFallingEdge, conf.Settings.EventGrabber.Mode);
+            Assert.Equal(CaptureScreenMode.Fullscreen, conf.CaptureScreenConf.CaptureMode);
 
             close = DialogResult.OK;
             w.Click("MenuItem_Tools_Measuring_Click");
@@ -83,6 +88,7 @@ public class FormMainTests
             Assert.Equal(RecordingMode.Snapshot, conf.Recording.RecMode);
             Assert.Equal(TChipOperation.OpMode.Fixed, conf.Settings.TChipOp.Mode);
             Assert.Equal(EventGrabber.TriggerMode.Off, conf.Settings.EventGrabber.Mode);
+            Assert.Equal(CaptureScreenMode.ApplicationForm, conf.CaptureScreenConf.CaptureMode);
         }
         finally
         {
@@ -93,6 +99,7 @@ public class FormMainTests
             conf.Recording.RecMode = RecordingMode.Video;
             conf.Settings.TChipOp.Mode = chipMode;
             conf.Settings.EventGrabber.Mode = grabberMode;
+            conf.CaptureScreenConf.CaptureMode = captureMode;
             w.Call("ConfigChanged", w.Main, true, true);
         }
     }
