@@ -140,6 +140,8 @@ namespace DordeLio
             ImagerFG.RemoteDeviceIPAddress = address;
             ImagerFG.RemoteDevicePortControl = portControl;
             ImagerFG.RemoteDevicePortFrames = portFrames;
+            ImagerFG.TearDownGraph();
+            ImagerFG.FreeRemoteConnections();
             int width, height;
             unsafe
             {

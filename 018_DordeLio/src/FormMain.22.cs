@@ -559,7 +559,7 @@ namespace DordeLio
         /// </summary>
         private void RemainingTasksForPreviewAndCapture()
         {
-            DeviceStatusString = ImagerFG.IsAnyGraphBuilt ? ImagerFG.FriendlyName : "";
+            DeviceStatusString = ImagerFG.IsAnyGraphBuilt && !ImagerFG.IsLocalOrEthernetDevice ? ImagerFG.FriendlyName : "";
             DeviceMenuPopulated = false;
             SetupVideoCanvas();
             SetVideoWindowSize(0, true, false);

@@ -15,6 +15,55 @@ public class RemoteDeviceTests
         return items.OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Name.StartsWith(name));
     }
 
+    /// <summary>
+    /// A main window with the network imager as the remote dialog lists it, chosen by Devices > the
+    /// imager > Connect; then test, given the window and the imager's entry.
+    /// </summary>
+    static void Connected(Action<MainWindow, ToolStripMenuItem> test)
+    {
+        string path = Path.Combine(Path.GetTempPath(), "imager" + Guid.NewGuid().ToString("N"));
+        using (NetworkImagerServer server = new NetworkImagerServer(IPAddress.Loopback, 0, 0, new string[0]))
+        using (MainWindow w = new MainWindow(path))
+        {
+            server.Start();
+            DordeLio.ConfigAppl.Config appl = w.Get<DordeLio.ConfigAppl.Config>("Appl");
+            appl.RemoteDev.Enable = true;
+            appl.RemoteDev.MRUList = new[] { "127.0.0.1" };
+            appl.RemoteDev.PortControl = server.ControlPort;
+            appl.RemoteDev.PortFrames = server.FramePort;
+            w.Call("AddDevicesToMenu", false);
+            ToolStripMenuItem remote = Item(w.Get<ToolStripMenuItem>("MenuItem_Devices").DropDown.Items, "MenuItem_Devices_Remote");
+            Item(remote.DropDown.Items, "MenuItem_Devices_Remote_Connect").PerformClick();
+            Assert.True(w.Wait(() => w.FG.RemoteDeviceIsConnected && server.FramesServed > 3));
+            test(w, remote);
+        }
+        Directory.Delete(path, true);
+    }
+
+    [Fact]
+    public void ConnectingTheConnectedNetworkImagerAgainRunsItAtItsFramerate()
+    {
+        Connected((w, remote) =>
+        {
+            // Connect again: the graph stops the connection in use before the new one is made, whose frame rate it reads.
+            Item(remote.DropDown.Items, "MenuItem_Devices_Remote_Connect").PerformClick();
+            Assert.True(w.Wait(() => w.FG.RemoteDeviceIsConnected && w.FG.GetCurrentFramerate(0).FramerateDevice >= 1));
+        });
+    }
+
+    [Fact]
+    public void StatusBarLosesTheRemoteDeviceWhenTheSimulatedCameraIsChosen()
+    {
+        Connected((w, remote) =>
+        {
+            ToolStripItem status = w.Get<ToolStripStatusLabel>("StatusLabel_Text");
+            Assert.Contains(w.FG.FriendlyName, status.Text);
+            Item(w.Get<ToolStripMenuItem>("MenuItem_Devices").DropDown.Items, "MenuItem_Devices_Video").PerformClick();
+            Assert.True(w.FG.IsLocalDevice);
+            Assert.DoesNotContain(w.FG.FriendlyName, status.Text);
+        });
+    }
+
     [Fact]
     public void RemoteDialogListsTheNetworkImagerWhichIsShownAndRemoved()
     {
