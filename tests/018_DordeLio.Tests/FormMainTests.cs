@@ -39,6 +39,8 @@ public class FormMainTests
         TChipOperation.OpMode chipMode = conf.Settings.TChipOp.Mode;
         EventGrabber.TriggerMode grabberMode = conf.Settings.EventGrabber.Mode;
         CaptureScreenMode captureMode = conf.CaptureScreenConf.CaptureMode;
+        RotationMode rotation = conf.Settings.Rea.Rotation;
+        ZoomMode zoom = conf.Settings.Rea.Zoom;
         bool filledModes = false;
         FormMeasuring shown = null;
         DialogResult close = DialogResult.Cancel;
@@ -51,10 +53,12 @@ public class FormMainTests
             shown = (FormMeasuring)f;
             filledTimeLimit = (uint)Field<NumericUpDown>(f, "numericUpDownTimelimit").Value;
             CaptureScreenControl capture = Field<CaptureScreenControl>(f, "captureScreenControl");
-            filledModes = Field<RadioButton>(f, "radioButtonChipTempAuto").Checked && Field<CheckBox>(f, "checkBoxEventGrabberExtTriggerFallingEdge").Checked && Field<RadioButton>(capture, "radioButton_Fullscreen").Checked;
+            filledModes = Field<RadioButton>(f, "radioButtonChipTempAuto").Checked && Field<CheckBox>(f, "checkBoxEventGrabberExtTriggerFallingEdge").Checked && Field<RadioButton>(capture, "radioButton_Fullscreen").Checked
+                && Field<RadioButton>(f, "radioButtonRotateCW90").Checked && !conf.ForceRestartDisplay;
             Field<RadioButton>(capture, "radioButton_ApplicationForm").Checked = true;
             Field<RadioButton>(f, "radioButtonChipTempFixed").Checked = true;
             Field<RadioButton>(f, "radioButtonEventGrabberModeDisabled").Checked = true;
+            Field<RadioButton>(f, "radioButtonZoomMax").Checked = true;
             Field<CheckBox>(f, "checkBoxTimelimit").Checked = true;
             Field<NumericUpDown>(f, "numericUpDownTimelimit").Value = 17;
             Field<RadioButton>(f, "radioButtonRecordingModeSnapshot").Checked = true;
@@ -67,6 +71,7 @@ public class FormMainTests
             conf.Settings.TChipOp.Mode = TChipOperation.OpMode.Auto;
             conf.Settings.EventGrabber.Mode = EventGrabber.TriggerMode.ExternalFallingEdge;
             conf.CaptureScreenConf.CaptureMode = CaptureScreenMode.Fullscreen;
+            conf.Settings.Rea.Rotation = RotationMode.Clockwise90;
             // Tools > Measuring opens the dialog over the running main window.
             w.Click("MenuItem_Tools_Measuring_Click");
             Assert.NotNull(shown);
@@ -78,6 +83,7 @@ public class FormMainTests
             Assert.True(filledModes);
             Assert.Equal(EventGrabber.TriggerMode.ExternalFallingEdge, conf.Settings.EventGrabber.Mode);
             Assert.Equal(CaptureScreenMode.Fullscreen, conf.CaptureScreenConf.CaptureMode);
+            Assert.Equal(ZoomMode.Off, conf.Settings.Rea.Zoom);
 
             close = DialogResult.OK;
             w.Click("MenuItem_Tools_Measuring_Click");
@@ -89,6 +95,8 @@ public class FormMainTests
             Assert.Equal(TChipOperation.OpMode.Fixed, conf.Settings.TChipOp.Mode);
             Assert.Equal(EventGrabber.TriggerMode.Off, conf.Settings.EventGrabber.Mode);
             Assert.Equal(CaptureScreenMode.ApplicationForm, conf.CaptureScreenConf.CaptureMode);
+            Assert.Equal(ZoomMode.Max, conf.Settings.Rea.Zoom);
+            Assert.Equal(RotationMode.Clockwise90, conf.Settings.Rea.Rotation);
         }
         finally
         {
@@ -100,6 +108,8 @@ public class FormMainTests
             conf.Settings.TChipOp.Mode = chipMode;
             conf.Settings.EventGrabber.Mode = grabberMode;
             conf.CaptureScreenConf.CaptureMode = captureMode;
+            conf.Settings.Rea.Rotation = rotation;
+            conf.Settings.Rea.Zoom = zoom;
             w.Call("ConfigChanged", w.Main, true, true);
         }
     }
