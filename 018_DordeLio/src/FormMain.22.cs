@@ -1746,7 +1746,8 @@ namespace DordeLio
             DefaultToolStripFontSize = toolStrip.Font.Size;
             DefaultPanelTempRangeFontSize = mainDockContent.panelTempRange.Font.Size;
             // One slot per TemperatureValueType, and per uncommitted PIF input (two, as RangeOpticsId holds).
-            IndexTempCursorG = new int[2];
+            // The cursor's picker has no slot (-1) until UpdateToolDigitalFlow places it after the areas.
+            IndexTempCursorG = new int[] { -1, -1 };
             IndexPIFinUncommittedG = new int[2];
             IndexPIFinUncommitted_Digital = new int[2];
 

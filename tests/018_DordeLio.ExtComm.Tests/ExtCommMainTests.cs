@@ -40,11 +40,16 @@ public class ExtCommMainTests
                     }
                     return 0;
                 };
+                int areas = -1;
+                IPC.delOnAreasInit areasInit = (count, size) => { areas = count; return 0; };
                 Assert.True(main.Wait(() => IPC.Init(0, main.Name) == IPC.S_OK));
                 IPC.SetCallback_OnFrameInit(0, init);
                 IPC.SetCallback_OnNewFrameEx2(0, frame);
+                IPC.SetCallback_OnAreasInit(0, areasInit);
                 IPC.Run(0);
                 Assert.True(main.Wait(() => frames > 2));
+                // One area buffer value for each area of the layout.
+                Assert.Equal(conf.Measuring.Objects.Length, areas);
                 Assert.Equal(fg.get_ResolutionIR(0), new Size(width, height));
                 Assert.Equal(2, depth);
                 Assert.Equal((int)fg.TemprangeDecimal_EffValue, (int)IPC.GetTempRangeDecimal(0, true));
