@@ -312,6 +312,11 @@ namespace DordeLio
                 md.TempBox = (frame.TempBox - 1000) / 10f;
                 md.TempOptics = (frame.TempOptics - 1000) / 10f;
             }
+            // The hot and cold spots as the engine last reported them.
+            md.XPositionHotspot = Conf.HotSpotLoc.X;
+            md.YPositionHotspot = Conf.HotSpotLoc.Y;
+            md.XPositionColdspot = Conf.ColdSpotLoc.X;
+            md.YPositionColdspot = Conf.ColdSpotLoc.Y;
             return md;
         }
 

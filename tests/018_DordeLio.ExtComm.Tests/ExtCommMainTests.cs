@@ -28,16 +28,20 @@ public class ExtCommMainTests
 
                 // IPC frames: temperatures as T * 10^decimals + 1000, in the device's frame size.
                 int width = 0, height = 0, depth = 0, frames = 0;
-                short min = short.MaxValue, max = short.MinValue;
+                short min = short.MaxValue, max = short.MinValue, top = 0, hot = 0;
                 IPC.delOnFrameInit init = (w, h, d) => { width = w; height = h; depth = d; return 0; };
                 IPC.delOnNewFrameEx2 frame = (p, md) =>
                 {
                     frames++;
+                    top = short.MinValue;
                     for (int i = 0; i < width * height; i++)
                     {
                         min = Math.Min(min, ((short*)p)[i]);
                         max = Math.Max(max, ((short*)p)[i]);
+                        top = Math.Max(top, ((short*)p)[i]);
                     }
+                    if (md->XPositionHotspot < width && md->YPositionHotspot < height)
+                        hot = ((short*)p)[(int)md->YPositionHotspot * width + (int)md->XPositionHotspot];
                     return 0;
                 };
                 Assert.True(main.Wait(() => IPC.Init(0, main.Name) == IPC.S_OK));
@@ -51,6 +55,8 @@ public class ExtCommMainTests
                 // A scene between -100 °C and 300 °C, not flat.
                 Assert.InRange((int)min, 0, 4000);
                 Assert.InRange((int)max, min + 50, 4000);
+                // The frame's metadata places the hot spot on its warmest pixels (the spot moves a little meanwhile).
+                Assert.InRange((int)hot, top - 50, top);
 
                 // The device values.
                 Assert.Equal((uint)fg.Serialnumber, IPC.GetSerialNumber(0));
