@@ -906,7 +906,12 @@ namespace DordeLio
             if (request.Mode == ObtainSnapshotData.SnapshotMode.CopyToClipboard)
                 Clipboard.SetImage(new Bitmap(snap.Image));
             else if (SSData.FileSnapshot)
-                SaveSnapshot(snap, null, request.FileDialog, Appl.Main.SaveSnapshotRFI, Conf.Recording.SnapshotFileType);
+            {
+                string filename = SaveSnapshot(snap, null, request.FileDialog, Appl.Main.SaveSnapshotRFI, Conf.Recording.SnapshotFileType);
+                // A snapshot an external client asked for: its path goes back to the client.
+                if (request.NotifierIPC && formExtComm != null && filename != null)
+                    formExtComm.SendPath(filename);
+            }
             snap.Dispose();
         }
 

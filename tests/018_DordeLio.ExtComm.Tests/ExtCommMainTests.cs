@@ -85,6 +85,14 @@ public class ExtCommMainTests
                 Assert.Contains("0.85", main.Get<ToolStripStatusLabel>("StatusLabel_Emissivity").Text);
                 // A lower emissivity: the same radiation comes from a hotter object.
                 Assert.True(fg.TemperatureWithEmissivity(100f) > 101f);
+                // A snapshot the client asks for (past the graph's start-up blackout): the imager writes it
+                // and answers with its path.
+                string saved = null;
+                IPC.SetCallback_OnFileCommandReady(0, p => { saved = new string(p); return 0; });
+                Assert.True(main.Wait(() => !main.Get<bool>("AfterInit") && main.Get<uint>("InitialBlackoutTimer") == 0));
+                Task.Run(() => IPC.FileSnapshot(0));
+                Assert.True(main.Wait(() => saved != null && File.Exists(saved)), "no snapshot path");
+                File.Delete(saved);
                 // A merger naming its master instance makes the imager one of its sources.
                 Task setMaster = Task.Run(() => IPC.SetMasterInstanceName(0, "Master"));
                 Assert.True(main.Wait(() => setMaster.IsCompleted));
