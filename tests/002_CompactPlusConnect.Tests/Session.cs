@@ -24,6 +24,10 @@ public class Session : IDisposable
     public Session(bool select = true, string link = null, bool autoStart = false, string model = "CTxM")
     {
         StandIn = new CTPyrometer(DeviceModel.Get(model), link);
+        // Mono's file dialogs open in the folder last shown; in one with images a thread makes thumbnails, and an
+        // answer given while it runs deadlocks the dialog (a Mono fault). They open in the test's folder instead.
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")?.GetMethod("SetValue")
+            ?.Invoke(null, new object[] { "FileDialog", "LastFolder", Environment.CurrentDirectory });
         CompactPlusConnect.Properties.Settings.Default.Options = null;
         State = new State();
         State.Preferences.AutoStart = autoStart;
