@@ -1420,7 +1420,10 @@ namespace CompactPlusConnect
         {
             if (dataCollector != null)
             {
+                dataCollector.StopReading();
                 dataCollector.OpenLoopMaintenanceWindow();
+                if (!dataCollector.IsReading)
+                    dataCollector.ContinueReading();
             }
         }
 

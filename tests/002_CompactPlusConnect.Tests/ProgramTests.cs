@@ -249,6 +249,34 @@ public class ProgramTests
     }
 
     [Fact]
+    public void LoopMaintenanceWhileMeasuringClosesWithOKAndCancelAndTheMeasuringGoesOn()
+    {
+        using (var session = new Session())
+        {
+            session.MainForm.Start();
+            foreach (string button in new[] { "OKButton", "cancel_Button" })
+            {
+                bool closed = false;
+                Session.WhenShown<CTxMLoopMaintenanceForm>(form =>
+                {
+                    Session.Find<NumericUpDown>(form, "Output1NumericUpDown").Value = 12.5m;
+                    Session.Find<Button>(form, button).PerformClick();
+                    closed = !form.Visible;
+                    if (!closed)
+                        form.Dispose();
+                });
+                Session.Call(session.MainForm, "loopMaintenanceToolStripMenuItem1_Click");
+                Assert.True(closed);
+            }
+            Assert.Equal(12.5, PyrometerCommunication.ByteUtil.BytesToDouble10(session.StandIn.Value(new byte[] { 0x8F, 0 }, 2)), 1);
+            int position = session.Collector.GraphDataPosition;
+            Session.Pump(300);
+            Assert.True(session.Collector.IsReading);
+            Assert.NotEqual(position, session.Collector.GraphDataPosition);
+        }
+    }
+
+    [Fact]
     public void SwitchesTheLaser()
     {
         using (var session = new Session())
