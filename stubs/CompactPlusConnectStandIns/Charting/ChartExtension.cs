@@ -1,6 +1,7 @@
 // Stands in for the chart extension methods of the third-party "MSChartExtension" library (not
-// served by any package registry; WindowMessagesNativeMethods.cs beside this file is part of it):
-// zoom by selecting a range with the mouse, pan with the scroll bars.
+// served by any package registry; its WindowMessagesNativeMethods.cs is in 002, under
+// src/System/Windows/Forms/DataVisualization/Charting/): zoom by selecting a range with the mouse,
+// pan with the scroll bars.
 namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum MSChartExtensionToolState { Select, Pan, Zoom, ZoomX }

@@ -1,3 +1,5 @@
+// Stand-in for the docking library's panel class OptWinFormsUI.OptDockPanel and its layout objects (no registry
+// serves it): a DockPanelSuite DockPanel with stubs/DockTheme's theme. Compiled into 018 (imager.exe).
 using System;
 using System.IO;
 using System.Text;

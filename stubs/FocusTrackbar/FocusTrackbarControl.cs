@@ -1,3 +1,5 @@
+// Stand-in for the FocusTrackbar control library (no registry serves it): only what imager.exe's focus bar
+// (View > Distance / focus) uses. Compiled into 018 (imager.exe).
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,3 +1,5 @@
+// Stand-in for the Win32 calls of imager.exe's Module1 (windows, GDI, file mappings), done as managed equivalents;
+// with them a few Module1 globals the code reads. Compiled into 013 (DordeLioTypes) as a part of the partial class.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,3 +1,5 @@
+// Stand-in for the fast capture helper process (FastCapture II recording), which the code drives and does not hold:
+// it takes the main form's command numbers and records nothing. Compiled into 016 (DordeLioFilterGraph).
 using System;
 
 namespace DordeLio.FastCapture
