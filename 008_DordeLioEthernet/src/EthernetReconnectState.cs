@@ -1,10 +1,10 @@
 
-namespace DordeLio.FilterGraph
+namespace DordeLio.Ethernet
 {
     /// <summary>
 	/// Der Status des Versuchs, die Verbindung zur Remotekamera wiederherzustellen
 	/// </summary>
-	public enum EthernetReconnectState
+	public enum ReconnectState
 	{
         /// <summary>
 		/// Die Remotekameras wird gesucht

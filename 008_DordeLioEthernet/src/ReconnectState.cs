@@ -1,9 +1,0 @@
-namespace DordeLio.Ethernet
-{
-    public enum ReconnectState
-    {
-        Searching,
-        Found,
-        Canceled
-    }
-}
