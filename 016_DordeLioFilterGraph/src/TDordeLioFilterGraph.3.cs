@@ -543,10 +543,10 @@ namespace DordeLio.FilterGraph
                     }
                     break;
                 case DevType.Merged:
-                    // Fusion has no format list here, so the result stays -1.
+                    // A merged device has no format list here, so the result stays -1.
                     break;
                 case DevType.LocalHIDonly:
-                    // Simulate returns a negative error code instead of -1, so callers testing
+                    // A HID-only device returns a negative error code instead of -1, so callers testing
                     // only for -1 will not catch it.
                     retVal = -2147467259;
                     break;

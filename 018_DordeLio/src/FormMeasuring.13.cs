@@ -950,8 +950,8 @@ namespace DordeLio
 					{
 						case PifPortType.AI:
 							// Choosing a mode may disable conflicting modes on the other ports.
-							// Slope and range modes conflict with both analog and digital inputs.
-							// Reference modes conflict with analog inputs only.
+							// Control modes and TRef conflict with both analog and digital inputs.
+							// Emissivity, ambient and range switching modes conflict with analog inputs only.
 							ConfigConf.PifInMode			s = (ConfigConf.PifInMode)PIF_GetMode(pc.pifport, ConfigConf.PifInMode.Off);
 
 							switch(s)

@@ -219,7 +219,7 @@ namespace DordeLio
                     case PifPortType.AO:
                         switch ((PifOutMode)Mode)
                         {
-                            case PifOutMode.Alarm:/* UnitAlive */
+                            case PifOutMode.Alarm:
                                 // The autonomous state counts only when its check box is visible,
                                 // so a checked but hidden box never turns autonomous mode on.
                                 isAutonomousMode = (checkBoxAutonomous.Visible && checkBoxAutonomous.Checked);
@@ -240,7 +240,7 @@ namespace DordeLio
                     case PifPortType.DO:
                         switch ((PifOutDigitalMode)Mode)
                         {
-                            case PifOutDigitalMode.FlagStatus:/* UnitAlive */
+                            case PifOutDigitalMode.FlagStatus:
                                 isAutonomousMode = (checkBoxAutonomous.Visible && checkBoxAutonomous.Checked);
                                 break;
                             case PifOutDigitalMode.FailSafe:
@@ -382,10 +382,10 @@ namespace DordeLio
                                 Pif.Out.FrameSyncVoltage = Decimal.ToUInt16(numericUpDownPIFoutVolt0.Value * dec);
                                 break;
                              case PifOutMode.CenterPixel: break; // Nicht einstellbar!!!
-                            case PifOutMode.RecStatus/* WantTemp */:
-                            case PifOutMode.LScanStatus/* FPA0Temp */:
-                            case PifOutMode.BiasChangeStatus/* FPA1Temp */:
-                            case PifOutMode.AutonomousStatus/* Eccu@ */:
+                            case PifOutMode.RecStatus:
+                            case PifOutMode.LScanStatus:
+                            case PifOutMode.BiasChangeStatus:
+                            case PifOutMode.AutonomousStatus:
                             case PifOutMode.ManualSignal/* Manu@l */:
                                 Pif.Out.Channel[PifIndex].NoAlarmVoltage = Decimal.ToUInt16(numericUpDownPIFoutVolt0.Value * dec);
                                 Pif.Out.Channel[PifIndex].AlarmVoltage = Decimal.ToUInt16(numericUpDownPIFoutVolt1.Value * dec);

@@ -521,9 +521,6 @@ internal partial class Program
     }
 
     /// <summary>
-    /// When the resource key is missing, the key itself is used as the format string.
-    /// </summary>
-    /// <summary>
     /// Opens a folder or a web address with the desktop's program. Mono's shell execute does not
     /// reach the desktop's opener on Linux, so there it starts xdg-open.
     /// </summary>
@@ -535,6 +532,9 @@ internal partial class Program
             Process.Start(target);
     }
 
+    /// <summary>
+    /// When the resource key is missing, the key itself is used as the format string.
+    /// </summary>
     internal static DialogResult ShowError(ResourceManager rm, string ResID, params object[] args)
     {
         string format = rm.GetString(ResID);
