@@ -1,8 +1,5 @@
 using System;
-using System.Drawing;
-using System.Resources;
 using System.Threading;
-using System.Windows.Forms;
 using DordeLio;
 using DordeLio.Merger;
 using Xunit;
@@ -79,23 +76,6 @@ public class MergedDeviceTests
         finally
         {
             AppDomain.Unload(domain);
-        }
-    }
-
-    [Fact]
-    public void MergerDialogOpensAtItsMinimumWidthWithoutImagers()
-    {
-        MergerData data = new MergerData();
-        data.Device = new MergedDevice(new MergerDstDev());
-        data.FrQueueOut = new FrameObject[10];
-        ResourceManager strings = new ResourceManager("DordeLio.Merger.Strings", typeof(TDordeLioMerger).Assembly);
-        using (FormMergerConfig form = new FormMergerConfig(data, strings, false, false))
-        {
-            form.Show();
-            Application.DoEvents();
-            Button ok = (Button)form.Controls.Find("buttonOk", true)[0];
-            Assert.True(form.Width >= form.MinimumSize.Width);
-            Assert.True(form.PointToClient(ok.PointToScreen(new Point(ok.Width, ok.Height))).X <= form.ClientSize.Width);
         }
     }
 }

@@ -26,13 +26,5 @@ namespace DordeLio.FilterGraph.Tests
                 Thread.Sleep(10);
             Assert.True(done());
         }
-
-        /// <summary>Waits until the engine has processed three more frames.</summary>
-        public static void NextFrames(TDordeLioFilterGraph fg)
-        {
-            WaitFor(() => fg.Metadata != null);
-            uint counter = fg.Metadata.CounterHW;
-            WaitFor(() => fg.Metadata.CounterHW > counter + 2);
-        }
     }
 }

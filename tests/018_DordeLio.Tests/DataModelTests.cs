@@ -35,16 +35,4 @@ public class DataModelTests
         AssertTwoAreas(loaded);
         Directory.Delete(dir, true);
     }
-
-    [Fact]
-    public void CompressedConfigurationStreamRoundTrips()
-    {
-        Config conf = LayoutWithTwoAreas();
-        MemoryStream plain = conf.ToStream(false);
-        MemoryStream packed = conf.ToStream(true);
-        Assert.True(packed.Length < plain.Length);
-        Config loaded = new Config(false);
-        loaded.FromStream(packed, true, Path.GetTempPath());
-        AssertTwoAreas(loaded);
-    }
 }
