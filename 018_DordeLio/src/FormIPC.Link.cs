@@ -420,7 +420,14 @@ namespace DordeLio
             object result = null;
             if (eq >= 0)
             {
-                result = OnIPCRequest(name, cmd.Substring(eq + 1));
+                // A value the setter cannot take (a text for a number) is answered as a command not known.
+                try
+                {
+                    result = OnIPCRequest(name, cmd.Substring(eq + 1));
+                }
+                catch (Exception e) when (e is FormatException || e is OverflowException || e is InvalidCastException)
+                {
+                }
             }
             else
             {

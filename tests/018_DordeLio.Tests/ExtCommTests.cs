@@ -90,6 +90,9 @@ public class ExtCommTests
             Assert.True(changed);
             Assert.Equal("0.9\r", ask("FixedEmissivity"));
             Assert.Equal("Unknown Command: Bogus\r", ask("Bogus"));
+            // A value that is no number: the error answer, and the link goes on.
+            Assert.Equal("Unknown Command: FixedEmissivity=abc\r", ask("FixedEmissivity=abc"));
+            Assert.Equal("0.9\r", ask("FixedEmissivity"));
         }
         close(master);
     }
