@@ -223,7 +223,8 @@ namespace DordeLio.FilterGraph
                 overlay.MakeTransparent(Color.FromArgb(255, fTransparentColor[VideoIndex]));
             }
             Bitmap old = fOverlay[VideoIndex];
-            fOverlay[VideoIndex] = overlay;
+            lock (fOverlay)
+                fOverlay[VideoIndex] = overlay;
             if (old != null)
                 old.Dispose();
         }

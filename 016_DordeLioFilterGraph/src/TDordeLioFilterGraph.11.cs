@@ -367,8 +367,9 @@ namespace DordeLio.FilterGraph
 
         /// <summary>
         /// The web server's IR-with-overlay stream: the colour frame, placed at the video rectangle
-        /// of window 0 in an overlay of the panel's size (the transparent colour where nothing is
-        /// drawn). The frame size is announced when the stream starts or the size changes.
+        /// of window 0 in an overlay of the panel's size that holds there the overlay the canvas
+        /// handed over last (the transparent colour where nothing is drawn). The frame size is
+        /// announced when the stream starts or the size changes.
         /// </summary>
         private void FeedWebserver(BitmapData bd, int width, int height)
         {
@@ -387,12 +388,15 @@ namespace DordeLio.FilterGraph
             if (panel.Width <= 0 || panel.Height <= 0)
                 panel = webserverFrame;
             if (webserverOverlay == null || webserverOverlay.Size != panel)
-            {
                 webserverOverlay = new Bitmap(panel.Width, panel.Height, PixelFormat.Format32bppArgb);
-                using (Graphics g = Graphics.FromImage(webserverOverlay))
-                    g.Clear(fTransparentColor[0]);
-            }
             Rectangle r = VideoSize[0].Width > 0 ? GetVideoRect(0) : new Rectangle(Point.Empty, panel);
+            using (Graphics g = Graphics.FromImage(webserverOverlay))
+            {
+                g.Clear(fTransparentColor[0]);
+                lock (fOverlay)
+                    if (fDrawing[0] && fOverlay[0] != null)
+                        g.DrawImage(fOverlay[0], r);
+            }
             server.NewImagerFrameandOverlay((byte*)bd.Scan0, bd.Stride, webserverOverlay, new int[] { r.X, r.Y, r.Width, r.Height, width, height, 0 });
             server.OverlayBmpExchangeReady(fTransparentColor[0]);
         }
@@ -449,8 +453,9 @@ namespace DordeLio.FilterGraph
                 e.Graphics.DrawImage(bmp, rect, new RectangleF(z.X * bmp.Width, z.Y * bmp.Height, z.Width * bmp.Width, z.Height * bmp.Height), GraphicsUnit.Pixel);
             }
             Bitmap overlay = fOverlay[0];
-            if (fDrawing[0] && overlay != null)
-                e.Graphics.DrawImage(overlay, rect, new RectangleF(z.X * overlay.Width, z.Y * overlay.Height, z.Width * overlay.Width, z.Height * overlay.Height), GraphicsUnit.Pixel);
+            lock (fOverlay)
+                if (fDrawing[0] && overlay != null)
+                    e.Graphics.DrawImage(overlay, rect, new RectangleF(z.X * overlay.Width, z.Y * overlay.Height, z.Width * overlay.Width, z.Height * overlay.Height), GraphicsUnit.Pixel);
         }
     }
 }
