@@ -322,8 +322,9 @@ static Imager *img(uint16_t i)
         im->playrate = 1.0;
         im->pifType = 2; im->pifDevices = 1;
         im->pifSerial.Baudrate = 9600;
-        /* 127.0.0.1 and 255.0.0.0, with the address bytes in network order as 016 passes them */
-        im->tcpip[0] = 0x0100007Fu; im->tcpip[1] = 0x0100007Fu; im->tcpip[2] = 0x000000FFu; im->tcpPort = 50101;
+        /* device 127.0.0.101 (whose port from the address, 50000 + 101, is the one stubs/EthernetImager
+           sends to), sending to 127.0.0.1, mask 255.0.0.0, with the address bytes in network order as 016 passes them */
+        im->tcpip[0] = 0x6500007Fu; im->tcpip[1] = 0x0100007Fu; im->tcpip[2] = 0x000000FFu; im->tcpPort = 50101;
         im->focus = 500;
         /* emissivity and transmissivity 1, ambient 20 °C fixed, slopes 1 */
         for (v = 0; v < 4; v++) {

@@ -153,4 +153,37 @@ public class RemoteDeviceTests
         }
         Directory.Delete(path, true);
     }
+
+    [Fact]
+    public void EthernetSettingsOKKeepsTheListenPortTheEthernetImagerSendsTo()
+    {
+        // An address and frame port of its own, apart from other Ethernet imagers on this machine.
+        EthernetImager.Settings settings = new EthernetImager.Settings { Address = "127.0.0." + new Random().Next(2, 255) };
+        using (System.Net.Sockets.UdpClient free = new System.Net.Sockets.UdpClient(0))
+            settings.UdpPort = ((IPEndPoint)free.Client.LocalEndPoint).Port;
+        string path = Path.Combine(Path.GetTempPath(), "imager" + Guid.NewGuid().ToString("N"));
+        using (EthernetImager.Camera camera = new EthernetImager.Camera(settings))
+        {
+            camera.Start();
+            using (MainWindow w = new MainWindow(path))
+            {
+                DordeLio.ConfigAppl.Config appl = w.Get<DordeLio.ConfigAppl.Config>("Appl");
+                appl.EthernetDev.Enable = true;
+                appl.EthernetDev.Port = settings.UdpPort;
+                w.Call("AddDevicesToMenu", false);
+                ToolStripItemCollection devices = w.Get<ToolStripMenuItem>("MenuItem_Devices").DropDown.Items;
+                Assert.True(w.Wait(() => devices.OfType<ToolStripItem>().Any(i => i.Text.Contains("#" + camera.Serial))));
+                devices.OfType<ToolStripItem>().First(i => i.Text.Contains("#" + camera.Serial)).PerformClick();
+                Assert.True(w.Wait(() => w.FG.DeviceType == DevType.Ethernet));
+                // Devices > Ethernet settings, OK without a change: the listen port is the one derived from
+                // the device's address, the port an Ethernet imager sends to by default.
+                bool shown = false;
+                w.OnForm = f => { if (f is FormTCPIPSettings) { shown = true; ((Button)f.Controls.Find("buttonOK", true)[0]).PerformClick(); } };
+                w.Click("MenuItem_Device_EthernetSettings_Click");
+                Assert.True(shown);
+                Assert.Equal(new EthernetImager.Settings().UdpPort, appl.EthernetDev.Port);
+            }
+        }
+        Directory.Delete(path, true);
+    }
 }
