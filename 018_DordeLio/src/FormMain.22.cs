@@ -1623,7 +1623,12 @@ namespace DordeLio
             this.Radiometric = Radiometric;
             ImagerFG.TearDownGraph();
             if (!ImagerFG.BuildPlayGraph(SrcFile, Radiometric) || !ImagerFG.StartPlay())
+            {
+                // The live graph is gone: it is started again, as after a cancelled open.
+                StopFile(false);
+                Program.ShowError(rm, "Str_FileDoesNotExist", new object[] { SrcFile });
                 return false;
+            }
             RecentFGAction.Mode = FGMode.Play;
             mainDockContent.InitMediaControl();
             mainDockContent.CheckButtons();
@@ -1637,7 +1642,17 @@ namespace DordeLio
         /// </summary>
         private bool DoShow(string SrcFile, bool LoadConfigFromFile)
         {
-            using (Snapshot snap = new Snapshot(SrcFile, rm, false))
+            Snapshot snap;
+            try
+            {
+                snap = new Snapshot(SrcFile, rm, false);
+            }
+            catch (Exception)
+            {
+                Program.ShowError(rm, "Str_FileDoesNotExist", new object[] { SrcFile });
+                return false;
+            }
+            using (snap)
             {
                 if (LoadConfigFromFile)
                     LoadConfigFromSnapshotFile(SrcFile, snap);

@@ -127,6 +127,33 @@ public class RecordingTests
         Assert.True(Settled());
     }
 
+    [Fact]
+    public void FilesThatCannotBeReadAreToldAndTheLiveImageGoesOn()
+    {
+        byte[] garbage = new byte[5000];
+        new Random(30).NextBytes(garbage);
+        string ravi = Path.Combine(w.Dir, "garbage.ravi"), tiff = Path.Combine(w.Dir, "garbage.tiff");
+        File.WriteAllBytes(ravi, garbage);
+        File.WriteAllBytes(tiff, garbage);
+        int told = 0;
+        w.OnForm = f => { if (f.Text == "Error") { told++; f.DialogResult = DialogResult.OK; } };
+        try
+        {
+            Assert.False((bool)w.Call("OpenFile", tiff, false));
+            Assert.Equal(1, told);
+            Assert.False((bool)w.Call("OpenFile", ravi, false));
+            Assert.Equal(2, told);
+            Assert.True(w.FG.IsPreviewing);
+            Bitmap shown = w.FG.GrabberColor[0].SingleBuffer;
+            Assert.True(w.Wait(() => w.FG.GrabberColor[0].SingleBuffer != shown));
+            Assert.True(w.Get<ToolStripMenuItem>("MenuItem_File_Record").Enabled);
+        }
+        finally
+        {
+            w.OnForm = null;
+        }
+    }
+
     /// <summary>The live image runs past the blackout of its start, in which snapshots are dropped.</summary>
     private bool Settled()
     {
