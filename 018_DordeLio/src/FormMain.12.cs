@@ -413,10 +413,13 @@ namespace DordeLio
                     Location = p;
                 }
 
-                // A state given at launch wins. Only Normal falls back to the stored state.
+                // A state given at launch wins. Only Normal falls back to the stored state; a
+                // minimized start is applied in AppInit.
                 FormWindowState state = WindowStateOnCall;
                 if (state == FormWindowState.Normal)
                     state = Appl.Main.MainWindowState;
+                else if (state == FormWindowState.Minimized)
+                    state = FormWindowState.Normal;
 
                 WindowState = state;
 

@@ -1905,6 +1905,10 @@ namespace DordeLio
             timerMain.Enabled = true;
             Initialized = true;
             ShowMainForm();
+            // A minimized start is applied once the window is shown and the start-up questions,
+            // whose closing restores the window, are answered (LoadPosition leaves it).
+            if (WindowStateOnCall == FormWindowState.Minimized)
+                WindowState = WindowStateOnCall;
             EventLog(EventSource.Appl, "Started", NotifierMessagePriority.Info);
             Enabling();
         }

@@ -24,7 +24,8 @@ public class MainWindow : IDisposable
     readonly Timer answer = new Timer { Interval = 100 };
     readonly System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
 
-    public unsafe MainWindow(string dir)
+    /// <summary>Switches, when given, follow the command line's name and path after a space.</summary>
+    public unsafe MainWindow(string dir, string switches = "")
     {
         Dir = dir;
         answer.Tick += (s, e) =>
@@ -37,7 +38,7 @@ public class MainWindow : IDisposable
         answer.Start();
         // The settings read the region of the UI culture, which LANG gives the program (invariant here).
         System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
-        Main = new FormMain(null, "/nosplash /Name=" + Name + " /Path=" + dir);
+        Main = new FormMain(null, "/nosplash /Name=" + Name + " /Path=" + dir + switches);
         Main.Show();
         Assert.True(Wait(() => Main.Opacity == 1));
     }

@@ -126,6 +126,30 @@ public class StartupTests : IDisposable
     }
 
     [Fact]
+    public void MinimizedSwitchLeavesTheShownWindowMinimized()
+    {
+        // Only a window manager minimizes a window: one runs on the display (unless one does already).
+        Process wm = Process.Start(new ProcessStartInfo("openbox") { UseShellExecute = false, RedirectStandardError = true });
+        string path = NewFolder();
+        try
+        {
+            Thread.Sleep(1000);
+            using (MainWindow w = new MainWindow(path, " /Minimized"))
+            {
+                // The start-up questions are answered and the window manager has done its part.
+                w.Pump(2000);
+                Assert.Equal(FormWindowState.Minimized, w.Main.WindowState);
+            }
+        }
+        finally
+        {
+            if (!wm.HasExited)
+                wm.Kill();
+            Directory.Delete(path, true);
+        }
+    }
+
+    [Fact]
     public void RecentFilesOfTheLastRunFillFileReopen()
     {
         string path = NewFolder();
