@@ -678,6 +678,11 @@ namespace DordeLio
                 }
             }
             UpdateInitialBlackoutTimer();
+            if (SnapshotAfterBlackout != null && InitialBlackoutTimer == 0 && !AfterInit)
+            {
+                ImagerFG.ObtainSnapshot(SnapshotAfterBlackout);
+                SnapshotAfterBlackout = null;
+            }
             DequeueTempPickerQueues(true);
 
             DoPickTemp();

@@ -708,8 +708,9 @@ namespace DordeLio
 
         private void OnSnapshot(ushort ImgIndex, DordeLio.FilterGraph.SnapshotData SSData)
         {
-            // Snapshots are ignored during the initial blackout and while AfterInit is set. While
-            // a dialog is open, the snapshot is not saved to a file.
+            // Snapshots asked for during the initial blackout and while AfterInit is set are
+            // taken again after them (MainTimer100ms). While a dialog is open, the snapshot is
+            // not saved to a file.
             if ((InitialBlackoutTimer == 0) && !(this.AfterInit)) {
                 if (this.DialogVisible) {
                     SSData.FileSnapshot = false;
@@ -730,6 +731,8 @@ namespace DordeLio
                     UpdateDisplayReducing();
                 }
             }
+            else
+                SnapshotAfterBlackout = SSData.ObtainSnapshot;
         }
 
         private void ToolEventGrabber_Resize(object obj, EventArgs e)

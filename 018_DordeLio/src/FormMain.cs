@@ -480,6 +480,7 @@ namespace DordeLio
         /// Indicates loading of config.
         /// </summary>
         private bool AfterInit;
+        private DordeLio.FilterGraph.ObtainSnapshotData SnapshotAfterBlackout;
         private bool DoInit;
         private bool Initialized;
 

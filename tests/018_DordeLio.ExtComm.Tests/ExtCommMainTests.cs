@@ -133,4 +133,38 @@ public class ExtCommMainTests
                 Directory.Delete(path, true);
         }
     }
+
+    [Fact]
+    public unsafe void SnapshotAClientAsksForOnAFreshStartIsSavedAndItsPathSent()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "imager" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            using (MainWindow main = new MainWindow(path))
+            {
+                main.Conf.Recording.TemplatePath = path;
+                main.Conf.ExtComm.Mode = ExternalCommunicationMode.IPC;
+                main.Call("ConfigChanged", main.Main, true, true);
+                string saved = null;
+                IPC.delOnFileCommandReady ready = p => { saved = new string(p); return 0; };
+                Assert.True(main.Wait(() => IPC.Init(0, main.Name) == IPC.S_OK));
+                IPC.SetCallback_OnFileCommandReady(0, ready);
+                IPC.Run(0);
+                // Asked for within the start-up blackout of the live image.
+                Assert.NotEqual(0u, main.Get<uint>("InitialBlackoutTimer"));
+                Task.Run(() => IPC.FileSnapshot(0));
+                Assert.True(main.Wait(() => saved != null && File.Exists(saved)), "no snapshot path");
+                Assert.StartsWith(path, saved);
+                IPC.Release(0);
+                // The link ends, for the next window of the process.
+                main.Conf.ExtComm.Mode = ExternalCommunicationMode.Off;
+                main.Call("ConfigChanged", main.Main, true, true);
+            }
+        }
+        finally
+        {
+            if (Directory.Exists(path))
+                Directory.Delete(path, true);
+        }
+    }
 }

@@ -154,7 +154,7 @@ public class RecordingTests
         }
     }
 
-    /// <summary>The live image runs past the blackout of its start, in which snapshots are dropped.</summary>
+    /// <summary>The live image runs past the blackout of its start, after which the snapshots asked for in it are taken.</summary>
     private bool Settled()
     {
         return !w.Get<bool>("AfterInit") && w.Get<uint>("InitialBlackoutTimer") == 0;
