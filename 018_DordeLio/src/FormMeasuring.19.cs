@@ -190,7 +190,7 @@ namespace DordeLio
 		/// </summary>
 		protected void FillPifTable_Digital(string text)
 		{
-			if (Conf.Settings.PIF.PifType != PifType.Digital)
+			if ((comboBoxPIFType.SelectedIndex < 0 ? Conf.Settings.PIF.PifType : PifTypes[comboBoxPIFType.SelectedIndex]) != PifType.Digital)
 				return;
 			FillPifTableLine_Group(text, PifPortType.Digital, false, false);
 
@@ -229,17 +229,14 @@ namespace DordeLio
 				dst.SelectedIndex = 0;  // the first item of each list is Off
 		}
 
+		// Items of comboBoxPIFType: none, internal, stackable (numericUpDownPIFCount devices), digital, the device's (layout default).
+		private static readonly PifType[] PifTypes = { PifType.None, PifType.Intern, PifType.Stackable, PifType.Digital, PifType.Automatic };
+
+		/// <summary>The PIF table follows the chosen type; EarnSettings takes the type and count on OK / Apply.</summary>
 		protected void SetPifType()
 		{
-			if (DontEnable_DuringFillDialog)
+			if (DontEnable_DuringFillDialog || comboBoxPIFType.SelectedIndex < 0)
 				return;
-			// Items of comboBoxPIFType: none, internal, stackable (numericUpDownPIFCount devices), digital.
-			PifType[] types = { PifType.None, PifType.Intern, PifType.Stackable, PifType.Digital };
-			int i = comboBoxPIFType.SelectedIndex;
-			if (i < 0 || i >= types.Length)
-				return;
-			Conf.Settings.PIF.PifType = types[i];
-			Conf.Settings.PIF.PifDeviceCount = (byte)numericUpDownPIFCount.Value;
 			DontEnable = true;
 			FillPIF();
 			DontEnable = false;
@@ -434,6 +431,8 @@ namespace DordeLio
 				ExtColors = Conf.Settings.ExtColors;
 				TemperatureUnit = Appl.Settings.TemperatureUnit;
 			}
+			SetControlsLimits();
+			comboBoxExtendedTempRange.SelectedIndex = (int)Conf.Main.ExtTempRangeMode;
 			FillExtColors();
 			FillOptics();
 			FillTempRanges();

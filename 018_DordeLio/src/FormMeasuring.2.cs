@@ -698,10 +698,14 @@ namespace DordeLio
 
             this.numericUpDownSizeX.Maximum = width;
             this.numericUpDownSizeY.Maximum = height;
+            this.numericUpDownZoomRight.Maximum = width;
+            this.numericUpDownZoomBottom.Maximum = height;
             width--;
             height--;
             this.numericUpDownLocX.Maximum = width;
             this.numericUpDownLocY.Maximum = height;
+            this.numericUpDownZoomLeft.Maximum = width;
+            this.numericUpDownZoomTop.Maximum = height;
             this.numericUpDownTempProfile1P1X.Maximum = width;
             this.numericUpDownTempProfile1P1Y.Maximum = height;
             this.numericUpDownTempProfile1P2X.Maximum = width;

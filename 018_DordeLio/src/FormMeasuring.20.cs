@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using DordeLio.ConfigConf;
 using DordeLio.FilterGraph;
@@ -39,9 +41,37 @@ namespace DordeLio
 				r.ExtAvgPercentage = decimal.ToDouble(ext.Value);
 		}
 
+		private void FillTempProfile(TTempProfile p, CheckBox show, CheckBox diagramH, CheckBox diagramV, NumericUpDown p1X, NumericUpDown p1Y, NumericUpDown p2X, NumericUpDown p2Y)
+		{
+			show.Checked = p.ShowInImage;
+			diagramH.Checked = p.ShowInDiagramH;
+			diagramV.Checked = p.ShowInDiagramV;
+			SetNumericUpDown(p1X, p.P1.X);
+			SetNumericUpDown(p1Y, p.P1.Y);
+			SetNumericUpDown(p2X, p.P2.X);
+			SetNumericUpDown(p2Y, p.P2.Y);
+		}
+
+		private void EarnTempProfile(TTempProfile p, CheckBox show, CheckBox diagramH, CheckBox diagramV, NumericUpDown p1X, NumericUpDown p1Y, NumericUpDown p2X, NumericUpDown p2Y)
+		{
+			p.ShowInImage = show.Checked;
+			p.ShowInDiagramH = diagramH.Checked;
+			p.ShowInDiagramV = diagramV.Checked;
+			p.P1 = new Point(decimal.ToInt32(p1X.Value), decimal.ToInt32(p1Y.Value));
+			p.P2 = new Point(decimal.ToInt32(p2X.Value), decimal.ToInt32(p2Y.Value));
+		}
+
+		/// <summary>The colours of the image information in the order of DisplayOverVideo.Colors: standard, then contrast.</summary>
+		private Button[] ImgInfoColorButtons()
+		{
+			return new Button[] { buttonImgInfoColorsGeneral, buttonImgInfoColorsNormal, buttonImgInfoColorsHotspot, buttonImgInfoColorsColdspot,
+				buttonImgInfoColorsGeneralContrast, buttonImgInfoColorsNormalContrast, buttonImgInfoColorsHotspotContrast, buttonImgInfoColorsColdspotContrast };
+		}
+
 		/// <summary>
-		/// The settings of the general, device, recording, playing, snapshot, histogram, extended and
-		/// external communication pages, from Conf; EarnSettings writes them back.
+		/// The settings of the general, device, measure-area appearance, profile, time diagram, colour,
+		/// recording, playing, snapshot, histogram, extended and external communication pages, from
+		/// Conf; EarnSettings writes them back.
 		/// </summary>
 		protected void FillSettings()
 		{
@@ -58,6 +88,7 @@ namespace DordeLio
 			}
 			labelTempRangeMinUnit.Text = labelTempRangeMaxUnit.Text = labelFixedTAmbUnit.Text;
 			FillReducing(s.DisplayReducing, comboBoxDisplayReduceMode, numericUpDownDisplayFramerate, numericUpDownDisplayExtAvgPercentage, false);
+			checkBoxHighSpeedTemps.Checked = Conf.Main.HighspeedTemps;
 			checkBoxUseVisible.Checked = s.UseVisible;
 			checkBoxFusion.Checked = s.Fusion != null && s.Fusion.Enable;
 			checkBoxAntiFlicker.Checked = s.AntiFlicker;
@@ -84,6 +115,8 @@ namespace DordeLio
 			radioButtonFlagUseWhileRecordingSmart.Checked = flag.WhileRecording == FlagAutomatic.Operation.Smart;
 			checkBoxFlagForceAfterBiasChange.Checked = flag.ForceAfterBiasChange;
 			checkBoxHoldFramesAfterBiasChange.Checked = flag.HoldFramesAfterBiasChange;
+			SetNumericUpDown(numericUpDownHoldFramesAfterBiasChange, flag.IntervalAfterBiasChange);
+			checkBoxEnableHighResolutionTemps.Checked = Conf.Main.HighresolutionTemps;
 			radioButtonChipTempStd.Checked = s.TChipOp.Mode == TChipOperation.OpMode.Standard;
 			radioButtonChipTempAuto.Checked = s.TChipOp.Mode == TChipOperation.OpMode.Auto;
 			radioButtonChipTempFixed.Checked = s.TChipOp.Mode == TChipOperation.OpMode.Fixed;
@@ -98,8 +131,9 @@ namespace DordeLio
 			checkBoxConnectToSerNo.Checked = s.ConnectSerNo;
 			textBoxConnectToSerNo.Text = s.ConnectToSerNo == 0 ? "" : s.ConnectToSerNo.ToString();
 			// The types in the order of comboBoxPIFType, as SetPifType reads them.
-			comboBoxPIFType.SelectedIndex = Array.IndexOf(new PifType[] { PifType.None, PifType.Intern, PifType.Stackable, PifType.Digital }, s.PIF.PifType);
+			comboBoxPIFType.SelectedIndex = Array.IndexOf(PifTypes, s.PIF.PifType);
 			SetNumericUpDown(numericUpDownPIFCount, s.PIF.PifDeviceCount);
+			checkBoxProprietaryPIF.Checked = s.PIF.ProprietaryPIF;
 			if (s.Focusmotor != null)
 			{
 				radioButtonFocusmotorPrioLayout.Checked = s.Focusmotor.Prio == FocusmotorCfg.Priority.Layout;
@@ -125,6 +159,39 @@ namespace DordeLio
 			SetNumericUpDown(numericUpDownTRefIgnoreLowerPixelsTemp, TempToDialog(ignore.BelowValue));
 			SetNumericUpDown(numericUpDownTRefIgnoreLowerPixels, ignore.NeighborsLow);
 			checkBoxTRefIgnorePixelsVisualize.Checked = ignore.Visualize;
+
+			// Measure areas, temperature profiles, time diagram and colours of the image information
+			TDisplayOverVideo dov = Conf.Measuring.DisplayOverVideo;
+			checkBoxShowMeasureArea.Checked = dov.ShowMeasureArea;
+			checkBoxVisualizer.Checked = dov.IncludeExcludeAreaVisualizerMode != 0;
+			checkBoxStaggerMeasureAreas.Checked = dov.StaggerMeasureAreas;
+			checkBoxSuperAreaHighlight.Checked = dov.HighlightSuperArea;
+			checkBoxFixedLabelFontSize.Checked = Conf.Measuring.UseMObjectFixedLabelFontSize;
+			SetNumericUpDown(numericUpDownFixedLabelFontSize, Conf.Measuring.MObjectFixedLabelFontSize);
+			FillTempProfile(dov.TempProfile[0], checkBoxShowTempProfile1, checkBoxShowTempProfile1InDiagramH, checkBoxShowTempProfile1InDiagramV,
+				numericUpDownTempProfile1P1X, numericUpDownTempProfile1P1Y, numericUpDownTempProfile1P2X, numericUpDownTempProfile1P2Y);
+			FillTempProfile(dov.TempProfile[1], checkBoxShowTempProfile2, checkBoxShowTempProfile2InDiagramH, checkBoxShowTempProfile2InDiagramV,
+				numericUpDownTempProfile2P1X, numericUpDownTempProfile2P1Y, numericUpDownTempProfile2P2X, numericUpDownTempProfile2P2Y);
+			checkBoxShowTempProfileAlarms.Checked = dov.TempProfileShowAlarms;
+			checkBoxShowTempProfilePreAlarms.Checked = dov.TempProfileShowWarning;
+			checkBoxUseTempProfileAlarmColors.Checked = dov.TempProfileUseAlarmColors;
+			radioButtonTempProfileRange_Global.Checked = dov.TempProfileScaleMode == Diagram.ScaleMode.Global;
+			radioButtonTempProfileRange_Local.Checked = dov.TempProfileScaleMode == Diagram.ScaleMode.Local;
+			radioButtonTempProfileRange_Manual.Checked = dov.TempProfileScaleMode == Diagram.ScaleMode.Manual;
+			SetNumericUpDown(numericUpDownTempProfileMinRange, TempToDialog(dov.TempProfileMinRange));
+			SetNumericUpDown(numericUpDownTempProfileMaxRange, TempToDialog(dov.TempProfileMaxRange));
+			radioButtonTempProfileCurveAssign.Checked = dov.TempProfileAssign;
+			radioButtonTempProfileCurveFull.Checked = !dov.TempProfileAssign;
+			SetNumericUpDown(numericUpDownTTDiagramInitialTime, (decimal)Conf.Diagram.InitTime);
+			radioTTDiagramPlayingInitTimeFixed.Checked = Conf.Diagram.PlayMode == Diagram.PlayingMode.InitTime_FixValue;
+			radioTTDiagramPlayingInitTime.Checked = Conf.Diagram.PlayMode == Diagram.PlayingMode.InitTime_VideoLength;
+			radioTTDiagramPlayingMaxTime.Checked = Conf.Diagram.PlayMode == Diagram.PlayingMode.MaxTime_VideoLength;
+			SetNumericUpDown(numericUpDownPaletteAlpha, (decimal)((1.0 - s.PaletteAlpha) * 100.0));
+			checkBoxImgInfoColorsContrast.Checked = dov.UseContrastColor;
+			checkBoxImgInfoColorsAltSpot.Checked = dov.UseAltColorsForSpots;
+			Button[] colors = ImgInfoColorButtons();
+			for (int i = 0; i < colors.Length && i < dov.Colors.Length; i++)
+				colors[i].BackColor = Color.FromArgb(dov.Colors[i]);
 
 			// Recording
 			RecordingSection rec = Conf.Recording;
@@ -200,6 +267,22 @@ namespace DordeLio
 
 			// Extended measuring, arranging, event grabber
 			comboBoxDenoising.SelectedIndex = (int)s.Denoising;
+			AngleDepEmiss angle = s.AngleDependingEmiss;
+			checkBoxUseAngleDepEmiss.Checked = angle.Use;
+			SetNumericUpDown(numericUpDownNormalPointX, angle.P0.X);
+			SetNumericUpDown(numericUpDownNormalPointY, angle.P0.Y);
+			SetNumericUpDown(numericUpDownRefPointX, angle.P1.X);
+			SetNumericUpDown(numericUpDownRefPointY, angle.P1.Y);
+			SetNumericUpDown(numericUpDownRefPointFactor, (decimal)angle.FactorAtP1);
+			RelativeTemps rel = s.RelTemps;
+			checkBoxUseRelTempsAreasMin.Checked = (rel.Use & UseRelativeTemps.AreasMin) != 0;
+			checkBoxUseRelTempsAreasMax.Checked = (rel.Use & UseRelativeTemps.AreasMax) != 0;
+			checkBoxUseRelTempsSpotsMin.Checked = (rel.Use & UseRelativeTemps.SpotsMin) != 0;
+			checkBoxUseRelTempsSpotsMax.Checked = (rel.Use & UseRelativeTemps.SpotsMax) != 0;
+			checkBoxUseRelTempsRangeMin.Checked = (rel.Use & UseRelativeTemps.RangeMin) != 0;
+			checkBoxUseRelTempsRangeMax.Checked = (rel.Use & UseRelativeTemps.RangeMax) != 0;
+			SetNumericUpDown(numericUpDownRelTempsMin, TempToDialog(rel.MinTemp));
+			SetNumericUpDown(numericUpDownRelTempsMax, TempToDialog(rel.MaxTemp));
 			checkBoxEnableSharpening.Checked = s.Sharpening != SharpMode.Off;
 			checkBoxMirrorHorz.Checked = s.MirrorHorizontal;
 			checkBoxMirrorVert.Checked = s.MirrorVertical;
@@ -217,6 +300,10 @@ namespace DordeLio
 			radioButtonZoomOff.Checked = rea.Zoom == ZoomMode.Off;
 			radioButtonZoomMax.Checked = rea.Zoom == ZoomMode.Max;
 			radioButtonZoomUserDef.Checked = rea.Zoom == ZoomMode.UserDef;
+			SetNumericUpDown(numericUpDownZoomLeft, rea.ZoomRect.Left);
+			SetNumericUpDown(numericUpDownZoomTop, rea.ZoomRect.Top);
+			SetNumericUpDown(numericUpDownZoomRight, rea.ZoomRect.Right);
+			SetNumericUpDown(numericUpDownZoomBottom, rea.ZoomRect.Bottom);
 			checkBoxArrangeUserDef.Checked = rea.UseUserDef;
 			textBoxArrangeFilename.Text = rea.FilenameUserDef;
 			EventGrabber eg = s.EventGrabber;
@@ -242,6 +329,7 @@ namespace DordeLio
 			SetNumericUpDown(numericUpDownIPCFrameBuffers, ec.IPCFrameBuffers);
 			checkBoxIPCUseTimeout.Checked = ec.IPCUseTimeout;
 			SetNumericUpDown(numericUpDownIPCTimeout, ec.IPCTimeout);
+			checkBoxIPCOnConfigChangedEvent.Checked = ec.IPCSelfNotification;
 			comboBoxComport.Items.Clear();
 			comboBoxComport.Items.AddRange(Ports);
 			comboBoxComport.Text = ec.Comport;
@@ -259,6 +347,7 @@ namespace DordeLio
 			if (radioButtonTempRange3Sigma.Checked) s.AutoRangeMode = (byte)DordeLio.AutoRangeMode._3Sigma;
 			s.TempRangeScale = new Range((float)TempFromDialog(numericUpDownTempRangeMin), (float)TempFromDialog(numericUpDownTempRangeMax));
 			EarnReducing(s.DisplayReducing, comboBoxDisplayReduceMode, numericUpDownDisplayFramerate, numericUpDownDisplayExtAvgPercentage, false);
+			Conf.Main.HighspeedTemps = checkBoxHighSpeedTemps.Checked;
 			s.UseVisible = checkBoxUseVisible.Checked;
 			if (s.Fusion != null)
 				s.Fusion.Enable = checkBoxFusion.Checked;
@@ -284,6 +373,19 @@ namespace DordeLio
 			if (radioButtonFlagUseWhileRecordingSmart.Checked) flag.WhileRecording = FlagAutomatic.Operation.Smart;
 			flag.ForceAfterBiasChange = checkBoxFlagForceAfterBiasChange.Checked;
 			flag.HoldFramesAfterBiasChange = checkBoxHoldFramesAfterBiasChange.Checked;
+			flag.IntervalAfterBiasChange = decimal.ToInt32(numericUpDownHoldFramesAfterBiasChange.Value);
+			Conf.Main.HighresolutionTemps = checkBoxEnableHighResolutionTemps.Checked;
+			if (comboBoxExtendedTempRange.SelectedIndex >= 0)
+				Conf.Main.ExtTempRangeMode = (ExtendedTempRangeMode)comboBoxExtendedTempRange.SelectedIndex;
+			if (Cali != null && comboBoxOptics.SelectedIndex >= 0 && comboBoxRadDistCorr.SelectedIndex >= 0)
+			{
+				ConfigCali.OpticsDef optics = Cali.Temperature.Optics[comboBoxOptics.SelectedIndex];
+				s.Set_RadialDistortionMode(optics.FOV, optics.OptId, (RadDistCorrMode)comboBoxRadDistCorr.SelectedIndex);
+			}
+			if (comboBoxPIFType.SelectedIndex >= 0)
+				s.PIF.PifType = PifTypes[comboBoxPIFType.SelectedIndex];
+			s.PIF.PifDeviceCount = decimal.ToByte(numericUpDownPIFCount.Value);
+			s.PIF.ProprietaryPIF = checkBoxProprietaryPIF.Checked;
 			if (radioButtonChipTempStd.Checked) s.TChipOp.Mode = TChipOperation.OpMode.Standard;
 			if (radioButtonChipTempAuto.Checked) s.TChipOp.Mode = TChipOperation.OpMode.Auto;
 			if (radioButtonChipTempFixed.Checked) s.TChipOp.Mode = TChipOperation.OpMode.Fixed;
@@ -321,6 +423,39 @@ namespace DordeLio
 			ignore.BelowValue = TempFromDialog(numericUpDownTRefIgnoreLowerPixelsTemp);
 			ignore.NeighborsLow = decimal.ToInt32(numericUpDownTRefIgnoreLowerPixels.Value);
 			ignore.Visualize = checkBoxTRefIgnorePixelsVisualize.Checked;
+
+			TDisplayOverVideo dov = Conf.Measuring.DisplayOverVideo;
+			dov.ShowMeasureArea = checkBoxShowMeasureArea.Checked;
+			dov.IncludeExcludeAreaVisualizerMode = checkBoxVisualizer.Checked ? 1 : 0;
+			dov.StaggerMeasureAreas = checkBoxStaggerMeasureAreas.Checked;
+			dov.HighlightSuperArea = checkBoxSuperAreaHighlight.Checked;
+			Conf.Measuring.UseMObjectFixedLabelFontSize = checkBoxFixedLabelFontSize.Checked;
+			Conf.Measuring.MObjectFixedLabelFontSize = decimal.ToUInt16(numericUpDownFixedLabelFontSize.Value);
+			EarnTempProfile(dov.TempProfile[0], checkBoxShowTempProfile1, checkBoxShowTempProfile1InDiagramH, checkBoxShowTempProfile1InDiagramV,
+				numericUpDownTempProfile1P1X, numericUpDownTempProfile1P1Y, numericUpDownTempProfile1P2X, numericUpDownTempProfile1P2Y);
+			EarnTempProfile(dov.TempProfile[1], checkBoxShowTempProfile2, checkBoxShowTempProfile2InDiagramH, checkBoxShowTempProfile2InDiagramV,
+				numericUpDownTempProfile2P1X, numericUpDownTempProfile2P1Y, numericUpDownTempProfile2P2X, numericUpDownTempProfile2P2Y);
+			dov.TempProfileShowAlarms = checkBoxShowTempProfileAlarms.Checked;
+			dov.TempProfileShowWarning = checkBoxShowTempProfilePreAlarms.Checked;
+			dov.TempProfileUseAlarmColors = checkBoxUseTempProfileAlarmColors.Checked;
+			if (radioButtonTempProfileRange_Global.Checked) dov.TempProfileScaleMode = Diagram.ScaleMode.Global;
+			if (radioButtonTempProfileRange_Local.Checked) dov.TempProfileScaleMode = Diagram.ScaleMode.Local;
+			if (radioButtonTempProfileRange_Manual.Checked) dov.TempProfileScaleMode = Diagram.ScaleMode.Manual;
+			dov.TempProfileMinRange = (float)TempFromDialog(numericUpDownTempProfileMinRange);
+			dov.TempProfileMaxRange = (float)TempFromDialog(numericUpDownTempProfileMaxRange);
+			dov.TempProfileAssign = radioButtonTempProfileCurveAssign.Checked;
+			Conf.Diagram.InitTime = decimal.ToDouble(numericUpDownTTDiagramInitialTime.Value);
+			if (radioTTDiagramPlayingInitTimeFixed.Checked) Conf.Diagram.PlayMode = Diagram.PlayingMode.InitTime_FixValue;
+			if (radioTTDiagramPlayingInitTime.Checked) Conf.Diagram.PlayMode = Diagram.PlayingMode.InitTime_VideoLength;
+			if (radioTTDiagramPlayingMaxTime.Checked) Conf.Diagram.PlayMode = Diagram.PlayingMode.MaxTime_VideoLength;
+			if (comboBoxPalette.SelectedIndex >= 0 && comboBoxPalette.SelectedIndex < Appl.PaletteFilenames.Count)
+				s.PaletteFilename = Path.GetFileName(Appl.PaletteFilenames[comboBoxPalette.SelectedIndex].ToString());
+			s.PaletteAlpha = 1.0 - decimal.ToDouble(numericUpDownPaletteAlpha.Value) / 100.0;
+			dov.UseContrastColor = checkBoxImgInfoColorsContrast.Checked;
+			dov.UseAltColorsForSpots = checkBoxImgInfoColorsAltSpot.Checked;
+			Button[] colors = ImgInfoColorButtons();
+			for (int i = 0; i < colors.Length && i < dov.Colors.Length; i++)
+				dov.Colors[i] = colors[i].BackColor.ToArgb();
 
 			RecordingSection rec = Conf.Recording;
 			if (radioButtonRecordingModeVideo.Checked) rec.RecMode = RecordingMode.Video;
@@ -388,6 +523,21 @@ namespace DordeLio
 
 			if (comboBoxDenoising.SelectedIndex >= 0)
 				s.Denoising = (DenoiseMode)comboBoxDenoising.SelectedIndex;
+			AngleDepEmiss angle = s.AngleDependingEmiss;
+			angle.Use = checkBoxUseAngleDepEmiss.Checked;
+			angle.P0 = new Point(decimal.ToInt32(numericUpDownNormalPointX.Value), decimal.ToInt32(numericUpDownNormalPointY.Value));
+			angle.P1 = new Point(decimal.ToInt32(numericUpDownRefPointX.Value), decimal.ToInt32(numericUpDownRefPointY.Value));
+			angle.FactorAtP1 = decimal.ToSingle(numericUpDownRefPointFactor.Value);
+			RelativeTemps rel = s.RelTemps;
+			rel.Use = UseRelativeTemps.None;
+			if (checkBoxUseRelTempsAreasMin.Checked) rel.Use |= UseRelativeTemps.AreasMin;
+			if (checkBoxUseRelTempsAreasMax.Checked) rel.Use |= UseRelativeTemps.AreasMax;
+			if (checkBoxUseRelTempsSpotsMin.Checked) rel.Use |= UseRelativeTemps.SpotsMin;
+			if (checkBoxUseRelTempsSpotsMax.Checked) rel.Use |= UseRelativeTemps.SpotsMax;
+			if (checkBoxUseRelTempsRangeMin.Checked) rel.Use |= UseRelativeTemps.RangeMin;
+			if (checkBoxUseRelTempsRangeMax.Checked) rel.Use |= UseRelativeTemps.RangeMax;
+			rel.MinTemp = (float)TempFromDialog(numericUpDownRelTempsMin);
+			rel.MaxTemp = (float)TempFromDialog(numericUpDownRelTempsMax);
 			s.Sharpening = checkBoxEnableSharpening.Checked ? SharpMode.Simple3x3 : SharpMode.Off;
 			s.MirrorHorizontal = checkBoxMirrorHorz.Checked;
 			s.MirrorVertical = checkBoxMirrorVert.Checked;
@@ -405,6 +555,9 @@ namespace DordeLio
 			if (radioButtonZoomOff.Checked) rea.Zoom = ZoomMode.Off;
 			if (radioButtonZoomMax.Checked) rea.Zoom = ZoomMode.Max;
 			if (radioButtonZoomUserDef.Checked) rea.Zoom = ZoomMode.UserDef;
+			rea.ZoomRect = new ConfigFile.Rect(numericUpDownZoomLeft.Value, numericUpDownZoomTop.Value,
+				numericUpDownZoomRight.Value - numericUpDownZoomLeft.Value, numericUpDownZoomBottom.Value - numericUpDownZoomTop.Value);
+			rea.PixelToRelative1(ImagerFG.get_SourceResolutionIR(0));
 			rea.UseUserDef = checkBoxArrangeUserDef.Checked;
 			rea.FilenameUserDef = textBoxArrangeFilename.Text;
 			EventGrabber eg = s.EventGrabber;
@@ -429,6 +582,7 @@ namespace DordeLio
 			ec.IPCFrameBuffers = decimal.ToInt32(numericUpDownIPCFrameBuffers.Value);
 			ec.IPCUseTimeout = checkBoxIPCUseTimeout.Checked;
 			ec.IPCTimeout = decimal.ToInt32(numericUpDownIPCTimeout.Value);
+			ec.IPCSelfNotification = checkBoxIPCOnConfigChangedEvent.Checked;
 			ec.Comport = comboBoxComport.Text;
 			int baudrate;
 			// A baud rate that is not a number keeps the one before.

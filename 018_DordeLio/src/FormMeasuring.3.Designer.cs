@@ -318,11 +318,12 @@ namespace DordeLio
 			componentResourceManager.GetString("comboBoxPIFType.AutoCompleteCustomSource3")});
             this.comboBoxPIFType.FormattingEnabled = true;
 
-            this.comboBoxPIFType.Items.AddRange(new object[4] {
+            this.comboBoxPIFType.Items.AddRange(new object[5] {
 			componentResourceManager.GetString("comboBoxPIFType.Items"),
 			componentResourceManager.GetString("comboBoxPIFType.Items1"),
 			componentResourceManager.GetString("comboBoxPIFType.Items2"),
-			componentResourceManager.GetString("comboBoxPIFType.Items3")});
+			componentResourceManager.GetString("comboBoxPIFType.Items3"),
+			componentResourceManager.GetString("comboBoxPIFType.Items4")});
 
             componentResourceManager.ApplyResources(this.comboBoxPIFType, "comboBoxPIFType");
             this.comboBoxPIFType.Name = "comboBoxPIFType";

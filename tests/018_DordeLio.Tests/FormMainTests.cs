@@ -41,11 +41,14 @@ public class FormMainTests
         CaptureScreenMode captureMode = conf.CaptureScreenConf.CaptureMode;
         RotationMode rotation = conf.Settings.Rea.Rotation;
         ZoomMode zoom = conf.Settings.Rea.Zoom;
+        ConfigFile.Rect zoomRect = new ConfigFile.Rect(conf.Settings.Rea.ZoomRect);
+        TDisplayOverVideo dov = conf.Measuring.DisplayOverVideo;
         bool filledModes = false;
         FormMeasuring shown = null;
         DialogResult close = DialogResult.Cancel;
         // The dialog, once shown, gets an added measure area, another recording time limit and
-        // mode, another capture mode, and is closed with the given button.
+        // mode, another capture mode, extended range, area appearance, PIF type and zoom
+        // rectangle, and is closed with the given button.
         w.OnForm = f =>
         {
             if (!(f is FormMeasuring) || f == shown)
@@ -54,11 +57,19 @@ public class FormMainTests
             filledTimeLimit = (uint)Field<NumericUpDown>(f, "numericUpDownTimelimit").Value;
             CaptureScreenControl capture = Field<CaptureScreenControl>(f, "captureScreenControl");
             filledModes = Field<RadioButton>(f, "radioButtonChipTempAuto").Checked && Field<CheckBox>(f, "checkBoxEventGrabberExtTriggerFallingEdge").Checked && Field<RadioButton>(capture, "radioButton_Fullscreen").Checked
-                && Field<RadioButton>(f, "radioButtonRotateCW90").Checked && !conf.ForceRestartDisplay;
+                && Field<RadioButton>(f, "radioButtonRotateCW90").Checked && !conf.ForceRestartDisplay
+                && Field<ComboBox>(f, "comboBoxExtendedTempRange").SelectedIndex == 1 && Field<CheckBox>(f, "checkBoxShowMeasureArea").Checked
+                && Field<CheckBox>(f, "checkBoxVisualizer").Checked && !Field<CheckBox>(f, "checkBoxStaggerMeasureAreas").Checked
+                && Field<ComboBox>(f, "comboBoxPIFType").Text == "Automatic" && Field<NumericUpDown>(f, "numericUpDownZoomRight").Value == zoomRect.Right;
             Field<RadioButton>(capture, "radioButton_ApplicationForm").Checked = true;
             Field<RadioButton>(f, "radioButtonChipTempFixed").Checked = true;
             Field<RadioButton>(f, "radioButtonEventGrabberModeDisabled").Checked = true;
             Field<RadioButton>(f, "radioButtonZoomMax").Checked = true;
+            Field<ComboBox>(f, "comboBoxExtendedTempRange").SelectedIndex = 2;
+            Field<CheckBox>(f, "checkBoxShowMeasureArea").Checked = false;
+            Field<CheckBox>(f, "checkBoxStaggerMeasureAreas").Checked = true;
+            Field<ComboBox>(f, "comboBoxPIFType").SelectedIndex = 2;
+            Field<NumericUpDown>(f, "numericUpDownZoomLeft").Value = zoomRect.Left + 5;
             Field<CheckBox>(f, "checkBoxTimelimit").Checked = true;
             Field<NumericUpDown>(f, "numericUpDownTimelimit").Value = 17;
             Field<RadioButton>(f, "radioButtonRecordingModeSnapshot").Checked = true;
@@ -72,6 +83,9 @@ public class FormMainTests
             conf.Settings.EventGrabber.Mode = EventGrabber.TriggerMode.ExternalFallingEdge;
             conf.CaptureScreenConf.CaptureMode = CaptureScreenMode.Fullscreen;
             conf.Settings.Rea.Rotation = RotationMode.Clockwise90;
+            conf.Main.ExtTempRangeMode = ExtendedTempRangeMode.WithoutTemps;
+            dov.IncludeExcludeAreaVisualizerMode = 1;
+            dov.StaggerMeasureAreas = false;
             // Tools > Measuring opens the dialog over the running main window.
             w.Click("MenuItem_Tools_Measuring_Click");
             Assert.NotNull(shown);
@@ -84,6 +98,10 @@ public class FormMainTests
             Assert.Equal(EventGrabber.TriggerMode.ExternalFallingEdge, conf.Settings.EventGrabber.Mode);
             Assert.Equal(CaptureScreenMode.Fullscreen, conf.CaptureScreenConf.CaptureMode);
             Assert.Equal(ZoomMode.Off, conf.Settings.Rea.Zoom);
+            Assert.Equal(ExtendedTempRangeMode.WithoutTemps, conf.Main.ExtTempRangeMode);
+            Assert.True(dov.ShowMeasureArea && !dov.StaggerMeasureAreas);
+            Assert.Equal(DordeLio.PifType.Automatic, conf.Settings.PIF.PifType);
+            Assert.Equal(zoomRect.Left, conf.Settings.Rea.ZoomRect.Left);
 
             close = DialogResult.OK;
             w.Click("MenuItem_Tools_Measuring_Click");
@@ -97,6 +115,11 @@ public class FormMainTests
             Assert.Equal(CaptureScreenMode.ApplicationForm, conf.CaptureScreenConf.CaptureMode);
             Assert.Equal(ZoomMode.Max, conf.Settings.Rea.Zoom);
             Assert.Equal(RotationMode.Clockwise90, conf.Settings.Rea.Rotation);
+            Assert.Equal(ExtendedTempRangeMode.WithTemps, conf.Main.ExtTempRangeMode);
+            Assert.True(!dov.ShowMeasureArea && dov.StaggerMeasureAreas && dov.IncludeExcludeAreaVisualizerMode == 1);
+            Assert.Equal(DordeLio.PifType.Stackable, conf.Settings.PIF.PifType);
+            Assert.Equal(zoomRect.Left + 5, conf.Settings.Rea.ZoomRect.Left);
+            Assert.Equal(zoomRect.Right, conf.Settings.Rea.ZoomRect.Right);
         }
         finally
         {
@@ -110,6 +133,11 @@ public class FormMainTests
             conf.CaptureScreenConf.CaptureMode = captureMode;
             conf.Settings.Rea.Rotation = rotation;
             conf.Settings.Rea.Zoom = zoom;
+            conf.Settings.Rea.ZoomRect = zoomRect;
+            conf.Main.ExtTempRangeMode = ExtendedTempRangeMode.Off;
+            dov.ShowMeasureArea = dov.StaggerMeasureAreas = true;
+            dov.IncludeExcludeAreaVisualizerMode = 0;
+            conf.Settings.PIF.PifType = DordeLio.PifType.Automatic;
             w.Call("ConfigChanged", w.Main, true, true);
         }
     }
