@@ -842,6 +842,7 @@ namespace DordeLio
 			TDordeLioMerger im;
 			String tmpStr;
 			Point formMergerConfigLoc;
+			bool freed = false;
 
 			// A device that is open and is not the merged device must be freed before merging is
 			// configured; Cancel leaves everything unchanged.
@@ -859,6 +860,7 @@ namespace DordeLio
 				{
 					case DialogResult.OK:
 						FreeImager(true);
+						freed = true;
 						break;
 
 					case DialogResult.Cancel:
@@ -913,6 +915,9 @@ namespace DordeLio
 						foundItems[0].PerformClick();
 				}
 			}
+			// Cancel opens the device closed for the merger again, as the start does.
+			else if (freed)
+				this.ChooseLocalDevices();
 			this.Appl.Main.MergerDlgLoc = ImagerMerger.FormMergerConfigLoc;
 		}
 		private void DoTCPIPSettingsDialog()
@@ -984,6 +989,9 @@ namespace DordeLio
 				Appl.EthernetDev.Enable = true;
 				AddDevicesToMenu(true);
 				Appl.Save();
+				// The restarted device is opened again, as the start does.
+				if (isRestarted)
+					ChooseLocalDevices();
 					
 			}
 			this.DialogVisible = false;

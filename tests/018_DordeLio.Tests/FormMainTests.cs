@@ -141,4 +141,31 @@ public class FormMainTests
             w.Call("ConfigChanged", w.Main, true, true);
         }
     }
+
+    [Fact]
+    public void CameraClosedForTheMergerIsOpenedAgainOnCancelForTheFirmwareUpdate()
+    {
+        DordeLio.ConfigAppl.Msg close = w.Get<DordeLio.ConfigAppl.Config>("Appl").Messages.MsgCloseDeviceOnConfigMerger;
+        bool ask = close.Ask;
+        DialogResult answer = close.Answ;
+        // The camera is closed to configure the merger (answered OK once for all); the merger dialog is cancelled.
+        close.Ask = false;
+        close.Answ = DialogResult.OK;
+        w.OnForm = f => f.DialogResult = DialogResult.Cancel;
+        try
+        {
+            w.Click("MenuItem_Tools_Merger_Click");
+            Assert.Null(w.Failure);
+            // FormFirmwareUpdate's device check, and the status bar's position and frame rate.
+            Assert.True(w.FG.IsPreviewGraphBuilt || w.FG.IsLocalHIDonlyDevice);
+            Assert.True(w.Wait(() => w.Get<ToolStripStatusLabel>("StatusLabel_Position").Text.Length > 0 && w.Get<ToolStripStatusLabel>("StatusLabel_Framerate").Text.Length > 0, 20000));
+        }
+        finally
+        {
+            w.OnForm = null;
+            close.Ask = ask;
+            close.Answ = answer;
+            Assert.True(w.Wait(() => w.FG.IsPreviewing && w.Get<bool>("IsCaliDataLoaded") && w.Get<uint>("InitialBlackoutTimer") == 0));
+        }
+    }
 }
