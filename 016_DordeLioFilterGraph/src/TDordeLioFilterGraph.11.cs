@@ -453,8 +453,9 @@ namespace DordeLio.FilterGraph
                 e.Graphics.DrawImage(bmp, rect, new RectangleF(z.X * bmp.Width, z.Y * bmp.Height, z.Width * bmp.Width, z.Height * bmp.Height), GraphicsUnit.Pixel);
             }
             Bitmap overlay = fOverlay[0];
-            if (fDrawing[0] && overlay != null)
-                e.Graphics.DrawImage(overlay, rect, new RectangleF(z.X * overlay.Width, z.Y * overlay.Height, z.Width * overlay.Width, z.Height * overlay.Height), GraphicsUnit.Pixel);
+            lock (fOverlay)
+                if (fDrawing[0] && overlay != null)
+                    e.Graphics.DrawImage(overlay, rect, new RectangleF(z.X * overlay.Width, z.Y * overlay.Height, z.Width * overlay.Width, z.Height * overlay.Height), GraphicsUnit.Pixel);
         }
     }
 }
