@@ -126,7 +126,7 @@ public class RemoteDeviceTests
     }
 
     [Fact]
-    public void EthernetImagerFoundLaterTakesThePlaceOfTheSearchEntryBeforeTheNetworkImagers()
+    public void EthernetImagerFoundLaterTakesThePlaceOfTheSearchEntryBeforeTheNetworkImagersAndEthernetSettingsKeepItsListenPort()
     {
         // An address and frame port of its own, apart from other Ethernet imagers on this machine.
         EthernetImager.Settings settings = new EthernetImager.Settings { Address = "127.0.0." + new Random().Next(2, 255) };
@@ -149,31 +149,7 @@ public class RemoteDeviceTests
                 ToolStripItem ethernet = devices.OfType<ToolStripItem>().First(i => i.Text.Contains("#" + camera.Serial));
                 // The menu position is the device index the choice hands on: the imagers stay together.
                 Assert.True(devices.IndexOf(ethernet) < devices.IndexOf(Item(devices, "MenuItem_Devices_Remote")));
-            }
-        }
-        Directory.Delete(path, true);
-    }
-
-    [Fact]
-    public void EthernetSettingsOKKeepsTheListenPortTheEthernetImagerSendsTo()
-    {
-        // An address and frame port of its own, apart from other Ethernet imagers on this machine.
-        EthernetImager.Settings settings = new EthernetImager.Settings { Address = "127.0.0." + new Random().Next(2, 255) };
-        using (System.Net.Sockets.UdpClient free = new System.Net.Sockets.UdpClient(0))
-            settings.UdpPort = ((IPEndPoint)free.Client.LocalEndPoint).Port;
-        string path = Path.Combine(Path.GetTempPath(), "imager" + Guid.NewGuid().ToString("N"));
-        using (EthernetImager.Camera camera = new EthernetImager.Camera(settings))
-        {
-            camera.Start();
-            using (MainWindow w = new MainWindow(path))
-            {
-                DordeLio.ConfigAppl.Config appl = w.Get<DordeLio.ConfigAppl.Config>("Appl");
-                appl.EthernetDev.Enable = true;
-                appl.EthernetDev.Port = settings.UdpPort;
-                w.Call("AddDevicesToMenu", false);
-                ToolStripItemCollection devices = w.Get<ToolStripMenuItem>("MenuItem_Devices").DropDown.Items;
-                Assert.True(w.Wait(() => devices.OfType<ToolStripItem>().Any(i => i.Text.Contains("#" + camera.Serial))));
-                devices.OfType<ToolStripItem>().First(i => i.Text.Contains("#" + camera.Serial)).PerformClick();
+                ethernet.PerformClick();
                 Assert.True(w.Wait(() => w.FG.DeviceType == DevType.Ethernet));
                 // Devices > Ethernet settings, OK without a change: the listen port is the one derived from
                 // the device's address, the port an Ethernet imager sends to by default.
