@@ -217,9 +217,9 @@ namespace DordeLio
                 case "FileStop":
                     return RunFileCommand(FileCommandHandler, OptIPC.IPC_FILE_COMMAND + (int)RemoteCommand.stop);
                 case "FilePlay":
-                    return RunFileCommand(RawFileCommandHandler, (int)OptIPC.IPC_TOUCAM.IPCTC_RAWFILE_COMMAND + (int)RemoteCommand.start_replay);
+                    return RunFileCommand(FileCommandHandler, OptIPC.IPC_FILE_COMMAND + (int)RemoteCommand.start_replay);
                 case "FilePause":
-                    return RunFileCommand(RawFileCommandHandler, (int)OptIPC.IPC_TOUCAM.IPCTC_RAWFILE_COMMAND + (int)RemoteCommand.pause_replay);
+                    return RunFileCommand(FileCommandHandler, OptIPC.IPC_FILE_COMMAND + (int)RemoteCommand.pause_replay);
             }
             if (name.StartsWith("PifOut[") && name.EndsWith("]"))
             {

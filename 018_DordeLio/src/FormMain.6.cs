@@ -395,7 +395,7 @@ namespace DordeLio
 					}
 				} else if (ImagerFG.IsRawFilePlayPaused) {
 					PauseRawfile();
-					OnNewRawFileState(RawFileState.PlayPaused);
+					OnNewRawFileState(ImagerFG.RawFileStatus);
 				}
 			}
 		}

@@ -1868,11 +1868,14 @@ EXPORT int RawFileStop(uint16_t i)
     return S_OK;
 }
 
+/* Pausing a paused recording or replay goes on with it (the imager resumes this way). */
 EXPORT int RawFilePause(uint16_t i)
 {
     IMG(i);
     if (im->rawState == 1) im->rawState = 2;
+    else if (im->rawState == 2) im->rawState = 1;
     else if (im->rawState == 3) im->rawState = 4;
+    else if (im->rawState == 4) im->rawState = 3;
     else return E_FAIL;
     return S_OK;
 }

@@ -99,6 +99,20 @@ public class ExtCommMainTests
                 Task.Run(() => IPC.FileSnapshot(0));
                 Assert.True(main.Wait(() => saved != null && File.Exists(saved)), "no snapshot path");
                 File.Delete(saved);
+                // 023's Pause and Play on a film the imager plays: it stops, then moves on.
+                conf.Recording.TemplatePath = path;
+                conf.Recording.UseTemplateForManTrigRecs = true;
+                main.Call("Recording");
+                Assert.True(main.Wait(() => fg.RecFileSize > 300 * width * height * 2));
+                main.Call("StopFile", false);
+                Assert.True(main.Wait(() => fg.IsPlaying));
+                Task pause = Task.Run(() => IPC.FilePause(0));
+                Assert.True(main.Wait(() => pause.IsCompleted));
+                Assert.True(fg.IsPaused, "023's Pause left the film playing");
+                int position = fg.CurrentPosition;
+                Task.Run(() => IPC.FilePlay(0));
+                Assert.True(main.Wait(() => fg.CurrentPosition != position, 5000), "023's Play left the film paused");
+                main.Call("StopFile", false);
                 // A merger naming its master instance makes the imager one of its sources.
                 Task setMaster = Task.Run(() => IPC.SetMasterInstanceName(0, "Master"));
                 Assert.True(main.Wait(() => setMaster.IsCompleted));

@@ -200,6 +200,11 @@ public class RecordingTests
         Assert.True(w.Get<ToolStripMenuItem>("MenuItem_File_Play").Enabled);
         w.Call("Play");
         Assert.True(w.FG.IsRawFileReplaying);
+        // Pause, then Play goes on with the replay (the status tells it).
+        w.Call("Pause", true);
+        Assert.True(w.FG.IsRawFilePlayPaused);
+        w.Call("Play");
+        Assert.Equal("Replaying raw data", w.Get<ToolStripStatusLabel>("StatusLabel_Text").Text);
         Assert.True(w.Wait(() => w.FG.IsRawFileStopped));
         w.Conf.Recording.RecMode = RecordingMode.Video;
     }
