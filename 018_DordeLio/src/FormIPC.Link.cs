@@ -232,11 +232,12 @@ namespace DordeLio
 
         /// <summary>
         /// A client's number (a float from IPC, a text from COM) as the double it stands for: 0.85f
-        /// is 0.85, not 0.850000023841858.
+        /// is 0.85, not 0.850000023841858. A text is a plain number: "0,5" is none (not 5).
         /// </summary>
         private static double ToDouble(object value)
         {
-            return (double)Convert.ToDecimal(value, System.Globalization.CultureInfo.InvariantCulture);
+            return (double)(value is string ? decimal.Parse((string)value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture)
+                : Convert.ToDecimal(value, System.Globalization.CultureInfo.InvariantCulture));
         }
 
         private static object RunFileCommand(CommandEventHandler handler, int command)

@@ -92,6 +92,7 @@ public class ExtCommTests
             Assert.Equal("Unknown Command: Bogus\r", ask("Bogus"));
             // A value that is no number: the error answer, and the link goes on.
             Assert.Equal("Unknown Command: FixedEmissivity=abc\r", ask("FixedEmissivity=abc"));
+            Assert.Equal("Unknown Command: FixedEmissivity=0,5\r", ask("FixedEmissivity=0,5"));
             Assert.Equal("0.9\r", ask("FixedEmissivity"));
         }
         close(master);
