@@ -713,6 +713,7 @@ namespace DordeLio
             // The &= can only clear the setting. Once the table is blocked it stays off, even
             // after the block is lifted, until it is set again elsewhere.
             Conf.Settings.useNonLinearColorTable &= !nonLinearBlocked;
+            mainDockContent.NonLinearColorTable = Conf.Settings.useNonLinearColorTable;
             ImagerFG.SetUseNonLinearColorTable(0, Conf.Settings.useNonLinearColorTable);
             ImagerFG.SetUseNonLinearColorTable(1, Conf.Settings.useNonLinearColorTable);
             if (Conf.Settings.useNonLinearColorTable)

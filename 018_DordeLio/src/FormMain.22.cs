@@ -494,9 +494,10 @@ namespace DordeLio
             {
                 if (Conf.ForceRestartDisplay)
                 {
+                    // The graph built anew takes the configuration below: the ConfigChanged of
+                    // RebuiltFiltergraph returns while this one runs.
                     Conf.ForceRestartDisplay = false;
                     RebuiltFiltergraph();
-                    return;
                 }
                 ConfigStartupValues();
                 // The History tool reloads when its settings (template, count, order) changed.

@@ -81,6 +81,7 @@ namespace DordeLio
 			radioButtonTempRangeMinMax.Checked = s.AutoRangeMode == (byte)DordeLio.AutoRangeMode._MinMax;
 			radioButtonTempRange1Sigma.Checked = s.AutoRangeMode == (byte)DordeLio.AutoRangeMode._1Sigma;
 			radioButtonTempRange3Sigma.Checked = s.AutoRangeMode == (byte)DordeLio.AutoRangeMode._3Sigma;
+			checkBoxARM_Optimization.Checked = s.useNonLinearColorTable;
 			if (s.TempRangeScale != null)
 			{
 				SetNumericUpDown(numericUpDownTempRangeMax, TempToDialog(s.TempRangeScale.Max));
@@ -345,6 +346,7 @@ namespace DordeLio
 			if (radioButtonTempRangeMinMax.Checked) s.AutoRangeMode = (byte)DordeLio.AutoRangeMode._MinMax;
 			if (radioButtonTempRange1Sigma.Checked) s.AutoRangeMode = (byte)DordeLio.AutoRangeMode._1Sigma;
 			if (radioButtonTempRange3Sigma.Checked) s.AutoRangeMode = (byte)DordeLio.AutoRangeMode._3Sigma;
+			s.useNonLinearColorTable = checkBoxARM_Optimization.Checked;
 			s.TempRangeScale = new Range((float)TempFromDialog(numericUpDownTempRangeMin), (float)TempFromDialog(numericUpDownTempRangeMax));
 			EarnReducing(s.DisplayReducing, comboBoxDisplayReduceMode, numericUpDownDisplayFramerate, numericUpDownDisplayExtAvgPercentage, false);
 			Conf.Main.HighspeedTemps = checkBoxHighSpeedTemps.Checked;

@@ -35,7 +35,7 @@ public class FormMainTests
         Config conf = w.Conf;
         MeasuringObject[] areas = conf.Measuring.Objects;
         uint timeLimit = conf.Recording.TimeLimit, filledTimeLimit = 0;
-        bool useTimeLimit = conf.Recording.UseTimeLimit;
+        bool useTimeLimit = conf.Recording.UseTimeLimit, optimization = conf.Settings.useNonLinearColorTable;
         TChipOperation.OpMode chipMode = conf.Settings.TChipOp.Mode;
         EventGrabber.TriggerMode grabberMode = conf.Settings.EventGrabber.Mode;
         CaptureScreenMode captureMode = conf.CaptureScreenConf.CaptureMode;
@@ -47,8 +47,8 @@ public class FormMainTests
         FormMeasuring shown = null;
         DialogResult close = DialogResult.Cancel;
         // The dialog, once shown, gets an added measure area, another recording time limit and
-        // mode, another capture mode, extended range, area appearance, PIF type and zoom
-        // rectangle, and is closed with the given button.
+        // mode, another capture mode, extended range, area appearance, PIF type, zoom
+        // rectangle and auto-range optimization, and is closed with the given button.
         w.OnForm = f =>
         {
             if (!(f is FormMeasuring) || f == shown)
@@ -60,7 +60,9 @@ public class FormMainTests
                 && Field<RadioButton>(f, "radioButtonRotateCW90").Checked && !conf.ForceRestartDisplay
                 && Field<ComboBox>(f, "comboBoxExtendedTempRange").SelectedIndex == 1 && Field<CheckBox>(f, "checkBoxShowMeasureArea").Checked
                 && Field<CheckBox>(f, "checkBoxVisualizer").Checked && !Field<CheckBox>(f, "checkBoxStaggerMeasureAreas").Checked
-                && Field<ComboBox>(f, "comboBoxPIFType").Text == "Automatic" && Field<NumericUpDown>(f, "numericUpDownZoomRight").Value == zoomRect.Right;
+                && Field<ComboBox>(f, "comboBoxPIFType").Text == "Automatic" && Field<NumericUpDown>(f, "numericUpDownZoomRight").Value == zoomRect.Right
+                && Field<CheckBox>(f, "checkBoxARM_Optimization").Checked == conf.Settings.useNonLinearColorTable;
+            Field<CheckBox>(f, "checkBoxARM_Optimization").Checked ^= true;
             Field<RadioButton>(capture, "radioButton_ApplicationForm").Checked = true;
             Field<RadioButton>(f, "radioButtonChipTempFixed").Checked = true;
             Field<RadioButton>(f, "radioButtonEventGrabberModeDisabled").Checked = true;
@@ -84,6 +86,7 @@ public class FormMainTests
             conf.CaptureScreenConf.CaptureMode = CaptureScreenMode.Fullscreen;
             conf.Settings.Rea.Rotation = RotationMode.Clockwise90;
             conf.Main.ExtTempRangeMode = ExtendedTempRangeMode.WithoutTemps;
+            conf.Settings.useNonLinearColorTable = true;
             dov.IncludeExcludeAreaVisualizerMode = 1;
             dov.StaggerMeasureAreas = false;
             // Tools > Measuring opens the dialog over the running main window.
@@ -102,7 +105,10 @@ public class FormMainTests
             Assert.True(dov.ShowMeasureArea && !dov.StaggerMeasureAreas);
             Assert.Equal(DordeLio.PifType.Automatic, conf.Settings.PIF.PifType);
             Assert.Equal(zoomRect.Left, conf.Settings.Rea.ZoomRect.Left);
+            Assert.True(conf.Settings.useNonLinearColorTable);
 
+            // OK with the optimization turned on switches it on in the main window, as its button does.
+            conf.Settings.useNonLinearColorTable = w.Get<MainDockContent>("mainDockContent").NonLinearColorTable = false;
             close = DialogResult.OK;
             w.Click("MenuItem_Tools_Measuring_Click");
             Assert.Null(w.Failure);
@@ -120,6 +126,7 @@ public class FormMainTests
             Assert.Equal(DordeLio.PifType.Stackable, conf.Settings.PIF.PifType);
             Assert.Equal(zoomRect.Left + 5, conf.Settings.Rea.ZoomRect.Left);
             Assert.Equal(zoomRect.Right, conf.Settings.Rea.ZoomRect.Right);
+            Assert.True(conf.Settings.useNonLinearColorTable && w.Get<MainDockContent>("mainDockContent").NonLinearColorTable);
         }
         finally
         {
@@ -138,6 +145,7 @@ public class FormMainTests
             dov.ShowMeasureArea = dov.StaggerMeasureAreas = true;
             dov.IncludeExcludeAreaVisualizerMode = 0;
             conf.Settings.PIF.PifType = DordeLio.PifType.Automatic;
+            conf.Settings.useNonLinearColorTable = optimization;
             w.Call("ConfigChanged", w.Main, true, true);
         }
     }
