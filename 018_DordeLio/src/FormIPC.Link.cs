@@ -426,7 +426,13 @@ namespace DordeLio
                 {
                     result = OnIPCRequest(name, cmd.Substring(eq + 1));
                 }
-                catch (Exception e) when (e is FormatException || e is OverflowException || e is InvalidCastException)
+                catch (FormatException)
+                {
+                }
+                catch (OverflowException)
+                {
+                }
+                catch (InvalidCastException)
                 {
                 }
             }

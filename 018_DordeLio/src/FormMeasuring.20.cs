@@ -131,7 +131,7 @@ namespace DordeLio
 			SetNumericUpDown(numericUpDownFixedTAmb, TempToDialog(s.FixedTAmb));
 			checkBoxConnectToSerNo.Checked = s.ConnectSerNo;
 			textBoxConnectToSerNo.Text = s.ConnectToSerNo == 0 ? "" : s.ConnectToSerNo.ToString();
-			// The types in the order of comboBoxPIFType, as SetPifType reads them.
+			// The types in the order of comboBoxPIFType, as EarnSettings takes them back.
 			comboBoxPIFType.SelectedIndex = Array.IndexOf(PifTypes, s.PIF.PifType);
 			SetNumericUpDown(numericUpDownPIFCount, s.PIF.PifDeviceCount);
 			checkBoxProprietaryPIF.Checked = s.PIF.ProprietaryPIF;

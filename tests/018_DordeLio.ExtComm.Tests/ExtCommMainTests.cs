@@ -105,11 +105,17 @@ public class ExtCommMainTests
                 Assert.True(main.Get<bool>("IsMergedInstance"));
                 IPC.Release(0);
 
-                // The configuration changes to the fast web server: it streams the IR image.
+                // The configuration changes to the fast web server: it streams the IR image and the overlay.
                 int port = MainWindow.FreePort();
+                conf.Measuring.Objects = MainWindowFixture.Areas();
                 conf.ExtComm.Mode = ExternalCommunicationMode.FastWebserver;
                 conf.ExtComm.streamingConfig.serverConfig.port = port;
                 main.Call("ConfigChanged", main.Main, true, true);
+                // Area 1 is centred on (40, 40) and 30 wide: its frame runs along the bottom at y = 55 of
+                // the overlay the canvas hands to the graph (the top one lies under the Max label).
+                Bitmap overlay = null;
+                Assert.True(main.Wait(() => (overlay = ((Bitmap[])typeof(TDordeLioFilterGraph).GetField("fOverlay", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fg))[0]) != null && overlay.GetPixel(40, 55).A == 255));
+                overlay = new Bitmap(overlay);
                 Task<Bitmap> part = Task.Run(() => MainWindow.FirstJpeg(port, "--jpgboundary"));
                 Assert.True(main.Wait(() => part.IsCompleted));
                 Bitmap image = part.Result;
@@ -124,48 +130,18 @@ public class ExtCommMainTests
                         high = Math.Max(high, b);
                     }
                 Assert.True(high - low > 0.3f, "no IR image in the stream");
-                // The configuration dialog's web server state reads it as running.
-                Assert.True((bool)main.Call("IsServerRunning"));
-            }
-        }
-        finally
-        {
-            if (Directory.Exists(path))
-                Directory.Delete(path, true);
-        }
-    }
-
-    [Fact]
-    public void FastWebServerStreamsTheOverlayTheVideoPanelShows()
-    {
-        string path = Path.Combine(Path.GetTempPath(), "imager" + Guid.NewGuid().ToString("N"));
-        try
-        {
-            using (MainWindow main = new MainWindow(path))
-            {
-                TDordeLioFilterGraph fg = main.FG;
-                int port = MainWindow.FreePort();
-                main.Conf.Measuring.Objects = MainWindowFixture.Areas();
-                main.Conf.ExtComm.Mode = ExternalCommunicationMode.FastWebserver;
-                main.Conf.ExtComm.streamingConfig.serverConfig.port = port;
-                main.Call("ConfigChanged", main.Main, true, true);
-                // Area 1 is centred on (40, 40) and 30 wide: its frame runs along the top at y = 25 of
-                // the overlay the canvas hands to the graph; the stream shows it where the panel does.
-                Bitmap overlay = null;
-                Assert.True(main.Wait(() => (overlay = ((Bitmap[])typeof(TDordeLioFilterGraph).GetField("fOverlay", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fg))[0]) != null && overlay.GetPixel(40, 25).A == 255));
-                overlay = new Bitmap(overlay);
-                Task<Bitmap> part = Task.Run(() => MainWindow.FirstJpeg(port, "--jpgboundary"));
-                Assert.True(main.Wait(() => part.IsCompleted));
-                Rectangle video = fg.GetVideoRect(0), all = new Rectangle(Point.Empty, overlay.Size);
+                // The stream shows the frame line where the panel does.
                 int same = 0;
                 for (int x = 30; x < 50; x++)
                 {
-                    Point p = MainWindow.At(video, all, x, 25);
-                    Color o = overlay.GetPixel(x, 25), j = part.Result.GetPixel(p.X, p.Y);
+                    Point p = MainWindow.At(r, new Rectangle(Point.Empty, overlay.Size), x, 55);
+                    Color o = overlay.GetPixel(x, 55), j = image.GetPixel(p.X, p.Y);
                     if (Math.Abs(o.R - j.R) + Math.Abs(o.G - j.G) + Math.Abs(o.B - j.B) < 90)
                         same++;
                 }
                 Assert.True(same > 15, same + " of 20 pixels of the frame line are drawn in the stream");
+                // The configuration dialog's web server state reads it as running.
+                Assert.True((bool)main.Call("IsServerRunning"));
             }
         }
         finally
