@@ -764,13 +764,15 @@ EXPORT int ConfigImageProcessingEx(uint16_t i, ImgProcConfig *cfg, FrameConfig *
     return ConfigImageProcessing(i, cfg, fc, buffer);
 }
 
-/* Starts a new stream: counters from zero; a flag cycle under way goes on (the shutter is the camera's). */
+/* Starts a new stream: counters from zero, new buffers and the image not frozen (a freeze held the
+ * old stream's image); a flag cycle under way goes on (the shutter is the camera's). */
 EXPORT int InitImageProcessing(uint16_t i)
 {
     int k;
     IMG(i);
     pthread_mutex_lock(&im->lock);
     alloc_buffers(im);
+    im->video[0].freeze = 0;
     calibrate(im);
     im->hwCounter = im->swCounter = im->processed = 0;
     im->nextDue.tv_sec = 0;

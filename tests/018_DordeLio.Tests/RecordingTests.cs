@@ -47,6 +47,11 @@ public class RecordingTests
         Assert.Equal(paused + 1, w.FG.CurrentPosition);
         w.Call("StopFile", false);
         Assert.True(w.FG.IsPreviewing);
+        // Opened while the live image is frozen for the flag, the film plays its own frames.
+        w.Click("MenuItem_Device_Flag_Click");
+        w.Call("OpenFile", file, false);
+        Assert.True(w.Wait(() => w.FG.GetTemperatures(0)[0] > 0));
+        w.Call("StopFile", false);
     }
 
     [Fact]
