@@ -205,6 +205,8 @@ public class RecordingTests
         Assert.True(w.Get<ToolStripMenuItem>("MenuItem_File_Play").Enabled);
         w.Call("Play");
         Assert.True(w.FG.IsRawFileReplaying);
+        // The replay's selection is the whole recording: a Pause past any leftover selection end goes on, not back.
+        Assert.Equal(w.FG.StopPosition, w.Get<MainDockContent>("mainDockContent").PlayFileSelectionEnd);
         // Pause, then Play goes on with the replay (the status tells it).
         w.Call("Pause", true);
         Assert.True(w.FG.IsRawFilePlayPaused);
