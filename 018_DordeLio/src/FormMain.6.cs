@@ -401,15 +401,15 @@ namespace DordeLio
 		}
 		private void StopRawfile() {
 			if (ImagerFG.IsPreviewing) {
-				// The current replay selection is stored before stopping a replay so the next
-				// replay can restore it; a recording's stop has no replay selection to store.
-				if (ImagerFG.IsRawFileReplaying) {
-					Conf.Recording.RawFileReplayStart = mainDockContent.PlayFileSelectionStart;
-					Conf.Recording.RawFileReplayEnd = mainDockContent.PlayFileSelectionEnd;
-				}
 				// Captured before stopping, because after the stop the replaying state is no
 				// longer available to decide whether the flag must be renewed.
 				bool isReplaying = ImagerFG.IsRawFileReplaying;
+				// The current replay selection is stored before stopping a replay so the next
+				// replay can restore it; a recording's stop has no replay selection to store.
+				if (isReplaying) {
+					Conf.Recording.RawFileReplayStart = mainDockContent.PlayFileSelectionStart;
+					Conf.Recording.RawFileReplayEnd = mainDockContent.PlayFileSelectionEnd;
+				}
 				ImagerFG.RawFileStop();
 				if (ImagerFG.IsRawFileStopped) {
 					OnNewRawFileState(RawFileState.Stopped);
