@@ -178,7 +178,9 @@ namespace DordeLio
                         ipcServer.Values[name] = mode;
                     return mode;
                 case "VideoFormatIndex":
-                    VideoFormat format = ImagerFG.SetVideoFormat(Convert.ToUInt16(value));
+                    // Applied only when it differs from the format in use, as the optics and the range.
+                    ushort formatIndex = Convert.ToUInt16(value);
+                    VideoFormat format = formatIndex != ImagerFG.GetCurrVideoFormatIndex() ? ImagerFG.SetVideoFormat(formatIndex) : null;
                     if (format != null)
                     {
                         Conf.Settings.Videoformat = format;

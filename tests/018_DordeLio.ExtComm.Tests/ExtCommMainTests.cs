@@ -104,6 +104,10 @@ public class ExtCommMainTests
                 conf.Recording.UseTemplateForManTrigRecs = true;
                 main.Call("Recording");
                 Assert.True(main.Wait(() => fg.RecFileSize > 300 * width * height * 2));
+                // 023 writes the format in use back when it connects: the recording goes on.
+                Task<ushort> sameFormat = Task.Run(() => IPC.SetVideoFormatIndex(0, other));
+                Assert.True(main.Wait(() => sameFormat.IsCompleted));
+                Assert.True(fg.IsCapturing, "writing the format in use ended the recording");
                 main.Call("StopFile", false);
                 Assert.True(main.Wait(() => fg.IsPlaying));
                 Task pause = Task.Run(() => IPC.FilePause(0));
