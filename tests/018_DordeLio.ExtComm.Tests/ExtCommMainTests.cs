@@ -99,15 +99,15 @@ public class ExtCommMainTests
                 Task.Run(() => IPC.FileSnapshot(0));
                 Assert.True(main.Wait(() => saved != null && File.Exists(saved)), "no snapshot path");
                 File.Delete(saved);
-                // 023's Pause and Play on a film the imager plays: it stops, then moves on.
+                // 023 writes the format in use back when it connects: a recording under way goes on.
                 conf.Recording.TemplatePath = path;
                 conf.Recording.UseTemplateForManTrigRecs = true;
                 main.Call("Recording");
                 Assert.True(main.Wait(() => fg.RecFileSize > 300 * width * height * 2));
-                // 023 writes the format in use back when it connects: the recording goes on.
                 Task<ushort> sameFormat = Task.Run(() => IPC.SetVideoFormatIndex(0, other));
                 Assert.True(main.Wait(() => sameFormat.IsCompleted));
                 Assert.True(fg.IsCapturing, "writing the format in use ended the recording");
+                // 023's Pause and Play on the film the imager plays: it stops, then moves on.
                 main.Call("StopFile", false);
                 Assert.True(main.Wait(() => fg.IsPlaying));
                 Task pause = Task.Run(() => IPC.FilePause(0));
