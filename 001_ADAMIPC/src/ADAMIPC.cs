@@ -212,7 +212,7 @@ namespace ADAMIPC
                 // "#03C1..." gives (3-1)*4+1 = 9.
                 int cell_index = (module_num - 1) * ADAMSettings.CHANNEL_COUNT + channel_num;
                 int sig_begin = (command[5] == '+') ? 6 : 5;
-                string signal = command.Substring(sig_begin, 7).Replace('.', ',');
+                string signal = command.Substring(sig_begin, 12 - sig_begin).Replace('.', ',');
                 curSignal[cell_index] = signal;
             }
             else if (RANGE_ANSWER_REGEX.IsMatch(answer))
@@ -255,6 +255,8 @@ namespace ADAMIPC
         {
             if (Restart())
             {
+                if (settings.alarmSupport && alarmActive == alarm)
+                    alarmActive = !alarm;
                 Alarm(alarm);
                 return true;
             }
@@ -352,6 +354,7 @@ namespace ADAMIPC
         private Queue<string> cmdQueue;
         private PortAnswerDelegate portAnswer;
         private bool busy;
+        private readonly object queueLock = new object();
         private int openCount;
 
         public ADAMPort(string port_name, int baud_rate,
@@ -450,17 +453,20 @@ namespace ADAMIPC
         {
             // Normal cycle data is dropped when the queue would exceed MAX_QUEUE_SIZE. Important
             // commands (alarm, range queries) are always queued, even beyond the limit.
-            if (!(cmdQueue.Count + cmd_pool.Length <= MAX_QUEUE_SIZE || important))
-                return false;
+            lock (queueLock)
+            {
+                if (!(cmdQueue.Count + cmd_pool.Length <= MAX_QUEUE_SIZE || important))
+                    return false;
 
-            foreach (string cmd in cmd_pool)
-                cmdQueue.Enqueue(cmd);
+                foreach (string cmd in cmd_pool)
+                    cmdQueue.Enqueue(cmd);
 
-            // Only one command is on the wire at a time. While busy, new commands wait in the
-            // queue and are sent from the answer handler in order.
-            if (!busy)
-                WriteNow(cmdQueue.Peek());
-            return true;
+                // Only one command is on the wire at a time. While busy, new commands wait in the
+                // queue and are sent from the answer handler in order.
+                if (!busy)
+                    WriteNow(cmdQueue.Peek());
+                return true;
+            }
         }
 
         private void WriteNow(string command)
@@ -514,13 +520,20 @@ namespace ADAMIPC
             // The answer is passed along with the command at the head of the queue, so the head
             // must stay in place until the callback has run. Only then is it dequeued, and the
             // next command is sent.
-            portAnswer(cmdQueue.Peek(), portTextAnswer.ToString());
+            string command;
+            lock (queueLock)
+                command = cmdQueue.Peek();
+            // The callback may wait for the UI thread, so it runs outside the lock.
+            portAnswer(command, portTextAnswer.ToString());
             portTextAnswer.Length = 0;
-            cmdQueue.Dequeue();
+            lock (queueLock)
+            {
+                cmdQueue.Dequeue();
 
-            if (cmdQueue.Count > 0)
-                WriteNow(cmdQueue.Peek());
-            else busy = false;
+                if (cmdQueue.Count > 0)
+                    WriteNow(cmdQueue.Peek());
+                else busy = false;
+            }
         }
 
         private void OnCOMPortErrorReceived(object sender,
@@ -746,6 +759,9 @@ namespace ADAMIPC
             // The whole file is rewritten. An existing entry with the same name is replaced, and
             // otherwise this one is appended.
             ADAMSettings[] settings_pool = LoadAllInstancesFromFile();
+
+            if (settings_pool == null && File.Exists(FilePath()))
+                throw new IOException("Settings file could not be read; it was not overwritten.");
 
             if (settings_pool != null)
             {
