@@ -58,6 +58,10 @@ namespace ADAMIPC
 
 		private void ShowSettings()
 		{
+			// Change handlers stay quiet while settings are shown, so on-screen values are not
+			// written back into the settings being displayed.
+			bool wasInitialized = formInitialized;
+			formInitialized = false;
 			ModuleCountUpDown.Value = interfaceSettings.ModuleCount;
             PortNameTextBox.Text = interfaceSettings.portName;
             BaudRateTextBox.Text = interfaceSettings.baudRate.ToString();
@@ -73,6 +77,7 @@ namespace ADAMIPC
                 curAreaNum = 0;
             AreaNumberComboBox.SelectedIndex = curAreaNum;
 			ShowCurrentScaling();
+			formInitialized = wasInitialized;
 		}
 
 		private void CommonScalingCheckBox_CheckedChanged(object sender, EventArgs e)
@@ -188,6 +193,12 @@ namespace ADAMIPC
 		{
 			// The port is closed while settings change and reopened only if it was open before, so
 			// new port and baud values take effect.
+			int baudRate;
+			if (!int.TryParse(BaudRateTextBox.Text, out baudRate))
+			{
+				MessageBox.Show("Error: the baud rate must be a whole number.", PROGRAM_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
 			bool isPortOpened = adam.PortIsOpen();
 			if (isPortOpened)
 				adam.ClosePort();
@@ -196,9 +207,16 @@ namespace ADAMIPC
 
 			interfaceSettings.ModuleCount = (int)ModuleCountUpDown.Value;
 			interfaceSettings.portName = PortNameTextBox.Text;
-			interfaceSettings.baudRate = Convert.ToInt32(BaudRateTextBox.Text);
+			interfaceSettings.baudRate = baudRate;
 			interfaceSettings.alarmSupport = AlarmSupportCheckBox.Checked;
-            interfaceSettings.SaveToFile(instanceName);
+            try
+            {
+                interfaceSettings.SaveToFile(instanceName);
+            }
+            catch (System.IO.IOException ex)
+            {
+                MessageBox.Show("Error: " + ex.Message, PROGRAM_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 			// The modules get a clone, so later edits on the form do not reach them until the next
 			// save.
 			adam.settings = (ADAMSettings)interfaceSettings.Clone();
