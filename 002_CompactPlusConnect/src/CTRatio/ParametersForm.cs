@@ -386,6 +386,15 @@ namespace CompactPlusConnect.CTRatio
 			temperatureUnitLabels.Add(p2ActualRatioUnitLabel);
 			temperatureUnitLabels.Add(p2ActualT1UnitLabel);
 			temperatureUnitLabels.Add(p2ActualT2UnitLabel);
+			temperatureUnitLabels.Add(FixedMinAttnTratioValueLabel);
+			temperatureUnitLabels.Add(UserP1SetLabel);
+			temperatureUnitLabels.Add(UserP1ActualRatioLabel);
+			temperatureUnitLabels.Add(UserP1ActualT1Label);
+			temperatureUnitLabels.Add(UserP1ActualT2Label);
+			temperatureUnitLabels.Add(UserP2SetLabel);
+			temperatureUnitLabels.Add(UserP2ActualRatioLabel);
+			temperatureUnitLabels.Add(UserP2ActualT1Label);
+			temperatureUnitLabels.Add(UserP2ActualT2Label);
 
 			hysteresisUnitLabels.Add(holdHysteresisUnitLabel);
 			hysteresisUnitLabels.Add(smartAveragingHysteresisUnitLabel);
