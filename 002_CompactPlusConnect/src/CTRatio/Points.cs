@@ -391,6 +391,7 @@ namespace CompactPlusConnect.CTRatio
                 } else { 
                     if (points[i].x >= point.x) {
                         newPoints[i] = point;
+                        newPoints[i+1] = points[i];
                         inserted = true;
                     } else {
                         newPoints[i] = points[i];
