@@ -1019,9 +1019,8 @@ namespace CompactPlusConnect.CTRatio
 				double tref = GetTRef();
 				measureValues.Add(new D4Point(T2, T1, slope, tref));
 				measureValues.Sort();
-				// This adds tref as though Count were the count before the add, but Add has
-				// already run, so the result is weighted by the new count.
-				averageReferenceTemperature = (averageReferenceTemperature * measureValues.Count + tref) / (measureValues.Count + 1);
+				// Add has already run, so Count - 1 is the count before this point was added.
+				averageReferenceTemperature = (averageReferenceTemperature * (measureValues.Count - 1) + tref) / measureValues.Count;
 				ValuesChanged();
 				int index = measureValues.FindIndex(T2);
 				for(int i = 0; i < dataGridView1.Rows.Count; i++)
@@ -1317,9 +1316,19 @@ namespace CompactPlusConnect.CTRatio
 						{
 							continue;
 						}
-						data[0, o] = double.Parse(split[0]);
-						data[1, o] = double.Parse(split[1]);
-						data[2, o] = double.Parse(split[2]);
+						if(o < 168)
+						{
+							double v0, v1, v2;
+							if(!double.TryParse(split[0], out v0)
+							   || !double.TryParse(split[1], out v1)
+							   || !double.TryParse(split[2], out v2))
+							{
+								return null;
+							}
+							data[0, o] = v0;
+							data[1, o] = v1;
+							data[2, o] = v2;
+						}
 						o++;
 					}
 					if(o != 168)
@@ -1428,8 +1437,8 @@ namespace CompactPlusConnect.CTRatio
 
 		/// <summary>
 		/// The default deletion is cancelled and the points are removed directly by row index,
-		/// which works because grid rows mirror measureValues in order. Deleting several rows in
-		/// ascending order shifts the later indices.
+		/// which works because grid rows mirror measureValues in order. Several rows are removed
+		/// from the highest index down, so earlier removals do not shift later indices.
 		/// </summary>
 		private void dataGridView1_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
 		{
@@ -1443,9 +1452,9 @@ namespace CompactPlusConnect.CTRatio
 			}
 
 			e.Cancel = true;
-			foreach(DataGridViewRow r in dataGridView1.SelectedRows)
+			foreach(int index in dataGridView1.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderByDescending(i => i).ToList())
 			{
-				measureValues.RemoveAt(r.Index);
+				measureValues.RemoveAt(index);
 				needSaveMeasurePoints = true;
 			}
 			ValuesChanged();
@@ -1506,6 +1515,8 @@ namespace CompactPlusConnect.CTRatio
 		private void setPolynomOrderToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			int oldPolynomOrder = GetPolynomOrder();
+			bool lastUserSetPolynomOrder = userSetPolynomOrder;
+			int lastUserPolynomOrder = userPolynomOrder;
 			userSetPolynomOrder = true;
 			bool success;
 			int i = GetValueForm.GetIntValue(Strings.POLYNOM_ORDER.Get(), oldPolynomOrder, out success, PolynomOrderChanged);
@@ -1518,7 +1529,14 @@ namespace CompactPlusConnect.CTRatio
 			}
 			else
 			{
-				userSetPolynomOrder = false;
+				if(lastUserSetPolynomOrder)
+				{
+					UserSetPolynomOrder(lastUserPolynomOrder);
+				}
+				else
+				{
+					userSetPolynomOrder = false;
+				}
 				ValuesChanged();
 			}
 		}
@@ -1555,6 +1573,10 @@ namespace CompactPlusConnect.CTRatio
 		private void startMeasuringPeriodiclyToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			double interval = GetValueForm.GetValue(Strings.MEASURE_INTERVAL.Get(), measureTimer.Interval / 1000.0, 3, 0.1, 0, 100);
+			if((int)(interval * 1000.0) < 1)
+			{
+				return;
+			}
 			measureTimer.Interval = (int)(interval * 1000.0);
 			measureTimer.Enabled = true;
 			stopPeriodicMeasuringButton.Visible = true;
@@ -1574,11 +1596,17 @@ namespace CompactPlusConnect.CTRatio
 			Thread thread = new Thread(() =>
 			{
 				Thread.Sleep(300);
-				Invoke(new Action(() =>
+				try
 				{
-					NewMeasurePoint();
-					this.newMeasurePointButton.BackColor = oldBackColor;
-				}));
+					Invoke(new Action(() =>
+					{
+						NewMeasurePoint();
+						this.newMeasurePointButton.BackColor = oldBackColor;
+					}));
+				}
+				catch(InvalidOperationException)
+				{
+				}
 			});
 
 			thread.Start();
