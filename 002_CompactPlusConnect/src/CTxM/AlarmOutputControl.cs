@@ -149,6 +149,7 @@ namespace CompactPlusConnect.CTxM
 
             Source source = config.Outputs[outputindex].Alarm.Source;
             SourceComboBox.SelectedIndex = (int)source;
+            this.SourceComboBox_SelectedIndexChanged(SourceComboBox, EventArgs.Empty);
             CTxMFormUtil.SetNumericUpDown(ThresholdNumericUpDown, CTxMFormUtil.ConvertToFahrenheit(config.Outputs[outputindex].Alarm.Threshold, fahrenheit, source));
             CTxMFormUtil.SetNumericUpDown(HysteresisNumericUpDown, CTxMFormUtil.ConvertDifferenceToFahrenheit(config.Outputs[outputindex].Alarm.Hysteresis, fahrenheit, source));
             CTxMFormUtil.SetNumericUpDown(AlarmOnNumericUpDown_mA, config.Outputs[outputindex].Alarm.OnValue_mA);
