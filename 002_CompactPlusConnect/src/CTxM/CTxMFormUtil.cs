@@ -59,7 +59,7 @@ namespace CompactPlusConnect.CTxM {
 			// With exclusions the bound list is shorter than the enum, so this check only skips
 			// refilling when nothing was excluded.
 			if (!isAlreadyFilled<T>(comboBox)) {
-				comboBox.Items.Clear();
+				if (comboBox.DataSource == null) comboBox.Items.Clear();
 
 				Array array = Enum.GetValues(typeof(T));
 				List<T> list = new List<T>();
