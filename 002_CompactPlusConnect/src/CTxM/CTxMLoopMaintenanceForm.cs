@@ -83,6 +83,8 @@ namespace CompactPlusConnect.CTxM
         /// </summary>
         private void LoopMaintenanceForm_FormClosing( object sender, FormClosingEventArgs e )
         {
+            if ( device == null )
+                return;
             device.GetLoopMaintenance1();
             device.GetLoopMaintenance2();
         }
