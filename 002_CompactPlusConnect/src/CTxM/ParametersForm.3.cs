@@ -271,10 +271,11 @@ namespace CompactPlusConnect.CTxM {
         private decimal Offset(decimal p1x, decimal p1y, decimal p2x, decimal p2y) {
             // Equal set points give no line; offset 0 pairs with the gain of 1 returned by Gain.
             if(p2x - p1x == 0) return 0;
-            // Offset is the intercept of the line through (p1x,p1y) and (p2x,p2y): y at x = 0.
-            // Example: (100,110) and (200,205) give slope 0.95 and offset 110 - 0.95*100 = 15. The
+            // Offset is the negated intercept of the line through (p1x,p1y) and (p2x,p2y): -y at x = 0,
+            // matching the set − actual sign of the one-point path.
+            // Example: (100,110) and (200,205) give slope 0.95 and offset 0.95*100 - 110 = -15. The
             // result is clamped to the offset control's range so assigning it cannot throw.
-            decimal val = p1y - (p2y - p1y) / (p2x - p1x) * p1x;
+            decimal val = (p2y - p1y) / (p2x - p1x) * p1x - p1y;
             if(val < OffsetDistiNumericUpDown.Minimum)
                 return OffsetDistiNumericUpDown.Minimum;
             else if(val > OffsetDistiNumericUpDown.Maximum)
