@@ -25,8 +25,7 @@ namespace CompactPlusConnect.CTxM
             await Task.Delay(400)
                 .ContinueWith(t =>
             {
-                applySheduled = false;
-                Action a = () => this.Control_ValueChanged(sender, e);
+                Action a = () => applySheduled = false;
                 this.Invoke(a);
             });
             // Runs after the delay, so the upload sees all values edited during the window.
