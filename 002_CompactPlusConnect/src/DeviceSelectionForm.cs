@@ -169,7 +169,7 @@ namespace CompactPlusConnect
             List<Device> currentAvailableDevices = DeviceScanner.ScanDevices(scanAllComports).Values.ToList();
             InitDataView(currentAvailableDevices);
             //Preselect the first device 
-            if(currentAvailableDevices.Count > 0)
+            if(dataGridView1.Rows.Count > 0)
             {
                 dataGridView1.Rows[0].Selected = true;
             }
@@ -219,6 +219,13 @@ namespace CompactPlusConnect
             // The flag is reset so that the next close, for example through Cancel, goes through.
             e.Cancel = doNotClose;
             doNotClose = false;
+            if (!e.Cancel && DialogResult != DialogResult.OK)
+            {
+                foreach (Device device in devices.Values)
+                {
+                    device.Disconnect();
+                }
+            }
         }
 
         private void AllComportsButton_Click(object sender, EventArgs e)
