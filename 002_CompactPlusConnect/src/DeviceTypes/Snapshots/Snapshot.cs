@@ -111,7 +111,7 @@ namespace CompactPlusConnect.DeviceTypes.Snapshots
         {
             // GraphType is combined as bit flags, so each axis collects every graph type shown on
             // it.
-            bool twoAxes = true;
+            bool twoAxes = false;
             GraphType primaryUnitsSet = 0;
             GraphType secondaryUnitsSet = 0;
 
@@ -131,7 +131,7 @@ namespace CompactPlusConnect.DeviceTypes.Snapshots
                     else
                     {
                         secondaryUnitsSet |= gt;
-                        twoAxes = false;
+                        twoAxes = true;
                     }
                 }
             }
