@@ -116,20 +116,20 @@ namespace CompactPlusConnect {
             if (source == PyrometerCommunication.CTRatio.Source.Attenuation) {
                 return (double)value;
             } else {
-                return fahrenheit ? (double)value : (double)ConvertUtil.FahrenheitToCelsius(value);
+                return fahrenheit ? (double)ConvertUtil.FahrenheitToCelsius(value) : (double)value;
             }
         }
         public static double ConvertFromFahrenheit(decimal value, Boolean fahrenheit) {
             return fahrenheit ? (double)ConvertUtil.FahrenheitToCelsius(value) : (double)value;
         }
         public static double ConvertDifferenceFromFahrenheit(decimal value, bool fahrenheit) {
-            return fahrenheit ? (double) value : ((double) ConvertUtil.FahrenheitToCelsiusDifference(value));
+            return fahrenheit ? ((double) ConvertUtil.FahrenheitToCelsiusDifference(value)) : (double) value;
         }
         public static double ConvertDifferenceFromFahrenheit(decimal value, Boolean fahrenheit, PyrometerCommunication.CTRatio.Source source) {
             if (source == PyrometerCommunication.CTRatio.Source.Attenuation) {
                 return (double)value;
             } else {
-                return fahrenheit ? (double)value : ((double)ConvertUtil.FahrenheitToCelsiusDifference(value));
+                return fahrenheit ? ((double)ConvertUtil.FahrenheitToCelsiusDifference(value)) : (double)value;
             }
         }
 
