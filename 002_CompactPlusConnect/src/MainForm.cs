@@ -544,7 +544,7 @@ namespace CompactPlusConnect
                     state.ShowFloatingTemperatureWindow(dataCollector, graphOptions);
                 }
             }
-            toolStripSplitContainer.SplitterDistance = toolStripSplitContainer.Size.Width - (counter * (size.Width+5));
+            toolStripSplitContainer.SplitterDistance = Math.Max(0, toolStripSplitContainer.Size.Width - (counter * (size.Width+5)));
             return counter;
         }
 
@@ -614,6 +614,8 @@ namespace CompactPlusConnect
                 return -1;
             }
 
+            DisposeControls(CurrentValueTopPanel.Controls);
+            DisposeControls(CurrentValueRightPanel.Controls);
             CurrentValueTopPanel.Controls.Clear();
             CurrentValueRightPanel.Controls.Clear();
 
@@ -630,6 +632,14 @@ namespace CompactPlusConnect
                     return FillCurrentValueBoxTop(visibleGraphOptionsList);
             }
             throw new InvalidEnumArgumentException();
+        }
+
+        private static void DisposeControls(Control.ControlCollection controls)
+        {
+            while (controls.Count > 0)
+            {
+                controls[0].Dispose();
+            }
         }
 
         public void InitDiagram()
@@ -969,6 +979,21 @@ namespace CompactPlusConnect
         private String SnapshotHeader()
         {
             StringBuilder builder = new StringBuilder();
+            if (dataCollector == null)
+            {
+                if (snapshot != null)
+                {
+                    builder.AppendFormat("DeviceType:\t{0}\n", snapshot.DeviceType);
+                    foreach (KeyValuePair<GraphType, DoublePair> bounds in snapshot.BoundsOfGraphType)
+                    {
+                        if (bounds.Value != null)
+                        {
+                            builder.AppendFormat("GraphType.{0}\tmin={1};max={2}\n", bounds.Key.ToString(), bounds.Value.x, bounds.Value.y);
+                        }
+                    }
+                }
+                return builder.ToString();
+            }
             builder.AppendFormat("DeviceType:\t{0}\n", dataCollector.GetDeviceType());
 
             foreach (GraphType graphType in Enum.GetValues(typeof(GraphType)))
@@ -1050,7 +1075,7 @@ namespace CompactPlusConnect
                         }
                         if (newGraphs)
                         {
-                            GraphName[] graphNameArray = graphNames.Select(s => GraphNameUtil.GetGraphName(s)).ToArray();
+                            GraphName[] graphNameArray = graphNames.Skip(1).Select(s => GraphNameUtil.GetGraphName(s)).ToArray();
                             state.Preferences.DeviceGraphLists.Update(graphNameArray);
                             UpdateGraphs(state.Preferences.GetGraphOptionsList(graphNameArray));
                         }
@@ -1639,7 +1664,7 @@ namespace CompactPlusConnect
 
         private void digitalToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
-            fillExternalDisplayToolStripItem();
+            fillDigitalToolStripItem();
         }
         private void fillDigitalToolStripItem()
         {
@@ -1693,7 +1718,7 @@ namespace CompactPlusConnect
 
         private void digitalToolStripContextItem_DropDownOpening(object sender, EventArgs e)
         {
-            fillExternalDisplayToolStripContextItem();
+            fillDigitalToolStripContextItem();
         }
        
         private void showAllBarsToolStripMenuItem_Click(object sender, EventArgs e)
