@@ -50,7 +50,7 @@ namespace CompactPlusConnect
 
             // Both width and height must stay strictly inside; the loop stops as soon as either
             // dimension reaches the limit.
-            while (IsSmaller(TextRenderer.MeasureText(text, font), maxsize))
+            while (!string.IsNullOrEmpty(text) && IsSmaller(TextRenderer.MeasureText(text, new Font(font.FontFamily, font.Size + 1, font.Style)), maxsize))
             {
                 font = new Font(font.FontFamily, font.Size + 1, font.Style);
             }
