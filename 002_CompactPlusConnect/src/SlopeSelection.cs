@@ -223,10 +223,10 @@ namespace CompactPlusConnect
             dTop = axisPadding.Top + (yDescription.Height / 2);
 
             // Divides by 1.2 to keep about 20% of a label's size as gap. Example: 300 px width /
-            // 25 px label = 12, / 1.2 = 10 lines. Integer division happens first. A value of 0 on
-            // a tiny control makes the next division throw DivideByZeroException.
-            xMaxLineCount = (int)((dSize.Width / xDescription.Width) / 1.2);
-            yMaxLineCount = (int)((dSize.Height / yDescription.Height) / 1.2);
+            // 25 px label = 12, / 1.2 = 10 lines. Integer division happens first. At least one
+            // line is kept on a tiny control, so the next division has a nonzero divisor.
+            xMaxLineCount = Math.Max(1, (int)((dSize.Width / xDescription.Width) / 1.2));
+            yMaxLineCount = Math.Max(1, (int)((dSize.Height / yDescription.Height) / 1.2));
 
             // Rounds the raw step up to a 1-2-5 value, so grid labels stay readable.
             xMinorDist = RoundUp(XDiff / xMaxLineCount);
