@@ -427,7 +427,7 @@ namespace CompactPlusConnect
 					GetAllMenuItems(ls, (ctrl as MenuStrip).Items, ctrl.Name);
 				}
 
-				if (ctrl is ToolStrip)
+				else if (ctrl is ToolStrip)
 				{
 					GetAllToolStripButtons(ls, (ctrl as ToolStrip).Items, ctrl.Name);
 				}
