@@ -50,14 +50,14 @@ namespace CompactPlusConnect
         }
 
         /// <summary>
-        /// Uses the absolute value, so large negatives also scale, e.g. -200 becomes -180 and 200
+        /// Uses the absolute value, so large negatives also scale, e.g. -200 becomes -220 and 200
         /// becomes 180; values within ±100 drop by 10, e.g. 5 becomes -5.
         /// </summary>
         public static double Minus10Percent(double d)
         {
             if (Math.Abs(d) > min)
             {
-                return d * 0.9;
+                return d - Math.Abs(d) * 0.1;
             }
             else
             {
