@@ -197,7 +197,7 @@ namespace Diagram
                             Size size1 = TextRenderer.MeasureText(graphProperties[num2].LocalName, this.NamesFont);
                             long num3 = size1.Width <= sizeOri ? sizeOri : (long)size1.Width;
                             sizeOri = num3;
-                            if (this.graphProperties[this.paintOrder[num2]].PrimaryYAxis)
+                            if (graphProperties[num2].PrimaryYAxis)
                             {
                                 graphics.DrawString(graphProperties[num2].LocalName, this.NamesFont, (Brush)solidBrush1, (float)num, (float)val1_1);
                                 val1_1 += (long)(size1.Height + 2);
@@ -279,6 +279,8 @@ namespace Diagram
                         // stays inside the plot area.
                         Rectangle destRect = new Rectangle(Math.Min(this.pInfo.X, this.EndP.X - width), Math.Min(this.pInfo.Y, this.Origin.Y - angle), width, angle);
                         graphics.DrawImageUnscaledAndClipped((Image)image, destRect);
+                        graphics1.Dispose();
+                        image.Dispose();
                     }
                 }
             }
