@@ -411,7 +411,7 @@ namespace Diagram
         /// Writes tab-separated text in the layout LoadData reads. The culture is de-DE while
         /// writing, so the date and the decimal comma in values and resolution follow it. header is
         /// written as it is and must end with its own line break. Rows cover samples 0 to UsedData
-        /// − 1.
+        /// inclusive.
         /// </summary>
         public bool SaveData(
       string Filename,
@@ -447,7 +447,7 @@ namespace Diagram
 
 
                 double num1 = (double)this.XOffs * this.XResolution;
-                for (long val1_1 = 0; val1_1 < this.UsedData; ++val1_1)
+                for (long val1_1 = 0; val1_1 <= this.UsedData; ++val1_1)
                 {
                     double val1_2 = this.XResolution * (double)val1_1;
                     // Times include the buffer offset XOffs.
@@ -474,9 +474,9 @@ namespace Diagram
             }
             finally
             {
+                Application.CurrentCulture = currentCulture;
                 streamWriter.Close();
             }
-            Application.CurrentCulture = currentCulture;
             return true;
         }
 
@@ -522,19 +522,22 @@ namespace Diagram
             {
                 // Header lines are read up to the column header. The "Time:" line does not match,
                 // since its colon comes before the tab.
+                string s = "";
                 while (!str2.Contains("Time\t"))
                 {
-                    string s = "";
                     if (str2.Contains("Date:"))
                         s += str2.Split(new char[1] { '\t' })[1];
                     if (str2.Contains("Time:"))
                         s = s + " " + str2.Split(new char[1] { '\t' })[1];
-                    bool flag = DateTime.TryParse(s, Thread.CurrentThread.CurrentCulture, DateTimeStyles.None, out this.startDate);
-                    if (!flag)
+                    if (str2.Contains("Date:") || str2.Contains("Time:"))
                     {
-                        CultureInfo provider = Thread.CurrentThread.CurrentCulture;
-                        if (!DateTime.TryParseExact(s, "dd.MM.yyyy HH:mm:ss,fff", (IFormatProvider)provider, DateTimeStyles.None, out this.startDate))
-                            DateTime.TryParseExact(s, "dd.MM.yyyy HH:mm:ss.fff", (IFormatProvider)provider, DateTimeStyles.None, out this.startDate);
+                        bool flag = DateTime.TryParse(s, Thread.CurrentThread.CurrentCulture, DateTimeStyles.None, out this.startDate);
+                        if (!flag)
+                        {
+                            CultureInfo provider = Thread.CurrentThread.CurrentCulture;
+                            if (!DateTime.TryParseExact(s, "dd.MM.yyyy HH:mm:ss,fff", (IFormatProvider)provider, DateTimeStyles.None, out this.startDate))
+                                DateTime.TryParseExact(s, "dd.MM.yyyy HH:mm:ss.fff", (IFormatProvider)provider, DateTimeStyles.None, out this.startDate);
+                        }
                     }
                     if (str2.Contains("Unit:"))
                         Console.Write(str2.Split(new char[1] { '\t' })[1] + ":" + unit);
@@ -827,7 +830,7 @@ namespace Diagram
 
         public double YMin
         {
-            get => (double)this.yResolution * this.yMin;
+            get => this.yMin;
             // Clamped to the Y range; yMax is pushed up if needed so it never ends below yMin.
             set
             {
@@ -846,7 +849,7 @@ namespace Diagram
 
         public double Y2Min
         {
-            get => (double)this.y2Resolution * this.y2Min;
+            get => this.y2Min;
             set
             {
                 double num = this.y2RangeMin;
@@ -864,7 +867,7 @@ namespace Diagram
 
         public double YMax
         {
-            get => (double)this.yResolution * this.yMax;
+            get => this.yMax;
             // Clamped to the Y range; yMin is pulled down if needed.
             set
             {
@@ -883,7 +886,7 @@ namespace Diagram
 
         public double Y2Max
         {
-            get => (double)this.y2Resolution * this.y2Max;
+            get => this.y2Max;
             set
             {
                 double num = this.y2RangeMin;
@@ -1126,7 +1129,7 @@ namespace Diagram
         public unsafe long InitMemory => (long)this.graphCount * this.initData * (long)sizeof(DataPoint);
 
         /// <summary>
-        /// Count of finished samples; SaveData writes this many rows.
+        /// Index of the last finished sample; SaveData writes rows up to and including it.
         /// </summary>
         public long UsedData
         {
@@ -1770,6 +1773,7 @@ namespace Diagram
                     // The secondary axis is re-ranged only when two axes are shown.
                     if (!this.useOneYAxis)
                     {
+                        flag = false;
                         switch (this.y2ScaleMode)
                         {
                             case ScaleMode.Manual:
