@@ -764,11 +764,13 @@ namespace DoubleTrackbar
                 case DoubleTrackbarControl.TrackMode.trackValue1:
                     // TrackStartDiff holds the offset between the pointer and the handle at
                     // mouse-down, so the handle keeps that offset instead of jumping to the
-                    // pointer. Only the lower bound of 0 is applied here.
+                    // pointer. The handle is kept between 0 and the upper handle.
                     int num7 = x - this.TrackStartDiff;
                     this.pos1 = num7;
                     if (num7 < 0)
                         this.pos1 = 0;
+                    if (this.pos1 > Math.Min(num2, num1))
+                        this.pos1 = Math.Min(num2, num1);
                     // Maps the pixel position linearly onto the value range. With pos1 = 100,
                     // difference = 50, a 400 pixel track and minimum = 10, the value is 100 * 50 /
                     // 400 + 10 = 22.5. Decimal division keeps the fraction, and a zero-length
@@ -780,9 +782,11 @@ namespace DoubleTrackbar
                 case DoubleTrackbarControl.TrackMode.trackValue2:
                     int num8 = x - this.TrackStartDiff;
                     this.pos2 = num8;
-                    // Only the track end is applied as an upper bound for the upper handle.
+                    // The upper handle is kept between the lower handle and the track end.
                     if (num8 >= num1)
                         this.pos2 = num1;
+                    if (this.pos2 < Math.Max(num3, 0))
+                        this.pos2 = Math.Max(num3, 0);
                     this.value2 = new decimal(this.pos2) * this.difference / (decimal)num1 + this.minimum;
                     this.raise_Value2Changed((object)this, new EventArgs());
                     this.Invalidate();
