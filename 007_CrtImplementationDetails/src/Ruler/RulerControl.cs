@@ -285,6 +285,7 @@ namespace Ruler
 
 		protected override void OnResize(EventArgs e)
 		{
+			base.OnResize(e);
 			ResizeRuler();
 		}
 
@@ -765,6 +766,7 @@ namespace Ruler
 					}
 				}
 			}
+			brush.Dispose();
 		}
 
 		protected float Round(float val, float decimals)
