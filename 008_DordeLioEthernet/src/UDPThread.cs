@@ -97,6 +97,7 @@ namespace DordeLio.Ethernet
             Exception ex = null;
             Int32 PortNo = ((UDPThreadData)Data).Port;
 
+            this.disconnect = false;
             this.udpClient = null;
 
             try {
@@ -203,7 +204,6 @@ namespace DordeLio.Ethernet
                 buf = new Int16[FrameSize];
 
                 bool CompleteFrame = true;
-                disconnect = false;
                 this.connected = true;
 
                 while (!disconnect) {
