@@ -23,7 +23,8 @@ namespace DordeLio.Merger {
 		}
 
 		public void Add(int master, int slave, int cnt) {
-			this.diff <<= 1;
+			this.master += master;
+			this.diff = (master - slave) + this.diff;
 			this.cnt = this.cnt + cnt;
 		}
 		
