@@ -872,7 +872,7 @@ namespace DordeLio.Merger
             }
             // Seconds back to milliseconds. For example, 2.5 s is stored as 2500.
             decimal value = numericUpDownStartDelay.Value;
-            startOptions.Delay = (short)(int)((double)decimal.ToSingle(value) * 1000.0);
+            startOptions.Delay = (short)Math.Min((int)((double)decimal.ToSingle(value) * 1000.0), (int)short.MaxValue);
             Data.Device.Conf.offsetFailedAlarm = checkBox_EnableOffsetAlarm.Checked;
             decimal value2 = numericUpDown_AlarmTime.Value;
             Data.Device.Conf.offSetFailMinTime = decimal.ToInt32(value2);
