@@ -786,14 +786,14 @@ namespace DordeLio.Merger
 				Decimal right = numericUpDownZoomRight.Value - left;
 				// The thumb size is set to the window width so the thumb spans the zoomed area.
 				// The (int) cast truncates.
-				hScrollBarZoomHorz.LargeChange = (int)right;
+				hScrollBarZoomHorz.LargeChange = (int)Math.Max(right, 0);
 
 				hScrollBarZoomVert.Enabled = radioButtonZoomUserDef.Checked;
 				Decimal top = numericUpDownZoomTop.Value;
 				hScrollBarZoomVert.Value = (int)top;
 
 				Decimal bottom = numericUpDownZoomBottom.Value  - top;
-				hScrollBarZoomVert.LargeChange = (int)bottom;
+				hScrollBarZoomVert.LargeChange = (int)Math.Max(bottom, 0);
 
 				EarnDialog();
 			}
