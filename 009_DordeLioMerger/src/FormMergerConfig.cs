@@ -1207,7 +1207,7 @@ namespace DordeLio.Merger
             MergerSrcDev[] imagers = this.Data.Device.Conf.Imagers;
             int selectedDevice = this.SelectedDevice;
             int length = (imagers != null) ? imagers.Length : 0;
-            if (selectedDevice < length)
+            if ((selectedDevice >= 0) && (selectedDevice < length))
             {
                 this.Enabling(false);
                 // The selection is cleared before the arrays change so no handler uses a stale
