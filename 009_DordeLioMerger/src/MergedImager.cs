@@ -625,7 +625,7 @@ namespace DordeLio.Merger
 
         protected int Imager_OnConfigChanged(int reserved)
         {
-            if (OnConfigChanged != null) OnConfigChanged(reserved);
+            if (OnConfigChanged != null) OnConfigChanged(ImagerIndex);
             return 0;
         }
 
