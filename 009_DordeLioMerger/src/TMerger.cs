@@ -2225,8 +2225,8 @@ namespace DordeLio.Merger
 			MergerData data = this.Data;
 			Rectangle[][] regions = new Rectangle[data.Imagers.Length][];
 			// The mask covers the whole merged image. It is reused when the size is unchanged and
-			// cleared so stale source indices do not survive. A resize keeps old entries that
-			// still fit.
+			// cleared so stale source indices do not survive. A resize allocates a new, empty
+			// mask.
 			int maskSize = this.Data.Device.Size.Height * data.Device.Size.Width;
 			if (this.overlapMask == null)
 			{
@@ -2234,7 +2234,7 @@ namespace DordeLio.Merger
 			}
 			else if (this.overlapMask.Length != maskSize)
 			{
-				Array.Resize<short>(ref this.overlapMask, maskSize);
+				this.overlapMask = new short[maskSize];
 			}
 			else
 			{
