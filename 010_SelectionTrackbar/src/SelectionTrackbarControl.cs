@@ -85,6 +85,7 @@ namespace SelectionTrackbar
             // non-zero again.
             if (range != 0)
             {
+                this.SetRectangles();
                 // Integer arithmetic: Width * (value - minimum) is computed in int and divided
                 // before the +0.5, so the rounding term has no effect and the result truncates.
                 // Example: Width 280, range 1000, value 500 gives 140 pixels from Left.
