@@ -50,8 +50,8 @@ namespace DordeLio.TiffContainers
 			locRect.X = 0;
 			locRect.Width = loc_width;
 			locRect.Height = loc_height;
-			// Locking in the bitmap's own pixel format passes the pixels without conversion.
-			BitmapData bmpData = Source.LockBits(locRect, ImageLockMode.ReadWrite, Source.PixelFormat);
+			// Locking as 32 bpp ARGB converts the pixels to the four-byte layout the native side reads.
+			BitmapData bmpData = Source.LockBits(locRect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 			// Stride can be larger than width times bytes per pixel because rows are padded. The
 			// native side needs it to step between rows.
 			int loc_stride = bmpData.Stride;
@@ -72,7 +72,7 @@ namespace DordeLio.TiffContainers
 			locRect.X = 0;
 			locRect.Width = loc_width;
 			locRect.Height = loc_height;
-			BitmapData bmpData = Source.LockBits(locRect, ImageLockMode.ReadWrite, Source.PixelFormat);
+			BitmapData bmpData = Source.LockBits(locRect, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 			int loc_stride = bmpData.Stride;
 			IntPtr Scan0 = bmpData.Scan0;
 			byte* ptrScan0 = (byte*)Scan0.ToPointer();
@@ -134,9 +134,9 @@ namespace DordeLio.TiffContainers
 			int loc_stride = bmpData.Stride;
 			IntPtr Scan0 = bmpData.Scan0;
 			byte* ptrScan0 = (byte*)Scan0.ToPointer();
-			currentGDIinterface->SaveAddImage(loc_width, loc_height, loc_stride, ptrScan0);
+			bool result = currentGDIinterface->SaveAddImage(loc_width, loc_height, loc_stride, ptrScan0);
 			Source.UnlockBits(bmpData);
-			return false;
+			return result;
 		}
 
 		public bool FinalizeImage()
@@ -157,6 +157,7 @@ namespace DordeLio.TiffContainers
 					// memory.
 					currentGDIinterface->Cleanup();
 					Marshal.FreeHGlobal((IntPtr)currentGDIinterface);
+					currentGDIinterface = null;
 				}
 			}
 		}
