@@ -63,12 +63,14 @@ namespace DordeLio
         // Example with factor 10 and offset 0: min = -5.5 gives -55, which is then cast to ushort.
         float newVoltLow = (float)Math.Ceiling(factor * min + offset);
         voltlow = (ushort)(newVoltLow);
+        low = min;
         lowChanged = true;
       }
       if (high > max)
       {
         float newVoltHigh = (float)Math.Floor(factor * max + offset);
         volthigh = (ushort)newVoltHigh;
+        high = max;
       }
       else if (lowChanged == false)
         return;
