@@ -82,6 +82,7 @@ namespace NorviVo.Services
                             }
                             catch (System.Exception)
                             {
+                                throw;
                             }
                         }
                     }
