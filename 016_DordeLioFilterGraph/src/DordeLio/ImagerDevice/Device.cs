@@ -2205,8 +2205,10 @@ namespace DordeLio.ImagerDevice
 						resultString = SourceName.Remove(IndexOfVID, 5);
 						resultString = resultString.Insert(IndexOfVID, String.Format("MI_{0:x02}", MIIndex));
 					}
-					// resultString is assigned only when an MI token follows the PID, and the
-					// searches below dereference it.
+					// resultString is assigned only when an MI token follows the PID; otherwise
+					// an empty string is returned before the searches below.
+					if (resultString == null)
+						return "";
 					Int32 IndexOfFirstAmp = IndexOfVID;
 					Identifier = String.Format("&{0:x04}#", 0);
 					IndexOfVID = resultString.IndexOf(Identifier, IndexOfVID, StringComparison.OrdinalIgnoreCase);
