@@ -318,6 +318,10 @@ namespace DordeLio.FilterGraph
       // This reads a 32-bit value held at byte offset 5696 inside the unmanaged block that FGunm
       // points to. The offset must match the layout of TFilterGraph_unmanaged, and a layout change
       // there silently breaks this read.
+      if (FGunm == null)
+      {
+        return;
+      }
       uint extraBuffer = *(uint*)((nint)FGunm + 5696);
 
       // A zero value means no extra buffer is held, so nothing is deleted.
@@ -332,6 +336,7 @@ namespace DordeLio.FilterGraph
       // Delete FGunm;
 
       Module1.delete(FGunm);
+      FGunm = null;
 
     }
 
