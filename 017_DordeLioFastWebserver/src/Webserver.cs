@@ -551,7 +551,12 @@ namespace DordeLio.FastWebserver
                                     posUDy = FormY;
                                     if (posUDx > dwidth) { posUDx = dwidth; }
                                     if (posUDy > dheight) { posUDy = dheight; }
-                                    screenCaptureProcess->CaptureClientAreaandCursor(posUDx, posUDy, width, height, MouseX, MouseY, true);
+                                    ps_DX9_Error = screenCaptureProcess->CaptureClientAreaandCursor(posUDx, posUDy, width, height, MouseX, MouseY, true);
+                                    if (ps_DX9_Error != null)
+                                    {
+                                        delete(ps_DX9_Error);
+                                    }
+                                    ps_DX9_Error = null;
                                 }
 
                                 CommandToMainForm((int)(ScreenCaptureModePixControlExt + 1000), PixControlExtParameters, "");
@@ -1657,7 +1662,14 @@ namespace DordeLio.FastWebserver
                     {
                         if (clients[i].TheClientState == TheClient.ClientsStates.Idle)
                         {
-                            clients[i].clientsSocket = localHost.EndAccept(ar);
+                            try
+                            {
+                                clients[i].clientsSocket = localHost.EndAccept(ar);
+                            }
+                            catch (Exception)
+                            {
+                                return;
+                            }
                             clients[i].TheClientState = TheClient.ClientsStates.Accespted;
                             i = MaxClients;
                         }
@@ -1669,6 +1681,17 @@ namespace DordeLio.FastWebserver
                 Number_of_connected_clients++;
                 NewClientAccepted = true;
                 AddNumberofClients.ReleaseMutex();
+            }
+            else
+            {
+                try
+                {
+                    localHost.EndAccept(ar).Close();
+                    localHost.BeginAccept(new AsyncCallback(AsyncCallbackFunc), 0);
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
