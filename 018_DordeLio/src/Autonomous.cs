@@ -621,7 +621,7 @@ namespace DordeLio
                     // array by j stays in range.
                     if (kCalcObj)
                     {
-                        for (int j = 0; j < DevCalcObj.Operands.Length; j++)
+                        for (int j = 0; j < CondMeasObjLenDev; j++)
                         {
                             // Local operand indices point into the full local lists. They are
                             // translated into the camera's numbering of autonomous areas before
@@ -671,7 +671,7 @@ namespace DordeLio
                     // reported once instead of failing with an index error.
                     if (kParam)
                     {
-                        for (int j = 0; j < DevCalcObj.Params.Length; j++)
+                        for (int j = 0; j < CParamLenRecv; j++)
                         {
                             kIntegrity = CompareAutonomousParameter(DevCalcObj.Params[j], LocCalcObj.Params[j], "Calc.Obj[{0}].Params[" + j + "]", DCount) && kIntegrity;
                         }
@@ -694,7 +694,7 @@ namespace DordeLio
                     kIntegrity = kOptions && kIntegrity;
                     if (kOptions)
                     {
-                        for (int j = 0; j < DevCalcObj.Options.Length; j++)
+                        for (int j = 0; j < COptLenRecv; j++)
                             kIntegrity = CompareAutonomousParameter(DevCalcObj.Options[j], LocCalcObj.Options[j], "Calc.Obj[{0}].Options[" + j + "]", DCount) && kIntegrity;
                     }
 
