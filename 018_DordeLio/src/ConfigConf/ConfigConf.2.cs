@@ -260,7 +260,7 @@ namespace DordeLio.ConfigConf {
         [DefaultValue(false)]
         public bool Range;
 
-        [DefaultValue(1)]
+        [DefaultValue(2)]
         public int PenWidth;
 
         /// <summary>
