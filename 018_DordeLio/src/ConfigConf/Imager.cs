@@ -208,6 +208,7 @@ namespace DordeLio.ConfigConf
             TTargetSlope = new PIFSlope(pif.TTargetSlope);
             TIntSlope = new PIFSlope(pif.TIntSlope);
             TCenterPixelSlope = new PIFSlope(pif.TCenterPixelSlope);
+            FailSafeDependsOnAlarm = pif.FailSafeDependsOnAlarm;
             // The copy keeps the source's channel count, and each channel is deep-copied.
             // pif.Channel must not be null, otherwise this throws.
             Channel = new PIFoutChannel[pif.Channel.Length];
