@@ -28,7 +28,7 @@ namespace DordeLio.ConfigConf
       TempRange = new Range(SV.TempRange);
       nTempRange = SV.nTempRange;
       AutoRangeMode = SV.AutoRangeMode;
-      TempRangeScale = SV.TempRangeScale;
+      TempRangeScale = new Range(SV.TempRangeScale);
       HideAllTools = SV.HideAllTools;
     }
 
