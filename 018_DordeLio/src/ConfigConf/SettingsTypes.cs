@@ -371,9 +371,8 @@ namespace DordeLio.ConfigConf
       bool sg = dov.ShowMeasureAreaGrippers;
       ShowMeasureAreaGrippers = sg;
       ShowTempProfileGripperLabels = dov.ShowTempProfileGripperLabels;
-      // Gripper labels take the grippers flag, not the source's ShowMeasureAreaGripperLabels, so
-      // the copy can differ from the original there.
-      ShowMeasureAreaGripperLabels = sg;
+      // Gripper labels take the source's ShowMeasureAreaGripperLabels.
+      ShowMeasureAreaGripperLabels = dov.ShowMeasureAreaGripperLabels;
       StaggerMeasureAreas = dov.StaggerMeasureAreas;
       ShowMeasureAreaName = dov.ShowMeasureAreaName;
       AdjustNameAtBorder = dov.AdjustNameAtBorder;
