@@ -319,6 +319,7 @@ namespace DordeLio.ConfigConf
 			WidthOfLine = linescanner.WidthOfLine;
 			Feedrate = linescanner.Feedrate;
 			WidthOfLineUnit = linescanner.WidthOfLineUnit;
+			UserScanTime = linescanner.UserScanTime;
 			P1 = linescanner.P1;
 			P2 = linescanner.P2;
 			P1F = linescanner.P1F;
