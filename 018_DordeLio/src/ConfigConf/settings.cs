@@ -925,6 +925,7 @@ namespace DordeLio.ConfigConf
       HistoryViewerInstanceLayoutMode = recording.HistoryViewerInstanceLayoutMode;
 
       SnapshotFileType = recording.SnapshotFileType;
+      currentTSnapshotSubfolderSelectionMode = recording.currentTSnapshotSubfolderSelectionMode;
       TrigSnapshotsToMRUList = recording.TrigSnapshotsToMRUList;
       TrigRecSaveFile = recording.TrigRecSaveFile;
 
