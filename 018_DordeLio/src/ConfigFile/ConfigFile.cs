@@ -408,7 +408,7 @@ namespace ConfigFile
         {
             if ((object)polygon2 != null)
             {
-                if (polygon2.Points != null)
+                if (polygon2.Points != null && polygon.Points != null)
                 {
                     Point[] P = polygon.Points;
                     int Len = P.Length;
@@ -429,7 +429,7 @@ namespace ConfigFile
         {
             if ((object)polygon2 == null)
                 return (object)polygon != null;
-            return polygon.Points != polygon2.Points;
+            return !(polygon == polygon2);
         }
 
         [XmlIgnore]
@@ -565,7 +565,7 @@ namespace ConfigFile
         }
         public static bool operator !=(PolygonF polygon, PointF[] points)
         {
-            return polygon.Points != points;
+            return !(polygon == points);
         }
 
         [XmlIgnore]
