@@ -184,10 +184,9 @@ namespace DordeLio.ConfigFlightBox2
                     // field is always Celsius. Example: 50 °F gives (50 - 32) * 5 / 9 = 10 °C.
                     double K = ((double)value - 32) * 5.0 / 9.0;
                     float value2 = (K < ((double)this.palette_temperature_max - 1)) ? (float)K : (float)((double)this.palette_temperature_max - 1);
-                    // In Fahrenheit mode the stored minimum is floored at 0 °C and rounded to one
-                    // decimal. Entering 14 °F (-10 °C) therefore stores 0. The Celsius branch
-                    // above has neither the floor nor the rounding.
-                    this.palette_temperature_min = (float)Math.Round((decimal)((value2 > 0) ? value2 : 0.0f), 1);
+                    // In Fahrenheit mode the stored minimum is rounded to one decimal. Entering
+                    // 14 °F therefore stores -10.0. The Celsius branch above has no rounding.
+                    this.palette_temperature_min = (float)Math.Round((decimal)value2, 1);
                 }
             }
         }
