@@ -157,7 +157,7 @@ namespace DordeLio
                 // The gauge bars use the label positions, so they follow this packing.
                 for (int i = 0; i < Count; ++i)
                 {
-                    if (LabelsName[i].Visible)
+                    if (i == 0 || Values[i] >= 0)
                     {
                         LabelsName[i].Location = new System.Drawing.Point(4, hs * j + 10);
                         LabelsValue[i].Location = new System.Drawing.Point(214, hs * j + 10);
@@ -225,14 +225,15 @@ namespace DordeLio
                 // value hides its row. A change in visibility triggers a relayout through
                 // LabelsShow.
                 bool nv = v >= 0;
-                if (nv != LabelsName[index].Visible)
+                bool ov = Values[index] >= 0;
+                Values[index] = v;
+                if (nv != ov)
                 {
                     LabelsPixel[index].Visible = nv;
                     LabelsValue[index].Visible = nv;
                     LabelsName[index].Visible = nv;
                     LabelsShow();
                 }
-                Values[index] = v;
             }
         }
 
