@@ -215,11 +215,11 @@ namespace DordeLio {
 				bool doExtend = false;
 				// Keeps widening the axis until both entered values fit inside CurRange.
 				// ExtendRange then applies the clamps and rebuilds the scales only once.
-				while (Convert.ToSingle(numericUpDownLowValue.Value) < CurRange.Min) {
+				while (DisplayToCelsius(numericUpDownLowValue.Value) < CurRange.Min) {
 					doExtend = true;
 					ExtendRangeHelper(true, false);
 				}
-				while (Convert.ToSingle(numericUpDownHighValue.Value) > CurRange.Max) {
+				while (DisplayToCelsius(numericUpDownHighValue.Value) > CurRange.Max) {
 					doExtend = true;
 					ExtendRangeHelper(false, true);
 				}
@@ -234,6 +234,12 @@ namespace DordeLio {
 				timerAutoApply.Enabled = false;
 				timerAutoApply.Enabled = true;
 			}
+		}
+
+		private float DisplayToCelsius(decimal v) {
+			if (!IsFahrenheit) return (float)v;
+			if (IsDelta) return (float)(v * (decimal)(5.0 / 9.0));
+			return (float)((v - 32) * (decimal)(5.0 / 9.0));
 		}
 
 		void EnablingOKApply() {
@@ -1223,6 +1229,7 @@ namespace DordeLio {
         private void comboBoxAnalogOutputMode_DrawItem(object sender, DrawItemEventArgs e)
         {
             e.DrawBackground();
+			if (e.Index < 0) return;
 			string s = (sender as ComboBox).Items[e.Index].ToString();
 			// Disabled entries are drawn grey with their "-d-" marker stripped, so the user never
 			// sees the prefix.
