@@ -123,9 +123,10 @@ namespace DordeLio
         private void FormConfigLinescanner_FormClosed(object sender, FormClosedEventArgs e)
         {
             Point loc = Location;
-            // The location is stored even when the form is minimized or moved off screen. Reading
-            // it back needs Appl, which Load checks for null but this handler does not.
-            Appl.Main.LSDlgLoc = loc;
+            // The location is stored even when the form is minimized or moved off screen. Storing
+            // it needs Appl, which is checked for null as in Load.
+            if (null != Appl)
+                Appl.Main.LSDlgLoc = loc;
         }
 
         private void tabControlLinescanner_SelectedIndexChanged(object sender, EventArgs e)
@@ -348,11 +349,10 @@ namespace DordeLio
                 }
                 toolTip.SetToolTip(numericUpDownLineRate, toolText);
                 toolTip.SetToolTip(labelHistoryLinerateNote, toolText);
-
-                // The lock is released only inside this branch. With srcPixels of 0 it stays set,
-                // and later calls return early at the top.
-                LockPresentationControls = false;
             }
+
+            // The lock is released in every case, including a srcPixels of 0.
+            LockPresentationControls = false;
 
             return;
         }
@@ -520,6 +520,10 @@ namespace DordeLio
                     {
                         AuxPoints[i] = points[i + 1];
                     }
+                }
+                else if (AuxPoints != null)
+                {
+                    Array.Resize<Point>(ref AuxPoints, 0);
                 }
 
                 //Fill in the auxiliary control
