@@ -298,7 +298,7 @@ namespace DordeLio {
       if (!Two) {
         SetNumericUpDown(numericUpDownOffset, (decimal)((float)((float)numericUpDownP1SetPoint.Value - (float)numericUpDownP1ActualVal.Value)));
         SetNumericUpDown(numericUpDownGain, 1);
-      } else {
+      } else if (numericUpDownP2ActualVal.Value != numericUpDownP1ActualVal.Value) {
         Gain = (float)numericUpDownP2SetPoint.Value - (float)numericUpDownP1SetPoint.Value;
         Gain = Gain / (float.Parse(numericUpDownP2ActualVal.Value.ToString()) - float.Parse(numericUpDownP1ActualVal.Value.ToString()));
         Offset = (float)numericUpDownP2SetPoint.Value - float.Parse(numericUpDownP2ActualVal.Value.ToString()) * Gain;
@@ -589,7 +589,7 @@ namespace DordeLio {
 
     private void buttonImport_Click(object sender, EventArgs e) {
       // The chosen folder is written back into the application's directory settings through ref.
-      Import(ExtCal.Filename, ref Appl.Directories.ExtCaliPath, rm);
+      if (Import(ExtCal.Filename, ref Appl.Directories.ExtCaliPath, rm)) Init();
     }
 
     private void buttonExport_Click(object sender, EventArgs e) {
