@@ -149,7 +149,7 @@ namespace DordeLio
 			string fileName = openFileDialog.FileName;
 			int num = (int)new FileInfo(fileName).Length;
 			byte[] array = new byte[num];
-			using (BinaryReader binaryReader = new BinaryReader(File.Open(fileName, FileMode.Open)))
+			using (BinaryReader binaryReader = new BinaryReader(File.Open(fileName, FileMode.Open, FileAccess.Read)))
 			{
 				binaryReader.Read(array, 0, num);
 			}
@@ -488,7 +488,17 @@ namespace DordeLio
 					XmlSerializer xmlSerializer = new XmlSerializer(typeof(FirmwarePath[]));
 					StreamReader textReader = new StreamReader(input);
 					XmlReaderSettings xmlReaderSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
-					FirmwarePath[] array = (FirmwarePath[])xmlSerializer.Deserialize(XmlReader.Create(textReader, xmlReaderSettings));
+					FirmwarePath[] array;
+					try
+					{
+						array = (FirmwarePath[])xmlSerializer.Deserialize(XmlReader.Create(textReader, xmlReaderSettings));
+					}
+					catch (InvalidOperationException)
+					{
+						textReader.Close();
+						error_text = resManager.GetString("Err_FirmwareUpdate_NoInternetConnection");
+						return;
+					}
 					textReader.Close();
 					input.Close();
 					int i = 0;
