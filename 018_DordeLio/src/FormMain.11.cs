@@ -821,23 +821,23 @@ namespace DordeLio
         {
             byte SourceFilter = 0;
             string Ext = Path.GetExtension(SrcFile);
-            if (string.Compare(Ext, ".ravi", false) == 0)
+            if (string.Compare(Ext, ".ravi", true) == 0)
             {
                 SourceFilter = 1;
             }
-            else if (string.Compare(Ext, ".~avi", false) == 0)
+            else if (string.Compare(Ext, ".~avi", true) == 0)
             {
                 SourceFilter = 1;
             }
-            else if (string.Compare(Ext, ".jpg", false) == 0)
+            else if (string.Compare(Ext, ".jpg", true) == 0)
             {
                 SourceFilter = 3;
             }
-            else if (string.Compare(Ext, ".tiff", false) == 0)
+            else if (string.Compare(Ext, ".tiff", true) == 0)
             {
                 SourceFilter = 3;
             }
-            else if (string.Compare(Ext, ".png", false) == 0)
+            else if (string.Compare(Ext, ".png", true) == 0)
             {
                 SourceFilter = 3;
             }
