@@ -547,12 +547,14 @@ namespace DordeLio {
 					? true
 					: errorPossibly;
 				tempRangeCalifile = effCurr.TempRange;
-				tempRange = tempRanges[nTempRange];
-				if (tempRangeCalifile.Min != tempRange.TempLo) errorPossibly = true;
-				// Returns without a warning only when field of view, text, and both range limits
-				// all match.
-				if (tempRangeCalifile.Max == tempRange.TempHi && !errorPossibly) {
-					return;
+				if (nTempRange < tempRanges.Length) {
+					tempRange = tempRanges[nTempRange];
+					if (tempRangeCalifile.Min != tempRange.TempLo) errorPossibly = true;
+					// Returns without a warning only when field of view, text, and both range limits
+					// all match.
+					if (tempRangeCalifile.Max == tempRange.TempHi && !errorPossibly) {
+						return;
+					}
 				}
 			}
 			msg = String.Format(rm.GetString("Err_LoadingCalifiles"),
