@@ -526,7 +526,7 @@ namespace DordeLio
         [return: MarshalAs(UnmanagedType.U1)]
         bool CheckCreatingInitialBlackoutPanel()
         {
-            if (ImagerFG.ImagerNeedsDirectAutoSkim && (Conf != null || !Conf.Settings.AutoFlag.Enable))
+            if (ImagerFG.ImagerNeedsDirectAutoSkim && (Conf == null || !Conf.Settings.AutoFlag.Enable))
                 if (InitialBlackoutPanel == null)
                 {
                     // The deadline is five seconds after the current timeGetTime value, in
