@@ -108,7 +108,7 @@ namespace DordeLio
 					// slot: with 4 Objects, index 5 maps to CalcObjects[0] and index 6 to
 					// CalcObjects[1]. Index 4 gives -1, so no alarms are bound.
 					Index = -1 - Conf.Measuring.Objects.Length + Index;
-					if (Index < Conf.Measuring.CalcObjects.Length)
+					if (Index >= 0 && Index < Conf.Measuring.CalcObjects.Length)
 						Alarms = Conf.Measuring.CalcObjects[Index].Alarms;
 				}				
 				if (Alarms != null)
