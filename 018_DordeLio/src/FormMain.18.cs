@@ -690,7 +690,7 @@ namespace DordeLio
                                 superConfig.SnapshotOnAlarmDelay = (short)decimal.ToUInt16(num2);
                                 superConfig.EventGrabber = Conf.Settings.EventGrabber;
                                 superConfig.EventGrabber.IsGrabberArea =
-                                    (Conf.Settings.EventGrabber.GrabberIndex == b);
+                                    (Conf.Settings.EventGrabber.GrabberIndex == superConfig.TempPickerListIndex);
                             }
 
                             fLowerThreshForAltSubsection =
