@@ -25,9 +25,9 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace DordeLio {
   public partial class FormMain : System.Windows.Forms.Form, IWin32Window {
     private void UpdateToolDigitalFlow(bool rebuild) {
-      // Nothing is built until a filter graph exists. If ImagerFG is null the check passes, and
-      // the ImagerFG read below then throws.
-      if ((ImagerFG != null) && !ImagerFG.IsAnyGraphBuilt) {
+      // Nothing is built until a filter graph exists. If ImagerFG is null the method returns at
+      // once.
+      if ((ImagerFG == null) || !ImagerFG.IsAnyGraphBuilt) {
         return;
       }
 
