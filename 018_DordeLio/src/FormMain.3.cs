@@ -218,6 +218,8 @@ namespace DordeLio
 
 						dockPanel.ResumeLayout(true, true);
 					} catch (System.Exception) {
+						dockPanel.ResumeLayout(true, true);
+						SetStandardConfig();
 					}
 				} else {
 					SetStandardConfig();
@@ -379,6 +381,10 @@ namespace DordeLio
 
 					dockPanel.ResumeLayout(true, true);
 				} catch (System.Exception) {
+					dockPanel.ResumeLayout(true, true);
+					if (mainDockContent.DockPanel == null) {
+						mainDockContent.Show(dockPanel, DockState.Document);
+					}
 				}
 			}
 			LoadToolbarAlignment();
