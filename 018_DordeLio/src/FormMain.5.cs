@@ -108,7 +108,7 @@ namespace DordeLio
 
 							// Insertion keeps the menu sorted alphabetically by text, ignoring
 							// case; an item that sorts after all others is appended.
-							for (j = 0; j < itemCol.Count; j++)
+							for (j = RunTimeLanguagesIndex; j < itemCol.Count; j++)
 							{
 								if (String.Compare(menuItemLang.Text, itemCol[j].Text, true) <= 0)
 								{
