@@ -528,6 +528,8 @@ namespace DordeLio
 					// Filter indices are 1-based while the file type enum starts at 0, so the
 					// first filter maps to the first type.
 					SType = (ConfigConf.TSnapshotFiletype)(_SaveFileDialog.FilterIndex - 1);
+				} else {
+					Filename = null;
 				}
 			} else {
 				SType = FileType_ForNotFileDialog;
