@@ -766,7 +766,7 @@ namespace DordeLio
                 v.EnableMouseButtons = false;
             }
 
-            Size ResolutionForDrawing = ImagerFG.get_ResolutionForRenderingIR(VideoIndex);
+            Size ResolutionForDrawing = Bmp.Size;
             Size ResolutionForRendering = ImagerFG.get_ResolutionForRenderingIR(VideoIndex);
             v.ResizeCanvas(ResolutionForRendering, ResolutionForDrawing);
 
