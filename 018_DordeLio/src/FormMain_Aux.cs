@@ -780,7 +780,7 @@ namespace DordeLio
     {
         BinaryServerFormatterSinkProvider serverProvider1 = new BinaryServerFormatterSinkProvider();
         BinaryClientFormatterSinkProvider clientProvider1 = new BinaryClientFormatterSinkProvider();
-        serverProvider1.TypeFilterLevel = TypeFilterLevel.Full;
+        serverProvider1.TypeFilterLevel = TypeFilterLevel.Low;
         Dictionary<string, string> properties1 = new Dictionary<string, string>();
         string portName1 = "ImagerInstComm";
         if (InstanceName.Length > 0)
@@ -791,9 +791,8 @@ namespace DordeLio
             properties1["authorizedGroup"] = currentIdentity.Name;
         ipcChannel = new IpcChannel(properties1, clientProvider1, serverProvider1);
         ChannelServices.RegisterChannel(ipcChannel, false);
-        RemotingConfiguration.RegisterWellKnownServiceType(typeof(InstCommObject), "InstCommObject", WellKnownObjectMode.Singleton);
-
-        instCommObject = (InstCommObject)Activator.GetObject(typeof(InstCommObject), "ipc://" + portName1 + "/InstCommObject");
+        instCommObject = new InstCommObject();
+        RemotingServices.Marshal(instCommObject, "InstCommObject");
         instCommObject.OnArguments += new InstCommObject.Arguments(InvokeArguments);
         instCommObject.OnClose += new InstCommObject.Close(InvokeClose);
         instCommObject.OnReinit += new InstCommObject.Reinit(InvokeReinit);
