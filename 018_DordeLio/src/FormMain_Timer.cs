@@ -167,7 +167,7 @@ namespace DordeLio
 									}
 									break;
 								case ConfigConf.PifOutMode.Alarm:
-									SetAlarmToPIF(CheckAlarmsToPIF((ushort)i), i);
+									SetAlarmToPIF(CheckAlarmsToPIF((ushort)(1 << i)), 1 << i);
 									break;
 								default:
 									break;
