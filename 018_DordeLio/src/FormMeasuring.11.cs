@@ -20,6 +20,19 @@ namespace DordeLio
             // 
             // groupBoxImageInformationColors
             // 
+            this.groupBoxImageInformationColors.Controls.Add(this.checkBoxImgInfoColorsAltSpot);
+            this.groupBoxImageInformationColors.Controls.Add(this.checkBoxImgInfoColorsContrast);
+            this.groupBoxImageInformationColors.Controls.Add(this.buttonImgInfoColorsColdspotContrast);
+            this.groupBoxImageInformationColors.Controls.Add(this.buttonImgInfoColorsHotspotContrast);
+            this.groupBoxImageInformationColors.Controls.Add(this.buttonImgInfoColorsNormalContrast);
+            this.groupBoxImageInformationColors.Controls.Add(this.buttonImgInfoColorsGeneralContrast);
+            this.groupBoxImageInformationColors.Controls.Add(this.buttonImgInfoColorsColdspot);
+            this.groupBoxImageInformationColors.Controls.Add(this.buttonImgInfoColorsHotspot);
+            this.groupBoxImageInformationColors.Controls.Add(this.buttonImgInfoColorsNormal);
+            this.groupBoxImageInformationColors.Controls.Add(this.buttonImgInfoColorsGeneral);
+            this.groupBoxImageInformationColors.Controls.Add(this.labelImgInfoColorsStandard);
+            this.groupBoxImageInformationColors.Controls.Add(this.labelImgInfoColorsColdspot);
+            this.groupBoxImageInformationColors.Controls.Add(this.labelImgInfoColorsHotspot);
             this.groupBoxImageInformationColors.Controls.Add(this.labelImgInfoColorsNormal);
             this.groupBoxImageInformationColors.Controls.Add(this.labelImgInfoColorsGeneral);
             resources.ApplyResources(this.groupBoxImageInformationColors, "groupBoxImageInformationColors");
