@@ -637,7 +637,7 @@ namespace DordeLio
 									{
 										shift--;
 									}
-									else if (overThis > SelAreaIndex)
+									else
 										array[shift] = overThis;
 								}
 
@@ -768,6 +768,8 @@ namespace DordeLio
 
 		private void comboBoxEventGrabberTriggeringMeasureArea_OnDrawItem(object sender, DrawItemEventArgs e)
 		{
+			if (e.Index < 0)
+				return;
 			bool isSecondary = Objects.Meas[e.Index].SecondaryObject;
 
 			// Secondary entries skip the background and are drawn light gray, so they look
@@ -779,6 +781,8 @@ namespace DordeLio
 			Brush b = isSecondary ? System.Drawing.Brushes.LightGray : new SolidBrush(e.ForeColor);
 
 			e.Graphics.DrawString(Objects.Meas[e.Index].Name, e.Font, b, pointF);
+			if (!isSecondary)
+				b.Dispose();
 		}
 		#region Interaktionen Alarm-Tab / Event-Grabber-Tab
 
@@ -841,6 +845,8 @@ namespace DordeLio
 		private void comboBoxMeasureMode_DrawItem(object sender, DrawItemEventArgs e)
 		{
 			e.DrawBackground();
+			if (e.Index < 0)
+				return;
 
 			string text = ((ComboBox)sender).Items[e.Index].ToString();
 
