@@ -62,9 +62,12 @@ namespace DordeLio
 				}
 				else
 				{
-					// Unchecking falls back to Normal even when the other mode box was the one
-					// just checked, because that box's handler sets its mode afterwards.
-					this.Objects.Meas[this.SelAreaIndex].currentNormalIncludeExcludeObjectMode = NormalIncludeExcludeObjectMode.Normal;
+					// Unchecking falls back to Normal only when the other mode box is not the one
+					// just checked, so that box's chosen mode is kept.
+					if (!this.checkBoxExcludeArea.Checked)
+					{
+						this.Objects.Meas[this.SelAreaIndex].currentNormalIncludeExcludeObjectMode = NormalIncludeExcludeObjectMode.Normal;
+					}
 				}
 				// The controls are refilled so they show the updated model state.
 				this.FillControlsMeasureAreas(false);
@@ -82,7 +85,7 @@ namespace DordeLio
 					this.checkBoxHotSpot.Checked = false;
 					this.checkBoxColdSpot.Checked = false;
 				}
-				else
+				else if (!this.checkBoxIncludeArea.Checked)
 				{
 					this.Objects.Meas[this.SelAreaIndex].currentNormalIncludeExcludeObjectMode = NormalIncludeExcludeObjectMode.Normal;
 				}
