@@ -583,9 +583,9 @@ namespace DordeLio
 									do
 									{
 										int area = areas[readIndex];
-										int selAreaIndex = this.SelAreaIndex;
+										int selAreaIndex = areaIndex;
 										// Super-area members are compacted in place and compared
-										// against SelAreaIndex. Members above it move down by one,
+										// against the removed index. Members above it move down by one,
 										// so they still refer to the same areas after removal.
 										if (area == selAreaIndex)
 										{
