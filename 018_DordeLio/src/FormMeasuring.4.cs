@@ -115,11 +115,11 @@ namespace DordeLio
 								else
 								{
 									// n is the calculated-object position counted from the first
-									// index past the measuring objects. Unlike the instance
-									// overload, n is shifted down by one and clamped at 0, so n 0
-									// and n 1 both resolve to Calc[0].
+									// index past the measuring objects. As in the instance
+									// overload, n 0 is the separator and yields empty text, and
+									// n 1 resolves to Calc[0].
 									n = operand_1_3 - m;
-									if (n < lc)
+									if (n > 0 && n <= lc)
 									{
 										x = n - 1;
 										x = (x > 0 ? x : 0);
@@ -396,7 +396,7 @@ namespace DordeLio
 					oldOperand = oldOperand - measLength - 1;
 					oldSecondary = objects.Calc[oldOperand].SecondaryObject;
 				}
-				else if (oldOperand < measLength)
+				else if (oldOperand >= 0 && oldOperand < measLength)
 				{
 					oldSecondary = meas[oldOperand].SecondaryObject;
 					isOldMeas = true;
@@ -509,7 +509,7 @@ namespace DordeLio
 					{
 						secondaryObject1 = objects.Calc[firstOperandSelected - measLength - 1].SecondaryObject;
 					}
-					else if (firstOperandSelected < measLength)
+					else if (firstOperandSelected >= 0 && firstOperandSelected < measLength)
 					{
 						secondaryObject1 = meas[firstOperandSelected].SecondaryObject;
 					}
