@@ -236,9 +236,9 @@ namespace DordeLio
 						OPTICS optics;
 						int OpticsIndex = comboBoxOptics.SelectedIndex;
 						int TRange = comboBoxTempRange.SelectedIndex;
-						// Throws if no optics or temperature range is selected (index -1). The
+						// Skipped if no optics or temperature range is selected (index -1). The
 						// framerate lookup result is discarded.
-						Framerates = Cali.Temperature.Optics[OpticsIndex].TempRanges[TRange].Framerates;
+						Framerates = (OpticsIndex >= 0 && TRange >= 0) ? Cali.Temperature.Optics[OpticsIndex].TempRanges[TRange].Framerates : null;
 						if (Framerates != null && Framerates.Length > 0) {
 							optics = Cali.GetOptics(comboBoxOptics.SelectedIndex);
 							Range IndexTRange = Cali.GetTempRange(optics, TRange);
