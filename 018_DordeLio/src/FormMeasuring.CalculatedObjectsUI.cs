@@ -151,11 +151,11 @@ namespace DordeLio
 
                         Objects.Calc[SelAreaIndex - Objects.Meas.Length - 1] = TmpObject;
 
-                        // Loop start is SelAreaIndex - Meas.Length, which is one past the selected
-                        // object's own Calc slot. With dir=-1 that is the slot the object moved
-                        // out of, now held by the neighbour that moved down; only entries from
-                        // there on are remapped.
-                        for (int i = SelAreaIndex - Objects.Meas.Length; i < Objects.Calc.Length; i++)
+                        // Every calculated object is remapped, including the two swapped ones,
+                        // since after the swap either of them may hold a reference to the other
+                        // slot.
+                        // All entries from the start of Calc are checked.
+                        for (int i = 0; i < Objects.Calc.Length; i++)
                         {
                             CalculatedObject Func = Objects.Calc[i];
 
@@ -242,9 +242,9 @@ namespace DordeLio
         protected void OperandChanged(ComboBox comboBox)
         {
             // Entries beginning with "-" are separators; Tag holds the last valid index to fall
-            // back to. Tag must have been set to an int before, or the cast throws.
-            if (comboBox.SelectedItem.ToString().StartsWith("-"))
-                comboBox.SelectedIndex = (int)comboBox.Tag;
+            // back to, or no selection when none was valid before.
+            if (Convert.ToString(comboBox.SelectedItem).StartsWith("-"))
+                comboBox.SelectedIndex = (comboBox.Tag != null) ? (int)comboBox.Tag : -1;
             else
             {
                 comboBox.Tag = comboBox.SelectedIndex;
@@ -518,7 +518,7 @@ namespace DordeLio
                 short[] tmpO = TmpCO.Operands;
 
                 if (tmpO != null)
-                    if (Index < tmpO.Length)
+                    if (Index < tmpO.Length && tmpO[Index] < Func.Items.Count)
                         Func.SelectedIndex = tmpO[Index];
             }
         }
