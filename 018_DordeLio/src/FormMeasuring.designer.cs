@@ -474,8 +474,8 @@ namespace DordeLio {
     }
     protected void BrowseRecordingTemplate() {
       System.Windows.Forms.FolderBrowserDialog folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
-      System.IO.Directory.CreateDirectory(textBoxRecordingTemplatePath.Text);
-      folderBrowserDialog.SelectedPath = textBoxRecordingTemplatePath.Text;
+      if (System.IO.Directory.Exists(textBoxRecordingTemplatePath.Text))
+        folderBrowserDialog.SelectedPath = textBoxRecordingTemplatePath.Text;
       folderBrowserDialog.Description = "Browse path for recording template";
       if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
         textBoxRecordingTemplatePath.Text = folderBrowserDialog.SelectedPath;
