@@ -106,8 +106,14 @@ public class FormMessage : System.Windows.Forms.Form
         }
         //
         if (modal) return ShowDialog(owner);
-        // Provide means for modeless forms to close themselves when the "OK" button was pressed:
+        // Provide means for modeless forms to close themselves when any answer button was pressed:
         buttonOK.Click+= new System.EventHandler(this.buttonOK_OnClick);
+        buttonCancel.Click += new System.EventHandler(this.buttonOK_OnClick);
+        buttonYes.Click += new System.EventHandler(this.buttonOK_OnClick);
+        buttonNo.Click += new System.EventHandler(this.buttonOK_OnClick);
+        buttonIgnore.Click += new System.EventHandler(this.buttonOK_OnClick);
+        buttonAbort.Click += new System.EventHandler(this.buttonOK_OnClick);
+        buttonRetry.Click += new System.EventHandler(this.buttonOK_OnClick);
         Show(owner);
         // A modeless call always returns OK at once, whatever the user later clicks. The real
         // choice is only available afterwards through DialogResult and the values written in
