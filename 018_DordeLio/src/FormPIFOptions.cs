@@ -1051,9 +1051,9 @@ namespace DordeLio
                         VideoFormat[] videoConfig = ImagerFG.GetVideoConfig(vf);
                         if (videoConfig != null)
                         {
-                            OPTICS optics = Cali.GetOptics(0);
-                            // The framerate lookup always uses optics 0, not opticsIndex, while
-                            // the range label above uses opticsIndex.
+                            OPTICS optics = Cali.GetOptics((ushort)opticsIndex);
+                            // The framerate lookup uses opticsIndex, as does the range label
+                            // above.
                             if (Cali.GetFramerateIndex(optics, Cali.GetTempRange(optics, tr), (ushort)videoConfig[0].FR) >= 0)
                             {
                                 if (formats.Length != 0)
