@@ -47,6 +47,12 @@ namespace DordeLio
 			this.hWndMonitorAppl = null;
 			// Subscribed here, before Shown starts the read, so that no progress event is missed.
 			this.ImagerFG.OnReadCaliDataFromDeviceProgress += new DordeLio.FilterGraph.OnReadCaliDataFromDeviceProgressEventHandler(this.OnReadCaliDataFromDeviceProgress);
+			this.FormClosed += new FormClosedEventHandler(this.FormProgressGetDeviceCalidata_FormClosed);
+		}
+
+		private void FormProgressGetDeviceCalidata_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			this.ImagerFG.OnReadCaliDataFromDeviceProgress -= new DordeLio.FilterGraph.OnReadCaliDataFromDeviceProgressEventHandler(this.OnReadCaliDataFromDeviceProgress);
 		}
 
 		private void InitializeComponent()
