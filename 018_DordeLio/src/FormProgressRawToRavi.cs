@@ -147,8 +147,8 @@ namespace DordeLio
 
 			wp = msg.WParam;
 			lp = msg.LParam;
-			lParam = unchecked((UInt32)lp.ToInt32()); 
-			wParam = (UInt16) wp.ToInt32(); 
+			lParam = unchecked((UInt32)lp.ToInt64()); 
+			wParam = unchecked((UInt16) wp.ToInt64()); 
 
 			switch(msg.Msg)
 			{
