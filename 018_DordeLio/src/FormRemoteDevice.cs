@@ -284,8 +284,8 @@ namespace DordeLio
                 return "";
             }
 
-            // The character just before the first dot is taken as part of the address without
-            // being checked.
+            // The character just before the first dot is taken as part of the address; the
+            // result is checked for digits and dots only before it is returned.
             start = end - 1;
             if (start > 0)
             {
@@ -316,7 +316,15 @@ namespace DordeLio
                     if (end >= str.Length) break;
                 }
             }
-            return (str.Substring(start, end - start));
+            System.String result = str.Substring(start, end - start);
+            foreach (char c in result)
+            {
+                if (!char.IsDigit(c) && ('.' != c))
+                {
+                    return "";
+                }
+            }
+            return (result);
         }
 
         /// <summary>
