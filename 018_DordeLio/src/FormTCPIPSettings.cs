@@ -198,10 +198,10 @@ namespace DordeLio
 
       if (DeviceIsConnected)
       {
-        // X8 pads to at least eight hex digits. A separator goes in every two digits. Each insert
+        // X12 pads to the twelve hex digits of a MAC address. A separator goes in every two digits. Each insert
         // adds three characters, so the next position moves by 5. For example, 0x0012AB34 gives
-        // "00 : 12 : AB : 34".
-        string str = this.MACAddress.ToString("X8");
+        // "00 : 00 : 00 : 12 : AB : 34".
+        string str = this.MACAddress.ToString("X12");
 
         for (int startIndex = 2; startIndex < str.Length; startIndex += 5)
         {
