@@ -172,14 +172,14 @@ namespace DordeLio
                     BitConverter.GetBytes((uint)1).CopyTo(gpsInfo.gpsData[storage].data[0], 4);
                     BitConverter.GetBytes(md).CopyTo(gpsInfo.gpsData[storage].data[1], 0);
                     BitConverter.GetBytes((uint)1).CopyTo(gpsInfo.gpsData[storage].data[1], 4);
-                    // When the time has a fraction, the third rational is set only from the two
-                    // digits after the dot, over 100. If those digits fail to parse, it stays at
+                    // When the time has a fraction, the third rational holds the seconds plus up to
+                    // two digits after the dot, over 100. If those digits fail to parse, it stays at
                     // 0/0 from addData.
                     if (substrings[1].Contains("."))
                     {
-                        if (uint.TryParse(substrings[1].Substring(substrings[1].IndexOf(".") + 1, 2), out sd10))
+                        if (uint.TryParse(substrings[1].Substring(substrings[1].IndexOf(".") + 1).PadRight(2, '0').Substring(0, 2), out sd10))
                         {
-                            BitConverter.GetBytes((uint)sd10).CopyTo(gpsInfo.gpsData[storage].data[2], 0);
+                            BitConverter.GetBytes((uint)(sd2 * 100 + sd10)).CopyTo(gpsInfo.gpsData[storage].data[2], 0);
                             BitConverter.GetBytes((uint)100).CopyTo(gpsInfo.gpsData[storage].data[2], 4);
                         }
                     }
@@ -274,7 +274,7 @@ namespace DordeLio
             List<byte[]> data;
             IFDEntry entry2;
             int tagID;
-            bool findLatitude, findLongitude;
+            bool findLatitude, findLongitude, latSouth = false, lonWest = false;
             double latDeg = 0, latMin = 0, latSec = 0, lonDeg = 0, lonMin = 0, lonSec = 0;
             findLatitude = false; findLongitude = false;
             // Scans every directory for the GPS pointer tag and reads tags 2 (latitude) and 4
@@ -313,14 +313,16 @@ namespace DordeLio
                                 data = entry2.data;
                                 lonSec = ((double)System.BitConverter.ToUInt32(data[2], 0)) / System.BitConverter.ToUInt32(data[2], 4);
                             }
+                            else if (tagID == 1 && entry2.data.Count > 0) latSouth = entry2.data[0][0] == (byte)'S';
+                            else if (tagID == 3 && entry2.data.Count > 0) lonWest = entry2.data[0][0] == (byte)'W';
                         }
                     }
                 }
             }
-            // The hemisphere reference tags are not read, so the results are never negative. lat
+            // The hemisphere reference tags set the sign: S and W give negative results. lat
             // and lon are assigned even when a tag is missing, and the missing parts count as 0.
-            lat = latMin / 60 + latDeg + latSec / 3600;
-            lon = lonMin / 60 + lonDeg + lonSec / 3600;
+            lat = (latSouth ? -1 : 1) * (latMin / 60 + latDeg + latSec / 3600);
+            lon = (lonWest ? -1 : 1) * (lonMin / 60 + lonDeg + lonSec / 3600);
             if (findLatitude == true && findLongitude == true) return true;
             return false;
         }
@@ -399,7 +401,7 @@ namespace DordeLio
             int degInt = 0, minInt = 0, secInt = 0;
             if (substrings.Length <= 2
               && int.TryParse(substrings[0], out degInt)
-              && int.TryParse(substrings[1], out secInt))
+              && (substrings.Length == 1 || int.TryParse(substrings[1], out secInt)))
             {
                 // The integer division drops the last two digits: 4807 / 100 = 48, and 4807 - 4800
                 // = 7 minutes.
@@ -407,7 +409,7 @@ namespace DordeLio
                 min = degInt - ((int)deg) * 100;
                 // The fraction is scaled by its digit count: "038" gives 38 / 1000 * 60 = 2.28
                 // seconds.
-                sec = secInt / Math.Pow(10, substrings[1].Length) * 60;
+                sec = substrings.Length == 1 ? 0 : secInt / Math.Pow(10, substrings[1].Length) * 60;
                 return true;
             }
             return false;
