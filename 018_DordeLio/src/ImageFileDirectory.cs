@@ -163,6 +163,7 @@ namespace DordeLio
                     } break;
                 case IFDEntryDataType.IFD_ENTRY_FLOAT:
                     {
+                        tmpTotalBytes = 4;
                     } break;
             }
             UInt64 byteCount = (UInt64)tmpTotalBytes * valc;
@@ -253,6 +254,7 @@ namespace DordeLio
                     {
                         subIFD[j].WriteEntry(fs);
                     }
+                    fs.Write(BitConverter.GetBytes((UInt32)0), 0, 4);
                     fs.Seek(oldpos, SeekOrigin.Begin);
                 }
             }
@@ -422,11 +424,11 @@ namespace DordeLio
                         {
                             case 273:
                                 {
-                                    stripOffSets[i].Add(BitConverter.ToUInt32(entries[i][j].data[k], 0));
+                                    stripOffSets[i].Add(entries[i][j].data[k].Length == 2 ? BitConverter.ToUInt16(entries[i][j].data[k], 0) : BitConverter.ToUInt32(entries[i][j].data[k], 0));
                                 } break;
                             case 279:
                                 {
-                                    stripByteCount[i].Add(BitConverter.ToUInt32(entries[i][j].data[k], 0));
+                                    stripByteCount[i].Add(entries[i][j].data[k].Length == 2 ? BitConverter.ToUInt16(entries[i][j].data[k], 0) : BitConverter.ToUInt32(entries[i][j].data[k], 0));
                                 } break;
                         }
                     }
@@ -476,13 +478,13 @@ namespace DordeLio
                             {
                                 for (int k = 0; k < stripOffSets[i].Count; k++)
                                 {
-                                    Array.Copy(BitConverter.GetBytes(stripOffSets[i][k]), ifde.data[k], 4);
+                                    Array.Copy(BitConverter.GetBytes(stripOffSets[i][k]), ifde.data[k], ifde.data[k].Length);
                                 }
                             } break;
                         case 34853: // GPS SubDirectory
                             {
                                 Array.Copy(BitConverter.GetBytes(imgDataOffset), ifde.data[0], 4);
-                                imgDataOffset += (uint)(ifde.subIFD.Count * 12) + 2;
+                                imgDataOffset += (uint)(ifde.subIFD.Count * 12) + 6;
                                 foreach (IFDEntry subifde in ifde.subIFD)
                                 {                                    
                                     if (subifde.TotalBytes > 4)
