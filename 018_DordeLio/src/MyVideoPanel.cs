@@ -18,7 +18,7 @@ namespace DordeLio {
                 // Calls from a non-UI thread are marshalled with a blocking Invoke. Parent must be
                 // set, or this throws.
                 if(this.Parent.InvokeRequired) {
-                    return (Point) this.Parent.Invoke(new PointEventHandler(this.PointToClient), new Object[]{Cursor.Position});
+                    return (Point) this.Parent.Invoke(new PointEventHandler(this.Parent.PointToClient), new Object[]{Cursor.Position});
                 } else {
                     return this.Parent.PointToClient(Cursor.Position);
                 }
@@ -28,7 +28,7 @@ namespace DordeLio {
         public Point AbsoluteLocation {
             get {
                 if(this.Parent.InvokeRequired) {
-                    return (Point) this.Parent.Invoke(new PointEventHandler(this.PointToScreen), new Object[]{this.Location});
+                    return (Point) this.Parent.Invoke(new PointEventHandler(this.Parent.PointToScreen), new Object[]{this.Location});
                 } else {
                     return this.Parent.PointToScreen(this.Location);
                 }
