@@ -139,17 +139,18 @@ namespace DordeLio
         {
             string s = null;
             bool b = false;
+            int n = 0;
 
             for (int i = 0; i < Messages.Count; )
             {
-                switch (i)
+                switch (n++)
                 {
                     case 0:
-                        s = Messages[0].Msg;
+                        s = Messages[i].Msg;
                         break;
 
                     case 1:
-                        s = "[" + s + "] - [" + Messages[1].Msg + "]";
+                        s = "[" + s + "] - [" + Messages[i].Msg + "]";
                         break;
 
                     default:
