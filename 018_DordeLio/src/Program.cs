@@ -123,7 +123,6 @@ internal partial class Program
             process.StartInfo.FileName = Path.Combine(Path.Combine(environmentVariable, "Sysnative"), "pnputil.exe");
             process.Start();
         }
-        process.WaitForExit();
         int num = 0;
         if ((process.StandardOutput != null) && !process.StandardOutput.EndOfStream)
         {
@@ -144,6 +143,8 @@ internal partial class Program
                 }
                 if (num == 7)
                 {
+                    process.StandardOutput.ReadToEnd();
+                    process.WaitForExit();
                     return true;
                 }
                 if (process.StandardOutput.EndOfStream)
@@ -152,6 +153,7 @@ internal partial class Program
                 }
             }
         }
+        process.WaitForExit();
         return false;
     }
 
@@ -636,9 +638,8 @@ internal partial class Program
         {
             // Skips the '/' and '=' around the key; with "/Name=A" the value starts at index 6.
             startIndex = (KeyString.Length + startIndex) + 2;
-            // When "/key=" ends the string this index equals the length and throws
-            // IndexOutOfRangeException.
-            if (CmdString[startIndex] == '"')
+            // When "/key=" ends the string this index equals the length and the value is empty.
+            if ((startIndex < cmdLength) && (CmdString[startIndex] == '"'))
             {
                 startIndex++;
                 for (int i = startIndex; (i < cmdLength) && (CmdString[i] != '"'); i++)
