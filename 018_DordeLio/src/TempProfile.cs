@@ -97,7 +97,7 @@ namespace DordeLio
             }
             else
             {
-                invSlope = Math.Abs((float)dx / dy) * sx;
+                invSlope = (dy == 0) ? 0f : Math.Abs((float)dx / dy) * sx;
                 for (i = 0; i < len; i++)
                 {
                     Points[i].X = (float)q.X + (i * invSlope);
