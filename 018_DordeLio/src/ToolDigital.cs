@@ -524,6 +524,8 @@ namespace DordeLio
 				for(float i=5; ;i++)
 				{
 					Font testFont=new Font(ff, i, FontStyle.Regular, GraphicsUnit.Pixel);
+					if(privateFont!=null)
+						privateFont.Dispose();
 					privateFont=testFont;
 					SizeF newSize=e.Graphics.MeasureString("1000,0°C",testFont);
 					FontSize=newSize;
