@@ -141,10 +141,12 @@ namespace DordeLio
 		public void AddEvent(string date, string time, string source, string msg, NotifierMessagePriority priority, string priorityLabel, uint Count, bool TimeLimitForEqualEvents)
 		{
 			// Lock held for the whole method so the merge check, the cap and the view update see
-			// one consistent state; every path that takes it must reach ReleaseMutex, and an
-			// exception thrown inside leaves it held.
+			// one consistent state; every path that takes it reaches ReleaseMutex in the finally
+			// block, even when an exception is thrown inside.
 			if (listUpdateMutex.WaitOne())
 			{
+				try
+				{
 				uint T = Module1.timeGetTime();
 				bool equal = false;
 				bool OverridedEvent = false;
@@ -179,8 +181,8 @@ namespace DordeLio
 					// most EventLogViewMaxEntries items.
 					if (eventCounter >= (uint)Appl.EventLogViewMaxEntries)
 					{
+						OverridedEvent = (Appl.EventLogFilter & (1 << (int)((eventItem)events[0].Tag).p)) != 0;
 						events.RemoveAt(0);
-						OverridedEvent = true;
 					}
 					eventCounter++;
 				}
@@ -199,8 +201,8 @@ namespace DordeLio
 				{
 					updateList(null, ListMod.BeginUpdate, -1);
 					if (!equal){
-						// Index 0 of the view is only the entry dropped from events when the view
-						// shows every entry; with a filter active it can be some other row.
+						// OverridedEvent is only set when the dropped entry passed the filter, so it
+						// is then row 0 of the view.
 						if (OverridedEvent)
 							updateList(null, ListMod.Remove, 0);
 						updateList(events[events.Count - 1], ListMod.Add, events.Count-1);
@@ -209,10 +211,14 @@ namespace DordeLio
 						// marshalled call.
 						updateList(null, ListMod.Focus, listView1.Items.Count - 1);
 					} else 
-						updateList(events[events.Count - 1], ListMod.Update, events.Count - 1);
+						updateList(events[events.Count - 1], ListMod.Update, listView1.Items.Count - 1);
 					updateList(null, ListMod.EndUpdate, -1);
 				}
+				}
+				finally
+				{
 				listUpdateMutex.ReleaseMutex();
+				}
 			}
 		}
 
