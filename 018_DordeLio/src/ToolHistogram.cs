@@ -436,12 +436,13 @@ namespace DordeLio
                 if (value != this.m_RangeModeX)
                 {
                     this.m_RangeModeX = value;
-                    // There is no CalcDiagRect here. The scales are updated only by the next
-                    // setter or resize that triggers layout.
+                    // The scales are recomputed here once the visible X axis has snapped back to
+                    // the limit markers.
                     if (!value)
                     {
                         this.m_MinRangeX = this.m_MinX;
                         this.m_MaxRangeX = this.m_MaxX;
+                        this.CalcDiagRect();
                     }
                 }
             }
@@ -461,7 +462,7 @@ namespace DordeLio
                 {
                     this.m_RangeModeY = value;
                     // Leaving range mode resets Y to the range 0..MaxY and recomputes the matching
-                    // percents. As with X, no relayout happens here.
+                    // percents. As with X, the layout is then recomputed.
                     if (!value)
                     {
                         this.m_MinRangeY = 0;
@@ -469,6 +470,7 @@ namespace DordeLio
                         int v = this.m_MaxY;
                         this.m_MaxRangeY = v;
                         this.m_MaxRangeY_Percent = this.Percent(v);
+                        this.CalcDiagRect();
                     }
                 }
             }
