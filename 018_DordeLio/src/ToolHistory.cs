@@ -140,6 +140,10 @@ public partial class ToolHistory : DockContent
 
 				// create image array
 
+				if (Images != null)
+					foreach (HistoryImage hi in Images)
+						if (hi != null && hi.image != null) hi.image.Dispose();
+
 				Images = new HistoryImage[HistoryCount * 2];
 				Count = 0;
 
