@@ -1021,6 +1021,8 @@ namespace DordeLio
             // The list of ranges comes from the OnGetOpticsDef handler; without a handler the
             // result is null. An empty list changes nothing.
             OpticsDef = raise_OnGetOpticsDef();
+            if (OpticsDef == null)
+                return;
             TempRanges = OpticsDef.TempRanges;
             numTempRanges = TempRanges.Length;
             if (numTempRanges > 0)
