@@ -794,9 +794,14 @@ namespace DordeLio
 										y1 = org.X;
 									}
 
-									// This reads conf without the null and index checks used
-									// above, so in this branch Conf and its objects must be set.
-									if (!conf.Measuring.DisplayOverVideo.TempProfileUseAlarmColors)
+									// This reads conf without the null check used above, so in
+									// this branch Conf must be set. Without alarm settings for the
+									// standard object the plain line is drawn.
+									if (!conf.Measuring.DisplayOverVideo.TempProfileUseAlarmColors
+										|| conf.Measuring.Objects == null
+										|| conf.Measuring.StandardMeasuringObject < 0
+										|| conf.Measuring.StandardMeasuringObject >= conf.Measuring.Objects.Length
+										|| conf.Measuring.Objects[conf.Measuring.StandardMeasuringObject].Alarms == null)
 									{
 										for (i=0;i<cnt;i++)
 										{
