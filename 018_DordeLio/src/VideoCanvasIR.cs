@@ -430,9 +430,9 @@ namespace DordeLio
                         int n = calculated.Length;
                         if (n > 0)
                         {
-                            // Indexes at or above the measure object count, or below zero, point
-                            // to calculated objects. Example: with 3 measure objects, index -5
-                            // gives calculated index 1.
+                            // Indexes above the measure object count point to calculated
+                            // objects, after one separator row. Example: with 3 measure objects,
+                            // index 5 gives calculated index 1.
                             index = (-1 - measuring.Length) + index;
                             if ((index >= 0) && (index < n))
                             {
@@ -2065,8 +2065,8 @@ namespace DordeLio
             newPoint_y = cursorPosIR.Y + delta_y; //new y
 
             // Rounds i down to the even index, so the loop always moves the pair (0,1) or (2,3),
-            // or (10,11) style pairs further up, whichever endpoint was grabbed.
-            int j = (i / 2) * 2; //floor j to start with first profile
+            // or the linescanner fixed line pair (9,10), whichever endpoint was grabbed.
+            int j = (i == 9 || i == 10) ? 9 : (i / 2) * 2; //floor j to start with first profile
 
             // Each coordinate is clamped to 0..ResIR size. Near a border one end can stop while
             // the other still moves, which changes the line shape.
