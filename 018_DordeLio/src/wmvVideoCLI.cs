@@ -93,7 +93,7 @@ public class wmvVideoCLI
         Rectangle bounds = new Rectangle( 0, 0, bmp.Width, bmp.Height );
         // The cast above throws InvalidCastException when img is not a Bitmap. Scan0 stays valid
         // only until UnlockBits, so the DLL must be finished with the pixels before it returns.
-        BitmapData bd = bmp.LockBits ( bounds, System.Drawing.Imaging.ImageLockMode.ReadOnly, bmp.PixelFormat);
+        BitmapData bd = bmp.LockBits ( bounds, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
         // get an IntPtr that points to the scan0 on the bitmap
         IntPtr ptr = bd.Scan0; 
