@@ -1035,7 +1035,7 @@ namespace ImagerRemoteDevice
 
         public void SetOpticsAndTemprange(int FOV, float TempRangeMin, float TempRangeMax)
         {
-            this.Command(string.Format("!FOVTR={0},{1},{2}", FOV, TempRangeMin, TempRangeMax));
+            this.Command(string.Format(culture, "!FOVTR={0},{1},{2}", FOV, TempRangeMin, TempRangeMax));
         }
 
         public TImagerType GetDeviceType()
