@@ -143,9 +143,22 @@ namespace ImagerRemoteDevice
             DateTime now = DateTime.Now;
             Module1.g_perf = now.Ticks;
             this.Broken = false;
-            // Waits at most 500 ms for the connect; false means it did not finish in time, and the
-            // pending attempt is not cancelled here.
-            return this.clientSocket.BeginConnect(this.ipEndpoint, null, null).AsyncWaitHandle.WaitOne(500, true);
+            // Waits at most 500 ms for the connect; false means it did not finish in time or failed,
+            // and a pending attempt is not cancelled here.
+            IAsyncResult result = this.clientSocket.BeginConnect(this.ipEndpoint, null, null);
+            if (!result.AsyncWaitHandle.WaitOne(500, true))
+            {
+                return false;
+            }
+            try
+            {
+                this.clientSocket.EndConnect(result);
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+            return true;
         }
 
         public int Receive(byte[] buffer)
