@@ -101,6 +101,17 @@ namespace GUI_test
 
         private void Cancel_option_button_Click(object sender, EventArgs e)
         {
+            unsafe
+            {
+                for (int i = 0; i < sizeof(Options); i++)
+                {
+                    ((byte*)(local_option))[i] = ((byte*)option)[i];
+                }
+                FrequencyNumericUpDown.Value = (decimal)option->frequency;
+                PeriodsNumericUpDown.Value = (decimal)option->periods;
+                dutycycleUpDown.Value = (decimal)option->dutyCycle;
+                DistanceNumericUpDown.Value = (decimal)option->distance;
+            }
             Visible = false;
         }
 
