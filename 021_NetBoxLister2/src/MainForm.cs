@@ -311,6 +311,12 @@ namespace NetBoxLister2
 			updateListBoxThreadIsRunning = false;
 		}
 
+		private void joinPumping( Thread t ) {
+			while( ( t != null ) && t.IsAlive && !t.Join( 50 ) ) {
+				Application.DoEvents();
+			}
+		}
+
 		private void transferResultsToListBox() {
 			int lastCount = 0;
 
@@ -878,7 +884,7 @@ namespace NetBoxLister2
 					// The previous progress thread must finish before startTime and the thread
 					// fields are replaced.
 					if( ( progressThread != null ) && progressThread.IsAlive ) {
-						progressThread.Join();
+						joinPumping( progressThread );
 					}
 					// updateProgressBar measures its 3000 ms wait from this time.
 					startTime = Module1.timeGetTime();
@@ -1074,7 +1080,7 @@ namespace NetBoxLister2
 						// An existing entry for this address is reused. A running viewer is
 						// brought to the front, and an exited one is started again with the same
 						// start info.
-						if(ps.Arguments.Contains( address ) ) {
+						if(ps.Arguments.StartsWith( " " + address + " " ) ) {
 							if( !uvnc_process[count].HasExited ) {
 								IntPtr windowHandle = uvnc_process[count].MainWindowHandle;
 								Module1.SetForegroundWindow( (HWND__*)windowHandle.ToPointer() );
@@ -1104,6 +1110,12 @@ namespace NetBoxLister2
 		}
 
 		private void OnFormClosing( object sender, FormClosingEventArgs e ) {
+			if( netDevices != null ) {
+				netDevices.stopScanNetDevices();
+			}
+			stopProgressUpdate();
+			joinPumping( progressThread );
+			joinPumping( updateListBoxThread );
 		}
 
 		private void OnColumnClick( object sender, ColumnClickEventArgs e ) {
