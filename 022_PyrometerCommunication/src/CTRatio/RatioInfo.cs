@@ -117,9 +117,8 @@ namespace PyrometerCommunication.CTRatio
         }
         /// <summary>
         /// Compares only the listed settings; fields not named here, such as serial number,
-        /// firmware and attenuation minimums, do not affect equality. Fields are compared with ==,
-        /// so reference types such as IOPins, calibrations, outputs and VisualAlarm compare by
-        /// reference unless they overload the operator.
+        /// firmware and attenuation minimums, do not affect equality. Reference types such as
+        /// IOPins, calibrations, outputs and VisualAlarm are compared by value through Equals.
         /// </summary>
         public bool Equals(RatioConfiguration other)
         {
@@ -128,26 +127,26 @@ namespace PyrometerCommunication.CTRatio
             eq &= (this.AveragingTime == other.AveragingTime);
             eq &= (this.CheckSum == other.CheckSum);
             eq &= (this.Emissivity == other.Emissivity);
-            eq &= (this.UserFieldCalibration == other.UserFieldCalibration);
+            eq &= object.Equals(this.UserFieldCalibration, other.UserFieldCalibration);
             eq &= (this.HoldHysteresis == other.HoldHysteresis);
             eq &= (this.HoldMode == other.HoldMode);
             eq &= (this.HoldThreshold == other.HoldThreshold);
             eq &= (this.HoldTime == other.HoldTime);
             eq &= (this.HoldTimeIsInfinite == other.HoldTimeIsInfinite);
-            eq &= (this.IOPins == other.IOPins);
+            eq &= (this.IOPins == other.IOPins) || (this.IOPins != null && other.IOPins != null && this.IOPins.SequenceEqual(other.IOPins));
             eq &= (this.MainDisplaySource == other.MainDisplaySource);
             eq &= (this.MaxAttenuationFixedValue == other.MaxAttenuationFixedValue);
             eq &= (this.MaxAttenuationMode == other.MaxAttenuationMode);
             eq &= (this.MultiDropAddress == other.MultiDropAddress);
             // Assumes both configurations have at least two outputs; fewer throws
             // IndexOutOfRangeException.
-            eq &= (this.Outputs[0] == other.Outputs[0]);
-            eq &= (this.Outputs[1] == other.Outputs[1]);
+            eq &= object.Equals(this.Outputs[0], other.Outputs[0]);
+            eq &= object.Equals(this.Outputs[1], other.Outputs[1]);
             eq &= (this.ProcessSource == other.ProcessSource);
             eq &= (this.Slope == other.Slope);
             eq &= (this.SmartAveragingThreshold == other.SmartAveragingThreshold);
             eq &= (this.Transmission == other.Transmission);
-            eq &= (this.VisualAlarm == other.VisualAlarm);
+            eq &= object.Equals(this.VisualAlarm, other.VisualAlarm);
             return eq;
         }
         public override int GetHashCode()
@@ -261,6 +260,18 @@ namespace PyrometerCommunication.CTRatio
             TopOffset = other.TopOffset;
             TopGain = other.TopGain;
         }
+        public override bool Equals(object obj)
+        {
+            var other = obj as FieldCalibration;
+            if (other == null) return false;
+            return RatioOffset == other.RatioOffset && RatioGain == other.RatioGain
+                && BottomOffset == other.BottomOffset && BottomGain == other.BottomGain
+                && TopOffset == other.TopOffset && TopGain == other.TopGain;
+        }
+        public override int GetHashCode()
+        {
+            return HashUtil.GetHashCode(RatioOffset, RatioGain, BottomOffset, BottomGain, TopOffset, TopGain);
+        }
     }
     /// <summary>
     /// Alarm settings and eight entries per source, keyed by every Source enum value.
@@ -315,7 +326,7 @@ namespace PyrometerCommunication.CTRatio
                 // after Entries was replaced.
                 var entries1 = Entries[source];
                 var entries2 = other.Entries[source];
-                for (int i = 0; i < 8; i++) eq &= entries1[i] == entries2[i];
+                for (int i = 0; i < 8; i++) eq &= object.Equals(entries1[i], entries2[i]);
             }
             
             return eq;
@@ -559,16 +570,15 @@ namespace PyrometerCommunication.CTRatio
             return this.Equals(other);
         }
         /// <summary>
-        /// Analog and Alarm are compared with ==, which here checks reference identity because
-        /// neither class overloads it.
+        /// Analog and Alarm are compared by value through their Equals overrides.
         /// </summary>
         private bool Equals(Output other)
         {
             bool eq = true;
             eq &= this.index == other.index;
             eq &= this.Mode == other.Mode;
-            eq &= this.Analog == other.Analog;
-            eq &= this.Alarm == other.Alarm;
+            eq &= object.Equals(this.Analog, other.Analog);
+            eq &= object.Equals(this.Alarm, other.Alarm);
             return eq;
         }
         public override int GetHashCode()
