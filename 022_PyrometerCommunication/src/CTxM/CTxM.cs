@@ -3,6 +3,7 @@ namespace PyrometerCommunication.CTxM
     using PyrometerCommunication.Devices;
     using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.Runtime.Serialization.Formatters.Binary;
 
     [System.Serializable]
@@ -131,9 +132,10 @@ namespace PyrometerCommunication.CTxM
             result &= AveragingTime == other.AveragingTime;
             result &= CheckSum == other.CheckSum;
             result &= Emissivity == other.Emissivity;
-            // FieldCalibration does not override equality, so this is a reference comparison and
-            // separately built calibrations never match.
-            result &= UserFieldCalibration == other.UserFieldCalibration;
+            // FieldCalibration does not override equality, so its offset and gain are compared
+            // directly.
+            result &= UserFieldCalibration.Offset == other.UserFieldCalibration.Offset;
+            result &= UserFieldCalibration.Gain == other.UserFieldCalibration.Gain;
             result &= HoldHysteresis == other.HoldHysteresis;
             result &= HoldMode == other.HoldMode;
             result &= HoldThreshold == other.HoldThreshold;
@@ -141,20 +143,20 @@ namespace PyrometerCommunication.CTxM
             // HoldTimeIsInfinite is derived from HoldTime, so it can only differ here when
             // HoldTime differs too.
             result &= HoldTimeIsInfinite == other.HoldTimeIsInfinite;
-            // This compares the array references, not the pins, so two deep copies with identical
-            // pins compare unequal here.
-            result &= IOPins == other.IOPins;
+            // This compares the pins element by element, so two deep copies with identical pins
+            // compare equal here.
+            result &= IOPins.SequenceEqual(other.IOPins);
             result &= MainDisplaySource == other.MainDisplaySource;
             result &= MultiDropAddress == other.MultiDropAddress;
             // Only the first two outputs are compared; an Outputs array shorter than two throws,
             // and extra elements are ignored.
-            result &= Outputs[0] == other.Outputs[0];
-            result &= Outputs[1] == other.Outputs[1];
+            result &= object.Equals(Outputs[0], other.Outputs[0]);
+            result &= object.Equals(Outputs[1], other.Outputs[1]);
             result &= SmartAveragingThreshold == other.SmartAveragingThreshold;
             result &= Transmission == other.Transmission;
             // VisualAlarm equality covers only Source and the entries, not Mode, the limits or the
             // normally states.
-            result &= VisualAlarm == other.VisualAlarm;
+            result &= object.Equals(VisualAlarm, other.VisualAlarm);
             result &= PanelLock == other.PanelLock;
             return result;
         }
@@ -301,7 +303,7 @@ namespace PyrometerCommunication.CTxM
                 v1 = this.Entries[source];
                 v2 = other.Entries[source];
                 for (int i = 0; i < 8; i++)
-                    result &= v1[i] == v2[i];
+                    result &= object.Equals(v1[i], v2[i]);
             }
             return result;
         }
