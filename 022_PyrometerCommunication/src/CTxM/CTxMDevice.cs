@@ -191,10 +191,9 @@ namespace PyrometerCommunication.CTxM {
                 if (ctxMConfiguration.BurstString == null)
                     return;
             }
-            // The frame length comes from the temporary burst string, not from the one just read.
-            // So whatever SetTemporaryBurstString last cached decides how many bytes each burst
-            // frame is expected to contain.
-            int length = ExpectedBurstLength(ctxMConfiguration.TemporaryBurstString);
+            // The frame length comes from the burst string just read from the device, or the
+            // cached one if that read failed, so it matches the list the device is streaming.
+            int length = ExpectedBurstLength(ctxMConfiguration.BurstString);
             comManager.StartReading(length);
         }
         /// <summary>
@@ -587,7 +586,7 @@ namespace PyrometerCommunication.CTxM {
         }
         /// <summary>
         /// Uses the same device command as GetBurstString. Only the cache slot differs:
-        /// TemporaryBurstString, which RestartReading uses to size the burst frames.
+        /// TemporaryBurstString.
         /// </summary>
         public byte[] GetTemporaryBurstString() {
             byte[] value = comManager.Get(BurstString);
@@ -596,10 +595,10 @@ namespace PyrometerCommunication.CTxM {
         }
         /// <summary>
         /// The skip test compares contents here. Without force, a null cached TemporaryBurstString
-        /// makes SequenceEqual throw an ArgumentNullException.
+        /// counts as different, so the list is sent.
         /// </summary>
         public bool SetTemporaryBurstString(byte[] value, bool force = false) {
-            if (!force && value.SequenceEqual(ctxMConfiguration.TemporaryBurstString)) { return true; }
+            if (!force && SequentialEquals(value, ctxMConfiguration.TemporaryBurstString)) { return true; }
             bool result = comManager.Set(BurstString, value);
             if (result) { ctxMConfiguration.TemporaryBurstString = value; }
             return result;
