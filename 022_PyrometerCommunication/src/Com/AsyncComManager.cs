@@ -32,6 +32,7 @@ namespace PyrometerCommunication.Com
         private int expectedBurstLength;
         private int failures;
         private bool keepAsyncReading;
+        private readonly object readLock = new object();
         private byte[] newBurst = new byte[64];
         /// <summary>
         /// -1 means no frame is being built and the code is looking for a 0xAA, 0xAA header.
@@ -91,11 +92,21 @@ namespace PyrometerCommunication.Com
             newBurstPosition = -1;
             needOneMore = false;
             this.expectedBurstLength = expectedBurstLength;
-            keepAsyncReading = true;
-            IsAsyncReading = true;
             // The completion callback calls this delegate to issue the next read, so after the
             // first read on the new thread, reading goes on from each completed read.
             startReading = StartReading;
+            lock (readLock)
+            {
+                keepAsyncReading = true;
+                // A read that is still pending goes on as the read chain.
+                if (IsAsyncReading)
+                {
+                    return;
+                }
+
+                IsAsyncReading = true;
+            }
+
             var thread = new Thread(StartReading) { Priority = ThreadPriority.Highest };
             thread.Start();
         }
@@ -247,14 +258,19 @@ namespace PyrometerCommunication.Com
                 }
 
                 // IsAsyncReading only turns false once a read completes after StopReading cleared
-                // keepAsyncReading.
-                if (!keepAsyncReading)
+                // keepAsyncReading or the port was closed.
+                bool readAgain;
+                lock (readLock)
                 {
-                    IsAsyncReading = false;
+                    readAgain = IsOpen() && keepAsyncReading;
+                    if (!readAgain)
+                    {
+                        IsAsyncReading = false;
+                    }
                 }
 
                 // The read chain ends as soon as the port is closed or stopping was requested.
-                if (IsOpen() && keepAsyncReading)
+                if (readAgain)
                 {
                     startReading();
                 }
