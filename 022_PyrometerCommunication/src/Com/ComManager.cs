@@ -323,6 +323,7 @@ namespace PyrometerCommunication.Com
             }
             catch (Exception)
             {
+                this.IsOpening = false;
                 syncComManager.Close();
                 return false;
             }
@@ -411,6 +412,7 @@ namespace PyrometerCommunication.Com
 
             }
 
+            this.IsOpening = false;
             this.CommunicationMode = CommunicationMode.Standard;
         }
 
