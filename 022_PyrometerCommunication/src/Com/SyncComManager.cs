@@ -645,7 +645,7 @@ namespace PyrometerCommunication.Com
                 this.serialPort.BaudRate = br;
                 // Bytes already arriving at this rate mean the device is sending. They are drained
                 // after the restart command so that the probe reply is not mixed with them.
-                var toRead = Read(readBuf);
+                var toRead = this.serialPort.BytesToRead;
                 var start = DateTime.Now;
                 if(toRead > 0)
                 {
@@ -653,14 +653,26 @@ namespace PyrometerCommunication.Com
                     Write(new byte[] { 0x52, 0x00, 0x00, 0x00 });
                     do
                     {
-                        var remaining = Read(readBuf);
+                        var remaining = this.serialPort.Read(readBuf, 0, Math.Min(readBuf.Length, this.serialPort.BytesToRead));
                         if (remaining == 0)
                             break;
                     } while ((DateTime.Now - start).Milliseconds < 10);
                 }   
                 // A 2-byte reply to the single-byte probe marks the working rate, which is then
                 // stored in baudRate.
-                var data = WriteAndRead(new byte[] { 0x01 }, 2);
+                byte[] data;
+                try
+                {
+                    data = WriteAndRead(new byte[] { 0x01 }, 2);
+                }
+                catch (IOException)
+                {
+                    continue;
+                }
+                catch (AggregateException)
+                {
+                    continue;
+                }
 
                 if (data.Length == 2)
                 {
