@@ -125,6 +125,10 @@ namespace PyrometerCommunication.Devices
             {
                 return "CT4M";
             }
+            else if ((mw & MD_3M) == MD_3M)
+            {
+                return "CT3M";
+            }
             else if ((mw & MD_2M) > 0)
             {
                 return "CT2M";
@@ -242,10 +246,13 @@ namespace PyrometerCommunication.Devices
                             return;
                         }
 
-                        // Several tasks add to this Dictionary at once. A duplicate port name
-                        // makes Add throw, and that exception is swallowed by the generic catch
-                        // below.
-                        devices.Add(device.PortName, device);
+                        // Several tasks add to this Dictionary, so adds are serialized. A duplicate
+                        // port name makes Add throw, and that exception is swallowed by the generic
+                        // catch below.
+                        lock (devices)
+                        {
+                            devices.Add(device.PortName, device);
+                        }
                     }
                     catch (System.IO.IOException)
                     {
@@ -253,6 +260,7 @@ namespace PyrometerCommunication.Devices
                     }
                     catch (Exception)
                     {
+                        serialPort.Close();
                     }
                 }, TaskCreationOptions.LongRunning);
 
@@ -296,7 +304,10 @@ namespace PyrometerCommunication.Devices
                 return null;
             }
 
-            return devices;
+            lock (devices)
+            {
+                return new Dictionary<String, Device>(devices);
+            }
         }
 
         static Dictionary<String, SerialPort> AvailableSerialPorts(bool scanAllComports = false)
