@@ -23,8 +23,8 @@ namespace PyrometerCommunication
 
             foreach (var o in objects)
             {
-                // Arrays are folded element by element so equal contents can add the same values,
-                // then the array's own hash is mixed in too.
+                // Arrays are folded element by element so equal contents add the same values;
+                // other objects contribute their own hash.
                 if (o.GetType().IsArray)
                 {
                     var e = o as IEnumerable;
@@ -33,7 +33,10 @@ namespace PyrometerCommunication
                         hash = (hash * HashingMultiplier) + value.GetHashCode();
                     }
                 }
-                hash = (hash * HashingMultiplier) + o.GetHashCode();
+                else
+                {
+                    hash = (hash * HashingMultiplier) + o.GetHashCode();
+                }
             }
 
             return hash;
