@@ -144,6 +144,7 @@ namespace ResourceTranslator
             this.btnCompileResources.Enabled = mCompileResources.Enabled;
 
             // A null culture name would make this constructor throw.
+            if (Appl.Main.Culture == null) return;
             MyCultureInfo = new CultureInfo(Appl.Main.Culture);
             this.Text = "Resource translator" + " [" + MyCultureInfo.Name + ": " +
                 MyCultureInfo.EnglishName + " / " + MyCultureInfo.NativeName + "]";
@@ -284,9 +285,9 @@ namespace ResourceTranslator
                             // search in the table for a table that has the name of the resource
 
                             Resname = Path.GetFileNameWithoutExtension(Resname);
-                            // If no node matches, Count stays 0, and the localized texts go into
-                            // the first table.
-                            Count = 0;
+                            // If no node matches, Count stays -1, and the localized file is
+                            // skipped.
+                            Count = -1;
                             for (j = 0; j < treeView.Nodes.Count; j++)
                             {
                                 Resname1 = GetResourcenameFromNode(j);
@@ -296,6 +297,7 @@ namespace ResourceTranslator
                                     break;
                                 }
                             }
+                            if (Count < 0) continue;
                         }
                         // The assembly key is the resource name without its last dot segment. For
                         // example, "App.FormA" gives "App", so all resources of one assembly share
@@ -1362,6 +1364,7 @@ namespace ResourceTranslator
 		void mOpenResources_Click(object sender, EventArgs e)
 		{
             FormCulture F=null;
+            if (!CheckSaving()) return;
             F = new FormCulture(Appl, "Open resources");
             if (F.ShowDialog(this) == DialogResult.OK)
             {
@@ -1418,6 +1421,7 @@ namespace ResourceTranslator
 				Clipboard.SetText(SCC[0].Value.ToString());
 				SCC[0].Value = null;
 				Dirty = true;
+				CountLocalizedResources(TabIndex, true);
 				Enabling();
 			}
 		}
@@ -1452,6 +1456,7 @@ namespace ResourceTranslator
 		// decide which function is displayed in the context menue, only allow pasting in second column
 		{	DataGridViewSelectedCellCollection SCC;
 			SCC = dataGridViews[TabIndex].SelectedCells;
+			if (SCC.Count == 0) { e.Cancel = true; return; }
 			// Cut and paste are shown only for the localized column. Copy is shown for both text
 			// columns but not for the name.
 			ToolStripMenuItemCut.Visible = (SCC[0].ColumnIndex == 2);
