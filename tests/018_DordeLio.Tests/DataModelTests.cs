@@ -29,10 +29,28 @@ public class DataModelTests
         string dir = Path.Combine(Path.GetTempPath(), "imager-layout-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         string file = Path.Combine(dir, "layout.xml");
-        LayoutWithTwoAreas().Save(file, false);
+        Config conf = LayoutWithTwoAreas();
+        conf.Measuring.Objects[0].GraphProps.PenWidth = 1;
+        conf.Save(file, false);
         Config loaded = new Config(false);
         loaded.Load(file, false, dir, false);
         AssertTwoAreas(loaded);
+        Assert.Equal(1, loaded.Measuring.Objects[0].GraphProps.PenWidth);
+        Assert.False(loaded.Measuring.Objects[1].MPoly != conf.Measuring.Objects[1].MPoly);
         Directory.Delete(dir, true);
+    }
+
+    [Fact]
+    public void CopiedLayoutKeepsTheUserSettings()
+    {
+        Config conf = LayoutWithTwoAreas();
+        conf.Measuring.DisplayOverVideo.ShowMeasureAreaGripperLabels = false;
+        conf.Linescanner.UserScanTime = 2.5;
+        conf.Recording.currentTSnapshotSubfolderSelectionMode = TSnapshotSubfolderSelectionMode.month;
+        Config copy = new Config(conf);
+        AssertTwoAreas(copy);
+        Assert.False(copy.Measuring.DisplayOverVideo.ShowMeasureAreaGripperLabels);
+        Assert.Equal(2.5, copy.Linescanner.UserScanTime);
+        Assert.Equal(TSnapshotSubfolderSelectionMode.month, copy.Recording.currentTSnapshotSubfolderSelectionMode);
     }
 }
