@@ -110,6 +110,20 @@ public class RecordingTests
             }
         w.Call("StopFile", false);
         Assert.True(w.FG.IsPreviewing);
+        // An extension in capitals opens the same.
+        string upper = Path.Combine(w.Dir, "upper.TIFF");
+        File.Copy(saved[0], upper, true);
+        try
+        {
+            Assert.True((bool)w.Call("OpenFile", upper, false));
+            Assert.True(w.FG.IsShowing);
+            w.Call("StopFile", false);
+        }
+        finally
+        {
+            File.Delete(upper);
+        }
+        Assert.True(w.FG.IsPreviewing);
         Clipboard.Clear();
         Assert.True(w.Wait(() =>
         {
