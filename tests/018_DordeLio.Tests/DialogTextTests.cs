@@ -35,6 +35,33 @@ public class DialogTextTests
     }
 
     [Fact]
+    public void CalculatedObjectTextNamesTheLastCalculatedObjectAsOperand()
+    {
+        // Operand 2 is the separator after the two areas; 3 and 5 are the first and last calculated objects.
+        DordeLio.ConfigConf.MeasuringObject[] meas = { new DordeLio.ConfigConf.MeasuringObject { Name = "A" }, new DordeLio.ConfigConf.MeasuringObject { Name = "B" } };
+        DordeLio.ConfigConf.CalculatedObject[] calc = { new DordeLio.ConfigConf.CalculatedObject { Name = "C1" }, new DordeLio.ConfigConf.CalculatedObject { Name = "C2" }, new DordeLio.ConfigConf.CalculatedObject { Name = "C3" } };
+        DordeLio.ConfigConf.CalculatedObject diff = new DordeLio.ConfigConf.CalculatedObject { Operation = DordeLio.ConfigConf.CalcOperation.Diff, Operands = new short[] { 0, 3 } };
+        Assert.Equal("A - C1", FormMeasuring.OperationText(diff, meas, calc, Table()));
+        diff.Operands = new short[] { 1, 5 };
+        Assert.Equal("B - C3", FormMeasuring.OperationText(diff, meas, calc, Table()));
+    }
+
+    [Fact]
+    public void ModelessQuestionClosesOnYesAndKeepsTheAnswer()
+    {
+        DordeLio.ConfigAppl.Msg answer = new DordeLio.ConfigAppl.Msg(true, System.Windows.Forms.DialogResult.None, false, false, false);
+        FormMessage question = new FormMessage(Table(), "Question", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question,
+            System.Windows.Forms.MessageBoxDefaultButton.Button1, null, true, answer);
+        question.ShowMessage(null, false);
+        System.Windows.Forms.Application.DoEvents();
+        ((System.Windows.Forms.Button)typeof(FormMessage).GetField("buttonYes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(question)).PerformClick();
+        System.Windows.Forms.Application.DoEvents();
+        Assert.False(question.Visible);
+        Assert.Equal(System.Windows.Forms.DialogResult.Yes, answer.Answ);
+        question.Dispose();
+    }
+
+    [Fact]
     public void UnlockingGivesTheToolsBackTheirCloseButtons()
     {
         // Help > Lock: the right password calls EnableTools(true); under Mono DockPanelSuite
