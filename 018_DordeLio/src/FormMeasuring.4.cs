@@ -460,11 +460,11 @@ namespace DordeLio
 				return;
 			}
 
-			// Picking the separator restores the previous choice from Tag; a flag mismatch clears
-			// the selection instead. Tag must hold an int by then or the cast throws.
+			// Picking the separator restores the previous choice from Tag, or no selection when none
+			// was valid before; a flag mismatch clears the selection instead.
 			if (isEqual)
 			{
-				sValue.SelectedIndex = (int)sValue.Tag;
+				sValue.SelectedIndex = (sValue.Tag != null) ? (int)sValue.Tag : -1;
 			}
 			else
 			{
