@@ -34,6 +34,19 @@ public class ConfigAndSnapshotTests : IDisposable
         Assert.Equal(11.5167, lon, 3);
         using (Image img = Image.FromFile(file))
             Assert.Equal(8, img.Width);
+
+        // South and west, a time with one decimal and a latitude without decimals.
+        string south = Path.Combine(dir, "south.tiff");
+        using (Bitmap bmp = new Bitmap(8, 6, PixelFormat.Format24bppRgb))
+            bmp.Save(south, ImageFormat.Tiff);
+        Assert.True(GPSInfo.AppendGPSInfo(south, "$GPRMC,123519.5,A,4807,S,01131.000,W,022.4,084.4,230394,003.1,W*6A"));
+        Assert.True(GPSInfo.GetCoordinatesFromFile(south, ref lat, ref lon));
+        Assert.Equal(-48.1167, lat, 3);
+        Assert.Equal(-11.5167, lon, 3);
+        GPSInfo info = null;
+        Assert.True(GPSInfo.LoadGPSData(south, ref info));
+        byte[] seconds = info.GPSData.Find(e => e.TagID == 7).data[2];
+        Assert.Equal(19.5, (double)BitConverter.ToUInt32(seconds, 0) / BitConverter.ToUInt32(seconds, 4), 3);
     }
 
     [Fact]

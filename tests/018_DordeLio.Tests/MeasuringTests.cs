@@ -194,6 +194,9 @@ public class MeasuringTests
         for (int i = 0; i < profiles[0].Data.Length; i++)
             span = Math.Max(span, Math.Abs(profiles[0].Data[i] - profiles[0].Data[0]));
         Assert.True(span > 1, "the horizontal profile crosses the gradient: " + span);
+        // A profile whose two ends are the same point.
+        TempProfile dot = new TempProfile { P1 = new Point(5, 7), P2 = new Point(5, 7) };
+        Assert.Equal(new PointF(5, 7), dot.Points[0]);
     }
 
     [Fact]

@@ -118,6 +118,9 @@ public class StartupTests : IDisposable
                 Assert.Equal(19200, Field(extComm, "Baudrate"));
                 Assert.Equal("", Field(main, "CommandLineFilename"));
             }
+            // A switch given last without its value.
+            using (FormMain main = NewMain(path, "/Layout="))
+                Assert.Equal("", Field(main, "LayoutOnCall"));
         }
         finally
         {
