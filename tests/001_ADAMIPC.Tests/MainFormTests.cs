@@ -82,6 +82,9 @@ public class MainFormTests : IDisposable
                 Assert.True(Until(() => Field<Label>(form, "OutputRangeLabel").Text == "4~20 mA"));
                 Assert.Equal(OutputRange.PlusMinus10V, adam.settings.scaling[3].OutputRange);
                 Assert.Equal(OutputRange.Plus0_20mA, adam.settings.scaling[1].OutputRange);
+                // 50 degrees on the default 0..100 to 0..10 scaling is sent as "+05.000".
+                adam.SendAreaTemperatures(new float[] { 0, 50, 0, 0 }, 4);
+                Assert.True(Until(() => adam.curSignal[1] == "05,000"), adam.curSignal[1]);
             }
             finally
             {
