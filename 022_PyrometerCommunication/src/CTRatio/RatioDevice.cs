@@ -62,7 +62,7 @@ namespace PyrometerCommunication.CTRatio
 
         #region Reading
         /// <summary>
-        /// As CTxMDevice: the frame length follows the temporary burst string.
+        /// As CTxMDevice: the frame length follows the burst string just read.
         /// </summary>
         public void RestartReading()
         {
@@ -77,7 +77,7 @@ namespace PyrometerCommunication.CTRatio
                 if (ratioConfiguration.BurstString == null)
                     return;
             }
-            comManager.StartReading(ExpectedBurstLength(ratioConfiguration.TemporaryBurstString));
+            comManager.StartReading(ExpectedBurstLength(ratioConfiguration.BurstString));
         }
 
         public void StartReading(CommunicationMode mode, OnNewBurst onNewBurst, OnException onException)
