@@ -99,6 +99,8 @@ public class RatioTests
                 Session.Call(form, "newMeasurePointButton_Click");
             }
             Assert.Equal(4, Session.Find<DataGridView>(form, "dataGridView1").Rows.Count);
+            // The reference temperature that the error curve uses is the mean of the points' ones.
+            Assert.Equal(Session.Get<List<D4Point>>(form, "measureValues").Average(p => p.v), Session.Get<double>(form, "averageReferenceTemperature"), 6);
             Assert.InRange(form.AverageSlope, 0.9, 1.1);
 
             var answer = new Timer { Interval = 50 };
