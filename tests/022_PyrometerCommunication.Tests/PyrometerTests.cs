@@ -41,6 +41,8 @@ public class PyrometerTests : IDisposable
         Assert.True(device.loadDeviceInfo());
         DeviceInfo info = device.GetDeviceInfo();
         Assert.Equal("CT2M", info.GetTypeName());
+        info.ModelInfo.Modelword = DeviceInfo.MD_3M;
+        Assert.Equal("CT3M", info.GetTypeName());
         Assert.Equal(123456u, info.SerialNumber);
         Assert.Equal(0x0203, info.FirmwareRevision);
         Assert.Equal(975, info.ModelInfo.maxTemp);
@@ -71,6 +73,7 @@ public class PyrometerTests : IDisposable
         Assert.True(CTxMDevice.LoadDeviceConfigurationFromFile(new StreamReader(file), read));
         Assert.Equal(450, read.Outputs[1].Alarm.Threshold);
         Assert.Equal(30, read.VisualAlarm.Entries[Source.TempBox][7].MaxRange);
+        Assert.True(config.Equals(config.Copy(config)));
     }
 
     [Fact]
