@@ -56,6 +56,7 @@ public class DiagramTests
         Assert.Equal(30, chart.XMax, 3);
         Assert.Equal(20, chart.XMin, 3);
         Assert.InRange(yMax, 49, 50);
+        Assert.Equal(yMax, chart.YMax, 3);
 
         chart.XScaleMode = ScaleMode.Manual;
         chart.Insert(0, 40, 1);
@@ -170,6 +171,7 @@ public class DiagramTests
                 Assert.True(loaded.LoadData(stream, "°C"));
             Assert.Equal(140, loaded.GetData(0, 4.0), 3);
             Assert.Equal(30.5, loaded.GetData(1, 2.5), 3);
+            Assert.Equal(150, loaded.GetData(0, 5.0), 3);
         }
         finally
         {
