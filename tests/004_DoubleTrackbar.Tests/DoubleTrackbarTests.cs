@@ -40,6 +40,19 @@ public class DoubleTrackbarTests
         Assert.Equal(30m, bar.Value1);
         Assert.Equal(70m, bar.Value2);
         Assert.Equal(2, changed);
+
+        // A handle dragged past the other one stops at it.
+        bar.Move(120);
+        bar.Down(120);
+        bar.Move(350);
+        bar.Up(350);
+        Assert.Equal(70m, bar.Value1);
+        bar = NewBar();
+        bar.Move(240);
+        bar.Down(240);
+        bar.Move(-50);
+        bar.Up(-50);
+        Assert.Equal(20m, bar.Value2);
     }
 
     [Fact]
