@@ -210,6 +210,15 @@ public class ResourceTranslatorTests : IDisposable
         Assert.Equal("Hallo", Clipboard.GetText());
         Assert.True(Dirty);
         Assert.True(((ToolStripItem)Field("mSaveResources")).Enabled);
+        Cell(grid, "button1.Text", 2);
+        Click("ToolStripMenuItemCut");
+        Assert.Equal("Demo.App.FormA [1/3]", Node("FormA"));
+
+        // a right click with no cell selected opens no menu
+        grid.ClearSelection();
+        var opening = new System.ComponentModel.CancelEventArgs();
+        typeof(FormMain).GetMethod("contextMenuStripColumn2_Opening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { null, opening });
+        Assert.True(opening.Cancel);
     }
 
     [Fact]
