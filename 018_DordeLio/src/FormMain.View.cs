@@ -755,7 +755,8 @@ namespace DordeLio
 		}
 
 		/// <summary>
-		/// Evaluates Mantis 0009405 (Landscape/Portrait Modus for Config, Linescanner)
+		/// Keeps the config apart for landscape and portrait screens: on a change of orientation, saves it
+		/// under the old one and loads the new one's.
 		/// </summary>
 		private void Orientation_Changed()
 		{

@@ -117,13 +117,11 @@ namespace DordeLio
             private ToolStripMenuItem MenuItem_Tools_Merger;
 
             private bool WebServerProcessON;
-            // issue 502
             private DordeLio.FastSnapshotLoader.SnapshotLoader currentSnapshotLoader;
             private bool SnapshotLoaderProcessON;
             private bool SnapshotProcessON;
             private bool ScreenCaptureON;
             private bool FastCaptureRecordingON;
-            // issue 996/998
             private bool FastCapture_StatusLabel_Text_Resetrequired = false;
 
             private bool ShutDownProcess_ON;
@@ -338,7 +336,6 @@ namespace DordeLio
         private bool SetPalettePending;
         private bool StartRecordingPending;
 
-        // issue 422+423:
         private bool CheckImageSubstractionPending;
 
         private bool IsViewerInstance;
@@ -610,7 +607,6 @@ namespace DordeLio
 
         #endregion
 
-        // issue 801
         private uint initialBlackoutTimer;
         private int InitialBlackoutTimer_WaitOnTimedFlagOpen; // -1 if not running
 
@@ -680,7 +676,7 @@ namespace DordeLio
         private NotifierMessages Messages;
         #endregion
 
-        // issue 360: if multiple saving tasks the progress window is to update in any case not only every 100ms
+        // if multiple saving tasks the progress window is to update in any case not only every 100ms
 
         // if this is true, framerate is to check - else not
         private bool FastLoop;
@@ -1098,7 +1094,6 @@ namespace DordeLio
         private ToolStripMenuItem MenuItem_View_GPS;
         private ToolStripButton toolStripButton_View_GPS;
 
-        // issue 240
         private ToolStripMenuItem MenuItem_View_ImageInformation_CorporateLogo;
         private ToolStripMenuItem MenuItem_View_ImageInformation_GPSData;
         private ToolStripMenuItem MenuItem_Tools_Extended_RecordingBox;
@@ -1126,7 +1121,7 @@ namespace DordeLio
         private ToolStripSeparator toolStripSeparator11;
         private ToolStripMenuItem ContextMenuItem_UnlockLock;
 
-        private ToolStripMenuItem MenuItem_View_PIF; // issue #244
+        private ToolStripMenuItem MenuItem_View_PIF;
         private ToolStripMenuItem ContextMenuItem_TempUnit;             // toggle temperature unit    celsius/fahrenheit
         private ToolStripMenuItem ContextMenuItem_TempUnit_Celsius;
         private ToolStripMenuItem ContextMenuItem_TempUnit_Fahrenheit;
@@ -1138,7 +1133,7 @@ namespace DordeLio
         private ToolStripSeparator Separator_Tools_Extended_Calidata_ToRemoteDevice;
         private ToolStripMenuItem MenuItem_Tools_Extended_Calidata_ToRemoteDevice;
 
-        // re-open content - issue 241
+        // re-open content
         private ToolStripMenuItem contextMenuStrip_View_Layout_Standard;
         private ImageList imageList_Device;
         private ToolStripMenuItem MenuItem_View_DebugReport;
@@ -1154,7 +1149,7 @@ namespace DordeLio
         private ToolStripButton toolStripButton_View_Graph;
 
 
-        #region - issue 537
+        #region - video panel context menu, progress label
 
         private ToolStripMenuItem ContextMenuItem_ShowVisualizer;
 
@@ -1166,7 +1161,7 @@ namespace DordeLio
 
 
 
-        // flashing configuration #166 
+        // flashing configuration
         private ToolStripSeparator MenuItem_Device_GetConfigSeparator;
         private ToolStripMenuItem MenuItem_Device_SetConfig;
         private ToolStripMenuItem MenuItem_Device_GetConfig;
@@ -1217,8 +1212,6 @@ namespace DordeLio
         protected static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
 
         #region for High DPI Displays
-        // issue 1107
-
         // https://learn.microsoft.com/en-us/windows/win32/api/winuser/nf-winuser-setprocessdpiawarenesscontext
         [DllImport("user32.dll", EntryPoint = "SetProcessDpiAwarenessContext")]
         protected static extern bool SetProcessDPIAware(uint DPI_AWARENESS_CONTEXT_value);
