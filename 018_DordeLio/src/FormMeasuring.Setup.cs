@@ -24,17 +24,9 @@ namespace DordeLio
             bool flag = false;
             try
             {
-                Size size;
-                Size resolutionIR;
                 System.Windows.Forms.Button[] buttons;
                 string[] portNames;
-                int num3;
-                int num4;
-                int num5;
                 object obj2;
-                ExtendedLayoutControl control;
-                CaptureScreenControl control2;
-                ScreenCaptureServerControl control3;
                 ComponentResourceManager manager;
                 this.Appl = appl;
                 this.Conf = conf;
@@ -45,15 +37,7 @@ namespace DordeLio
                 // Sighting-view mode applies only when the line scanner is enabled and set to
                 // sighting view. SetControlsLimits later reads this flag to choose which
                 // coordinate limits to use.
-                if (conf.Linescanner.Enable && this.Conf.Linescanner.SightingView)
-                {
-                    num3 = 1;
-                }
-                else
-                {
-                    num3 = 0;
-                }
-                this.IsLinescannerSightingView = num3 != 0;
+                this.IsLinescannerSightingView = conf.Linescanner.Enable && this.Conf.Linescanner.SightingView;
                 this.ImagerFG = imagerFG;
                 this.LayoutsComboBox = layoutsComboBox;
                 this.rm = rm;
@@ -69,13 +53,11 @@ namespace DordeLio
                 // the designer. In design mode the fields they set keep their default values.
                 if (!base.DesignMode)
                 {
-                    control2 = new CaptureScreenControl();
-                    this.captureScreenControl = control2;
+                    this.captureScreenControl = new CaptureScreenControl();
                     this.captureScreenControl.Name = "captureScreenControl";
                     this.tabPageCaptureScreen.Controls.Add(this.captureScreenControl);
 
-                    control = new ExtendedLayoutControl();
-                    this.extendedLayoutControl = control;
+                    this.extendedLayoutControl = new ExtendedLayoutControl();
                     this.extendedLayoutControl.rm = rm;
                     this.extendedLayoutControl.Name = "extendedLayoutControl";
                     this.tabPageExtendedLayout.Controls.Add(this.extendedLayoutControl);
@@ -120,10 +102,8 @@ namespace DordeLio
                     // Half the width difference, so the label sits centred over its button. For
                     // example, a button 80 wide and a label 40 wide give an offset of (80-40)>>1 =
                     // 20.
-                    num5 = (this.buttonMeasureAreaAdd.Width - this.labelMeasureAreaAdd.Width) >> 1;
-                    this.labelMeasureAreaAdd.Left = this.buttonMeasureAreaAdd.Left + num5;
-                    num4 = (this.buttonCalculatedAreaAdd.Width - this.labelCalculatedAreaAdd.Width) >> 1;
-                    this.labelCalculatedAreaAdd.Left = this.buttonCalculatedAreaAdd.Left + num4;
+                    this.labelMeasureAreaAdd.Left = this.buttonMeasureAreaAdd.Left + ((this.buttonMeasureAreaAdd.Width - this.labelMeasureAreaAdd.Width) >> 1);
+                    this.labelCalculatedAreaAdd.Left = this.buttonCalculatedAreaAdd.Left + ((this.buttonCalculatedAreaAdd.Width - this.labelCalculatedAreaAdd.Width) >> 1);
 
                     // The order of this array is a rule: entries 0 to 3 are the normal colours and
                     // entries 4 to 7 are their contrast counterparts, in the same order (general,
@@ -144,14 +124,12 @@ namespace DordeLio
                     // works with an empty resolution.
                     if ((this.SourceResolutionIR.Width == 0) || (this.SourceResolutionIR.Height == 0))
                     {
-                        size = new Size(160, 120);
-                        this.SourceResolutionIR = size;
+                        this.SourceResolutionIR = new Size(160, 120);
                     }
                     this.EffectiveResolutionIR = this.ImagerFG.get_EffectiveResolutionIR(0);
                     if ((this.EffectiveResolutionIR.Width == 0) || (this.EffectiveResolutionIR.Height == 0))
                     {
-                        resolutionIR = new Size(160, 120);
-                        this.EffectiveResolutionIR = resolutionIR;
+                        this.EffectiveResolutionIR = new Size(160, 120);
                     }
                     this.checkBoxRadiometric.Visible = false;
                     // Right padding the width of a vertical scrollbar keeps the scrollbar from
@@ -166,8 +144,7 @@ namespace DordeLio
                     // text.
                     this.WingdingsFont = new Font("Wingdings", (float)this.Font.Height, FontStyle.Bold);
 
-                    control3 = new ScreenCaptureServerControl();
-                    this.screenCaptureServerControl = control3;
+                    this.screenCaptureServerControl = new ScreenCaptureServerControl();
                     this.tabPageExtComm.Controls.Add(this.screenCaptureServerControl);
                     // The resources are applied by hand because this control is added after
                     // InitializeComponent and so is missed by the designer's own ApplyResources
