@@ -269,14 +269,14 @@ namespace DordeLio
                     this.numericUpDownPrecarriageLines.Enabled = v27 != 0;
                     // All length labels share the unit typed by the user, shown in brackets. With
                     // "mm" typed in, the feedrate label reads "[mm/s]" in English seconds wording.
-                    v2 = string.Format("[{0}]", (object) this.textBoxPresentationUnit.Text);
+                    v2 = string.Format("[{0}]", this.textBoxPresentationUnit.Text);
                     this.labelPrecarriageLengthUnit.Text = v2;
                     this.labelWidthOfLineUnit.Text = v2;
                     this.labelScanLengthUnit.Text = v2;
-                    this.labelFixedLinecountUnit.Text = string.Format("[{0}]", (object) this.units.Lines);
+                    this.labelFixedLinecountUnit.Text = string.Format("[{0}]", this.units.Lines);
                     this.labelPrecarriageLinesUnit.Text = this.labelFixedLinecountUnit.Text;
                     this.labelFeedrateUnit.Text = string.Format("[{0}/{1}]",
-                        (object) this.textBoxPresentationUnit.Text, (object) this.units.Seconds);
+                        this.textBoxPresentationUnit.Text, this.units.Seconds);
                     v7 = this.units;
                     this.labelHistoryLinerateUnit.Text = string.Format("[{0}/{1}]", (object) v7.Lines,
                         (object) v7.Seconds);

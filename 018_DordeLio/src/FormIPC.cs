@@ -244,9 +244,9 @@ namespace DordeLio
                 this.ShowADUs = false;
                 // Starts high so that a countdown from this value does not run out during the
                 // first start-up cycles.
-                this.InitCounter = (short)30000;
-                this.MeasureAreas = (ushort)1;
-                this.CalcObjects = (ushort)0;
+                this.InitCounter = 30000;
+                this.MeasureAreas = 1;
+                this.CalcObjects = 0;
                 // One temperature slot per measurement area plus one per calculated object; with
                 // the defaults above this is 1 + 0 = 1 slot.
                 this.Temps = new short[(int)this.MeasureAreas + (int)this.CalcObjects];
@@ -278,7 +278,7 @@ namespace DordeLio
                 this.FrameDepht = 0;
                 this.FrameHeight = 0;
                 this.FrameWidth = 0;
-                this.Last_WM_CL_HANDLE_Counter = (short)0;
+                this.Last_WM_CL_HANDLE_Counter = 0;
                 this.InstanceName = instanceName;
                 this.VisFQueue = (FrameQueue*)(void*)IntPtr.Zero;
                 this.FQueue = (FrameQueue*)(void*)IntPtr.Zero;
@@ -598,7 +598,7 @@ namespace DordeLio
         {
             // The handler is called without a null check; it must be set before any command that
             // changes the configuration arrives.
-            this.ConfigChangedHandler((object)this, this.Conf.ExtComm.IPCSelfNotification, CheckRebuiltFG);
+            this.ConfigChangedHandler(this, this.Conf.ExtComm.IPCSelfNotification, CheckRebuiltFG);
         }
 
         unsafe void CloseFileMapping(
@@ -1241,15 +1241,15 @@ namespace DordeLio
             {
                 case ExternalCommunicationMode.IPC:
                     State = !((IntPtr)this.clientHandle == IntPtr.Zero) ? (this.Active ? Miralor.Utils.ConnectionState.Active : Miralor.Utils.ConnectionState.Connected) : Miralor.Utils.ConnectionState.NotConnected;
-                    this.IPCStateHandler((object)this, State);
+                    this.IPCStateHandler(this, State);
                     break;
                 case ExternalCommunicationMode.COM:
                     State = this.denied ? Miralor.Utils.ConnectionState.Denied : (!this.serialPort.IsOpen ? Miralor.Utils.ConnectionState.Closed : (this.Active ? Miralor.Utils.ConnectionState.Active : Miralor.Utils.ConnectionState.Opened));
-                    this.COMStateHandler((object)this, this.serialPort.PortName, State);
+                    this.COMStateHandler(this, this.serialPort.PortName, State);
                     break;
                 case ExternalCommunicationMode.WebServer:
                     State = !this.screenCapture.IsRunning ? Miralor.Utils.ConnectionState.Closed : Miralor.Utils.ConnectionState.Active;
-                    this.WebserverStateHandler((object)this, State);
+                    this.WebserverStateHandler(this, State);
                     break;
             }
             // Active only counts as true for one notify period; it must be set again by traffic
@@ -1392,7 +1392,7 @@ namespace DordeLio
         void SetLocArea(int index, ushort X, ushort Y)
         {
             System.Drawing.Point point = new System.Drawing.Point((int)X, (int)Y);
-            this.MeasureAreaLocationChangedHandler((object)this, index, point);
+            this.MeasureAreaLocationChangedHandler(this, index, point);
         }
 
         ushort SetLocArea(int index,
@@ -1821,7 +1821,7 @@ namespace DordeLio
             if (this.ipcServer != null)
                 this.ipcServer.Stop();
             this.ReleaseResources();
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
 
         void ReleaseResources()

@@ -711,7 +711,7 @@ namespace DordeLio
         // Clearing this flag makes the device menu be rebuilt on its next use.
         DeviceMenuPopulated = false;
         AfterChooseDevices(ImagerFG.ChooseMergedDevices());
-        ConfigChanged((object)this, false, true);
+        ConfigChanged(this, false, true);
       }
     }
     #endregion
@@ -747,7 +747,7 @@ namespace DordeLio
       AfterChooseDevices(connected);
       // If the connection fails, the imager is released.
       if (connected)
-        ConfigChanged((object)this, true, true);
+        ConfigChanged(this, true, true);
       else
         FreeImager(true);
       return connected;

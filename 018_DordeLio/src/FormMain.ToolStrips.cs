@@ -847,7 +847,7 @@ namespace DordeLio
                     ((type == typeof(ToolStripComboBox)) || (type == typeof(ToolStripDropDownButton))) ||
                     ((type == typeof(ToolStripLabel)) || (type == typeof(ToolStripTextBox)) || (type == typeof(ToolStripSplitButton)))))
                 {
-                    ToolStripItem item = (ToolStripItem)fields[i].GetValue((object)this);
+                    ToolStripItem item = (ToolStripItem)fields[i].GetValue(this);
                     // Only items with a non-empty string Tag are offered. This is how
                     // LoadToolStrips hides buttons.
                     if (((item.Tag != null) && (item.Tag.GetType() == typeof(string))) &&

@@ -128,7 +128,7 @@ namespace DordeLio {
 			// Selecting the first item fires SelectedIndexChanged, which loads that area into the
 			// numeric fields.
 			if(this.listBoxSpotExcludeAreas.Items.Count != 0) {
-				this.listBoxSpotExcludeAreas.SelectedIndex = (int)0;
+				this.listBoxSpotExcludeAreas.SelectedIndex = 0;
 			}
 
 			this.comboBoxRect.Items.Clear();

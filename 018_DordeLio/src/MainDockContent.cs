@@ -612,7 +612,7 @@ namespace DordeLio
             // After a change the cached zoom edges take the clamped trackbar values.
             this.zoomX0 = (int) this.trackbarZoomWidth.Value1;
             this.zoomX1 = (int) this.trackbarZoomWidth.Value2;
-            this.raise_OnZoomRectLimitsChanged((object) this, (EventArgs) null);
+            this.raise_OnZoomRectLimitsChanged(this, null);
         }
 
         public void SetImagerZoomRectHeightLimits(int MaxValue, int MinDiff)
@@ -627,7 +627,7 @@ namespace DordeLio
                 return;
             this.zoomY0 = (int) this.trackbarZoomHeight.Value1;
             this.zoomY1 = (int) this.trackbarZoomHeight.Value2;
-            this.raise_OnZoomRectLimitsChanged((object) this, (EventArgs) null);
+            this.raise_OnZoomRectLimitsChanged(this, null);
         }
 
         /// <summary>
@@ -1047,13 +1047,13 @@ namespace DordeLio
         {
             // Play and pause are passed to subscribers through events. CheckButtons then shows the
             // resulting state.
-            this.raise_dockPanel_Pause_Click((object) this, new EventArgs());
+            this.raise_dockPanel_Pause_Click(this, new EventArgs());
             this.CheckButtons();
         }
 
         public void Play()
         {
-            this.raise_dockPanel_Play_Click((object) this, new EventArgs());
+            this.raise_dockPanel_Play_Click(this, new EventArgs());
             this.CheckButtons();
         }
 
@@ -1596,7 +1596,7 @@ namespace DordeLio
                 this.ImagerFG.SetVideoZoomX1(this.zoomX1);
             }
             if (X0 || X1)
-                this.raise_OnZoomRectChanged((object) this, (EventArgs) null);
+                this.raise_OnZoomRectChanged(this, null);
             // The ruler start is in ruler units. With a flipped direction it counts from the far
             // edge, so it uses MaxValue-X1. Example: factor 0.5, max 160, X1 120, flipped gives
             // 20.
@@ -1620,7 +1620,7 @@ namespace DordeLio
                 this.ImagerFG.SetVideoZoomY1(this.zoomY1);
             }
             if (Y0 || Y1)
-                this.raise_OnZoomRectChanged((object) this, (EventArgs) null);
+                this.raise_OnZoomRectChanged(this, null);
             this.VerticalRulerStart = this.VerticalRulerRangeFactor *
                                       (double) (!this.VerticalRulerFlipDirection
                                           ? this.zoomY0
@@ -1728,7 +1728,7 @@ namespace DordeLio
                 return;
             this.Conf.Settings.AutoRangeMode = (byte) 2;
             this.AutoRangeMode = this.Conf.Settings.AutoRangeMode;
-            this.raise_AutoRangeModeChanged((object) this, new EventArgs());
+            this.raise_AutoRangeModeChanged(this, new EventArgs());
         }
 
         private void buttonARM_Manual_Click(object sender, EventArgs e)
@@ -1737,7 +1737,7 @@ namespace DordeLio
                 return;
             this.Conf.Settings.AutoRangeMode = (byte) 1;
             this.AutoRangeMode = this.Conf.Settings.AutoRangeMode;
-            this.raise_AutoRangeModeChanged((object) this, new EventArgs());
+            this.raise_AutoRangeModeChanged(this, new EventArgs());
         }
 
         private void buttonARM_1Sigma_Click(object sender, EventArgs e)
@@ -1746,7 +1746,7 @@ namespace DordeLio
                 return;
             this.Conf.Settings.AutoRangeMode = (byte) 3;
             this.AutoRangeMode = this.Conf.Settings.AutoRangeMode;
-            this.raise_AutoRangeModeChanged((object) this, new EventArgs());
+            this.raise_AutoRangeModeChanged(this, new EventArgs());
         }
 
         private void buttonARM_3Sigma_Click(object sender, EventArgs e)
@@ -1755,7 +1755,7 @@ namespace DordeLio
                 return;
             this.Conf.Settings.AutoRangeMode = (byte) 4;
             this.AutoRangeMode = this.Conf.Settings.AutoRangeMode;
-            this.raise_AutoRangeModeChanged((object) this, new EventArgs());
+            this.raise_AutoRangeModeChanged(this, new EventArgs());
         }
 
         private void buttonARM_Optimization_Click(object sender, EventArgs e)
@@ -1764,7 +1764,7 @@ namespace DordeLio
             // the colour mapping.
             this.Conf.Settings.useNonLinearColorTable = !this.Conf.Settings.useNonLinearColorTable;
             this.NonLinearColorTable = this.Conf.Settings.useNonLinearColorTable;
-            this.raise_AutoRangeModeChanged((object) this, new EventArgs());
+            this.raise_AutoRangeModeChanged(this, new EventArgs());
         }
 
         private void timerMedia_Tick(object sender, EventArgs e)
@@ -1784,7 +1784,7 @@ namespace DordeLio
                     // file end. EndOfFile with true signals a replay.
                     if (curPos > this.trackBarMediaControl.SelectionEnd || curPos >= this.StopPos)
                     {
-                        this.raise_EndOfFile((object) this, true);
+                        this.raise_EndOfFile(this, true);
                         this.CurPos = this.ImagerFG.CurrentPosition = this.trackBarMediaControl.SelectionStart;
                     }
                     // A position before the selection is pulled forward into it.
@@ -1793,7 +1793,7 @@ namespace DordeLio
                 }
                 else if (this.CurPos >= this.StopPos)
                 {
-                    this.raise_EndOfFile((object) this, true);
+                    this.raise_EndOfFile(this, true);
                     this.CurPos = 0;
                     this.ImagerFG.CurrentPosition = 0;
                 }
@@ -1806,7 +1806,7 @@ namespace DordeLio
                 // raised again on every tick until the subscriber pauses or stops.
                 if (!this.ImagerFG.IsPaused && !this.ImagerFG.IsRawFilePlayPaused &&
                     (flag && this.CurPos > this.trackBarMediaControl.SelectionEnd || this.CurPos >= this.StopPos))
-                    this.raise_EndOfFile((object) this, false);
+                    this.raise_EndOfFile(this, false);
             }
             this.currentTime = (long) this.CurPos * this.Duration / (long) this.StopPos;
             this.labelCurPos.Text = this.ReferenceTimeToString(this.currentTime);
