@@ -64,15 +64,15 @@ namespace DordeLio
         }
 
 
-        protected override void Dispose(bool A_0) {
+        protected override void Dispose(bool disposing) {
             try {
-                 if(A_0) {
+                 if(disposing) {
                      if(components!=null) 
                         components.Dispose();
                  }
             }
             finally {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
         }
 

@@ -308,16 +308,16 @@ namespace DordeLio
     /// <summary>
     /// Handles the Disposed event for the Form control.
     /// </summary>
-    /// <param name="A_0">
+    /// <param name="disposing">
     /// if set to <c>true</c> indicates that the method has been called directly 
     /// or indirectly by a user's code.
     /// </param>
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // A true argument means disposal was called directly. The components container is released
       // first, and the base disposal runs even if that throws.
-      if (A_0)
+      if (disposing)
       {
         try
         {

@@ -215,11 +215,11 @@ namespace DordeLio
         }
 
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             // base.Dispose runs in finally, so the form is disposed even if disposing the
             // components throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -318,9 +318,9 @@ namespace DordeLio
         }
 
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -952,9 +952,9 @@ namespace DordeLio
         }
 
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

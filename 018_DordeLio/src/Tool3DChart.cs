@@ -764,11 +764,11 @@ namespace DordeLio
  
      #endregion Methods 
      
-     protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+     protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
      {
          // Managed resources are released only on an explicit Dispose, and the base class is
          // disposed even if releasing them throws.
-         if (A_0)
+         if (disposing)
          {
              try
              {
