@@ -9,7 +9,7 @@ namespace DordeLio.FilterGraph
     /// <summary>
     /// Graph state, thin engine wrappers and the merged/remote device handlers the other parts
     /// call. There is no DirectShow: building a graph records its mode, starting it makes that mode
-    /// current, and a preview or capture runs the frame thread (TDordeLioFilterGraph.11.cs).
+    /// current, and a preview or capture runs the frame thread (TDordeLioFilterGraph.Live.cs).
     /// </summary>
     public partial class TDordeLioFilterGraph : IDisposable
     {
