@@ -47,7 +47,7 @@ namespace Diagram
             this.OutOfMemory = true;
             this.LastCurMemory = this.CurMemory;
             if (this.OnOutOfMemory != null)
-                this.OnOutOfMemory((object)this, new EventArgs());
+                this.OnOutOfMemory(this, new EventArgs());
             this.pictureBox.Invalidate();
         }
 

@@ -76,7 +76,7 @@ namespace Diagram
                     this.pen.DashStyle = DashStyle.Solid;
                     // Tick labels count up from YYMin, so they fall on round numbers only when
                     // YYMin is one.
-                    string s1 = string.Format(this.YFormat, (object)(this.yDist * num1 + this.YYMin));
+                    string s1 = string.Format(this.YFormat, this.yDist * num1 + this.YYMin);
                     Size sizeY1_3 = TextRenderer.MeasureText(s1, this.Font);
                     graphics.DrawString(s1, this.Font, solidBrush1, 2f, (float)(num3 - (sizeY1_3.Height >> 1)));
                 }
@@ -97,7 +97,7 @@ namespace Diagram
                     Color color3 = black3;
                     this.pen.Color = color3;
                     this.pen.DashStyle = DashStyle.Solid;
-                    string s1 = string.Format(this.YFormat, (object)(this.y2Dist * num1 + this.YY2Min));
+                    string s1 = string.Format(this.YFormat, this.y2Dist * num1 + this.YY2Min);
                     Size sizeY2_3 = TextRenderer.MeasureText(s1, this.Font);
                     graphics.DrawString(s1, this.Font, solidBrush1, (float)this.EndP.X + 5f, (float)(num3 - (sizeY2_3.Height >> 1)));
                 }
@@ -120,7 +120,7 @@ namespace Diagram
                     this.pen.DashStyle = DashStyle.Solid;
                     // Labels show absolute time: the first visible sample, including the buffer
                     // offset xOffs, plus index × xDist.
-                    string s1 = string.Format(this.XFormat, (object)((double)(((Diagram.DiagramControl.Data)this.DataRef).xOffs + this.xMin) * this.xResolution + this.xDist * num));
+                    string s1 = string.Format(this.XFormat, (double)(((Diagram.DiagramControl.Data)this.DataRef).xOffs + this.xMin) * this.xResolution + this.xDist * num);
                     Size size1 = TextRenderer.MeasureText(s1, this.Font);
                     long num2 = (long)size1.Width;
                     // Labels are centred on their tick. The last one instead ends at its tick so

@@ -123,7 +123,7 @@ namespace Diagram
                     case MemoryMode.Stop:
                         if (this.OnBufferFull != null)
                         {
-                            this.OnBufferFull((object)this, new EventArgs());
+                            this.OnBufferFull(this, new EventArgs());
                             break;
                         }
                         break;
@@ -229,7 +229,7 @@ namespace Diagram
                     case MemoryMode.Stop:
                         if (this.OnBufferFull != null)
                         {
-                            this.OnBufferFull((object)this, new EventArgs());
+                            this.OnBufferFull(this, new EventArgs());
                             break;
                         }
                         break;
@@ -431,11 +431,11 @@ namespace Diagram
                 streamWriter = new StreamWriter(Filename, false, Encoding.Default);
                 streamWriter.WriteLine("[Connect DataFile][1.1]");
                 streamWriter.Write(header);
-                streamWriter.WriteLine(string.Format("Date:\t{0}", (object)StartDateTime.ToShortDateString()));
-                streamWriter.WriteLine(string.Format("Time:\t{0}", (object)StartDateTime.ToString(format)));
-                streamWriter.WriteLine(string.Format("Unit:\t{0}", (object)unit));
+                streamWriter.WriteLine(string.Format("Date:\t{0}", StartDateTime.ToShortDateString()));
+                streamWriter.WriteLine(string.Format("Time:\t{0}", StartDateTime.ToString(format)));
+                streamWriter.WriteLine(string.Format("Unit:\t{0}", unit));
                 streamWriter.WriteLine("Resolution:\t" + this.XResolution.ToString());
-                streamWriter.WriteLine(string.Format("Values:\t{0}", (object)this.GraphCount));
+                streamWriter.WriteLine(string.Format("Values:\t{0}", this.GraphCount));
                 streamWriter.Write("Time\t");
                 DiagramControl.GraphProperties[] graphProperties = this.GraphProps;
                 for (long index = 0; index < this.GraphCount; ++index)
@@ -460,7 +460,7 @@ namespace Diagram
                     double num3 = num2 - (double)timeSpan.Minutes * 60.0;
                     double num4 = num3 - (double)timeSpan.Hours * 3600.0;
                     long val1_3 = (long)((num4 - (double)timeSpan.Days * 86400.0) * 10000.0);
-                    streamWriter.Write(string.Format(format, (object)(long)timeSpan.TotalHours, (object)timeSpan.Minutes, (object)timeSpan.Seconds, (object)val1_3));
+                    streamWriter.Write(string.Format(format, (long)timeSpan.TotalHours, timeSpan.Minutes, timeSpan.Seconds, val1_3));
                     for (long val1_4 = 0; val1_4 < this.GraphCount; ++val1_4)
                     {
                         double data = this.GetData(val1_4, val1_2);
@@ -1410,12 +1410,12 @@ namespace Diagram
                 this.YYDiff = this.YYMax - this.YYMin;
                 this.YY2Diff = this.YY2Max - this.YY2Min;
             }
-            this.sx_min = string.Format(this.XFormat, (object)(((double)((DiagramControl.Data)this.DataRef).xOffs + (double)this.xMin)*this.xResolution));
-            this.sx_max = string.Format(this.XFormat, (object)(((double)((DiagramControl.Data)this.DataRef).xOffs + (double)(this.xMax + 1)) * this.xResolution));
-            this.sy_min = string.Format(this.YFormat, (object)this.YYMin);
-            this.sy2_min = string.Format(this.YFormat, (object)this.YY2Min);
-            this.sy_max = string.Format(this.YFormat, (object)this.YYMax);
-            this.sy2_max = string.Format(this.YFormat, (object)this.YY2Max);
+            this.sx_min = string.Format(this.XFormat, ((double)((DiagramControl.Data)this.DataRef).xOffs + (double)this.xMin)*this.xResolution);
+            this.sx_max = string.Format(this.XFormat, ((double)((DiagramControl.Data)this.DataRef).xOffs + (double)(this.xMax + 1)) * this.xResolution);
+            this.sy_min = string.Format(this.YFormat, this.YYMin);
+            this.sy2_min = string.Format(this.YFormat, this.YY2Min);
+            this.sy_max = string.Format(this.YFormat, this.YYMax);
+            this.sy2_max = string.Format(this.YFormat, this.YY2Max);
 
             // Point from Size: X takes the label width, Y its height. The left margin fits the
             // wider of the two Y labels, plus 4 px.
@@ -1937,8 +1937,8 @@ namespace Diagram
             this.toolStripY2Range.SuspendLayout();
             this.toolStripY2Zoom.SuspendLayout();
             this.SuspendLayout();
-            this.panelX.Controls.Add((Control)this.scrollBarX);
-            this.panelX.Controls.Add((Control)this.toolStripX);
+            this.panelX.Controls.Add(this.scrollBarX);
+            this.panelX.Controls.Add(this.toolStripX);
             this.panelX.Dock = DockStyle.Fill;
             this.panelX.Location = new Point(3, 335);
             this.panelX.Name = "panelX";
@@ -2000,9 +2000,9 @@ namespace Diagram
             this.toolStripButtonHoldContinue.Text = "H";
             this.toolStripButtonHoldContinue.ToolTipText = "Hold";
             this.toolStripButtonHoldContinue.Click += new EventHandler(this.toolStripButtonHoldContinue_Click);
-            this.panelY.Controls.Add((Control)this.vScrollBarY1);
-            this.panelY.Controls.Add((Control)this.toolStripY1Range);
-            this.panelY.Controls.Add((Control)this.toolStripY1Zoom);
+            this.panelY.Controls.Add(this.vScrollBarY1);
+            this.panelY.Controls.Add(this.toolStripY1Range);
+            this.panelY.Controls.Add(this.toolStripY1Zoom);
             this.panelY.Dock = DockStyle.Fill;
             this.panelY.Location = new Point(3, 3);
             this.panelY.Name = "panelY";
@@ -2094,8 +2094,8 @@ namespace Diagram
             this.pictureBox.Resize += new EventHandler(this.pictureBox_Resize);
             this.tableLayoutPanel1.ColumnCount = 1;
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
-            this.tableLayoutPanel1.Controls.Add((Control)this.tableLayoutPanel2, 0, 0);
-            this.tableLayoutPanel1.Controls.Add((Control)this.panelX, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel2, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.panelX, 0, 1);
             this.tableLayoutPanel1.Dock = DockStyle.Fill;
             this.tableLayoutPanel1.Location = new Point(0, 0);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
@@ -2108,9 +2108,9 @@ namespace Diagram
             this.tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 28f));
             this.tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
             this.tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 28f));
-            this.tableLayoutPanel2.Controls.Add((Control)this.panel1, 2, 0);
-            this.tableLayoutPanel2.Controls.Add((Control)this.pictureBox, 1, 0);
-            this.tableLayoutPanel2.Controls.Add((Control)this.panelY, 0, 0);
+            this.tableLayoutPanel2.Controls.Add(this.panel1, 2, 0);
+            this.tableLayoutPanel2.Controls.Add(this.pictureBox, 1, 0);
+            this.tableLayoutPanel2.Controls.Add(this.panelY, 0, 0);
             this.tableLayoutPanel2.Dock = DockStyle.Fill;
             this.tableLayoutPanel2.Location = new Point(3, 3);
             this.tableLayoutPanel2.Name = "tableLayoutPanel2";
@@ -2118,9 +2118,9 @@ namespace Diagram
             this.tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
             this.tableLayoutPanel2.Size = new Size(437, 326);
             this.tableLayoutPanel2.TabIndex = 0;
-            this.panel1.Controls.Add((Control)this.vScrollBarY2);
-            this.panel1.Controls.Add((Control)this.toolStripY2Range);
-            this.panel1.Controls.Add((Control)this.toolStripY2Zoom);
+            this.panel1.Controls.Add(this.vScrollBarY2);
+            this.panel1.Controls.Add(this.toolStripY2Range);
+            this.panel1.Controls.Add(this.toolStripY2Zoom);
             this.panel1.Dock = DockStyle.Fill;
             this.panel1.Location = new Point(412, 3);
             this.panel1.Name = "panel1";
@@ -2199,7 +2199,7 @@ namespace Diagram
             this.toolStripButton_Y2ZoomFull.ToolTipText = "Y full scale";
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.tableLayoutPanel1);
+            this.Controls.Add(this.tableLayoutPanel1);
             this.Name = "DiagramControl";
             this.Size = new Size(443, 357);
             this.panelX.ResumeLayout(false);
@@ -2230,7 +2230,7 @@ namespace Diagram
         private double ParseDoubleInvariantly(string s)
         {
             s = s.Replace(",", ".");
-            return double.Parse(s, (IFormatProvider)CultureInfo.InvariantCulture);
+            return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
         [HandleProcessCorruptedStateExceptions]
