@@ -776,7 +776,7 @@ namespace DoubleTrackbar
                     // 400 + 10 = 22.5. Decimal division keeps the fraction, and a zero-length
                     // track would throw here.
                     this.value1 = new decimal(this.pos1) * this.difference / (decimal)num1 + this.minimum;
-                    this.raise_Value1Changed((object)this, new EventArgs());
+                    this.raise_Value1Changed(this, new EventArgs());
                     this.Invalidate();
                     break;
                 case DoubleTrackbarControl.TrackMode.trackValue2:
@@ -817,8 +817,8 @@ namespace DoubleTrackbar
                     this.value2 = new decimal(this.pos2) * this.difference / (decimal)num1 + this.minimum;
                     // Both handles have moved, so both events are raised. Value1Changed always
                     // comes first.
-                    this.raise_Value1Changed((object)this, new EventArgs());
-                    this.raise_Value2Changed((object)this, new EventArgs());
+                    this.raise_Value1Changed(this, new EventArgs());
+                    this.raise_Value2Changed(this, new EventArgs());
                     this.Invalidate();
                     break;
             }
@@ -897,12 +897,12 @@ namespace DoubleTrackbar
                 case DoubleTrackbarControl.TrackMode.trackLower:
                     this.value1--;
                     this.Prepare();
-                    this.raise_Value1Changed((object)this, new EventArgs());
+                    this.raise_Value1Changed(this, new EventArgs());
                     break;
                 case DoubleTrackbarControl.TrackMode.trackHigher:
                     this.value2++;
                     this.Prepare();
-                    this.raise_Value2Changed((object)this, new EventArgs());
+                    this.raise_Value2Changed(this, new EventArgs());
                     break;
                 case DoubleTrackbarControl.TrackMode.trackBothLower:
                     // When both values step down, value2 goes first, and when both step up, value1
@@ -910,18 +910,18 @@ namespace DoubleTrackbar
                     // after its own step.
                     this.value2--;
                     this.Prepare();
-                    this.raise_Value2Changed((object)this, new EventArgs());
+                    this.raise_Value2Changed(this, new EventArgs());
                     this.value1--;
                     this.Prepare();
-                    this.raise_Value1Changed((object)this, new EventArgs());
+                    this.raise_Value1Changed(this, new EventArgs());
                     break;
                 case DoubleTrackbarControl.TrackMode.trackBothHigher:
                     this.value1++;
                     this.Prepare();
-                    this.raise_Value1Changed((object)this, new EventArgs());
+                    this.raise_Value1Changed(this, new EventArgs());
                     this.value2++;
                     this.Prepare();
-                    this.raise_Value2Changed((object)this, new EventArgs());
+                    this.raise_Value2Changed(this, new EventArgs());
                     break;
             }
             // Speeds up the repeat by 10% per tick until the interval is at or below 50 ms. The
