@@ -119,8 +119,7 @@ namespace Ruler
 		{
 			get 
 			{
-				decimal min = (decimal)minimum;
-				return min;
+				return (decimal)minimum;
 			}
 			set
 			{
@@ -142,8 +141,7 @@ namespace Ruler
 		{
 			get 
 			{
-				decimal range_ = (decimal)range;
-				return range_;
+				return (decimal)range;
 			}
 			set
 			{
@@ -163,8 +161,7 @@ namespace Ruler
 		{
 			get 
 			{
-				decimal value_ = (decimal)value;
-				return value_;
+				return (decimal)value;
 			}
 			set
 			{
@@ -214,8 +211,7 @@ namespace Ruler
 		{
 			get 
 			{
-				decimal factor = (decimal)rangefactor;
-				return factor;
+				return (decimal)rangefactor;
 			}
 			set
 			{
