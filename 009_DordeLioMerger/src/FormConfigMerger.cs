@@ -807,7 +807,7 @@ namespace DordeLio.Merger
             }
             else
             {
-                num = (float)Convert.ToDouble(decimal.ToSingle(numericUpDownAdjustMinTemp.Value));
+                num = decimal.ToSingle(numericUpDownAdjustMinTemp.Value);
             }
             Data.Device.Conf.AdjustMinTemp = num;
             if (Enable_OnAdjustConfigChanged)
@@ -825,7 +825,7 @@ namespace DordeLio.Merger
             }
             else
             {
-                num = (float)Convert.ToDouble(decimal.ToSingle(numericUpDownAdjustMaxTemp.Value));
+                num = decimal.ToSingle(numericUpDownAdjustMaxTemp.Value);
             }
             Data.Device.Conf.AdjustMaxTemp = num;
             if (Enable_OnAdjustConfigChanged)
@@ -944,7 +944,7 @@ namespace DordeLio.Merger
             }
             else
             {
-                num = (float)Convert.ToDouble(decimal.ToSingle(numericUpDownAdjustMaxOffset.Value));
+                num = decimal.ToSingle(numericUpDownAdjustMaxOffset.Value);
             }
             Data.Device.Conf.AdjustMaxOffset = num;
             Enabling(true);
