@@ -208,9 +208,7 @@ namespace DordeLio.FilterGraph
 		{
 			get
 			{
-				System.IntPtr val;
-				val = new System.IntPtr((void*)fHandleMsgWindow);
-				return val;
+				return new System.IntPtr(fHandleMsgWindow);
 			}
 			set
 			{
