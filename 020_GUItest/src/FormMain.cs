@@ -105,8 +105,7 @@ namespace GUI_test
         #region Methods
         protected unsafe int NewFrame(short* ImgBuf, int frameCounter)
         {
-            int result = 0;
-            return result;
+            return 0;
         }
 
         /// <summary>
@@ -147,8 +146,7 @@ namespace GUI_test
         }
         protected unsafe int OnNewFrame(sbyte* pBuffer, int frameCounter)
         {
-            int result = 0;
-            return result;
+            return 0;
         }
         protected unsafe int OnInitCompleted()
         {
@@ -165,8 +163,7 @@ namespace GUI_test
         }
         protected unsafe int OnFileCommandReady(char* path)
         {
-            int result = 0;
-            return result;
+            return 0;
         }
         /// <summary>
         /// Does nothing unless an ipc object exists and the connection is not yet up, so repeated
