@@ -58,10 +58,8 @@ namespace IPCSample
 		{
 			get
 			{
-				Assembly assem = null;
-				assem = System.Reflection.Assembly.GetExecutingAssembly();
-				System.Version v =  assem.GetName().Version;
-				return v;
+				Assembly assem = System.Reflection.Assembly.GetExecutingAssembly();
+				return assem.GetName().Version;
 			}
 		}
 		#endregion
