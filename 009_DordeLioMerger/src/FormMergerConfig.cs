@@ -252,7 +252,7 @@ namespace DordeLio.Merger
         {
             if (ImagerIndex < 0)
             {
-                return -2147467259;
+                return HRESULT.E_FAIL;
             }
             this.LastDevice = this.SelectedDevice;
             // The orientation before the first keyboard or dialog rotation is kept so Escape can

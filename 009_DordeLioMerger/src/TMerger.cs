@@ -329,7 +329,7 @@ namespace DordeLio.Merger
 		{
 			if (this.Data.Imagers == null)
 			{
-				return -2147467259;
+				return HRESULT.E_FAIL;
 			}
 			int i = 0;
 			if (0 < this.ICount)
