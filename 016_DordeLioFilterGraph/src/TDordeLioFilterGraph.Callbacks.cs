@@ -91,7 +91,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -451,7 +451,7 @@ namespace DordeLio.FilterGraph
 			int result;
 			if (!ImgProc)
 			{
-				result = -2147467259;
+				result = HRESULT.E_FAIL;
 			}
 			else
 			{
@@ -653,7 +653,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467259;
+				result = HRESULT.E_FAIL;
 			}
 			return result;
 		}
@@ -668,7 +668,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -683,7 +683,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -698,7 +698,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -713,7 +713,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -754,7 +754,7 @@ namespace DordeLio.FilterGraph
 				tryMerger = true;
 				break;
 			default:
-				return -2147467259;
+				return HRESULT.E_FAIL;
 			}
 			if (tryMerger)
 			{
@@ -771,7 +771,7 @@ namespace DordeLio.FilterGraph
 				remoteDev.StartFlag();
 				return 0;
 			}
-			return -2147467259;
+			return HRESULT.E_FAIL;
 		}
 
 		public int ToggleExternalFlag()
@@ -784,18 +784,18 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
 
 		public unsafe int UpdateExtendedCorrectionGainMatrix(ExtendedCorrectionObj extcorr)
 		{
-			int num = -2147467259;
+			int num = HRESULT.E_FAIL;
 			int result;
 			if (!ImgProc)
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			else if (!IsPreviewingOrCapturing)
 			{
@@ -924,7 +924,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -939,7 +939,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -954,7 +954,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -969,7 +969,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -984,7 +984,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -999,7 +999,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1014,7 +1014,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1029,7 +1029,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1044,7 +1044,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1059,7 +1059,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1074,7 +1074,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1089,7 +1089,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1104,7 +1104,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1119,7 +1119,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1134,7 +1134,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1149,7 +1149,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1164,7 +1164,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1179,7 +1179,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1194,7 +1194,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1209,7 +1209,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1224,7 +1224,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1239,7 +1239,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1254,7 +1254,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1269,7 +1269,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1284,7 +1284,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1299,7 +1299,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1314,7 +1314,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1329,7 +1329,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1344,7 +1344,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1359,7 +1359,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -1381,7 +1381,7 @@ namespace DordeLio.FilterGraph
 				}
 				else
 				{
-					result = -2147467259;
+					result = HRESULT.E_FAIL;
 				}
 				return result;
 			}
@@ -1393,7 +1393,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				num2 = -2147467259;
+				num2 = HRESULT.E_FAIL;
 			}
 			return num2;
 		}
@@ -1414,7 +1414,7 @@ namespace DordeLio.FilterGraph
 				}
 				else
 				{
-					result = -2147467259;
+					result = HRESULT.E_FAIL;
 				}
 				return result;
 			}
@@ -1426,7 +1426,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				num2 = -2147467259;
+				num2 = HRESULT.E_FAIL;
 			}
 			return num2;
 		}
@@ -1447,7 +1447,7 @@ namespace DordeLio.FilterGraph
 				}
 				else
 				{
-					result = -2147467259;
+					result = HRESULT.E_FAIL;
 				}
 				return result;
 			}
@@ -1459,7 +1459,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				num2 = -2147467259;
+				num2 = HRESULT.E_FAIL;
 			}
 			return num2;
 		}

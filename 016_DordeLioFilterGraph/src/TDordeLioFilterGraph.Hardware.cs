@@ -135,7 +135,7 @@ namespace DordeLio.FilterGraph
             *pType = TImagerType.IMAGERTYPE_UNDEFINED;
             // Starts as a generic failure code, and *pType is set to undefined first. A device
             // type that matches no case, or a failed lookup, leaves both in a defined state.
-            int retVal = -2147467259;
+            int retVal = HRESULT.E_FAIL;
             switch (fDevType)
             {
                 case DevType.Local:
@@ -144,7 +144,7 @@ namespace DordeLio.FilterGraph
                     if (ImgProc)
                         retVal = DordeLio.ImagerDevice.Device.GetDeviceType(0, pType);
                     else
-                        retVal = -2147467261;
+                        retVal = FilterGraphHResult.E_POINTER;
                     break;
                 case DevType.Remote:
                     Device r = RemoteDev;
@@ -154,7 +154,7 @@ namespace DordeLio.FilterGraph
                         retVal = 0;
                     }
                     else
-                        retVal = -2147467261;
+                        retVal = FilterGraphHResult.E_POINTER;
                     break;
                 case DevType.Merged:
                     // Fusion returns its own distinct error code and leaves the type undefined.
@@ -548,7 +548,7 @@ namespace DordeLio.FilterGraph
                 case DevType.LocalHIDonly:
                     // A HID-only device returns a negative error code instead of -1, so callers testing
                     // only for -1 will not catch it.
-                    retVal = -2147467259;
+                    retVal = HRESULT.E_FAIL;
                     break;
             }
             return retVal;

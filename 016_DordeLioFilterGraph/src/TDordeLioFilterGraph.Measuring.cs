@@ -31,7 +31,7 @@ namespace DordeLio.FilterGraph
 			{
 				// Every wrapper below returns this HRESULT when ImgProc is false and never calls
 				// the device; callers should treat a negative result as failure.
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -49,7 +49,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -63,7 +63,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -77,7 +77,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -91,7 +91,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -101,7 +101,7 @@ namespace DordeLio.FilterGraph
 			int result;
 			if (!ImgProc)
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			else
 			{
@@ -144,7 +144,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -158,7 +158,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -172,7 +172,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -186,7 +186,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -200,7 +200,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -214,7 +214,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -228,7 +228,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -242,7 +242,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -256,7 +256,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -324,7 +324,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -338,7 +338,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -352,7 +352,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -366,7 +366,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -380,7 +380,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -394,7 +394,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -408,7 +408,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -449,7 +449,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -463,7 +463,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -477,7 +477,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -491,7 +491,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -505,7 +505,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -519,7 +519,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -534,7 +534,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -548,7 +548,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -579,9 +579,9 @@ namespace DordeLio.FilterGraph
 				this.CaliFieldsLoaded = result >= 0;
 				return result;
 			}
-			// This path returns -2147467259, not the -2147467261 used by most wrappers, so callers
+			// This path returns E_FAIL, not the E_POINTER used by most wrappers, so callers
 			// that test for one specific code see a different value here.
-			return -2147467259;
+			return HRESULT.E_FAIL;
 		}
 
 		/// <summary>
@@ -609,7 +609,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467259;
+				result = HRESULT.E_FAIL;
 			}
 			return result;
 		}
@@ -689,7 +689,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -712,7 +712,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -722,7 +722,7 @@ namespace DordeLio.FilterGraph
 			int result;
 			if (!ImgProc)
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			else
 			{
@@ -763,7 +763,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -803,7 +803,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -813,7 +813,7 @@ namespace DordeLio.FilterGraph
 			int result;
 			if (!ImgProc)
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			else
 			{
@@ -875,7 +875,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -889,7 +889,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -903,7 +903,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -917,7 +917,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -931,7 +931,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -945,7 +945,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -959,7 +959,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -973,7 +973,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
@@ -986,7 +986,7 @@ namespace DordeLio.FilterGraph
 				this.fIsTriggeredLinescanning = true;
 				return result;
 			}
-			return -2147467261;
+			return FilterGraphHResult.E_POINTER;
 		}
 
 		public int LinescannerStop()
@@ -997,7 +997,7 @@ namespace DordeLio.FilterGraph
 				this.fIsTriggeredLinescanning = false;
 				return result;
 			}
-			return -2147467261;
+			return FilterGraphHResult.E_POINTER;
 		}
 
 		public int LinescannerResetPresenting()
@@ -1017,7 +1017,7 @@ namespace DordeLio.FilterGraph
 				}
 				else
 				{
-					result = -2147467259;
+					result = HRESULT.E_FAIL;
 				}
 			}
 			return result;
@@ -1025,8 +1025,8 @@ namespace DordeLio.FilterGraph
 
 		public int LinescannerConfigSelfTriggerV1(bool UseThresholdMin, bool UseThresholdMax, short ThresholdEnergyMin, short ThresholdEnergyMax, float HoldoffTime, ValueType Rect)
 		{
-			// This method always returns -2147467259 and ignores all of its arguments.
-			return -2147467259;
+			// This method always returns E_FAIL and ignores all of its arguments.
+			return HRESULT.E_FAIL;
 		}
 
 		public int ResetLinescannerSlitDetector()
@@ -1038,7 +1038,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467259;
+				result = HRESULT.E_FAIL;
 			}
 			return result;
 		}
@@ -1188,7 +1188,7 @@ namespace DordeLio.FilterGraph
 			}
 			else
 			{
-				result = -2147467261;
+				result = FilterGraphHResult.E_POINTER;
 			}
 			return result;
 		}
