@@ -834,7 +834,7 @@ namespace DordeLio.FilterGraph
 						// cannot wrap to a small size.
 						uint num2 = (uint)(resolutionIR.Width * resolutionIR.Height);
 						uint size_t = (num2 <= int.MaxValue) ? (num2 * 2) : uint.MaxValue;
-						ushort* ptr = (ushort*)Module1.vt(size_t);
+						ushort* ptr = (ushort*)Module1.Malloc(size_t);
 
 						if (ptr != null)
 						{
@@ -904,7 +904,7 @@ namespace DordeLio.FilterGraph
 							// The buffer is released right after this call, so the device must not
 							// keep the pointer.
 							num = DordeLio.ImagerDevice.Device.SetExtendedCorrectionGainMatrix(0, ptr, i, resolutionIR.Width, resolutionIR.Height);
-							Module1.vr(ptr);
+							Module1.Free(ptr);
 						}
 						// Without an allocated buffer, the result stays the preset failure code.
 						result = num;

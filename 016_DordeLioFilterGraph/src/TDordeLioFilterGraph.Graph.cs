@@ -591,7 +591,7 @@ namespace DordeLio.FilterGraph
             if (!ImgProc || data == null)
                 return false;
             XsvfInfo info = new XsvfInfo();
-            lenVal* lv = (lenVal*)Module1.vt((uint)(4 * sizeof(lenVal)));
+            lenVal* lv = (lenVal*)Module1.Malloc((uint)(4 * sizeof(lenVal)));
             lenVal* tdi = lv, expected = lv + 1, mask = lv + 2, captured = lv + 3;
             byte tap = (byte)TAP_STATE.TAP_RESET;
             byte endIR = (byte)TAP_STATE.TAP_RUNTEST, endDR = (byte)TAP_STATE.TAP_RUNTEST, maxRepeat = 32;
@@ -677,7 +677,7 @@ namespace DordeLio.FilterGraph
             }
             if (err != 0)
                 info.lErrorCode = err;
-            Module1.vr(lv);
+            Module1.Free(lv);
             return err == 0 && info.bComplete != 0;
         }
 

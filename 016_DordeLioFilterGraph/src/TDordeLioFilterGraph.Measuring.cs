@@ -109,7 +109,7 @@ namespace DordeLio.FilterGraph
 				// Packs each point as two 4-byte floats, X then Y, so the buffer needs 8 bytes per
 				// point; for example 3 points take 24 bytes with point 2's X at offset 16 and Y at
 				// offset 20. An empty array gives a zero-size request and no loop iterations.
-				tagFCOORD* coords = (tagFCOORD*)Module1.vt(8U * (uint)count);
+				tagFCOORD* coords = (tagFCOORD*)Module1.Malloc(8U * (uint)count);
 				byte* bytes = (byte*)coords;
 				for (int i = 0; i < count; i++)
 				{
@@ -123,7 +123,7 @@ namespace DordeLio.FilterGraph
 				int configResult = Device.ConfigTempPickerEx(0, 1, count, coords, dontCare);
 				// The native buffer is released right after both configure calls return, so the
 				// device calls must not hold on to the pointer.
-				Module1.vr((void*)coords);
+				Module1.Free((void*)coords);
 				// A negative result marks the picker configuration as still pending; a later
 				// success clears the flag.
 				this.fMustConfigTempPickerEx = (configResult < 0);
@@ -628,7 +628,7 @@ namespace DordeLio.FilterGraph
 				int count = (int)dest->AltEmissivitiesSize;
 				// The emissivity buffer belongs to dest after this call, and this method never
 				// frees it. A null AltEmissivities leaves dest with size 0 and a null pointer.
-				float* emissivities = (float*)Module1.vt(4U * (uint)count);
+				float* emissivities = (float*)Module1.Malloc(4U * (uint)count);
 				dest->AltEmissivities = emissivities;
 				for (int i = 0; i < count; i++)
 				{
@@ -732,7 +732,7 @@ namespace DordeLio.FilterGraph
 				int total = IndexMatrix.Length;
 				int columns = IndexMatrix.GetLength(1);
 				int rows = IndexMatrix.GetLength(0);
-				short* indices = (short*)Module1.vt(2U * (uint)total);
+				short* indices = (short*)Module1.Malloc(2U * (uint)total);
 				int position = 0;
 				for (int row = 0; row < rows; row++)
 				{
@@ -743,7 +743,7 @@ namespace DordeLio.FilterGraph
 					}
 				}
 				result = Device.SetAltEnergyTable_IndexMatrix(0, VideoIndex, indices, columns, rows);
-				Module1.vr((void*)indices);
+				Module1.Free((void*)indices);
 			}
 			return result;
 		}
@@ -825,7 +825,7 @@ namespace DordeLio.FilterGraph
 					{
 						// The allocation is initialised through sq before the device fills it.
 						// Reading it back at 800 assumes native is not null.
-						native = Module1.sq(allocated);
+						native = Module1.InitRDC(allocated);
 					}
 					else
 					{

@@ -426,7 +426,7 @@ namespace DordeLio.FilterGraph
 		{
 			if (hr < 0)
 			{
-				Module1.qt(rm, ResID, args);
+				Module1.ThrowDSException(rm, ResID, args);
 				return true;
 			}
 			else
@@ -485,7 +485,7 @@ namespace DordeLio.FilterGraph
 		{
 			if (disposing)
 			{
-				this.ys();
+				this.Destroy();
             }
         }
 

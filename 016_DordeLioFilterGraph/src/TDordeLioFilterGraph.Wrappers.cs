@@ -475,7 +475,7 @@ namespace DordeLio.FilterGraph
             CopyTemperatureTable(&tcs, TCP);
             int hr = Device.SetTemperatureTable(0, &tcs);
             if (tcs.AltEmissivities != null)
-                Module1.vr(tcs.AltEmissivities);
+                Module1.Free(tcs.AltEmissivities);
             return hr;
         }
 

@@ -293,7 +293,7 @@ namespace DordeLio.FilterGraph
     /// streaming. The imager device is disposed next, and the unmanaged block is freed last,
     /// because the earlier steps may still read it.
     /// </summary>
-    private void ys()
+    private void Destroy()
     {
       // StopAny is called only when a mode is active. Calling Dispose on an idle instance skips
       // this step.

@@ -4,18 +4,18 @@ using System.Runtime.InteropServices;
 namespace DordeLio.FilterGraph
 {
     /// <summary>
-    /// The C++ runtime helpers this assembly calls: malloc/free (vt, vr), new/delete, the RDC
-    /// initialiser (sq) and the resource-text exception (qt). new/delete and the exception are the
-    /// ones of DordeLioTypes' Module1.
+    /// The C++ runtime helpers this assembly calls: malloc/free, new/delete, the RDC initialiser and
+    /// the resource-text exception. new/delete and the exception are the ones of DordeLioTypes'
+    /// Module1.
     /// </summary>
     internal static class Module1
     {
-        public static unsafe void* vt(uint size)
+        public static unsafe void* Malloc(uint size)
         {
             return (void*)Marshal.AllocHGlobal((System.IntPtr)(long)(size == 0 ? 1 : size));
         }
 
-        public static unsafe void vr(void* p)
+        public static unsafe void Free(void* p)
         {
             if (p != null)
                 Marshal.FreeHGlobal((System.IntPtr)p);
@@ -32,7 +32,7 @@ namespace DordeLio.FilterGraph
         }
 
         /// <summary>Initialises a native RDC as the managed RDC() does: k1..k4 0, fx and fy 1, centre 0.</summary>
-        public static unsafe global::RDC* sq(global::RDC* p)
+        public static unsafe global::RDC* InitRDC(global::RDC* p)
         {
             double* d = (double*)p;
             for (int i = 0; i < 4; i++)
@@ -44,7 +44,7 @@ namespace DordeLio.FilterGraph
             return p;
         }
 
-        public static void qt(ResourceManager rm, string ResID, params object[] args)
+        public static void ThrowDSException(ResourceManager rm, string ResID, params object[] args)
         {
             global::Module1.ThrowDSException(rm, ResID, args);
         }
