@@ -979,26 +979,20 @@ namespace CompactPlusConnect
         private String SnapshotHeader()
         {
             StringBuilder builder = new StringBuilder();
-            if (dataCollector == null)
+            // With no device connected, a shown snapshot gives the device type and bounds.
+            if (dataCollector == null && snapshot == null)
             {
-                if (snapshot != null)
-                {
-                    builder.AppendFormat("DeviceType:\t{0}\n", snapshot.DeviceType);
-                    foreach (KeyValuePair<GraphType, DoublePair> bounds in snapshot.BoundsOfGraphType)
-                    {
-                        if (bounds.Value != null)
-                        {
-                            builder.AppendFormat("GraphType.{0}\tmin={1};max={2}\n", bounds.Key.ToString(), bounds.Value.x, bounds.Value.y);
-                        }
-                    }
-                }
                 return builder.ToString();
             }
-            builder.AppendFormat("DeviceType:\t{0}\n", dataCollector.GetDeviceType());
+            builder.AppendFormat("DeviceType:\t{0}\n", dataCollector != null ? dataCollector.GetDeviceType() : snapshot.DeviceType);
 
             foreach (GraphType graphType in Enum.GetValues(typeof(GraphType)))
             {
-                DoublePair bounds = dataCollector.GetYaxesBoundaries_NoFahrenheitConvert(graphType);
+                DoublePair bounds = null;
+                if (dataCollector != null)
+                    bounds = dataCollector.GetYaxesBoundaries_NoFahrenheitConvert(graphType);
+                else
+                    snapshot.BoundsOfGraphType.TryGetValue(graphType, out bounds);
                 if (bounds != null)
                 {
                     builder.AppendFormat("GraphType.{0}\tmin={1};max={2}\n", graphType.ToString(), bounds.x, bounds.y);
