@@ -7,23 +7,35 @@ using DordeLio.ConfigConf;
 using Xunit;
 
 [Collection("Main window")]
-public class RecordingTests
+public class RecordingTests : IDisposable
 {
     private readonly MainWindowFixture w;
+    /// <summary>The frames that the last recording holds at most: it grows until it is stopped.</summary>
+    private long recorded;
 
     public RecordingTests(MainWindowFixture fixture)
     {
         w = fixture;
     }
 
-    /// <summary>Records 100 frames or more; the recording is saved under the template and played.</summary>
+    public void Dispose()
+    {
+        w.FG.PlayRate = 1;
+    }
+
+    /// <summary>
+    /// Records 100 frames or more; the recording is saved under the template and played, at a
+    /// twentieth of the camera's 120 Hz, so that the test sees the film before its end.
+    /// </summary>
     private string Record()
     {
         w.Conf.Recording.RecMode = RecordingMode.Video;
         w.Call("Recording");
         Assert.True(w.FG.IsCapturing);
         Assert.True(w.Wait(() => w.FG.RecFileSize > 100 * 160 * 120 * 2));
+        w.FG.PlayRate = 0.05;
         w.Call("StopFile", false);
+        recorded = w.FG.RecFileSize / (160 * 120 * 2);
         Assert.True(w.Wait(() => w.FG.IsPlaying));
         return w.FG.PlayFile;
     }
@@ -35,7 +47,7 @@ public class RecordingTests
         Assert.Equal(".ravi", Path.GetExtension(file));
         Assert.StartsWith(w.Dir, file);
         Assert.Contains(Path.GetFileName(file), w.Main.Text);
-        Assert.InRange(w.FG.StopPosition, 80, 200);
+        Assert.InRange(w.FG.StopPosition, 80, recorded);
         int first = w.FG.CurrentPosition;
         Assert.True(w.Wait(() => w.FG.CurrentPosition > first + 10));
         w.Call("Pause", true);
