@@ -107,7 +107,9 @@ public class ExtCommMainTests
                 Task<ushort> sameFormat = Task.Run(() => IPC.SetVideoFormatIndex(0, other));
                 Assert.True(main.Wait(() => sameFormat.IsCompleted));
                 Assert.True(fg.IsCapturing, "writing the format in use ended the recording");
-                // 023's Pause and Play on the film the imager plays: it stops, then moves on.
+                // 023's Pause and Play on the film the imager plays: it stops, then moves on. The film
+                // plays at a twentieth of the camera's rate, so that Pause comes before its end.
+                fg.PlayRate = 0.05;
                 main.Call("StopFile", false);
                 Assert.True(main.Wait(() => fg.IsPlaying));
                 Task pause = Task.Run(() => IPC.FilePause(0));
