@@ -232,6 +232,26 @@ public class ProgramTests
     }
 
     [Fact]
+    public void TheOutputLimitsAndUnitsFollowASwitchToFahrenheit()
+    {
+        using (var session = new Session())
+        {
+            Assert.True(session.Device.load(true));
+            var config = session.Device.ctxMConfiguration;
+            config.Outputs[0].Analog.TMax = 900;
+            config.Outputs[0].Alarm.Threshold = 900;
+            var output = new OutputControl();
+            output.BindEnumsToComboBoxes(session.State);
+            output.Fill(config, 0, false);
+            output.Fill(config, 0, true);
+            Assert.Equal(1652m, Session.Find<NumericUpDown>(output, "TmaxNumericUpDown").Value);
+            Assert.Equal(Unit.Fahrenheit, Session.Find<UnitLabel>(output, "tMaxUnitLabel").Unit);
+            Assert.Equal(1652m, Session.Find<NumericUpDown>(output, "ThresholdNumericUpDown").Value);
+            Assert.Equal(Unit.Fahrenheit, Session.Find<UnitLabel>(output, "ThresholdUnitLabel").Unit);
+        }
+    }
+
+    [Fact]
     public void LoopMaintenanceSetsTheOutputs()
     {
         using (var session = new Session())

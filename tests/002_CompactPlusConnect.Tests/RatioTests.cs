@@ -48,6 +48,26 @@ public class RatioTests
     }
 
     [Fact]
+    public void TheOutputLimitsAndUnitsFollowASwitchToFahrenheit()
+    {
+        using (var session = new Session(model: "CTRatio"))
+        {
+            Assert.True(session.Ratio.load(true));
+            var config = session.Ratio.ratioConfiguration;
+            config.Outputs[0].Analog.TMax = 1000;
+            config.Outputs[0].Alarm.Threshold = 1000;
+            var output = new OutputControl();
+            output.BindEnumsToComboBoxes(session.State);
+            output.Fill(config, 0, false);
+            output.Fill(config, 0, true);
+            Assert.Equal(1832m, Session.Find<NumericUpDown>(output, "TmaxNumericUpDown").Value);
+            Assert.Equal(Unit.Fahrenheit, Session.Find<UnitLabel>(output, "tMaxUnitLabel").Unit);
+            Assert.Equal(1832m, Session.Find<NumericUpDown>(output, "ThresholdNumericUpDown").Value);
+            Assert.Equal(Unit.Fahrenheit, Session.Find<UnitLabel>(output, "ThresholdUnitLabel").Unit);
+        }
+    }
+
+    [Fact]
     public void AnIOPinInputRangeIsShownAndSentInMillivolts()
     {
         using (var session = new Session(model: "CTRatio"))

@@ -80,9 +80,11 @@ namespace CompactPlusConnect.CTRatio
 
 			PyrometerCommunication.CTRatio.Alarm alarm = ratioConfiguration.Outputs[outputindex].Alarm;
 			PyrometerCommunication.CTRatio.Source source = alarm.Source;
-			// Setting the source first raises SelectedIndexChanged, which resets the threshold
-			// limits and unit labels before the threshold value is written.
+			// The source is set first and its handler run, also when the index is unchanged and
+			// SelectedIndexChanged does not fire, so the threshold limits and unit labels follow the
+			// source and unit before the threshold value is written.
 			SourceComboBox.SelectedIndex = (int)source;
+			SourceComboBox_SelectedIndexChanged(SourceComboBox, EventArgs.Empty);
 			RatioFormUtil.SetNumericUpDown(ThresholdNumericUpDown, RatioFormUtil.ConvertToFahrenheit(alarm.Threshold, fahrenheit, source));
 			RatioFormUtil.SetNumericUpDown(HysteresisNumericUpDown, RatioFormUtil.ConvertDifferenceToFahrenheit(alarm.Hysteresis, fahrenheit, source));
 			RatioFormUtil.SetNumericUpDown(AlarmOnNumericUpDown, alarm.OnValue);

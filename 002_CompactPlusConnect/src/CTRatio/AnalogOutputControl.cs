@@ -36,11 +36,12 @@ namespace CompactPlusConnect.CTRatio
             this.fahrenheit = fahrenheit;
             modelInfo = ratioConfiguration.ModelInfo;
             AnalogOutput analogOutput = ratioConfiguration.Outputs[outputindex].Analog;
-            // Setting the index fires SourceComboBox_SelectedIndexChanged, which sets the
-            // Tmin/Tmax bounds and unit labels, so it must come before the values are loaded and
-            // after modelInfo is stored. If the index is unchanged the event does not fire and the
-            // bounds stay as they were.
+            // Setting the index and running SourceComboBox_SelectedIndexChanged sets the Tmin/Tmax
+            // bounds and unit labels, so it must come before the values are loaded and after
+            // modelInfo is stored. The handler is run here too, since the event does not fire when
+            // the index is unchanged.
             SourceComboBox.SelectedIndex = (int)analogOutput.Source;
+            SourceComboBox_SelectedIndexChanged(SourceComboBox, EventArgs.Empty);
             RatioFormUtil.SetNumericUpDown(TminNumericUpDown, RatioFormUtil.ConvertToFahrenheit(analogOutput.TMin, fahrenheit, analogOutput.Source));
             RatioFormUtil.SetNumericUpDown(TmaxNumericUpDown, RatioFormUtil.ConvertToFahrenheit(analogOutput.TMax, fahrenheit, analogOutput.Source));
             RatioFormUtil.SetNumericUpDown(ValueMinNumericUpDown, analogOutput.ValueMin); //mA

@@ -118,11 +118,13 @@ namespace CompactPlusConnect.CTxM
             // not null.
             this.modelInfo = config.ModelInfo;
             AnalogOutput analogOutput = config.Outputs[outputindex].Analog;
-            // Setting SelectedIndex raises SelectedIndexChanged, which adjusts the temperature
-            // limits and unit labels for the new source. The limits must be in place before Tmin
-            // and Tmax are assigned below, so this line has to stay ahead of them. The cast relies
-            // on the combo items being in the same order as the Source enum values.
+            // The handler of SelectedIndexChanged adjusts the temperature limits and unit labels
+            // for the source and unit; it is run here as well, since the event does not fire when
+            // the index is unchanged. The limits must be in place before Tmin and Tmax are assigned
+            // below, so these lines have to stay ahead of them. The cast relies on the combo items
+            // being in the same order as the Source enum values.
             this.SourceComboBox.SelectedIndex = (int)analogOutput.Source;
+            this.SourceComboBox_SelectedIndexChanged(this.SourceComboBox, EventArgs.Empty);
             CTxMFormUtil.SetNumericUpDown(this.TminNumericUpDown,
                 CTxMFormUtil.ConvertToFahrenheit(analogOutput.TMin, fahrenheit, analogOutput.Source));
             CTxMFormUtil.SetNumericUpDown(this.TmaxNumericUpDown,
