@@ -239,6 +239,7 @@ public class ProgramTests
             Assert.True(session.Device.load(true));
             var config = session.Device.ctxMConfiguration;
             config.Outputs[0].Analog.TMax = 900;
+            config.Outputs[0].Analog.FailSafeMinRange = -100;
             config.Outputs[0].Alarm.Threshold = 900;
             var output = new OutputControl();
             output.BindEnumsToComboBoxes(session.State);
@@ -248,6 +249,7 @@ public class ProgramTests
             Assert.Equal(Unit.Fahrenheit, Session.Find<UnitLabel>(output, "tMaxUnitLabel").Unit);
             Assert.Equal(1652m, Session.Find<NumericUpDown>(output, "ThresholdNumericUpDown").Value);
             Assert.Equal(Unit.Fahrenheit, Session.Find<UnitLabel>(output, "ThresholdUnitLabel").Unit);
+            Assert.Equal(-148m, Session.Find<NumericUpDown>(output, "FailSafeMinRangeNumericUpDown").Value);
         }
     }
 

@@ -55,6 +55,7 @@ public class RatioTests
             Assert.True(session.Ratio.load(true));
             var config = session.Ratio.ratioConfiguration;
             config.Outputs[0].Analog.TMax = 1000;
+            config.Outputs[0].Analog.FailSafeMinRange = -100;
             config.Outputs[0].Alarm.Threshold = 1000;
             var output = new OutputControl();
             output.BindEnumsToComboBoxes(session.State);
@@ -64,6 +65,7 @@ public class RatioTests
             Assert.Equal(Unit.Fahrenheit, Session.Find<UnitLabel>(output, "tMaxUnitLabel").Unit);
             Assert.Equal(1832m, Session.Find<NumericUpDown>(output, "ThresholdNumericUpDown").Value);
             Assert.Equal(Unit.Fahrenheit, Session.Find<UnitLabel>(output, "ThresholdUnitLabel").Unit);
+            Assert.Equal(-148m, Session.Find<NumericUpDown>(output, "FailSafeMinRangeNumericUpDown").Value);
         }
     }
 

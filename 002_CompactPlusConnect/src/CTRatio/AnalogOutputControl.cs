@@ -78,6 +78,11 @@ namespace CompactPlusConnect.CTRatio
                 TmaxNumericUpDown.Minimum = RatioFormUtil.ConvertToFahrenheit(modelInfo.minTemp, fahrenheit, source);
                 TmaxNumericUpDown.Maximum = RatioFormUtil.ConvertToFahrenheit(modelInfo.maxTemp, fahrenheit, source);
             }
+            // The fail-safe range keeps the designer's -100 to 10000, in the unit of the source.
+            FailSafeMinRangeNumericUpDown.Minimum = RatioFormUtil.ConvertToFahrenheit(-100, fahrenheit, source);
+            FailSafeMinRangeNumericUpDown.Maximum = RatioFormUtil.ConvertToFahrenheit(10000, fahrenheit, source);
+            FailSafeMaxRangeNumericUpDown.Minimum = RatioFormUtil.ConvertToFahrenheit(-100, fahrenheit, source);
+            FailSafeMaxRangeNumericUpDown.Maximum = RatioFormUtil.ConvertToFahrenheit(10000, fahrenheit, source);
         }
 
         //Write only the changed Value to the device.

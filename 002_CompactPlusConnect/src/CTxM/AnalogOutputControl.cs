@@ -158,12 +158,17 @@ namespace CompactPlusConnect.CTxM
         /// </summary>
         internal void AdjustBoundaries(ModelInfo modelInfo, bool fahrenheit, PyrometerCommunication.CTxM.Source source)
         {
-            // The model's temperature limits are converted the same way as the displayed values,
-            // so limits and values stay in one unit.
+            // The model's temperature limits, and the fail-safe range's -100 to 10000 °C of the
+            // designer, are converted the same way as the displayed values, so limits and values
+            // stay in one unit.
             this.TminNumericUpDown.Minimum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.minTemp, fahrenheit, source);
             this.TminNumericUpDown.Maximum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.maxTemp, fahrenheit, source);
             this.TmaxNumericUpDown.Minimum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.minTemp, fahrenheit, source);
             this.TmaxNumericUpDown.Maximum = CTxMFormUtil.ConvertToFahrenheit(modelInfo.maxTemp, fahrenheit, source);
+            this.FailSafeMinRangeNumericUpDown.Minimum = CTxMFormUtil.ConvertToFahrenheit(-100, fahrenheit, source);
+            this.FailSafeMinRangeNumericUpDown.Maximum = CTxMFormUtil.ConvertToFahrenheit(10000, fahrenheit, source);
+            this.FailSafeMaxRangeNumericUpDown.Minimum = CTxMFormUtil.ConvertToFahrenheit(-100, fahrenheit, source);
+            this.FailSafeMaxRangeNumericUpDown.Maximum = CTxMFormUtil.ConvertToFahrenheit(10000, fahrenheit, source);
         }
 
         /// <summary>
