@@ -48,6 +48,31 @@ public class RatioTests
     }
 
     [Fact]
+    public void TwoPointCalibrationCorrectsAsOnePointDoes()
+    {
+        using (var session = new Session(model: "CTRatio"))
+        {
+            decimal onePoint = 0, twoPoint = 0;
+            Session.WhenShown<ParametersForm>(form =>
+            {
+                var offset = Session.Find<NumericUpDown>(form, "RatioFieldCalibrationOffsetNumericUpDown");
+                Session.Find<ComboBox>(form, "UserFieldCalModeComboBox").SelectedIndex = (int)FieldCalibrationMode.OnePoint;
+                Session.Find<NumericUpDown>(form, "UserP1SetNumericUpDown").Value = 1000;
+                Session.Find<NumericUpDown>(form, "UserP1ActualRatioNumericUpDown").Value = 1010;
+                onePoint = offset.Value;
+                Session.Find<ComboBox>(form, "UserFieldCalModeComboBox").SelectedIndex = (int)FieldCalibrationMode.TwoPoint;
+                Session.Find<NumericUpDown>(form, "UserP2SetNumericUpDown").Value = 1200;
+                Session.Find<NumericUpDown>(form, "UserP2ActualRatioNumericUpDown").Value = 1210;
+                twoPoint = offset.Value;
+                form.Close();
+            });
+            Session.Call(session.MainForm, "deviceConfigurationToolStripMenuItem_Click");
+            Assert.Equal(-10m, onePoint);
+            Assert.Equal(onePoint, twoPoint);
+        }
+    }
+
+    [Fact]
     public void AnIOPinInputRangeIsShownAndSentInMillivolts()
     {
         using (var session = new Session(model: "CTRatio"))

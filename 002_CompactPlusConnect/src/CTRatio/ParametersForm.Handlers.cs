@@ -497,10 +497,11 @@ namespace CompactPlusConnect.CTRatio
             {
                 return 0m;
             }
-            // Intercept of the line through (p1x,p1y) and (p2x,p2y): y at x = 0. Example: points
-            // (100,110) and (200,205) give slope 0.95 and offset 110 - 0.95*100 = 15. When both
-            // set points are equal it returns 0 rather than dividing by zero.
-            decimal offset = p1y - ((p2y - p1y) / (p2x - p1x)) * p1x;
+            // Negated intercept of the line through (p1x,p1y) and (p2x,p2y): -y at x = 0, with the
+            // set - actual sign of the one-point path. Example: points (100,110) and (200,205)
+            // give slope 0.95 and offset 0.95*100 - 110 = -15. When both set points are equal it
+            // returns 0 rather than dividing by zero.
+            decimal offset = ((p2y - p1y) / (p2x - p1x)) * p1x - p1y;
             // The offset is clamped to the range of the ratio offset control, even when the result
             // goes to the T1 or T2 offset controls. Assigning to Value outside a control's own
             // range throws, so those controls must accept at least this range.
