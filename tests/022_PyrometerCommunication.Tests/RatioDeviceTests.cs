@@ -49,6 +49,16 @@ public class RatioDeviceTests : IDisposable
     }
 
     [Fact]
+    public void CopiesTheLoadedConfiguration()
+    {
+        Assert.True(device.loadDeviceInfo());
+        Assert.True(device.load());
+        RatioConfiguration copy = device.ratioConfiguration.Copy(device.ratioConfiguration);
+        Assert.NotSame(device.ratioConfiguration, copy);
+        Assert.Equal(device.ratioConfiguration, copy);
+    }
+
+    [Fact]
     public void LoadsTheWholeConfigurationAndKeepsItInAFile()
     {
         standIn.Store(new byte[] { 0x08 }, CTPyrometer.Word(1050));

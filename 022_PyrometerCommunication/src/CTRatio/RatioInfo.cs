@@ -7,6 +7,7 @@ namespace PyrometerCommunication.CTRatio
     /// <summary>
     /// Holds every setting read from or written to a ratio instrument.
     /// </summary>
+    [Serializable]
     public class RatioConfiguration
     {
 
@@ -161,6 +162,7 @@ namespace PyrometerCommunication.CTRatio
     /// Model word and capability flags reported by the device, with the temperature limits of each
     /// channel.
     /// </summary>
+    [Serializable]
     public class ModelInfo
     {
 
@@ -234,6 +236,7 @@ namespace PyrometerCommunication.CTRatio
     /// <summary>
     /// A new calibration is neutral: offsets are 0 and gains are 1, leaving readings unchanged.
     /// </summary>
+    [Serializable]
     public class FieldCalibration
     {
         public double RatioOffset { get; set; }
@@ -276,6 +279,7 @@ namespace PyrometerCommunication.CTRatio
     /// <summary>
     /// Alarm settings and eight entries per source, keyed by every Source enum value.
     /// </summary>
+    [Serializable]
     public class VisualAlarm
     {
         public Dictionary<Source, VisualAlarmEntry[]> Entries
@@ -366,6 +370,7 @@ namespace PyrometerCommunication.CTRatio
             return HashUtil.GetHashCode(IOPin1, IOPin2, IOPin3);
         }
     }
+    [Serializable]
     public class IOPin
     {
         public int Index { get; set; }
@@ -466,6 +471,7 @@ namespace PyrometerCommunication.CTRatio
     /// Analog output scaling from a temperature span to an output span, with fail-safe values for
     /// out-of-range conditions.
     /// </summary>
+    [Serializable]
     public class AnalogOutput
     {
         public Source Source { get; set; }
@@ -507,6 +513,7 @@ namespace PyrometerCommunication.CTRatio
             return HashUtil.GetHashCode(this.Source, this.ValueMin, this.ValueMax, this.TMin, this.TMax, this.FailSafeMaxActive, this.FailSafeMaxRange, this.FailSafeMaxValue, this.FailSafeMinActive, this.FailSafeMinRange, this.FailSafeMinValue);
         }
     }
+    [Serializable]
     public class Alarm
     {
         public Source Source { get; set; }
@@ -543,6 +550,7 @@ namespace PyrometerCommunication.CTRatio
     /// <summary>
     /// One device output; its mode selects whether the analog or the alarm settings apply.
     /// </summary>
+    [Serializable]
     public class Output
     {
         public readonly byte index;
@@ -586,6 +594,7 @@ namespace PyrometerCommunication.CTRatio
             return HashUtil.GetHashCode(index, Mode, Analog, Alarm);
         }
     }
+    [Serializable]
     public class IOAlarm
     {
         /// <summary>

@@ -3,6 +3,7 @@ using System;
 
 namespace PyrometerCommunication.CTRatio
 {
+    [Serializable]
     public class VisualAlarmEntry
     {
         public Source Source { get; set; }
