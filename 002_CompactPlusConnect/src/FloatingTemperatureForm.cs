@@ -246,6 +246,7 @@ namespace CompactPlusConnect
             //Draw Text
             brush = new SolidBrush(TemperatureLabel.ForeColor);
             e.Graphics.DrawString(TemperatureLabel.Text, TemperatureLabel.Font, brush, startX + wayX, startY + wayX);
+            brush.Dispose();
             base.OnPaint(e);
         }
 
