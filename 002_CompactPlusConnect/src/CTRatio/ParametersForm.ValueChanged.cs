@@ -23,7 +23,7 @@ namespace CompactPlusConnect.CTRatio
                 applyOnlyIfNoChangeWithinTimerInterval.ContinueWith(t =>
                 {
                     applySheduled = false;
-                    Action action = () => Control_ValueChanged(sender, e);
+                    Action action = () => Apply(false);
                     this.Invoke(action);
                 });
             }
