@@ -47,10 +47,13 @@ public class DataModelTests
         conf.Measuring.DisplayOverVideo.ShowMeasureAreaGripperLabels = false;
         conf.Linescanner.UserScanTime = 2.5;
         conf.Recording.currentTSnapshotSubfolderSelectionMode = TSnapshotSubfolderSelectionMode.month;
+        conf.CaptureScreenConf.TemplateName = "Capture_1.wmv";
         Config copy = new Config(conf);
         AssertTwoAreas(copy);
         Assert.False(copy.Measuring.DisplayOverVideo.ShowMeasureAreaGripperLabels);
         Assert.Equal(2.5, copy.Linescanner.UserScanTime);
         Assert.Equal(TSnapshotSubfolderSelectionMode.month, copy.Recording.currentTSnapshotSubfolderSelectionMode);
+        Assert.True(copy.Measuring.CalcOnTBBLevel);
+        Assert.Equal("Capture_1.wmv", copy.CaptureScreenConf.TemplateName);
     }
 }

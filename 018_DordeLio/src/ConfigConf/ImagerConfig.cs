@@ -47,6 +47,7 @@ namespace DordeLio.ConfigConf
       this.TempFilename = recording.TempFilename;
       this.TemplatePrefix = recording.TemplatePrefix;
       this.TemplatePath = recording.TemplatePath;
+      this.TemplateName = recording.TemplateName;
       this.StaticFilename = recording.StaticFilename;
       this.LastCapturePath = recording.LastCapturePath;
       this.MinimumDuration = recording.MinimumDuration;
@@ -212,6 +213,7 @@ namespace DordeLio.ConfigConf
       ColdSpotObject = measuring.ColdSpotObject;
       UseMObjectFixedLabelFontSize = measuring.UseMObjectFixedLabelFontSize;
       MObjectFixedLabelFontSize = measuring.MObjectFixedLabelFontSize;
+      CalcOnTBBLevel = measuring.CalcOnTBBLevel;
 
       Rect[] roiRects = measuring.SpotExcludeAreas;
       int num2 = roiRects.Length;
