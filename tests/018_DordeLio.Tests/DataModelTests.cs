@@ -55,5 +55,7 @@ public class DataModelTests
         Assert.Equal(TSnapshotSubfolderSelectionMode.month, copy.Recording.currentTSnapshotSubfolderSelectionMode);
         Assert.True(copy.Measuring.CalcOnTBBLevel);
         Assert.Equal("Capture_1.wmv", copy.CaptureScreenConf.TemplateName);
+        copy.Settings.PIF.FS.FlagCycle = 5;
+        Assert.Equal(1, conf.Settings.PIF.FS.FlagCycle);
     }
 }

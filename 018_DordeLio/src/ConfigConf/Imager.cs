@@ -382,9 +382,8 @@ namespace DordeLio.ConfigConf
             Out = new PIFoutSection(pif.Out);
             OutFS = new PIFoutFSSection(pif.OutFS);
 
-            // FS is shared by reference, not copied, so changes through the copy also affect the
-            // source.
-            FS = pif.FS;
+            // FailSafe has no copy constructor, so its three settings are copied into a new one.
+            FS = new DordeLio.FilterGraph.FailSafe { OnAlarm = pif.FS.OnAlarm, OnFlagTO = pif.FS.OnFlagTO, FlagCycle = pif.FS.FlagCycle };
 
             Digital = new PifSerialParameters(pif.Digital);
 
