@@ -58,4 +58,19 @@ public class DataModelTests
         copy.Settings.PIF.FS.FlagCycle = 5;
         Assert.Equal(1, conf.Settings.PIF.FS.FlagCycle);
     }
+
+    [Fact]
+    public void BoxImagerKeepsItsVideoFormatAndRangeOnTextNotInTheList()
+    {
+        var formats = new System.Collections.Generic.List<string> { "382x288@27Hz", "764x480@32Hz" };
+        var ranges = new System.Collections.Generic.List<string> { "-20 - 100", "0 - 250" };
+        var box = new DordeLio.ConfigFlightBox.imager { videoFormat = formats, videoformatindex = 1, tempRangeS = ranges, tempRangeIndex = 1 };
+        var box2 = new DordeLio.ConfigFlightBox2.imager { videoFormat = formats, videoformatindex = 1, tempRangeS = ranges, tempRangeIndex = 1 };
+        box.VideoFormatIndex = box2.VideoFormatIndex = "800x600";
+        box.TemperatureRange = box2.TemperatureRange = "0 - 900";
+        Assert.Equal("764x480@32Hz", box.VideoFormatIndex);
+        Assert.Equal("0 - 250", box.TemperatureRange);
+        Assert.Equal("764x480@32Hz", box2.VideoFormatIndex);
+        Assert.Equal("0 - 250", box2.TemperatureRange);
+    }
 }

@@ -114,8 +114,8 @@ namespace DordeLio.ConfigFlightBox
         public string VideoFormatIndex
         {
             get { List<string> arr = videoFormat; dynEnum=arr; return arr[videoformatindex]; }
-            // Text that is not in videoFormat gives an index of -1.
-            set { videoformatindex = videoFormat.IndexOf(value); }
+            // Text that is not in videoFormat keeps the current index.
+            set { int i = videoFormat.IndexOf(value); if (i > -1) videoformatindex = i; }
         }
         public int videoformatindex;
 
@@ -129,12 +129,11 @@ namespace DordeLio.ConfigFlightBox
             get { List<string> arr = tempRangeS; dynEnum = arr; return arr[tempRangeIndex]; }
             set
             {
-                // Text that is not in the list sets the index to -1 and leaves temperature
-                // unchanged.
+                // Text that is not in the list leaves the index and temperature unchanged.
                 int ind = tempRangeS.IndexOf(value);
-                tempRangeIndex = ind;
                 if (ind > -1)
                 {
+                    tempRangeIndex = ind;
                     temperature.min = tempRange[ind].min;
                     temperature.max = tempRange[tempRangeIndex].max;
                 }
