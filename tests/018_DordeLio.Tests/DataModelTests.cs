@@ -72,5 +72,8 @@ public class DataModelTests
         Assert.Equal("0 - 250", box.TemperatureRange);
         Assert.Equal("764x480@32Hz", box2.VideoFormatIndex);
         Assert.Equal("0 - 250", box2.TemperatureRange);
+        var control = new DordeLio.ConfigFlightBox2.ImagerControl { paletteNames = new System.Collections.Generic.List<string> { "Iron", "Rainbow" }, palette = 2 };
+        control.PaletteID = "Hot";
+        Assert.Equal("Rainbow", control.PaletteID);
     }
 }

@@ -142,9 +142,11 @@ namespace DordeLio.ConfigFlightBox2
             }
             set
             {
-                // This is the inverse of the getter's -1. A name missing from the list gives
-                // IndexOf -1 + 1 = 0, which the getter cannot index.
-                this.palette = (Int16)(this.paletteNames.IndexOf(value) + 1);
+                // This is the inverse of the getter's -1. A name missing from the list keeps the
+                // current palette.
+                int i = this.paletteNames.IndexOf(value);
+                if (i > -1)
+                    this.palette = (Int16)(i + 1);
             }
         }
 
