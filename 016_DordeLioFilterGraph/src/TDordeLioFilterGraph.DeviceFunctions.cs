@@ -1197,8 +1197,8 @@ namespace DordeLio.FilterGraph
         }
 
         /// <summary>
-        /// For remote and merger sources only pMeasAreaCount is written. pCalcAreaCount is left as
-        /// the caller set it.
+        /// Remote and merger sources do not answer this query: pMeasAreaCount is zeroed and
+        /// E_NOTIMPL returned. pCalcAreaCount is left as the caller set it.
         /// </summary>
         public unsafe int GetPifMaxAutonomousAreaCount(ushort* pMeasAreaCount, ushort* pCalcAreaCount)
         {
@@ -1219,8 +1219,8 @@ namespace DordeLio.FilterGraph
                     {
                         if (RemoteDev != null)
                         {
-                            RemoteDev.GetPifAOCount(pMeasAreaCount);
-                            return HRESULT.S_OK;
+                            *pMeasAreaCount = 0;
+                            return FilterGraphHResult.E_NOTIMPL;
                         }
                         else
                         {
@@ -1231,8 +1231,8 @@ namespace DordeLio.FilterGraph
                     {
                         if (this.Merger != null)
                         {
-                            this.Merger.GetPifAOCount(pMeasAreaCount);
-                            return HRESULT.S_OK;
+                            *pMeasAreaCount = 0;
+                            return FilterGraphHResult.E_NOTIMPL;
                         }
                         else
                         {

@@ -52,6 +52,18 @@ public class RemoteDeviceTests
     }
 
     [Fact]
+    public unsafe void ConnectedNetworkImagerAnswersNoAutonomousAreaCount()
+    {
+        Connected((w, remote) =>
+        {
+            // The network imager has analog outputs, but no count of autonomous areas to give.
+            ushort meas = 1, calc = 1;
+            Assert.Equal(unchecked((int)0x80004001), w.FG.GetPifMaxAutonomousAreaCount(&meas, &calc));
+            Assert.Equal(0, meas);
+        });
+    }
+
+    [Fact]
     public void StatusBarLosesTheRemoteDeviceWhenTheSimulatedCameraIsChosen()
     {
         Connected((w, remote) =>
