@@ -72,8 +72,7 @@ namespace DordeLio
         }
 
         /// <summary>
-        /// Fills the layout from the camera values first, then sends the stored camera settings to
-        /// the device.
+        /// Puts the layout into the camera settings read before, then sends them to the device.
         /// </summary>
         public void WriteConfigToDevice(Config Conf)
         {
@@ -1026,60 +1025,70 @@ namespace DordeLio
         }
 
         /// <summary>
-        /// Copies the camera values into the given layout. The mapping matches
+        /// Copies the given layout into the camera values. The mapping is the reverse of
         /// AutonomousConfigIntoLayout apart from the video format, which is left untouched here.
         /// </summary>
         private void AutonomousLayoutIntoConfig(Config Conf)
         {
             SettingsSection Settings = Conf.Settings;
             PIFinSection PIFin = Settings.PIF.In;
+            // Source 1 marks a value taken from a PIF input and 0 a fixed value; an ambient
+            // temperature neither fixed nor from a PIF input is source 2.
+            acfg.Emissivity.Source = 0;
+            acfg.TAmbient.Source = (byte)(Settings.UseFixedTAmb ? 0 : 2);
             for (int i = 0; i < PIFin.Channel.Length; i++)
             {
                 ConfigConf.PifInMode ChannelMode = PIFin.Channel[i].Mode;
                 if (ChannelMode == ConfigConf.PifInMode.Emissivity)
-                    PIFin.EmissSlope = new PIFSlope(acfg.Emissivity.SlopeFactor, acfg.Emissivity.SlopeOffset);
+                {
+                    acfg.Emissivity.Source = 1;
+                    acfg.Emissivity.SlopeFactor = PIFin.EmissSlope.Factor;
+                    acfg.Emissivity.SlopeOffset = PIFin.EmissSlope.Offset;
+                }
                 else if (ChannelMode == ConfigConf.PifInMode.TAmb)
-                    PIFin.TAmbSlope = new PIFSlope(acfg.TAmbient.SlopeFactor, acfg.TAmbient.SlopeOffset);
+                {
+                    acfg.TAmbient.Source = 1;
+                    acfg.TAmbient.SlopeFactor = PIFin.TAmbSlope.Factor;
+                    acfg.TAmbient.SlopeOffset = PIFin.TAmbSlope.Offset;
+                }
                 else if (ChannelMode == ConfigConf.PifInMode.TRef)
-                    PIFin.TRefSlope = new PIFSlope(acfg.TReference.SlopeFactor, acfg.TReference.SlopeOffset);
+                {
+                    acfg.TReference.SlopeFactor = PIFin.TRefSlope.Factor;
+                    acfg.TReference.SlopeOffset = PIFin.TRefSlope.Offset;
+                }
             }
 
-            Settings.Emissivity = acfg.Emissivity.FixedValue;
-            Settings.Transmissivity = acfg.Transmissivity.FixedValue;
-            Settings.FixedTAmb = acfg.TAmbient.FixedValue;
-            Settings.TRef.FixedValue = acfg.TReference.FixedValue;
-            Settings.UseFixedTAmb = acfg.TAmbient.Source == 0;
+            acfg.Emissivity.FixedValue = Settings.Emissivity;
+            acfg.Transmissivity.FixedValue = Settings.Transmissivity;
+            acfg.TAmbient.FixedValue = Settings.FixedTAmb;
+            acfg.TReference.FixedValue = Settings.TRef.FixedValue;
 
-            byte TRefSource = acfg.TReference.Source;
-            if (TRefSource == 0)
-                Settings.TRef.Source = ConfigConf.TReferenceSource.Off;
-            else if (TRefSource == 1)
-                Settings.TRef.Source = ConfigConf.TReferenceSource.PIF;
-            else if (TRefSource == 2)
-                Settings.TRef.Source = ConfigConf.TReferenceSource.FixedValue;
+            ConfigConf.TReferenceSource TRefSource = Settings.TRef.Source;
+            if (TRefSource == ConfigConf.TReferenceSource.Off)
+                acfg.TReference.Source = 0;
+            else if (TRefSource == ConfigConf.TReferenceSource.PIF)
+                acfg.TReference.Source = 1;
+            else if (TRefSource == ConfigConf.TReferenceSource.FixedValue)
+                acfg.TReference.Source = 2;
 
             if (acfg.TReference.Source != 0)
             {
-                Settings.TRef.MeasuringObject = acfg.TReferenceMeasureAreaIndex;
-                Settings.TRef.FitMode = (ConfigConf.TReferenceFitMode)acfg.TReferenceFittingMode;
-                Settings.TRef.ConsiderFlag = acfg.TReferenceConsiderFlag;
-                Settings.TChipOp.Mode = (ConfigConf.TChipOperation.OpMode)acfg.TempTEC_Mode;
-                Settings.TChipOp.FixedValue = acfg.TempTEC_FixedValue;
+                acfg.TReferenceMeasureAreaIndex = (byte)Settings.TRef.MeasuringObject;
+                acfg.TReferenceFittingMode = (byte)Settings.TRef.FitMode;
+                acfg.TReferenceConsiderFlag = Settings.TRef.ConsiderFlag;
+                acfg.TempTEC_Mode = (byte)Settings.TChipOp.Mode;
+                acfg.TempTEC_FixedValue = Settings.TChipOp.FixedValue;
             }
 
             ConfigConf.FlagAutomatic AutoFlag = Settings.AutoFlag;
-            AutoFlag.Enable = acfg.FlagAutomatic_Enable;
-            bool UseMin = acfg.FlagAutomatic_MinInterval != 0;
-            AutoFlag.UseMinInterval = UseMin;
-            bool UseMax = acfg.FlagAutomatic_MaxInterval != 0;
-            AutoFlag.UseMaxInterval = UseMax;
-            if (UseMin)
-                AutoFlag.MinInterval = acfg.FlagAutomatic_MinInterval;
-            if (UseMax)
-                AutoFlag.MaxInterval = acfg.FlagAutomatic_MaxInterval;
+            acfg.FlagAutomatic_Enable = AutoFlag.Enable;
+            // 0 is the camera's way of saying an interval is not in use.
+            acfg.FlagAutomatic_MinInterval = AutoFlag.UseMinInterval ? AutoFlag.MinInterval : 0;
+            acfg.FlagAutomatic_MaxInterval = AutoFlag.UseMaxInterval ? AutoFlag.MaxInterval : 0;
 
-            Settings.nOptics = (sbyte)acfg.OpticsIndex;
-            Settings.nTempRange = (sbyte)acfg.TemprangeIndex;
+            // An index of -1 (none chosen) goes to the camera as its first entry.
+            acfg.OpticsIndex = (byte)Math.Max((int)Settings.nOptics, 0);
+            acfg.TemprangeIndex = (byte)Math.Max((int)Settings.nTempRange, 0);
         }
         #endregion AutonomousLayoutIntoConfig Helper Methods
         #endregion Private Methods

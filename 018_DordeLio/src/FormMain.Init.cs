@@ -1425,7 +1425,7 @@ namespace DordeLio
 
         /// <summary>
         /// Writes the layout into the autonomous configuration of the device and flashes it; the
-        /// progress is followed by FlashingConfigurationProgress. The settings it writes are those
+        /// progress is followed by FlashingConfigurationProgress. The layout goes into the settings
         /// read from the device, so a device not read yet is read first.
         /// </summary>
         private void SetConfigToDevice(bool IsFormClosing)

@@ -151,6 +151,24 @@ public class FormMainTests
     }
 
     [Fact]
+    public void WriteConfigurationToDeviceSendsTheLayoutsEmissivity()
+    {
+        double emissivity = w.Conf.Settings.Emissivity;
+        try
+        {
+            w.Conf.Settings.Emissivity = 0.5;
+            w.Click("MenuItem_Device_SetConfig_Click");
+            Assert.Equal(0.5, w.Conf.Settings.Emissivity);
+            Assert.Equal(0.5, w.FG.GetAutonomousSettings().Emissivity.FixedValue);
+        }
+        finally
+        {
+            w.Conf.Settings.Emissivity = emissivity;
+            Assert.True(w.Wait(() => w.Get<FlashConfigurationState>("FlashingConfigurationState") != FlashConfigurationState.Progress));
+        }
+    }
+
+    [Fact]
     public void CameraClosedForTheMergerIsOpenedAgainOnCancelForTheFirmwareUpdate()
     {
         DordeLio.ConfigAppl.Msg close = w.Get<DordeLio.ConfigAppl.Config>("Appl").Messages.MsgCloseDeviceOnConfigMerger;

@@ -119,7 +119,7 @@ public class RemoteDeviceTests
                 Assert.Equal(new Size(80, 60), w.Conf.Main.Resolution);
                 Assert.InRange(w.Conf.Measuring.DisplayOverVideo.TempProfile[0].P2.X, 40, 79);
                 // Devices > Write configuration to device, with nothing read from it yet: the settings
-                // are read from the device first, written back and flashed.
+                // are read from the device first, take the layout and are flashed.
                 w.Click("MenuItem_Device_SetConfig_Click");
                 Assert.Null(w.Failure);
                 Assert.Equal(FlashConfigurationState.Progress, w.Get<FlashConfigurationState>("FlashingConfigurationState"));
