@@ -245,7 +245,7 @@ namespace DordeLio
             if (false == ImagerFG.MakeBuilder(0))
                 return false;
 
-            int ret = ImagerFG.AllocCaptureFile() ? 1 : 0;
+            int ret = ImagerFG.AllocCaptureFile() ? HRESULT.S_OK : HRESULT.E_FAIL;
             if (ret < 0)
             {
                 Program.ShowError(rm, "Err_FG_PreAllocCaptureFile", ret);
