@@ -431,6 +431,7 @@ namespace DordeLio {
           if (LimitFramerate && redRecord.Mode == ReduceMode.Off) {
             redRecord.Mode = ReduceMode.Skip;
           }
+          ImagerFG.set_RecordingReducing(ImagerFilterGraphIdxInt, redRecord);
         }
 
         if (ImagerFG.UseSecondaryGraph) {

@@ -41,6 +41,24 @@ public class RecordingTests : IDisposable
     }
 
     [Fact]
+    public void RecordingReducingChangedInLiveReachesTheRecordingStream()
+    {
+        DordeLio.FilterGraph.Reducing reducing = w.Conf.Recording.RecordingReducing;
+        try
+        {
+            w.Conf.Recording.RecordingReducing = new DordeLio.FilterGraph.Reducing(DordeLio.FilterGraph.ReduceMode.Skip, 5, 100, 100);
+            w.Call("ConfigChanged", w.Main, true, true);
+            Assert.Equal(DordeLio.FilterGraph.ReduceMode.Skip, w.FG.get_RecordingReducing(0).Mode);
+            Assert.Equal(5, w.FG.get_RecordingReducing(0).Framerate);
+        }
+        finally
+        {
+            w.Conf.Recording.RecordingReducing = reducing;
+            w.Call("ConfigChanged", w.Main, true, true);
+        }
+    }
+
+    [Fact]
     public void RecordedFilmIsSavedAndPlaysPausesStepsAndStops()
     {
         string file = Record();
