@@ -52,6 +52,18 @@ public class RemoteDeviceTests
     }
 
     [Fact]
+    public unsafe void ConnectedNetworkImagerAnswersNoAutonomousAreaCount()
+    {
+        Connected((w, remote) =>
+        {
+            // The network imager has analog outputs, but no count of autonomous areas to give.
+            ushort meas = 1, calc = 1;
+            Assert.Equal(unchecked((int)0x80004001), w.FG.GetPifMaxAutonomousAreaCount(&meas, &calc));
+            Assert.Equal(0, meas);
+        });
+    }
+
+    [Fact]
     public void StatusBarLosesTheRemoteDeviceWhenTheSimulatedCameraIsChosen()
     {
         Connected((w, remote) =>
@@ -107,7 +119,7 @@ public class RemoteDeviceTests
                 Assert.Equal(new Size(80, 60), w.Conf.Main.Resolution);
                 Assert.InRange(w.Conf.Measuring.DisplayOverVideo.TempProfile[0].P2.X, 40, 79);
                 // Devices > Write configuration to device, with nothing read from it yet: the settings
-                // are read from the device first, written back and flashed.
+                // are read from the device first, take the layout and are flashed.
                 w.Click("MenuItem_Device_SetConfig_Click");
                 Assert.Null(w.Failure);
                 Assert.Equal(FlashConfigurationState.Progress, w.Get<FlashConfigurationState>("FlashingConfigurationState"));
