@@ -53,4 +53,17 @@ public class DataModelTests
         Assert.Equal(2.5, copy.Linescanner.UserScanTime);
         Assert.Equal(TSnapshotSubfolderSelectionMode.month, copy.Recording.currentTSnapshotSubfolderSelectionMode);
     }
+
+    [Fact]
+    public void AreaWithoutPointsIsGivenAPolygonThatMeasuresItsInterior()
+    {
+        MeasuringObject area = new MeasuringObject { Mode = MeasureMode.Polygon };
+        // The measuring dialog gives an area without points its first polygon on this test.
+        Assert.True(area.MPoly == null);
+        area.MPoly = new ConfigFile.Polygon(new[] { new Point(0, 0), new Point(20, 0), new Point(0, 20) });
+        area.MRect = new ConfigFile.Rect(10, 10, 21, 21);
+        area.EllipseToMatrix(area.MRect, null);
+        Assert.True(area.Matrix[2, 2], "a corner of the triangle");
+        Assert.False(area.Matrix[15, 15], "beyond the triangle's long side");
+    }
 }

@@ -402,10 +402,12 @@ namespace ConfigFile
         }
         /// <summary>
         /// Equal only when both point lists have the same length and the same points in order; a
-        /// right operand that is null or has null Points gives false.
+        /// right operand that is null is equal only to null, one with null Points gives false.
         /// </summary>
         public static bool operator == (Polygon polygon, Polygon polygon2)
         {
+            if ((object)polygon2 == null)
+                return (object)polygon == null;
             if ((object)polygon2 != null)
             {
                 if (polygon2.Points != null && polygon.Points != null)
