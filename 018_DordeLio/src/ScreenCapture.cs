@@ -159,6 +159,7 @@ namespace DordeLio
             curCorr = new Size(cur.HotSpot);
             screen = formMain.GetInvokeScreenLocation();
             secondMonCorr = new Size(screen.X, screen.Y);
+            initialized = true;
         }
 
         /// <summary>
@@ -170,8 +171,7 @@ namespace DordeLio
             lock (this)
             {
                 Size imgSize = this.GetImageSize(out bool visible);
-                // Nothing in this class sets initialized to true, so InitCapture runs on every
-                // frame and a new bitmap and Graphics are made each time.
+                // InitCapture runs once, and again for each frame while the source is hidden.
                 if (!initialized || !visible) 
                 {
                     InitCapture(imgSize);

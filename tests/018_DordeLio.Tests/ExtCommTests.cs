@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading.Tasks;
@@ -37,6 +38,13 @@ public class ExtCommTests
                 Assert.Equal(new Size(200, 160), part.Result.Size);
                 Color c = part.Result.GetPixel(100, 80);
                 Assert.True(c.R > 200 && c.G < 60, "the panel's red");
+                // Later frames are drawn into the same bitmap.
+                object capture = typeof(FormIPC).GetField("screenCapture", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ipc);
+                FieldInfo bitmap = typeof(ScreenCapture).GetField("recScreen", BindingFlags.NonPublic | BindingFlags.Instance);
+                object first = bitmap.GetValue(capture);
+                part = Task.Run(() => MainWindow.FirstJpeg(port, "--boundary"));
+                Assert.True(MainWindow.Until(() => part.IsCompleted));
+                Assert.Same(first, bitmap.GetValue(capture));
             }
         }
     }
