@@ -40,9 +40,8 @@ namespace DordeLio
         }
 
         /// <summary>
-        /// When a server exists and is running, it is stopped and disposed, but the field keeps the
-        /// old instance. A later call, or the timer, then sees it as not running and does nothing.
-        /// A new server is started only when the field is null.
+        /// When a server exists and is running, it is stopped and disposed; then, or when there is
+        /// none, a new server is started.
         /// </summary>
         public void RestartServer()
         {
@@ -55,6 +54,7 @@ namespace DordeLio
                     if (disposable != null)
                         disposable.Dispose();
                 }
+                StartServer();
             }
             else
             {

@@ -38,13 +38,17 @@ public class ExtCommTests
                 Assert.Equal(new Size(200, 160), part.Result.Size);
                 Color c = part.Result.GetPixel(100, 80);
                 Assert.True(c.R > 200 && c.G < 60, "the panel's red");
-                // Later frames are drawn into the same bitmap.
+                // Later frames are drawn into the same bitmap; a new panel size restarts the server.
                 object capture = typeof(FormIPC).GetField("screenCapture", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ipc);
                 FieldInfo bitmap = typeof(ScreenCapture).GetField("recScreen", BindingFlags.NonPublic | BindingFlags.Instance);
                 object first = bitmap.GetValue(capture);
                 part = Task.Run(() => MainWindow.FirstJpeg(port, "--boundary"));
                 Assert.True(MainWindow.Until(() => part.IsCompleted));
                 Assert.Same(first, bitmap.GetValue(capture));
+                video.Size = new Size(160, 120);
+                part = Task.Run(() => MainWindow.FirstJpeg(port, "--boundary"));
+                Assert.True(MainWindow.Until(() => part.IsCompleted));
+                Assert.Equal(new Size(160, 120), part.Result.Size);
             }
         }
     }
