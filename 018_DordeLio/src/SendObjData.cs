@@ -36,12 +36,12 @@ namespace DordeLio
 
         private void FreeBuffer()
         {
-            // The pointer is not reset after it is freed, so calling Dispose twice would free the
-            // same memory again.
+            // The pointer is reset after it is freed, so that a second Dispose frees nothing.
             byte* buffer = this.Buf;
             if (buffer != null)
             {
                 Program.FreeNative((void*)buffer);
+                this.Buf = null;
             }
         }
 
