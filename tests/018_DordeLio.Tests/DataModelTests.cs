@@ -58,9 +58,11 @@ public class DataModelTests
     public void AreaWithoutPointsIsGivenAPolygonThatMeasuresItsInterior()
     {
         MeasuringObject area = new MeasuringObject { Mode = MeasureMode.Polygon };
-        // The measuring dialog gives an area without points its first polygon on this test.
+        // The measuring dialog gives an area without points its first polygon on this test, and reads
+        // its points after the second.
         Assert.True(area.MPoly == null);
         area.MPoly = new ConfigFile.Polygon(new[] { new Point(0, 0), new Point(20, 0), new Point(0, 20) });
+        Assert.True(null != area.MPoly);
         area.MRect = new ConfigFile.Rect(10, 10, 21, 21);
         area.EllipseToMatrix(area.MRect, null);
         Assert.True(area.Matrix[2, 2], "a corner of the triangle");

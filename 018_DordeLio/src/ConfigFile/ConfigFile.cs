@@ -402,12 +402,12 @@ namespace ConfigFile
         }
         /// <summary>
         /// Equal only when both point lists have the same length and the same points in order; a
-        /// right operand that is null is equal only to null, one with null Points gives false.
+        /// null operand is equal only to null, one with null Points gives false.
         /// </summary>
         public static bool operator == (Polygon polygon, Polygon polygon2)
         {
-            if ((object)polygon2 == null)
-                return (object)polygon == null;
+            if ((object)polygon == null || (object)polygon2 == null)
+                return (object)polygon == (object)polygon2;
             if ((object)polygon2 != null)
             {
                 if (polygon2.Points != null && polygon.Points != null)
