@@ -40,9 +40,8 @@ namespace DordeLio
         }
 
         /// <summary>
-        /// When a server exists and is running, it is stopped and disposed, but the field keeps the
-        /// old instance. A later call, or the timer, then sees it as not running and does nothing.
-        /// A new server is started only when the field is null.
+        /// When a server exists and is running, it is stopped and disposed; then, or when there is
+        /// none, a new server is started.
         /// </summary>
         public void RestartServer()
         {
@@ -55,6 +54,7 @@ namespace DordeLio
                     if (disposable != null)
                         disposable.Dispose();
                 }
+                StartServer();
             }
             else
             {
@@ -159,6 +159,7 @@ namespace DordeLio
             curCorr = new Size(cur.HotSpot);
             screen = formMain.GetInvokeScreenLocation();
             secondMonCorr = new Size(screen.X, screen.Y);
+            initialized = true;
         }
 
         /// <summary>
@@ -170,8 +171,7 @@ namespace DordeLio
             lock (this)
             {
                 Size imgSize = this.GetImageSize(out bool visible);
-                // Nothing in this class sets initialized to true, so InitCapture runs on every
-                // frame and a new bitmap and Graphics are made each time.
+                // InitCapture runs once, and again for each frame while the source is hidden.
                 if (!initialized || !visible) 
                 {
                     InitCapture(imgSize);
