@@ -104,11 +104,12 @@ namespace DordeLio
 					// Rows cut off when the live visible frame is shorter than the calibrated
 					// height are split evenly top and bottom. yNormalize is the fraction of the
 					// calibrated height lost at the top. Example: ResY 480 and a live height of
-					// 360 give (480-360)*0.5/480 = 0.125.
+					// 360 give (480-360)*0.5/480 = 0.125. It is rescaled like Y, so the 0.125 becomes
+					// 0.125*480/360 of the live height.
 					float yNormalize = (float)((float)(hres - ResolutionVis.Height) * 0.5 / (float)hres);
 					Conf.Settings.Fusion.Rect.X /= wResRatio;
 					Conf.Settings.Fusion.Rect.Y /= hResRatio;
-					Conf.Settings.Fusion.Rect.Y -=  yNormalize;
+					Conf.Settings.Fusion.Rect.Y -=  yNormalize / hResRatio;
 					Conf.Settings.Fusion.Rect.Width  /= wResRatio;
 					Conf.Settings.Fusion.Rect.Height /= hResRatio;
 				}
