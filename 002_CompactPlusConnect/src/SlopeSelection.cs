@@ -83,7 +83,7 @@ namespace CompactPlusConnect
         public decimal XMin
         {
             get { return xMin; }
-            set { xMin = value; }
+            set { xMin = value; CalculateDrawingPoints(); pictureBox1.Invalidate(); }
         }
         #endregion
         #region XMax
@@ -92,7 +92,7 @@ namespace CompactPlusConnect
         public decimal XMax
         {
             get { return xMax; }
-            set { xMax = value; }
+            set { xMax = value; CalculateDrawingPoints(); pictureBox1.Invalidate(); }
         }
         #endregion
         #region YMin
@@ -101,7 +101,7 @@ namespace CompactPlusConnect
         public decimal YMin
         {
             get { return yMin; }
-            set { yMin = value; }
+            set { yMin = value; CalculateDrawingPoints(); pictureBox1.Invalidate(); }
         }
         #endregion
         #region YMax
@@ -110,7 +110,7 @@ namespace CompactPlusConnect
         public decimal YMax
         {
             get { return yMax; }
-            set { yMax = value; }
+            set { yMax = value; CalculateDrawingPoints(); pictureBox1.Invalidate(); }
         }
         #endregion
         #region Line
@@ -203,9 +203,8 @@ namespace CompactPlusConnect
         }
 
         /// <summary>
-        /// Derives the plot area and scales from the current font, size and limits. It runs only on
-        /// Load, so later changes to the limits or a resize are not picked up until it is called
-        /// again.
+        /// Derives the plot area and scales from the current font, size and limits. It runs on Load,
+        /// on each change of a limit and on a resize.
         /// </summary>
         private void CalculateDrawingPoints()
         {
@@ -295,6 +294,7 @@ namespace CompactPlusConnect
                 g.DrawLine(dotPen, l, dBottom, l, dTop);
                 g.DrawString((XMin + x * xMinorDist).ToString(doubleFormat), axisFont, Brushes.Black, new Point(l - xDescription.Width / 2, dBottom + axisPadding.Bottom));
             }
+            dotPen.Dispose();
 
             Point pP1 = ToPixelPoint(line.P1);
             PaintPoint(g, pP1, 3, "Low", P1MouseState);
@@ -353,6 +353,12 @@ namespace CompactPlusConnect
         private void SlopeSelection_Load(object sender, EventArgs e)
         {
             CalculateDrawingPoints();
+        }
+
+        private void pictureBox1_Resize(object sender, EventArgs e)
+        {
+            CalculateDrawingPoints();
+            pictureBox1.Invalidate();
         }
 
         /// <summary>

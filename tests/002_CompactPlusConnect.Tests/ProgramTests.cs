@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -349,6 +350,42 @@ public class ProgramTests
         finally
         {
             File.Delete(lng);
+        }
+    }
+
+    [Fact]
+    public void TheSlopeSelectionFollowsLimitsAndASizeSetAfterItIsShown()
+    {
+        using (var form = new Form { ClientSize = new Size(1000, 300) })
+        {
+            var given = new SlopeSelection { XMin = 500, XMax = 1500, YMin = 0.8m, YMax = 1.2m };
+            var small = new SlopeSelection { XMin = 500, XMax = 1500, YMin = 0.8m, YMax = 1.2m, Size = new Size(250, 200), Left = 330 };
+            var later = new SlopeSelection { Left = 660 };
+            foreach (var slope in new[] { given, small, later })
+            {
+                slope.Line.P1 = new ValuePoint(800, 0.9m);
+                slope.Line.P2 = new ValuePoint(1200, 1.1m);
+                form.Controls.Add(slope);
+            }
+            form.Show();
+            Session.Pump(200);
+            later.XMin = 500;
+            later.XMax = 1500;
+            later.YMin = 0.8m;
+            later.YMax = 1.2m;
+            Assert.Equal(Draw(given), Draw(later));
+            later.Size = small.Size;
+            Assert.Equal(Draw(small), Draw(later));
+        }
+    }
+
+    static int[] Draw(SlopeSelection slope)
+    {
+        var box = Session.Find<PictureBox>(slope, "pictureBox1");
+        using (var bitmap = new Bitmap(box.Width, box.Height))
+        {
+            box.DrawToBitmap(bitmap, box.ClientRectangle);
+            return Enumerable.Range(0, bitmap.Width * bitmap.Height).Select(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).ToArgb()).ToArray();
         }
     }
 }
