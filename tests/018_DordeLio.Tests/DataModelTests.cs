@@ -78,6 +78,24 @@ public class DataModelTests
     }
 
     [Fact]
+    public void BoxImagerTakesAFieldOfViewWithoutDegreeSignAndRaisesANegativeCelsiusRangeToZero()
+    {
+        var box = new DordeLio.ConfigFlightBox.imager { tUnit = DordeLio.Temperature.TUnit.Celsius };
+        var box2 = new DordeLio.ConfigFlightBox2.imager();
+        box.FOV = box2.FOV = "30";
+        Assert.Equal("30°", box.FOV);
+        Assert.Equal("30°", box2.FOV);
+        box.FOV = "45°";
+        Assert.Equal(45, box.fov);
+        box.palette.temperatureMax = 100;
+        box.RangeMin = -20;
+        Assert.Equal(0, box.palette.temperatureMin);
+        box.palette.temperatureMin = 10;
+        box.RangeMax = -5;
+        Assert.Equal(11, box.palette.temperatureMax);
+    }
+
+    [Fact]
     public void AreaWithoutPointsIsGivenAPolygonThatMeasuresItsInterior()
     {
         MeasuringObject area = new MeasuringObject { Mode = MeasureMode.Polygon };

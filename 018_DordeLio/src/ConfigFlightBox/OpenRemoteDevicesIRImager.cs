@@ -100,9 +100,9 @@ namespace DordeLio.ConfigFlightBox
             // dynEnum is shared by every drop-down property. Each getter points it at its own
             // list, so the converter offers the list of the property that was read last.
             get { dynEnum = optics; return string.Format("{0}°", fov); }
-            // The last character, the degree sign added by the getter, is cut off before parsing.
-            // For example, "30°" gives 30.
-            set { fov = int.Parse(value.Substring(0, value.Length - 1)); }
+            // The degree sign added by the getter is cut off before parsing, where there is one.
+            // For example, "30°" and "30" give 30.
+            set { fov = int.Parse(value.TrimEnd('°')); }
         }
         public int fov;
 
@@ -274,8 +274,8 @@ namespace DordeLio.ConfigFlightBox
                 if (tUnit == DordeLio.Temperature.TUnit.Celsius)
                 {
                     // The minimum is kept at least one degree below temperatureMax.
-                    palette.temperatureMin = (UInt16)((UInt16)(int)Math.Round(value) < palette.temperatureMax - 1 ?
-                                                (UInt16)(int)Math.Round(value) :
+                    palette.temperatureMin = (UInt16)((UInt16)(Math.Round(value) > 0 ? (int)Math.Round(value) : 0) < palette.temperatureMax - 1 ?
+                                                (UInt16)(Math.Round(value) > 0 ? (int)Math.Round(value) : 0) :
                                                 palette.temperatureMax - 1);
                 }
                 else
@@ -307,8 +307,8 @@ namespace DordeLio.ConfigFlightBox
                 if (tUnit == DordeLio.Temperature.TUnit.Celsius)
                 {
                     // The maximum is kept at least one degree above temperatureMin.
-                    palette.temperatureMax = (UInt16)((UInt16)(int)Math.Round(value) > palette.temperatureMin + 1 ?
-                                                (UInt16)(int)Math.Round(value) :
+                    palette.temperatureMax = (UInt16)((UInt16)(Math.Round(value) > 0 ? (int)Math.Round(value) : 0) > palette.temperatureMin + 1 ?
+                                                (UInt16)(Math.Round(value) > 0 ? (int)Math.Round(value) : 0) :
                                                 palette.temperatureMin + 1);
                 }
                 else

@@ -35,8 +35,8 @@ namespace DordeLio.ConfigFlightBox2
         {
             // Points the shared dynEnum at optics so the drop-down shows the optics list.
             get { dynEnum = optics; return string.Format("{0}°", fov); }
-            // Cuts off the trailing degree sign before parsing. For example, "45°" gives 45.
-            set { fov = int.Parse(value.Substring(0, value.Length - 1)); }
+            // Cuts off the trailing degree sign before parsing. For example, "45°" and "45" give 45.
+            set { fov = int.Parse(value.TrimEnd('°')); }
         }
         public int fov;
 
