@@ -229,8 +229,7 @@ namespace DordeLio
                         }
                         break;
                     case CaptureMode.IR:
-                        Point pVid = videoPanel.GetInvokedLocation();
-                        pScreen = videoPanel.PointToScreen(pVid);
+                        pScreen = videoPanel.PointToScreen(Point.Empty);
                         imgLoc0 = new Point((int)Math.Round((float)pScreen.X * monScale), (int)Math.Round((float)pScreen.Y * monScale));
                         recGraphics.CopyFromScreen(imgLoc0, new Point(0, 0), this.imgSize);
                         if (capCursor)

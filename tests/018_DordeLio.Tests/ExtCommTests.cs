@@ -38,6 +38,9 @@ public class ExtCommTests
                 Assert.Equal(new Size(200, 160), part.Result.Size);
                 Color c = part.Result.GetPixel(100, 80);
                 Assert.True(c.R > 200 && c.G < 60, "the panel's red");
+                // The panel sits at (20, 20) in the window: the frame ends at its bottom-right corner.
+                c = part.Result.GetPixel(195, 155);
+                Assert.True(c.R > 200 && c.G < 60, "the panel's red up to its corner");
                 // Later frames are drawn into the same bitmap; a new panel size restarts the server.
                 object capture = typeof(FormIPC).GetField("screenCapture", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ipc);
                 FieldInfo bitmap = typeof(ScreenCapture).GetField("recScreen", BindingFlags.NonPublic | BindingFlags.Instance);
