@@ -252,7 +252,7 @@ namespace DordeLio
                         recGraphics.CopyFromScreen(imgLoc0, new Point(0, 0), this.imgSize);
                         if (capCursor)
                         {
-                            curPos0 = videoPanel.ClientCursorCoordinates() - curCorr;
+                            curPos0 = System.Windows.Forms.Cursor.Position - new Size(imgLoc0) - curCorr;
                             curPos0 = new Point((int)Math.Round((float)curPos0.X * monScale), (int)Math.Round((float)curPos0.Y * monScale));
                             Rectangle rect = new Rectangle(curPos0, System.Windows.Forms.Cursor.Clip.Size);
                             cur.Draw(recGraphics, rect);

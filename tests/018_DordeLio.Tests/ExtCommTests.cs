@@ -56,6 +56,43 @@ public class ExtCommTests
         }
     }
 
+    [Fact]
+    public void WebServerStreamsARectangleWithTheCursor()
+    {
+        int port = MainWindow.FreePort();
+        Config conf = new Config(false);
+        conf.ExtComm.Mode = ExternalCommunicationMode.WebServer;
+        conf.ExtComm.streamingConfig.serverConfig.port = port;
+        conf.ExtComm.streamingConfig.serverConfig.autoStart = true;
+        conf.ExtComm.streamingConfig.captureConfig.captureMode = CaptureMode.UsedDefined;
+        conf.ExtComm.streamingConfig.captureConfig.rectangle = new Rectangle(0, 0, 200, 160);
+        conf.ExtComm.streamingConfig.captureConfig.captureCursor = true;
+        using (Form main = new Form { Size = new Size(400, 300), BackColor = Color.White })
+        {
+            Panel video = new Panel { Bounds = new Rectangle(220, 20, 150, 120), BackColor = Color.Red };
+            main.Controls.Add(video);
+            main.Show();
+            MainWindow.Until(() => false, 300);
+            // The pointer at (100, 80) of the rectangle, which starts at the window's location.
+            Cursor.Position = main.Location + new Size(100, 80);
+            using (TDordeLioFilterGraph fg = new TDordeLioFilterGraph())
+            using (FormIPC ipc = new FormIPC(fg, null, null, conf, new EffectiveValues(),
+                new Version(1, 0), new Units(), "", main, video, false))
+            {
+                ipc.WebserverStateHandler = (s, state) => { };
+                Task<Bitmap> part = Task.Run(() => MainWindow.FirstJpeg(port, "--boundary"));
+                Assert.True(MainWindow.Until(() => part.IsCompleted));
+                Assert.Equal(new Size(200, 160), part.Result.Size);
+                int dark = 0;
+                for (int x = 84; x < 116; x++)
+                    for (int y = 64; y < 96; y++)
+                        if (part.Result.GetPixel(x, y).GetBrightness() < 0.3f)
+                            dark++;
+                Assert.True(dark > 10, "the arrow drawn where the pointer is");
+            }
+        }
+    }
+
     [DllImport("libc")] private static extern int posix_openpt(int flags);
     [DllImport("libc")] private static extern int grantpt(int fd);
     [DllImport("libc")] private static extern int unlockpt(int fd);
