@@ -229,8 +229,7 @@ namespace DordeLio
                         }
                         break;
                     case CaptureMode.IR:
-                        Point pVid = videoPanel.GetInvokedLocation();
-                        pScreen = videoPanel.PointToScreen(pVid);
+                        pScreen = videoPanel.PointToScreen(Point.Empty);
                         imgLoc0 = new Point((int)Math.Round((float)pScreen.X * monScale), (int)Math.Round((float)pScreen.Y * monScale));
                         recGraphics.CopyFromScreen(imgLoc0, new Point(0, 0), this.imgSize);
                         if (capCursor)
@@ -253,7 +252,7 @@ namespace DordeLio
                         recGraphics.CopyFromScreen(imgLoc0, new Point(0, 0), this.imgSize);
                         if (capCursor)
                         {
-                            curPos0 = videoPanel.ClientCursorCoordinates() - curCorr;
+                            curPos0 = System.Windows.Forms.Cursor.Position - new Size(imgLoc0) - curCorr;
                             curPos0 = new Point((int)Math.Round((float)curPos0.X * monScale), (int)Math.Round((float)curPos0.Y * monScale));
                             Rectangle rect = new Rectangle(curPos0, System.Windows.Forms.Cursor.Clip.Size);
                             cur.Draw(recGraphics, rect);
