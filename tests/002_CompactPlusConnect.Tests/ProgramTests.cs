@@ -232,6 +232,28 @@ public class ProgramTests
     }
 
     [Fact]
+    public void TheAmbientRadiationAndOffsetsAreSentInCelsiusFromFahrenheit()
+    {
+        using (var session = new Session())
+        {
+            session.State.Preferences.Fahrenheit = true;
+            session.State.Preferences.Cali = true;
+            session.Device.SetAmbientTemperatureFix(25);
+            session.Device.SetTransmissionRadiationFix(100);
+            session.Device.SetUserFieldCalibrationOffset(10);
+            session.Device.SetDistiFieldCalibrationOffset(5);
+            Session.WhenShown<ParametersForm>(form => Session.Find<Button>(form, "OKButton").PerformClick());
+            Session.Call(session.MainForm, "deviceConfigurationToolStripMenuItem_Click");
+            Assert.True(session.Device.load(true));
+            var config = session.Device.ctxMConfiguration;
+            Assert.Equal(25, config.FixedAmbientTemperature, 1);
+            Assert.Equal(100, config.TransmissionRadiationFix, 1);
+            Assert.Equal(10, config.UserFieldCalibration.Offset, 1);
+            Assert.Equal(5, config.DistiFieldCalibration.Offset, 1);
+        }
+    }
+
+    [Fact]
     public void TheOutputLimitsAndUnitsFollowASwitchToFahrenheit()
     {
         using (var session = new Session())

@@ -410,8 +410,8 @@ namespace CompactPlusConnect.CTxM
 
         public void ApplyFieldCalibration(bool force = false)
 		{
-			ctxMDevice.SetUserFieldCalibrationOffset(CTxMFormUtil.ConvertFromFahrenheit(FieldCalibrationOffsetNumericUpDown.Value, fahrenheit), false);
-			ctxMDevice.SetUserFieldCalibrationGain((double)FieldCalibrationGainNumericUpDown.Value, false);
+			ctxMDevice.SetUserFieldCalibrationOffset(CTxMFormUtil.ConvertDifferenceFromFahrenheit(FieldCalibrationOffsetNumericUpDown.Value, fahrenheit), force);
+			ctxMDevice.SetUserFieldCalibrationGain((double)FieldCalibrationGainNumericUpDown.Value, force);
 		}
 
 		private void ApplySignalProcessing(bool force = false)
@@ -428,9 +428,9 @@ namespace CompactPlusConnect.CTxM
 			ctxMDevice.SetBaudrate(BaudrateComboBoxIndexToBaudrate.GetValue(baudrateComboBox.SelectedIndex), force);
 			ctxMDevice.SetPanelLock(PanelLockButton.ImageIndex == 1, force);
 			ctxMDevice.SetAmbientTemperatureSource((AmbientTemperatureSource)AmbientTemperatureModeComboBox.SelectedIndex, force);
-			ctxMDevice.SetAmbientTemperatureFix((double)FixedAmbientNumericUpDown.Value, force);
+			ctxMDevice.SetAmbientTemperatureFix(CTxMFormUtil.ConvertFromFahrenheit(FixedAmbientNumericUpDown.Value, fahrenheit), force);
 			ctxMDevice.SetObjectTransmission((double)ObjectTransmissionNumericUpDown.Value, force);
-			ctxMDevice.SetTransmissionRadiationFix((double)TransmissionRadiationFixTemperatureNumericUpDown.Value, force);
+			ctxMDevice.SetTransmissionRadiationFix(CTxMFormUtil.ConvertFromFahrenheit(TransmissionRadiationFixTemperatureNumericUpDown.Value, fahrenheit), force);
 		}
 
 		/// <summary>
@@ -465,8 +465,8 @@ namespace CompactPlusConnect.CTxM
 
 		private void ApplyFieldCalibrationDisti(bool force = false)
 		{
-			ctxMDevice.SetDistiFieldCalibrationOffset(CTxMFormUtil.ConvertFromFahrenheit(OffsetDistiNumericUpDown.Value, fahrenheit), false);
-			ctxMDevice.SetDistiFieldCalibrationGain((double)GainDistiNumericUpDown.Value, false);
+			ctxMDevice.SetDistiFieldCalibrationOffset(CTxMFormUtil.ConvertDifferenceFromFahrenheit(OffsetDistiNumericUpDown.Value, fahrenheit), force);
+			ctxMDevice.SetDistiFieldCalibrationGain((double)GainDistiNumericUpDown.Value, force);
 		}
 
 		private void OKButton_Click(object sender, EventArgs e)
