@@ -254,6 +254,42 @@ public class ProgramTests
     }
 
     [Fact]
+    public void ALoadedFileSetsTheIOPinsAndTheCalibrationOnTheDevice()
+    {
+        using (var session = new Session())
+        {
+            session.State.Preferences.Cali = true;
+            string file = Path.GetFullPath("ctxm-pins.cfg");
+            File.Delete(file);
+            session.Device.SetIOPinFunction(0, PyrometerCommunication.CTxM.IOPinFunction.ValidLow);
+            session.Device.SetIOPinValidLowThreshold(0, 2.5);
+            session.Device.SetUserFieldCalibrationOffset(2);
+            session.Device.SetDistiFieldCalibrationOffset(3);
+            decimal shown = 0;
+            Session.WhenShown<ParametersForm>(form =>
+            {
+                Session.AnswerFileDialog(file);
+                Session.Find<Button>(form, "SaveConfigButton").PerformClick();
+                session.Device.SetIOPinValidLowThreshold(0, 1);
+                // changed at the device itself: the program's copy still holds the file's values
+                session.StandIn.Store(new byte[] { 0x18 }, PyrometerStandIn.CTPyrometer.Temperature(0));
+                session.StandIn.Store(new byte[] { 0x3C, 0x04, 0x00, 0x00, 0x00 }, new byte[] { 0, 0, 0x03, 0xE8 });
+                Session.AnswerFileDialog(file);
+                Session.Find<Button>(form, "LoadConfigButton").PerformClick();
+                shown = Session.Find<NumericUpDown>(Session.Find<IOPinControl>(form, "ioPinControl1"), "ValueNumericUpDown1").Value;
+                Session.Find<Button>(form, "OKButton").PerformClick();
+            });
+            Session.Call(session.MainForm, "deviceConfigurationToolStripMenuItem_Click");
+            Assert.Equal(2500m, shown);
+            Assert.True(session.Device.load(true));
+            var config = session.Device.ctxMConfiguration;
+            Assert.Equal(2.5, config.IOPins[0].ValidLowThreshold, 3);
+            Assert.Equal(2, config.UserFieldCalibration.Offset, 1);
+            Assert.Equal(3, config.DistiFieldCalibration.Offset, 1);
+        }
+    }
+
+    [Fact]
     public void TheOutputLimitsAndUnitsFollowASwitchToFahrenheit()
     {
         using (var session = new Session())

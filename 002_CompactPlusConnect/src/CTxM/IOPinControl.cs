@@ -159,10 +159,10 @@ namespace CompactPlusConnect.CTxM
             return index < 0 ? IOPinFunction.None : functions[index];
         }
 
-        public void Fill(CTxMDevice device, int index, bool fahrenheit)
+        public void Fill(CTxMConfiguration configuration, int index, bool fahrenheit)
         {
             this.fahrenheit = fahrenheit;
-            IOPin pin = device.ctxMConfiguration.IOPins[index];
+            IOPin pin = configuration.IOPins[index];
             filling = true;
             FunctionComboBox.SelectedIndex = functions.IndexOf(pin.Function);
             ShowValues(pin.Function, pin);

@@ -101,12 +101,9 @@ namespace CompactPlusConnect.CTxM
 
 			FillRelays(config);
 
-			// The I/O pins are filled from the live device rather than from the config argument.
-			// On a file load they show the device's state until Apply(true) pushes the loaded
-			// values.
-			ioPinControl1.Fill(ctxMDevice, 0, fahrenheit);
-			ioPinControl2.Fill(ctxMDevice, 1, fahrenheit);
-			ioPinControl3.Fill(ctxMDevice, 2, fahrenheit);
+			ioPinControl1.Fill(config, 0, fahrenheit);
+			ioPinControl2.Fill(config, 1, fahrenheit);
+			ioPinControl3.Fill(config, 2, fahrenheit);
 
 			//
 			// Visual Alarm
