@@ -290,6 +290,22 @@ public class ProgramTests
     }
 
     [Fact]
+    public void TheRelay1DifferenceModeIsSent()
+    {
+        using (var session = new Session())
+        {
+            Session.WhenShown<ParametersForm>(form =>
+            {
+                Session.Find<ComboBox>(form, "Relay1DifferenceModeComboBox").SelectedIndex = (int)PyrometerCommunication.CTxM.DifferenceMode.Active;
+                Session.Find<Button>(form, "OKButton").PerformClick();
+            });
+            Session.Call(session.MainForm, "deviceConfigurationToolStripMenuItem_Click");
+            var relay1 = session.Device.ctxMConfiguration.Relay1;
+            Assert.Equal(PyrometerCommunication.CTxM.DifferenceMode.Active, session.Device.GetRelay1Entry(relay1.Source).DifferenceMode);
+        }
+    }
+
+    [Fact]
     public void TheOutputLimitsAndUnitsFollowASwitchToFahrenheit()
     {
         using (var session = new Session())

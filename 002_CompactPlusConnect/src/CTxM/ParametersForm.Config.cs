@@ -302,6 +302,7 @@ namespace CompactPlusConnect.CTxM
 			entry.Threshold = CTxMFormUtil.ConvertFromFahrenheit(Relay1ThresholdNumericUpDown.Value, fahrenheit, relay1.Source);
 			entry.Normally = (Normally)Relay1NormallyComboBox.SelectedIndex;
 			entry.Hysteresis = Relay1HysteresisNumericUpDown.GetValue();
+			entry.DifferenceMode = Relay1DifferenceModeComboBox.Get<DifferenceMode>();
 			ctxMDevice.SetRelay1Source(relay1.Source, force);
 			ctxMDevice.SetRelay1Entry(relay1.Source, entry, force);
 
