@@ -70,6 +70,34 @@ public class RatioTests
     }
 
     [Fact]
+    public void ALoadedFileSetsTheAveragingAndTheCalibrationOnTheDevice()
+    {
+        using (var session = new Session(model: "CTRatio"))
+        {
+            session.State.Preferences.Cali = true;
+            string file = System.IO.Path.GetFullPath("ratio-post.cfg");
+            System.IO.File.Delete(file);
+            session.Ratio.SetAverageTime(2);
+            session.Ratio.SetDistiFieldCalibrationRatioOffset(3);
+            Session.WhenShown<ParametersForm>(form =>
+            {
+                Session.AnswerFileDialog(file);
+                Session.Find<Button>(form, "SaveConfigButton").PerformClick();
+                // changed at the device itself: the program's copy still holds the file's values
+                session.StandIn.Store(new byte[] { 0x06, 0x00 }, new byte[] { 0x01, 0xF4 });
+                session.StandIn.Store(new byte[] { 0x3C, 0x04, 0x00, 0x00, 0x00 }, new byte[] { 0, 0, 0x03, 0xE8 });
+                Session.AnswerFileDialog(file);
+                Session.Find<Button>(form, "LoadConfigButton").PerformClick();
+                Session.Find<Button>(form, "OKButton").PerformClick();
+            });
+            Session.Call(session.MainForm, "deviceConfigurationToolStripMenuItem_Click");
+            Assert.True(session.Ratio.load(true));
+            Assert.Equal(2, session.Ratio.ratioConfiguration.AveragingTime, 3);
+            Assert.Equal(3, session.Ratio.ratioConfiguration.DistiFieldCalibration.RatioOffset, 1);
+        }
+    }
+
+    [Fact]
     public void TwoPointCalibrationCorrectsAsOnePointDoes()
     {
         using (var session = new Session(model: "CTRatio"))

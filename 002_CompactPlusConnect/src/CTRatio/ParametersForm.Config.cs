@@ -226,18 +226,18 @@ namespace CompactPlusConnect.CTRatio
         /// </summary>
         private void ApplyPostProcessing(bool force = false)
         {
-            ratioDevice.SetHoldMode(this.HoldModeCombobox.Get<HoldMode>(), false);
+            ratioDevice.SetHoldMode(this.HoldModeCombobox.Get<HoldMode>(), force);
             // An infinite hold time is sent to the sensor as the value 65 instead of the number in
             // the field.
             double holdtime = holdInfiniteTimeCheckBox.Checked ? 65 : (double)holdtimeNumericUpDown.Value;
-            ratioDevice.SetHoldTime(holdtime, false);
+            ratioDevice.SetHoldTime(holdtime, force);
             // Values entered in Fahrenheit are converted back before sending, so the sensor always
             // receives its own unit.
-            ratioDevice.SetHoldThreshold(RatioFormUtil.ConvertFromFahrenheit(HoldThresholdNumericUpDown.Value, fahrenheit), false);
-            ratioDevice.SetHoldHysteresis(RatioFormUtil.ConvertDifferenceFromFahrenheit(HoldHysteresisNumericUpDown.Value, fahrenheit), false);
-            ratioDevice.SetAverageTime((double)AveragingTimeNumericUpDown.Value, false);
-            ratioDevice.SetAverageMode(AveragingModeComboBox.Get<AverageMode>(), false);
-            ratioDevice.SetSmartAveragingThreshold(RatioFormUtil.ConvertFromFahrenheit(SmartAveragingThresholdNumericUpDown.Value, fahrenheit), false);
+            ratioDevice.SetHoldThreshold(RatioFormUtil.ConvertFromFahrenheit(HoldThresholdNumericUpDown.Value, fahrenheit), force);
+            ratioDevice.SetHoldHysteresis(RatioFormUtil.ConvertDifferenceFromFahrenheit(HoldHysteresisNumericUpDown.Value, fahrenheit), force);
+            ratioDevice.SetAverageTime((double)AveragingTimeNumericUpDown.Value, force);
+            ratioDevice.SetAverageMode(AveragingModeComboBox.Get<AverageMode>(), force);
+            ratioDevice.SetSmartAveragingThreshold(RatioFormUtil.ConvertFromFahrenheit(SmartAveragingThresholdNumericUpDown.Value, fahrenheit), force);
         }
 
         private void ApplyOutput(bool force = false)
@@ -440,12 +440,12 @@ namespace CompactPlusConnect.CTRatio
 
         private void ApplyFieldCalibrationDisti(bool force = false)
         {
-            this.ratioDevice.SetDistiFieldCalibrationRatioOffset(RatioFormUtil.ConvertDifferenceFromFahrenheit(ratioOffsetDistiNumericUpDown.Value, fahrenheit), false);
-            this.ratioDevice.SetDistiFieldCalibrationRatioGain((double)ratioGainDistiNumericUpDown.Value, false);
-            this.ratioDevice.SetDistiFieldCalibrationT1Offset(RatioFormUtil.ConvertDifferenceFromFahrenheit(topOffsetDistiNUmericUpDown.Value, fahrenheit), false);
-            this.ratioDevice.SetDistiFieldCalibrationT1Gain((double)topGainDistiNumericUpDown.Value, false);
-            this.ratioDevice.SetDistiFieldCalibrationT2Offset(RatioFormUtil.ConvertDifferenceFromFahrenheit(bottomOffsetDistiNumericUpDown.Value, fahrenheit), false);
-            this.ratioDevice.SetDistiFieldCalibrationT2Gain((double)bottomGainDistiNumericUpDown.Value, false);
+            this.ratioDevice.SetDistiFieldCalibrationRatioOffset(RatioFormUtil.ConvertDifferenceFromFahrenheit(ratioOffsetDistiNumericUpDown.Value, fahrenheit), force);
+            this.ratioDevice.SetDistiFieldCalibrationRatioGain((double)ratioGainDistiNumericUpDown.Value, force);
+            this.ratioDevice.SetDistiFieldCalibrationT1Offset(RatioFormUtil.ConvertDifferenceFromFahrenheit(topOffsetDistiNUmericUpDown.Value, fahrenheit), force);
+            this.ratioDevice.SetDistiFieldCalibrationT1Gain((double)topGainDistiNumericUpDown.Value, force);
+            this.ratioDevice.SetDistiFieldCalibrationT2Offset(RatioFormUtil.ConvertDifferenceFromFahrenheit(bottomOffsetDistiNumericUpDown.Value, fahrenheit), force);
+            this.ratioDevice.SetDistiFieldCalibrationT2Gain((double)bottomGainDistiNumericUpDown.Value, force);
         }
 
         private void OKButton_Click(object sender, EventArgs e)
