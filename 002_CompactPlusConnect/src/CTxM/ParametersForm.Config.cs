@@ -101,12 +101,9 @@ namespace CompactPlusConnect.CTxM
 
 			FillRelays(config);
 
-			// The I/O pins are filled from the live device rather than from the config argument.
-			// On a file load they show the device's state until Apply(true) pushes the loaded
-			// values.
-			ioPinControl1.Fill(ctxMDevice, 0, fahrenheit);
-			ioPinControl2.Fill(ctxMDevice, 1, fahrenheit);
-			ioPinControl3.Fill(ctxMDevice, 2, fahrenheit);
+			ioPinControl1.Fill(config, 0, fahrenheit);
+			ioPinControl2.Fill(config, 1, fahrenheit);
+			ioPinControl3.Fill(config, 2, fahrenheit);
 
 			//
 			// Visual Alarm
@@ -305,6 +302,7 @@ namespace CompactPlusConnect.CTxM
 			entry.Threshold = CTxMFormUtil.ConvertFromFahrenheit(Relay1ThresholdNumericUpDown.Value, fahrenheit, relay1.Source);
 			entry.Normally = (Normally)Relay1NormallyComboBox.SelectedIndex;
 			entry.Hysteresis = Relay1HysteresisNumericUpDown.GetValue();
+			entry.DifferenceMode = Relay1DifferenceModeComboBox.Get<DifferenceMode>();
 			ctxMDevice.SetRelay1Source(relay1.Source, force);
 			ctxMDevice.SetRelay1Entry(relay1.Source, entry, force);
 
@@ -410,8 +408,8 @@ namespace CompactPlusConnect.CTxM
 
         public void ApplyFieldCalibration(bool force = false)
 		{
-			ctxMDevice.SetUserFieldCalibrationOffset(CTxMFormUtil.ConvertFromFahrenheit(FieldCalibrationOffsetNumericUpDown.Value, fahrenheit), false);
-			ctxMDevice.SetUserFieldCalibrationGain((double)FieldCalibrationGainNumericUpDown.Value, false);
+			ctxMDevice.SetUserFieldCalibrationOffset(CTxMFormUtil.ConvertDifferenceFromFahrenheit(FieldCalibrationOffsetNumericUpDown.Value, fahrenheit), force);
+			ctxMDevice.SetUserFieldCalibrationGain((double)FieldCalibrationGainNumericUpDown.Value, force);
 		}
 
 		private void ApplySignalProcessing(bool force = false)
@@ -428,9 +426,9 @@ namespace CompactPlusConnect.CTxM
 			ctxMDevice.SetBaudrate(BaudrateComboBoxIndexToBaudrate.GetValue(baudrateComboBox.SelectedIndex), force);
 			ctxMDevice.SetPanelLock(PanelLockButton.ImageIndex == 1, force);
 			ctxMDevice.SetAmbientTemperatureSource((AmbientTemperatureSource)AmbientTemperatureModeComboBox.SelectedIndex, force);
-			ctxMDevice.SetAmbientTemperatureFix((double)FixedAmbientNumericUpDown.Value, force);
+			ctxMDevice.SetAmbientTemperatureFix(CTxMFormUtil.ConvertFromFahrenheit(FixedAmbientNumericUpDown.Value, fahrenheit), force);
 			ctxMDevice.SetObjectTransmission((double)ObjectTransmissionNumericUpDown.Value, force);
-			ctxMDevice.SetTransmissionRadiationFix((double)TransmissionRadiationFixTemperatureNumericUpDown.Value, force);
+			ctxMDevice.SetTransmissionRadiationFix(CTxMFormUtil.ConvertFromFahrenheit(TransmissionRadiationFixTemperatureNumericUpDown.Value, fahrenheit), force);
 		}
 
 		/// <summary>
@@ -465,8 +463,8 @@ namespace CompactPlusConnect.CTxM
 
 		private void ApplyFieldCalibrationDisti(bool force = false)
 		{
-			ctxMDevice.SetDistiFieldCalibrationOffset(CTxMFormUtil.ConvertFromFahrenheit(OffsetDistiNumericUpDown.Value, fahrenheit), false);
-			ctxMDevice.SetDistiFieldCalibrationGain((double)GainDistiNumericUpDown.Value, false);
+			ctxMDevice.SetDistiFieldCalibrationOffset(CTxMFormUtil.ConvertDifferenceFromFahrenheit(OffsetDistiNumericUpDown.Value, fahrenheit), force);
+			ctxMDevice.SetDistiFieldCalibrationGain((double)GainDistiNumericUpDown.Value, force);
 		}
 
 		private void OKButton_Click(object sender, EventArgs e)
