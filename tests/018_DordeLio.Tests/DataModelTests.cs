@@ -31,12 +31,14 @@ public class DataModelTests
         string file = Path.Combine(dir, "layout.xml");
         Config conf = LayoutWithTwoAreas();
         conf.Measuring.Objects[0].GraphProps.PenWidth = 1;
+        conf.CaptureScreenConf.CaptureMode = DordeLio.CaptureScreenMode.ApplicationForm;
         conf.Save(file, false);
         Config loaded = new Config(false);
         loaded.Load(file, false, dir, false);
         AssertTwoAreas(loaded);
         Assert.Equal(1, loaded.Measuring.Objects[0].GraphProps.PenWidth);
         Assert.False(loaded.Measuring.Objects[1].MPoly != conf.Measuring.Objects[1].MPoly);
+        Assert.Equal(DordeLio.CaptureScreenMode.ApplicationForm, loaded.CaptureScreenConf.CaptureMode);
         Directory.Delete(dir, true);
     }
 

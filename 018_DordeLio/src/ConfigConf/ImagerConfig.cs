@@ -12,7 +12,7 @@ namespace DordeLio.ConfigConf
   [Serializable()]
   public partial class CaptureScreenConfig
   {
-    [DefaultValue(CaptureScreenMode.ApplicationForm)]
+    [DefaultValue(CaptureScreenMode.ImagerOnly)]
     public CaptureScreenMode CaptureMode;
     [DefaultValue(CaptureScreenFilenameMode.Dialog)]
     public CaptureScreenFilenameMode fileMode;
