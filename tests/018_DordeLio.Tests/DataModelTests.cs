@@ -62,6 +62,17 @@ public class DataModelTests
     }
 
     [Fact]
+    public void ExcludeAreasFollowTheRelativeAreasWhenTheseWereReduced()
+    {
+        MeasuringSection measuring = new MeasuringSection();
+        measuring.SpotExcludeAreas = new[] { new ConfigFile.Rect(0, 0, 16, 12), new ConfigFile.Rect(80, 60, 16, 12) };
+        measuring.SpotExcludeAreasF = new[] { new ConfigFile.RectF(0.5f, 0.5f, 0.1f, 0.1f) };
+        measuring.RelativeToPixel(new Size(160, 120));
+        Assert.Single(measuring.SpotExcludeAreas);
+        Assert.Equal(80, measuring.SpotExcludeAreas[0].X);
+    }
+
+    [Fact]
     public void BoxImagerKeepsItsVideoFormatAndRangeOnTextNotInTheList()
     {
         var formats = new System.Collections.Generic.List<string> { "382x288@27Hz", "764x480@32Hz" };

@@ -404,9 +404,9 @@ namespace DordeLio.ConfigConf
         }
         while (index1 < Objects.Length);
       int length1 = SpotExcludeAreasF.Length;
-      // The pixel exclude array is grown to the length of the relative array, with new Rect
-      // instances in every slot. It is never shrunk.
-      if (SpotExcludeAreas.Length < length1)
+      // The pixel exclude array is given the length of the relative array, with new Rect
+      // instances in every slot.
+      if (SpotExcludeAreas.Length != length1)
       {
         Rect[] rectArray = new Rect[length1];
         SpotExcludeAreas = rectArray;
