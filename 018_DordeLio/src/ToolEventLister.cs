@@ -268,10 +268,15 @@ namespace DordeLio
 
 		/// <summary>
 		/// Rebuilds the view from events with the current filter; it runs on the UI thread from
-		/// menu clicks without taking listUpdateMutex.
+		/// menu clicks and takes listUpdateMutex, as AddEvent does. AddEvent on another thread
+		/// holds it while it waits for this thread in Invoke, so messages are handled meanwhile.
 		/// </summary>
 		private void refreshFilterList()
 		{
+			while (!listUpdateMutex.WaitOne(10))
+				Application.DoEvents();
+			try
+			{
 			listView1.Items.Clear();
 			var F = Appl.EventLogFilter;
 			foreach (ListViewItem i in events)
@@ -280,6 +285,11 @@ namespace DordeLio
 				{
 					listView1.Items.Add(i);
 				}
+			}
+			}
+			finally
+			{
+			listUpdateMutex.ReleaseMutex();
 			}
 		}
 

@@ -62,6 +62,29 @@ public class DialogTextTests
     }
 
     [Fact]
+    public void EventListIsFilteredAnewWhileEventsAreAdded()
+    {
+        // Events that the filter hides come from another thread while the user switches the filter.
+        DordeLio.ConfigAppl.MainSection appl = new DordeLio.ConfigAppl.MainSection { EventLogFilter = 1 << (int)NotifierMessagePriority.Warning };
+        ToolEventLister lister = new ToolEventLister(appl);
+        MethodInfo priorityClicked = typeof(ToolEventLister).GetMethod("PriorityClicked", BindingFlags.NonPublic | BindingFlags.Instance);
+        bool done = false;
+        System.Threading.Thread adder = new System.Threading.Thread(() => { for (int i = 0; !done; i++) lister.AddEvent("", "", "Appl", "Event " + i, NotifierMessagePriority.Info, "Info", 1, true); });
+        adder.Start();
+        try
+        {
+            for (int i = 0; i < 2000; i++)
+                priorityClicked.Invoke(lister, new object[] { NotifierMessagePriority.Error, i % 2 == 0 });
+        }
+        finally
+        {
+            done = true;
+            adder.Join();
+        }
+        lister.Dispose();
+    }
+
+    [Fact]
     public void UnlockingGivesTheToolsBackTheirCloseButtons()
     {
         // Help > Lock: the right password calls EnableTools(true); under Mono DockPanelSuite
