@@ -31,12 +31,14 @@ public class DataModelTests
         string file = Path.Combine(dir, "layout.xml");
         Config conf = LayoutWithTwoAreas();
         conf.Measuring.Objects[0].GraphProps.PenWidth = 1;
+        conf.CaptureScreenConf.CaptureMode = DordeLio.CaptureScreenMode.ApplicationForm;
         conf.Save(file, false);
         Config loaded = new Config(false);
         loaded.Load(file, false, dir, false);
         AssertTwoAreas(loaded);
         Assert.Equal(1, loaded.Measuring.Objects[0].GraphProps.PenWidth);
         Assert.False(loaded.Measuring.Objects[1].MPoly != conf.Measuring.Objects[1].MPoly);
+        Assert.Equal(DordeLio.CaptureScreenMode.ApplicationForm, loaded.CaptureScreenConf.CaptureMode);
         Directory.Delete(dir, true);
     }
 
@@ -57,6 +59,17 @@ public class DataModelTests
         Assert.Equal("Capture_1.wmv", copy.CaptureScreenConf.TemplateName);
         copy.Settings.PIF.FS.FlagCycle = 5;
         Assert.Equal(1, conf.Settings.PIF.FS.FlagCycle);
+    }
+
+    [Fact]
+    public void ExcludeAreasFollowTheRelativeAreasWhenTheseWereReduced()
+    {
+        MeasuringSection measuring = new MeasuringSection();
+        measuring.SpotExcludeAreas = new[] { new ConfigFile.Rect(0, 0, 16, 12), new ConfigFile.Rect(80, 60, 16, 12) };
+        measuring.SpotExcludeAreasF = new[] { new ConfigFile.RectF(0.5f, 0.5f, 0.1f, 0.1f) };
+        measuring.RelativeToPixel(new Size(160, 120));
+        Assert.Single(measuring.SpotExcludeAreas);
+        Assert.Equal(80, measuring.SpotExcludeAreas[0].X);
     }
 
     [Fact]
