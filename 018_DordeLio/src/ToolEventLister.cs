@@ -277,19 +277,19 @@ namespace DordeLio
 				Application.DoEvents();
 			try
 			{
-			listView1.Items.Clear();
-			var F = Appl.EventLogFilter;
-			foreach (ListViewItem i in events)
-			{
-				if ((F & (1 << (int)((eventItem)i.Tag).p)) != 0)
+				listView1.Items.Clear();
+				var F = Appl.EventLogFilter;
+				foreach (ListViewItem i in events)
 				{
-					listView1.Items.Add(i);
+					if ((F & (1 << (int)((eventItem)i.Tag).p)) != 0)
+					{
+						listView1.Items.Add(i);
+					}
 				}
-			}
 			}
 			finally
 			{
-			listUpdateMutex.ReleaseMutex();
+				listUpdateMutex.ReleaseMutex();
 			}
 		}
 
